@@ -1,0 +1,109 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace SBLogic
+{
+    [ClassInterface(ClassInterfaceType.None)]
+    [Guid("509254f5-7fc9-4357-b171-5888ad1bc0db")]
+    [AutomationProxy(false)]
+    public class SBL1137HP : SBLBase.SBLBaseHP, SBLBase.ISBLogicHP
+    {
+        /// <summary>
+        /// The string is parsed by ParseMyLogic into the numeric logic list; this rule registers
+        /// only 1137.
+        /// </summary>
+        string[] MyLogic = new string[] { "0-1137" };
+        /// <summary>
+        /// Empty, so no already-read logic has to be kept for this rule.
+        /// </summary>
+        string[] MyReadPast = new string[] { };           //読込済ロジックで保存が必要なロジックを配列で設定
+
+        //医保組み合わせ条件
+        short MySBPhase = SBLBase.HokenDefined.SBPHASE_DEFAULT;
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public SBL1137HP() :
+            base()
+        {
+        }
+
+        /// <summary>
+        /// 読込ロジック一覧取得
+        /// </summary>
+        /// <returns>数値ロジック一覧</returns>
+        public override uint[] GetLogicsHP()
+        {
+            return (ParseMyLogic(MyLogic));
+        }
+
+        /// <summary>
+        /// 読込ロジック保存配列取得
+        /// </summary>
+        /// <returns>読込済ロジック</returns>
+        public override string[] ReadPast()
+        {
+            return (MyReadPast);
+        }
+
+        /// <summary>
+        /// 初期設定用
+        /// </summary>
+        /// <param name="oVT">初期化を示すコード</param>
+        public override void Init(object[] oVT)
+        {
+            base.Init(oVT);
+        }
+
+        /// <summary>
+        /// 算定開始日取得
+        /// </summary>
+        /// <returns>算定開始日</returns>
+        public override long STARTDATE()
+        {
+            return base.STARTDATE();
+        }
+
+        /// <summary>
+        /// 算定終了日取得
+        /// </summary>
+        /// <returns>算定終了日</returns>
+        public override long ENDDATE()
+        {
+            return base.ENDDATE();
+        }
+
+        /// <summary>
+        /// 医保組み合わせ条件取得
+        /// </summary>
+        /// <returns>医保組み合わせ条件を示す数値</returns>
+        public override short SBPhase()
+        {
+            return (MySBPhase);
+        }
+
+        /// <summary>
+        /// インターフェース用ロジック → 基底クラスロジック
+        /// （I/F変更となったため、とりあえずのベタ返し）
+        /// </summary>
+        /// <param name="AlgoHandle">プロパティ取得・設定バッファの識別子</param>
+        /// <param name="AlgoRec">データバッファのレコード</param>
+        /// <param name="Algologic">ロジック</param>
+        /// <param name="Algo_Hoken_if_buf">情報バッファの識別子</param>
+        public override void CalcHP(int AlgoHandle, int AlgoRec, int Algologic, int Algo_Hoken_if_buf)
+        {
+            base.CalcHP(AlgoHandle, AlgoRec, Algologic, Algo_Hoken_if_buf);
+        }
+
+        /// <summary>
+        /// コアロジック
+        /// </summary>
+        protected override void CalcHP_Core()
+        {   //① 当月分にレセ電項目が存在する場合
+            // 算定する
+            SBL_SANTEI(rec, rec, logic,
+                hoken[rec].MASTER_TEN(), 1);
+        }
+    }
+}

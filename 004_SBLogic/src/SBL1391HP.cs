@@ -1,0 +1,65 @@
+using System;
+using System.Runtime.InteropServices;
+using SBLBase;
+
+namespace SBLogic
+{
+    [Guid("721ff6f8-dcb8-472b-880b-56890ed837de")]              // このクラスのGUID
+    [ClassInterface(ClassInterfaceType.None)]                    // インターフェース定義はしない（後期バインディング用に ICLSNO の定義を生成しない＝Visual C++から直接呼びたい場合はtrueの方が良い）
+    [AutomationProxy(false)]
+    public class SBL1391HP : SBLBaseHP, ISBLogicHP
+    {
+        //冒頭の論理式はダミー、数値は他保険とかぶらない番号
+        private string[] MyLogic = { "0-1391" };
+        /// <summary>
+        /// Empty because this applies only to the current month's inpatient meal cost 2, so no past
+        /// data is needed.
+        /// </summary>
+        private string[] MyReadPast = { };//当月から入院時食事療養費2のときだけだからへんすうに入らない
+        //指数0-1 過去指数0-6(過去→現状順）
+        private short MySBPhase = HokenDefined.SBPHASE_DEFAULT;
+        public SBL1391HP() { }
+        public override uint[] GetLogicsHP()
+        {
+            return ParseMyLogic(MyLogic);
+        }
+        public override String[] ReadPast()
+        {
+            return MyReadPast;
+        }
+        public override void Init(Object[] oVT)
+        {
+            base.Init(oVT);
+        }
+        public override Int64 STARTDATE()
+        {
+            return base.STARTDATE();
+        }
+        public override Int64 ENDDATE()
+        {
+            return base.ENDDATE();
+        }
+        public override short SBPhase()
+        {
+            return MySBPhase;
+        }
+
+        // 計算部分本体
+        public override void CalcHP(int AlgoHandle, int AlgoRec, int Algologic, int Algo_Hoken_if_buf)
+        {
+            base.CalcHP(AlgoHandle, AlgoRec, Algologic, Algo_Hoken_if_buf);
+        }
+
+        protected override void CalcHP_Core()
+        {
+            // Invalid during inpatient stay except on the discharge day, so charging is allowed
+            // only on that day or when not inpatient.
+            HOKEN_IF(hoken[rec].IS_NYUIN()&&!hoken[rec].IS_TAIIN_DAY());
+            {
+                // Setting the state only; no points are computed here.
+                SBL_JYOUTAI_KETUSTEI(rec, logic, HokenDefined.HO_MUKOU);
+            }HOKEN_END_IF();
+
+        }
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using System.Runtime.InteropServices;
+using SBLBase;
+using SBLogic;
+
+namespace SBLogic
+{
+    /// <summary>
+    /// 尿検査等未受減点
+    /// </summary>
+    [Guid("f8ab94ca-2293-4ec1-87da-602de9083f42") /*uuidgen.exe で GUID を生成可能*/]
+    [ClassInterface(ClassInterfaceType.None)]
+    [AutomationProxy(false)]
+    public class SBL2094HP : SBLBaseHP, ISBLogicHP
+    {
+        // 実施したロジック番号
+        private string[] MyLogic = { "0-2094", "0-2095" };
+        // Past引数を使用する親ロジックを登録
+        private string[] MyReadPast = {  };
+        // １か月イベントの実施ステージを登録
+        private short MySBPhase = HokenDefined.SBPHASE_DEFAULT;
+
+
+        public SBL2094HP()
+        {
+        }
+
+        /// <summary>
+        /// ロジック番号取得
+        /// </summary>
+        /// <returns>ロジック番号</returns>
+        public override uint[] GetLogicsHP()
+        {
+            // Registers 2094 and 2095, a pair of consecutive numbers.
+            return ParseMyLogic(MyLogic);
+        }
+
+        /// <summary>
+        /// Past 引数使用の親ロジック取得
+        /// </summary>
+        /// <returns>親ロジックの登録</returns>
+        public override string[] ReadPast()
+        {
+            // No Past argument is used.
+            return MyReadPast;
+        }
+
+        /// <summary>
+        /// 初期処理
+        /// </summary>
+        /// <param name="oVT"></param>
+        public override void Init(object[] oVT)
+        {
+            base.Init(oVT);
+        }
+
+        /// <summary>
+        /// 計算範囲の開始日
+        /// </summary>
+        /// <returns>YYYYMMDD</returns>
+        public override long STARTDATE()
+        {
+            return base.STARTDATE();
+        }
+
+        /// <summary>
+        /// 計算範囲の終了日
+        /// </summary>
+        /// <returns>YYYYMMDD</returns>
+        public override long ENDDATE()
+        {
+            return base.ENDDATE();
+        }
+
+        /// <summary>
+        /// 実施ステージ取得
+        /// </summary>
+        /// <returns>実施ステージ</returns>
+        public override short SBPhase()
+        {
+            // Runs at the default stage of the one-month event.
+            return MySBPhase;
+        }
+
+        /// <summary>
+        /// 計算
+        /// </summary>
+        public override void CalcHP(int AlgoHandle, int AlgoRec, int Algologic, int Algo_Hoken_if_buf)
+        {
+            base.CalcHP(AlgoHandle, AlgoRec, Algologic, Algo_Hoken_if_buf);
+        }
+
+        /// <summary>
+        /// 計算
+        /// </summary>
+        protected override void CalcHP_Core()
+        {
+                    // Invalidates the pair 2094 and 2095 at level 5. The two numbers must stay
+                    // consecutive.
+                    SBL_MUKOU_KO_LC(rec, oya_logic, (oya_logic + 1),5, 0, 0, 0, 0, 0);
+                
+
+        }
+    }
+}

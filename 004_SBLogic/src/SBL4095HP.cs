@@ -1,0 +1,147 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using SBLBase;
+
+namespace SBLogic
+{
+    /// <summary>
+    /// Base-class rule 0-4095. Unlike the revision classes, it has no H30_NYUUIN_GENSAN step and no
+    /// 16372/16373 override.
+    /// </summary>
+    [AutomationProxy(false)]
+    [Guid("b8795de0-3606-4ada-ad21-b3f52a4dd04e")]
+    [ClassInterface(ClassInterfaceType.None)]
+    public class SBL4095HP : SBLBaseHP,ISBLogicHP
+    {
+        private string[] MyLogic = {    "0-4095"
+                                   };
+        private string[] MyReadPast = { };
+
+        private short MySBPhase = HokenDefined.SBPHASE_DEFAULT;
+
+        public SBL4095HP() {}
+
+        // ロジックグループ取得（HP）
+        public override UInt32[] GetLogicsHP() { return ParseMyLogic(MyLogic); }
+        // 参照過去バージョン
+        public override string[] ReadPast() { return MyReadPast; }
+        // システム００環境設定イベント
+        public override void Init(object[] oVT)
+        {
+            base.Init(oVT);
+        }
+
+        public override Int64 STARTDATE() { return base.STARTDATE(); }
+        public override Int64 ENDDATE() { return base.ENDDATE(); }
+        // SB端末フェーズ取得
+        public override short SBPhase() { return MySBPhase; }
+        // HP計算処理
+        public override void CalcHP(int AlgoHandle,int AlgoRec, int Algologic, int Algo_Hoken_if_buf)
+        {
+            base.CalcHP(AlgoHandle, AlgoRec,Algologic, Algo_Hoken_if_buf);
+        }
+        // HP計算処理（分析表以外）
+        protected override void CalcHP_Core()
+        {
+            int tmpTen = 0;
+
+            //基準点数取得
+            int point = hoken[rec].MASTER_TEN();
+
+            //YobiDanTuuchi:1 の場合はこちら
+            int juyodo = 0;//　名称総合情報 1572	重症度
+            int juyodo_point = GetJuydoIshikiShougai(rec, out juyodo);
+            // The master point is kept unless the severity lookup returns a positive value.
+            if(juyodo_point > 0) point = juyodo_point;
+
+            // The pre-adjustment point is kept for cm_Gaihaku. It is overwritten only when the
+            // overnight flag is 1 and the adjustment changed the point.
+            tmpTen = point;
+            //入院時外泊/入院時外泊回数 　加算を算出
+            SBL_NYUIN_GENGAKU(rec, ref point, HokenDefined.TRUE, HokenDefined.TRUE);
+            // 加算を計上
+            HOKEN_IF(HokenDefined.GS.SBL_NYUIN_GAIHAKU == (int)1 && tmpTen != point); //入院時外泊/入院時外泊回数 に点数が付いた
+                //加算
+                SET_NUM(ref tmpTen, point);
+            HOKEN_END_IF();
+
+            //H14特定入院科及び療養別加算
+            // 入院時外泊/入院時外泊回数 適用後の点数をセットする
+            cm_H14TokuteiNyuinGensan(rec, ref point);
+            // Both H14 reductions update the point in order. The second one also receives the
+            // master point as a reference.
+            cm_H14TokuteiNyuinRyouTouGensan(rec, HO_FLAG(), ref point, (int)hoken[rec].MASTER_TEN());
+
+
+            // ここから限度点数加算
+
+            // Ｈ24年度に実施した限度点数の計算方法等の見直し
+            if (CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 0, HokenDefined.H2404_START_DATE))
+            {
+                // 重症歯科患者加算
+                int temp_rec = SBL_SEARCH_1_BY_LC(rec, 18026, (int)6, 0, 0, 0, 0);
+                // This runs only for dates before H2404. A 18026 record is charged with DENCD 2 on
+                // the admission start day and invalidated on other days.
+                HOKEN_IF(HOKEN_EXIST(temp_rec));
+                    HOKEN_IF(IS_NYUIN_KAISHI(rec));
+                        // SBL_SANTEI(算定疑い記録, 根拠記録, 元となった算定情報, 点数, 加算タイプ(1固定))
+                        SBL_SANTEI(temp_rec, rec, 18026, MASTER_TEN(temp_rec), (int)1);
+                        SETDENCD_LOC(temp_rec, (int)2);
+                    HOKEN_ELSE();
+                        SBL_JYOUTAI_KETUSTEI(temp_rec, 18026, HokenDefined.HO_MUKOU);
+                    HOKEN_END_IF();
+                HOKEN_END_IF();
+            }
+
+
+            //点数で残存情報登録
+            //歯科疾患管理料(I)重症心身障害者等加算
+            SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, (int)1, logic, point);
+            //Ｈ28年度診療報酬改定以降
+            if (CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H2804_START_DATE, HokenDefined.KEISAN_END_DATE) && juyodo > 0)
+            {
+                // The DENCD is set only for dates from H2804 onward with a positive severity
+                // level.
+                SETDENCD_LOC(rec, juyodo);
+            }
+
+            //★*****************★
+            //★共通外泊加算判定処理 (入院外泊期間加算[入院時外泊加算]加算含む)
+            HOKEN_IF(!cm_Gaihaku(rec, logic, HO_FLAG(), tmpTen));
+            //★*****************★
+
+                // 臨床研修病院等入院診療加算(14歯)
+                cm_RinShouKenshuu_Kasan(rec, logic, HO_FLAG());
+
+                // 臨床研修病院等入院診療加算(H18.4改定後)　H24.04追加
+                cm_Ritou_Kasan(rec, logic, HO_FLAG());
+
+                // 栄養管理実施加算
+                cm_EiyouKanriJisshi_kasan(rec, logic, HO_FLAG());
+
+                // 医療安全対策加算２
+                cm_IryouAnzzenTaisakuJisshi_kasan(rec, logic, HO_FLAG());
+
+                // 褥瘡患者管理加算
+                cm_JyokusouKanjaKanri_kasan(rec, logic, HO_FLAG());
+
+                // 長期臥床者等体制加算
+                cm_ChouKyuseikiNousocchuu_Kasan(rec, logic, HO_FLAG());
+
+                // 医師事務作業補助体制加算
+                cm_IshiJimuSagyouHojoTaisei_Kasan(rec, logic, HO_FLAG());
+
+                // 退院支援計画作成加算(入院患者支援加算要件緩和）
+                cm_TaiinShienKeikakuSakusei_Kasan(rec, logic, HO_FLAG());
+
+                // 退院時薬剤情報管理加算
+                cm_Taiin_Kasan_ro(rec, logic, HO_FLAG());
+
+                // 救急患者連携搬送料入院初日加算
+                cm_KyukyuHansouUkeire_Kasan(rec, logic, HO_FLAG());
+
+            HOKEN_END_IF();
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+using System.Runtime.InteropServices;
+using SBLBase;
+using SailBoatLib;
+
+namespace SBLogic
+{
+  /// <summary>
+  /// Handles logic 5571 by recording the master score as is.
+  /// </summary>
+  [
+    ClassInterface(ClassInterfaceType.None),
+    Guid("5AB59DBF-1DCF-4e84-883B-8D49363EF05F"),
+    AutomationProxy(false),
+  ]
+  public class SBL5571HP : SBLBaseHP, ISBLogicHP
+  {
+
+    #region MyLogics
+    // 自分がカバーするロジック群 
+    // ReadPast使うときは、ISBLogicHPのReadPastで
+    // {"変数の種類,月,西暦か年号か,和暦か西暦,同一lcd値(6桁),種別,施術年月日,科,連番,回数,日数" ... }という
+    // 形式の文字列を複数渡すようにしてください。そしてここで渡すようにしてください。
+    // そうしていただくと、ベースルーチンで科考慮とかちゃんとこなしてくれます
+    // 科考慮要らない人には、" ?"をスペースに置き換えたものを渡してください。
+
+    string[] MyLogic = { "0-5571" };
+    /// <summary>
+    /// No past months are needed because the result depends only on the current record.
+    /// </summary>
+    string[] MyReadPast = { };
+
+    short MySBPhase = HokenDefined.SBPHASE_DEFAULT;
+    //短縮できるのだとBEGMIN・・・だが、手動で入れるものとして・・・
+
+#endregion
+
+#region ISBLogicの定義
+
+    public SBL5571HP()
+    {
+    }
+
+    public override uint[] GetLogicsHP()
+    {
+      return ParseMyLogic(MyLogic);
+    }
+
+    public override string[] ReadPast()
+    {
+      return MyReadPast;
+    }
+
+    public override void Init(object[] oVT)
+    {
+      base.Init(oVT);
+    }
+
+    public override long STARTDATE()
+    {
+      return base.STARTDATE();
+    }
+
+    public override long ENDDATE()
+    {
+      return base.ENDDATE();
+    }
+
+    public override short SBPhase()
+    {
+      return MySBPhase;
+    }
+
+    public override void CalcHP(int AlgoHandle, int AlgoRec, int Algologic, int Algo_Hoken_if_buf)
+    {
+      base.CalcHP(AlgoHandle, AlgoRec, Algologic, Algo_Hoken_if_buf);
+    }
+
+#endregion
+
+    protected override void CalcHP_Core()
+    {
+      // Type 4 is passed unchanged; no date or age condition applies here.
+      SBL_SANTEI(rec, rec, 5571u, MASTER_TEN(rec), 4);
+    }
+  }
+}

@@ -1,0 +1,9 @@
+namespace SBLBase
+{
+    /// <summary>
+    /// An empty abstract class derived from SBLBaseHP.
+    /// </summary>
+    public abstract class SBLBaseHP_JALTAZO201604 : SBLBaseHP
+    {
+    }
+}
