@@ -37,26 +37,26 @@ namespace SBLBase
         /// </summary>
         public override void ReadDrsIni()
         {
-            this.SBL_JINSOKU_KAISUCHECKVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_JINSOKU_KAISUCHECK", 2);
+            this.SBL_JINSOKU_KAISUCHECKVal = DRSGetProfileInt(drsini, madoguchi, "SBL_JINSOKU_KAISUCHECK", 2);
 
-            this.SBL_JINKOUJINZOU_NIHOKE_WARNINGVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_JINKOUJINZOU_NIHOKE_WARNING", 0);
+            this.SBL_JINKOUJINZOU_NIHOKE_WARNINGVal = DRSGetProfileInt(drsini, madoguchi, "SBL_JINKOUJINZOU_NIHOKE_WARNING", 0);
             // The ini key is SBL_RYOYOSEIKATSUSEIBI_GENSAN, but the field name ends in GENSANG.
             // The key string, not the field name, must match the ini file.
-            this.SBL_RYOYOSEIKATSUSEIBI_GENSANGVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_RYOYOSEIKATSUSEIBI_GENSAN", 0);
-            this.SBL_CHOOSE_SENTAKUCOMMENTVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_CHOOSE_SENTAKUCOMMENT", 1);
-            this.SBL_KAIGO_UWANOSE_TSUKIMATOMEVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_KAIGO_UWANOSE_TSUKIMATOME", 0);
-            this.SBL_POPUP_KANSENTAISAKU_GAIRAIVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_POPUP_KANSENTAISAKU_GAIRAI", 2);
+            this.SBL_RYOYOSEIKATSUSEIBI_GENSANGVal = DRSGetProfileInt(drsini, madoguchi, "SBL_RYOYOSEIKATSUSEIBI_GENSAN", 0);
+            this.SBL_CHOOSE_SENTAKUCOMMENTVal = DRSGetProfileInt(drsini, madoguchi, "SBL_CHOOSE_SENTAKUCOMMENT", 1);
+            this.SBL_KAIGO_UWANOSE_TSUKIMATOMEVal = DRSGetProfileInt(drsini, madoguchi, "SBL_KAIGO_UWANOSE_TSUKIMATOME", 0);
+            this.SBL_POPUP_KANSENTAISAKU_GAIRAIVal = DRSGetProfileInt(drsini, madoguchi, "SBL_POPUP_KANSENTAISAKU_GAIRAI", 2);
             // The GAIRAI, NYUIN and NYUYOUJI popups each have their own switch and end day, so a
             // site can change one without affecting the others.
-            this.SBL_POPUP_KANSENTAISAKU_GAIRAI_ENDDAYVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_POPUP_KANSENTAISAKU_GAIRAI_ENDDAY", 20210930);
-            this.SBL_POPUP_KANSENTAISAKU_NYUINVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_POPUP_KANSENTAISAKU_NYUIN", 2);
-            this.SBL_POPUP_KANSENTAISAKU_NYUIN_ENDDAYVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_POPUP_KANSENTAISAKU_NYUIN_ENDDAY", 20210930);
-            this.SBL_POPUP_NYUYOUJI_KANSENYOBOUVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_POPUP_NYUYOUJI_KANSENYOBOU", 2);
-            this.SBL_POPUP_NYUYOUJI_KANSENYOBOU_ENDDAYVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_POPUP_NYUYOUJI_KANSENYOBOU_ENDDAY", 20210930);
-            this.SBL_IPPANMEI_KASAN1_COUNT_YJ7Val = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_IPPANMEI_KASAN1_COUNT_YJ7", 1);
-            this.SBL_SHOW_CCP_WARNINGVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_SHOW_CCP_WARNING", 1);
-            this.SBL_KAIGO_RYOUYOUKANKYOU_PERMONTHVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_KAIGO_RYOUYOUKANKYOU_PERMONTH", 0);
-            this.SBL_KAIGO_USE_KEIKAKUTANISUUVal = GlobalSettingsBase.DRSGetProfileInt(drsini, madoguchi, "SBL_KAIGO_USE_KEIKAKUTANISUU", 0);
+            this.SBL_POPUP_KANSENTAISAKU_GAIRAI_ENDDAYVal = DRSGetProfileInt(drsini, madoguchi, "SBL_POPUP_KANSENTAISAKU_GAIRAI_ENDDAY", 20210930);
+            this.SBL_POPUP_KANSENTAISAKU_NYUINVal = DRSGetProfileInt(drsini, madoguchi, "SBL_POPUP_KANSENTAISAKU_NYUIN", 2);
+            this.SBL_POPUP_KANSENTAISAKU_NYUIN_ENDDAYVal = DRSGetProfileInt(drsini, madoguchi, "SBL_POPUP_KANSENTAISAKU_NYUIN_ENDDAY", 20210930);
+            this.SBL_POPUP_NYUYOUJI_KANSENYOBOUVal = DRSGetProfileInt(drsini, madoguchi, "SBL_POPUP_NYUYOUJI_KANSENYOBOU", 2);
+            this.SBL_POPUP_NYUYOUJI_KANSENYOBOU_ENDDAYVal = DRSGetProfileInt(drsini, madoguchi, "SBL_POPUP_NYUYOUJI_KANSENYOBOU_ENDDAY", 20210930);
+            this.SBL_IPPANMEI_KASAN1_COUNT_YJ7Val = DRSGetProfileInt(drsini, madoguchi, "SBL_IPPANMEI_KASAN1_COUNT_YJ7", 1);
+            this.SBL_SHOW_CCP_WARNINGVal = DRSGetProfileInt(drsini, madoguchi, "SBL_SHOW_CCP_WARNING", 1);
+            this.SBL_KAIGO_RYOUYOUKANKYOU_PERMONTHVal = DRSGetProfileInt(drsini, madoguchi, "SBL_KAIGO_RYOUYOUKANKYOU_PERMONTH", 0);
+            this.SBL_KAIGO_USE_KEIKAKUTANISUUVal = DRSGetProfileInt(drsini, madoguchi, "SBL_KAIGO_USE_KEIKAKUTANISUU", 0);
             return;
         }
 

@@ -12,7 +12,6 @@ using System.Data.Odbc;
 using System.Windows.Forms;
 using SailBoatLib;
 using SBLBase;
-using KouseishinChoukiChecker;
 
 namespace SBLBase
 {

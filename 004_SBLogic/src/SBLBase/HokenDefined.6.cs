@@ -5,7 +5,6 @@ namespace SBLBase
     /// <summary>
     /// 計算業務で使用する定数
     /// </summary>
-    [global::System.Runtime.InteropServices.ComVisible(false)]
     public abstract partial class HokenDefined
     {
         public static readonly int JIKANGAI = 1;

@@ -1,8 +1,5 @@
 using System;
-using CIUSLib2;
 using System.Collections.Generic;
-using TenkiKaisekiLib;
-using SBCommonLib;
 
 namespace SBLBase
 {

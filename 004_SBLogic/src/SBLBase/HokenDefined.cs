@@ -620,29 +620,6 @@ namespace SBLBase
         protected readonly int COUNT_YAKUZAI_DKMY_OPTION_ONLYGENREC = 1;
 
         /// <summary>
-        /// [hokenDefined定数] 梗塞心.
-        /// 算定２　条件１　該当
-        /// </summary>
-        enum KOUSEISHIN_TAZAI_FLAG
-        {
-            KOUSEISHIN_TAZAI_TOUYO_FLAG_SADOUMAKU,
-            KOUKUKIKANHINOU_TOUYO_FLAG_SADOUMAKU,
-            KOUSEISHINKINNOU_TOUYO_FLAG_SADOUMAKU,
-            KOUSEISHIN_TAZAI_TOUYO_FLAG_NI_SADOUMAKU,
-            KOUKUKIKANHINOU_TOUYO_FLAG_NI_SADOUMAKU,
-            KOUSEISHINKINNOU_TOUYO_FLAG_NI_SADOUMAKU,
-            KOUSEISHIN_HDS_FLAG_SADOUMAKU,
-            KOUKUKIKANHINOU_HDS_FLAG_SADOUMAKU,
-            KOUSEISHINKINNOU_HDS_FLAG_SADOUMAKU,
-            KOUSEISHIN_ACS_FLAG_SADOUMAKU,
-            KOUKUKIKANHINOU_ACS_FLAG_SADOUMAKU,
-            KOUSEISHINKINNOU_ACS_FLAG_SADOUMAKU,
-            KOUSEISHIN_ACS_WITHOUT_PCI_FLAG_SADOUMAKU,
-            KOUKUKIKANHINOU_ACS_WITHOUT_PCI_FLAG_SADOUMAKU,
-            KOUSEISHINKINNOU_ACS_WITHOUT_PCI_FLAG_SADOUMAKU
-        }
-
-        /// <summary>
         /// 他剤投与フラグの格納場所　規格
         /// 梗塞心
         /// </summary>

@@ -9,7 +9,7 @@ namespace SBLBase
     /// The current engine state at the moment of the call decides which claim line is affected.
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
-    public abstract class HokenMacroCall : HokenDefined
+    public abstract partial class HokenMacroCall : HokenDefined
     {
         public void cm_lion_hogosha_hani(int iREC, int HANI, UInt32 OYA_LOC, UInt32 KO_LOC, UInt32[] REIGAI_LOC,
             UInt32[] JOUKEN_SHOHOU_LOC, UInt32[] JOUKEN_ID3, UInt32[] JOUKEN_ID1, int RONRI, int MAX,

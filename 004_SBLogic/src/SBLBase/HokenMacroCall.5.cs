@@ -4,18 +4,12 @@ using System.Data;
 
 using System.Data.SqlClient;
 
-using SBLoperation;
 using System.Windows.Forms;
 
-using SBLMaster;
 
 using SailBoatLib;
 
-using ComCheck;
-using KouseishinChoukiChecker;
 
-using SBLM = SBLMaster.StableMaster;
-using ChronicCheck;
 
 namespace SBLBase
 {

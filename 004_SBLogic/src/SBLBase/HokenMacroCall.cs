@@ -8,7 +8,7 @@ namespace SBLBase
         public void COUNT_SUM_CODE_ALL_SHOHOU( int HANI,  uint[] ID3,  uint[] NCODE,  out int PCOUNT,  out int PSUM )
         {
             //マクロ文宣言  COUNT_SUM_CODE_ALL_SHOHOU( HANI, ID3, NCODE, PCOUNT, PSUM )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
 
@@ -23,7 +23,7 @@ namespace SBLBase
         public void COUNT_SUM_CODE_COMEHCT(int HANI, uint[] ID3, uint[] NCODE,	 out int PCOUNT, out int PSUM, out int PCOMEHCT)
         {
             //マクロ文宣言 COUNT_SUM_CODE_COMEHCT( HANI, ID3, NCODE, PCOUNT, PSUM, PCOMEHCT )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -34,7 +34,7 @@ namespace SBLBase
         public int COUNT_SHINRYOU_DAYS()
         {
             //マクロ文宣言  COUNT_SHINRYOU_DAYS()
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -43,7 +43,7 @@ namespace SBLBase
         public int CK_SICK_KIND(int SICK_KIND,int COMEHNO )
         {
             //マクロ文宣言 CK_SICK_KIND( SICK_KIND , COMEHNO )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -52,7 +52,7 @@ namespace SBLBase
         public void COUNT_SUM_ID3( int HANI, uint[] ID3, out int PCOUNT, out int PSUM )
         {
             //マクロ文宣言 COUNT_SUM_ID3( HANI, ID3, PCOUNT, PSUM )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
 
@@ -65,7 +65,7 @@ namespace SBLBase
         {
 //            マクロ文宣言   COUNT_ZAIKEI( HANI, ID3, ZAIKEI, LOC)	請求ID検索、件数心数カウント
 
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
             // PCOUNT is a local filled by the engine through its out parameter and then returned.
@@ -81,7 +81,7 @@ namespace SBLBase
 
         public int COUNT_ZAIKEI_TANNI_KCODE4( int HANI, uint[] ID3, uint[] ZAIKEI, uint[] TANNI, uint[] KCODE4, out int LOC )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
             // Filled by the engine through its out parameter, then returned as the count.
@@ -98,7 +98,7 @@ namespace SBLBase
         public int CHECK_USER( string STR )
         {
             //マクロ文宣言 CHECK_USER( STR )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -107,7 +107,7 @@ namespace SBLBase
         public int CHECK_USER_KIRIKAE( string STR)
         {
             //マクロ文宣言  CHECK_USER_KIRIKAE( STR )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -115,7 +115,7 @@ namespace SBLBase
         }
         public int CHECK_USER_KIRIKAE2( string STR )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -124,7 +124,7 @@ namespace SBLBase
         public int CHECK_USER2( string STR )
         {
             //マクロ文宣言  CHECK_USER2( STR )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -133,7 +133,7 @@ namespace SBLBase
         public int CHECK_USER_OR_FLAG( int FLAG,  string STR)
         {
             //マクロ文宣言  CHECK_USER_OR_FLAG( FLAG, STR )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -141,7 +141,7 @@ namespace SBLBase
         }
         public int CHECK_USER_OR_FLAG_KIRIKAE(int FLAG,  string STR)
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -154,7 +154,7 @@ namespace SBLBase
         public int CHECK_LAST_SHOHOU( int iREC, int HANI )
         {
             //マクロ文宣言 CHECK_LAST_SHOHOU( REC者, HANI )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        // The current record, kept apart from the iREC parameter, which names the record to
 	        // inspect.
 	        int ALGOREC			= REC();
@@ -165,7 +165,7 @@ namespace SBLBase
         public int CHECK_KOWAKE_HOKEN()
         {
             //マクロ文宣言 CHECK_KOWAKE_HOKEN()
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -174,7 +174,7 @@ namespace SBLBase
         public int GET_HOBETU( int LOC )
         {
             //マクロ文宣言 GET_HOBETU( LOC )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -182,7 +182,7 @@ namespace SBLBase
         }
         public int COUNT_YAKKOU( int HANI, uint[] ID3,  sbyte[] YAKKOU )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -195,7 +195,7 @@ namespace SBLBase
 
         public int CHECK_KIKANNAI( int HANI, int LOC )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -248,14 +248,14 @@ namespace SBLBase
             //マクロ文宣言 SET_SUUJI_SHUSHOKU_SETVAL( LOC, KIND, STR, DATA )
 
             if (!HO_FLAG()) { return; }
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
 	        ((SailBoatLib.IMCINF04)HC04).MI_SET_SUUJI_SHUSHOKU_SETVAL(PHALGO_STRUCT, iREC, ret_ho_flag, LOC, KIND, STR, pData );
         }
         public int GET_NOMIKATA_DAYS( int HANI, uint LOGIC )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -263,7 +263,7 @@ namespace SBLBase
         }
         public int CHECK_HYOUKA_HANI( int HANI, uint LOGIC, uint[] REIGAI )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         		
@@ -274,7 +274,7 @@ namespace SBLBase
         public int IS_SHINRYOU(int rec)
         {
                //マクロ文宣言  IS_SHINRYOU(i)
-                int PHALGO_STRUCT = PHALGO_STRUCT();
+                int PHALGO_STRUCT = this.PHALGO_STRUCT();
                 int iREC = REC();
                 int ret_ho_flag = RET_HO_FLAG();
 
@@ -284,7 +284,7 @@ namespace SBLBase
         public float GET_HO_KANSAN(int rec)
         {
             //マクロ文宣言  GET_HO_KANSAN(i)
-            int PHALGO_STRUCT = PHALGO_STRUCT();
+            int PHALGO_STRUCT = this.PHALGO_STRUCT();
             int iREC = REC();
             int ret_ho_flag = RET_HO_FLAG();
 			
@@ -294,7 +294,7 @@ namespace SBLBase
         public float GET_SHOUHIZEI_RITU(int rec)
         {
             //マクロ文宣言 GET_SHOUHIZEI_RITU(i)
-            int PHALGO_STRUCT = PHALGO_STRUCT();
+            int PHALGO_STRUCT = this.PHALGO_STRUCT();
             int iREC = REC();
             int ret_ho_flag = RET_HO_FLAG();
 
@@ -304,7 +304,7 @@ namespace SBLBase
         public int GET_SHOUHIZEI_HASUU(int rec)
         {
             //マクロ文宣言 GET_SHOUHIZEI_HASUU(i)
-            int PHALGO_STRUCT = PHALGO_STRUCT();
+            int PHALGO_STRUCT = this.PHALGO_STRUCT();
             int iREC = REC();
             int ret_ho_flag = RET_HO_FLAG();
 
@@ -315,7 +315,7 @@ namespace SBLBase
         {
             // Skips the tax addition entirely when HO_FLAG() is false.
             if (!HO_FLAG()) { return; }
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             // The current logic value is passed along with the flag when adding the tax.
             int ilogic = LOGIC();
@@ -326,7 +326,7 @@ namespace SBLBase
         }
         public int COUNT_SEIZAI_FLAG( int HANI, uint[] ID3, int SEIZAI_FLAG, int ZAIKEI_FLAG, uint[] ZAIKEI, out int FLAG, out int LOC )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
             // The count comes back through an out parameter and is returned. FLAG and LOC are
@@ -341,7 +341,7 @@ namespace SBLBase
         }
         public int COUNT_SEIZAI_FLAG2( int HANI, uint[] ID3, int SEIZAI_FLAG, int ZAIKEI_FLAG, uint[] ZAIKEI, out int FLAG, out int LOC )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
             int PCOUNT = 0;
@@ -355,7 +355,7 @@ namespace SBLBase
         }
         public int CHECK_TUKI5KAI_BYOUIN( ushort BYOUIN )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -365,7 +365,7 @@ namespace SBLBase
         public int GET_KEISAN_DATE()
         {
             //マクロ文宣言  GET_KEISAN_DATE()
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -374,7 +374,7 @@ namespace SBLBase
         public int GET_KEISAN_DATE_ORG()
         {
             //マクロ文宣言  GET_KEISAN_DATE_ORG()
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -429,7 +429,7 @@ namespace SBLBase
             // マクロ文宣言 YAKAN_KINMU_KANGO( no, logic )
             if (!HO_FLAG()) { return 0; }
 
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
             return ((SailBoatLib.IMCINF03)HC03).MI_YAKAN_KINMU_KANGO(PHALGO_STRUCT, iREC, rec, logic);
@@ -444,7 +444,7 @@ namespace SBLBase
             //マクロ文宣言 KANKORYOFORROUJIN( TEN )
 	        TEN = 0;
             if (!HO_FLAG()) { return TEN; }
-            int PHALGO_STRUCT = PHALGO_STRUCT();
+            int PHALGO_STRUCT = this.PHALGO_STRUCT();
             int iREC = REC();
             int ilogic = LOGIC();
             int ret_ho_flag = RET_HO_FLAG();
@@ -458,7 +458,7 @@ namespace SBLBase
         {
             // Returns 0 when HO_FLAG() is false.
             if (!HO_FLAG()) { return 0; }
-            int PHALGO_STRUCT = PHALGO_STRUCT();
+            int PHALGO_STRUCT = this.PHALGO_STRUCT();
             int iREC = REC();
             int ret_ho_flag = RET_HO_FLAG();
 
@@ -467,7 +467,7 @@ namespace SBLBase
 
         public int CK_SICK_DATE_TENKI( int COMEHNO, uint[] TENKI )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -476,7 +476,7 @@ namespace SBLBase
         }
         public int GET_EHFLAG( ushort BYOUIN )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
 
@@ -485,7 +485,7 @@ namespace SBLBase
 
         public int GET_YOUKAIGO_KUBUN( int LOC )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -494,7 +494,7 @@ namespace SBLBase
 
         public int GET_SHOUGAITEIDO_KUBUN( int LOC )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int ret_ho_flag = RET_HO_FLAG();
 
@@ -504,7 +504,7 @@ namespace SBLBase
         public float TOUCH_TENSUU_IN_SHOHOU( int HANI, uint[] LOGIC, int MODE, int DAYS, int F_ROUND, out float PSUM )
         {
             //マクロ文宣言  TOUCH_TENSUU_IN_SHOHOU( HANI, LOGIC, MODE, DAYS, F_ROUND, PSUM )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
             int iREC = REC();
             int ret_ho_flag = RET_HO_FLAG();
 
@@ -516,7 +516,7 @@ namespace SBLBase
         public void DELETE_SAMPLE_TEN( int HANI,  uint[] LOGIC )
         {
             //マクロ文宣言 DELETE_SAMPLE_TEN( HANI, LOGIC )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
             int iREC = REC();
             int ret_ho_flag = RET_HO_FLAG();
 
@@ -527,7 +527,7 @@ namespace SBLBase
         {
             //マクロ文宣言  CHANGE_SHUHOKEN( LOC )
             if (!HO_FLAG()) { return;}
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int DSPREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -537,7 +537,7 @@ namespace SBLBase
         {
             //マクロ文宣言  CHANGE_JIHI( LOC )
             if (!HO_FLAG()) { return; }
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
             int iREC = REC();
             int ret_ho_flag = RET_HO_FLAG();
 
@@ -548,7 +548,7 @@ namespace SBLBase
         {
             // No switch to long-term care insurance happens when HO_FLAG() is false.
             if (!HO_FLAG()) { return; }
-            int PHALGO_STRUCT = PHALGO_STRUCT();
+            int PHALGO_STRUCT = this.PHALGO_STRUCT();
             int iREC = REC();
             int ret_ho_flag = RET_HO_FLAG();
         	
@@ -556,7 +556,7 @@ namespace SBLBase
         }
         public int SANTEI_CK( int HANI, int COUNT, uint[] LOGIC, int TEN )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -577,7 +577,7 @@ namespace SBLBase
 
         public int SANTEI_CK_STAEND( int HANI, int COUNT, uint[] LOGIC, int TEN, int STA_C, int END_C )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -596,7 +596,7 @@ namespace SBLBase
         }
         public int SANTEI_CK_WITH_BYOUINNO( int HANI, int COUNT, uint[] LOGIC, int TEN, int BYOUIN_NO )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -607,7 +607,7 @@ namespace SBLBase
         }
         public int SANTEI_CK_HOKEN_CHIGAI_MUSHI( int HANI, int COUNT, uint[] LOGIC, double TEN )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -617,7 +617,7 @@ namespace SBLBase
         }
         public int SANTEI_CK_REIGAI( int HANI, int COUNT, uint[] LOGIC, uint[] REIGAI_LOGIC, int TEN )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -628,7 +628,7 @@ namespace SBLBase
         }
         public int SANTEI_CK_MAXTEN( int HANI, int COUNT, uint[] LOGIC, long TEN, long MAX_TEN )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -639,7 +639,7 @@ namespace SBLBase
         }
         public int YUKOU_MUKOU_CK( int HANI,  int COUNT, uint[] LOGIC )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
 
@@ -649,7 +649,7 @@ namespace SBLBase
         public int YUKOU_MUKOU_CK2( int HANI,  int COUNT, uint[] LOGIC, uint[] CODE_LOGIC)
         {
             //マクロ文宣言  YUKOU_MUKOU_CK2( HANI, COUNT, LOGIC, CODE_LOGIC )
-            int PHALGO_STRUCT	= PHALGO_STRUCT();
+            int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
 
@@ -659,7 +659,7 @@ namespace SBLBase
         }
         public int SANTEI_CK_WITH_BUI( int HANI, int COUNT, uint[] LOGIC, int TEN )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -668,7 +668,7 @@ namespace SBLBase
         }
         public int SANTEI_CODE_CK( int HANI, int COUNT, int ID3, int NCODE, int TEN )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int ilogic = LOGIC();
             int ret_ho_flag = RET_HO_FLAG();
@@ -697,7 +697,7 @@ namespace SBLBase
         }
         public int SANTEI_CODE_CK_WITH_BYOUINNO( int HANI, int COUNT, int ID3, int NCODE, int TEN, int BYOUIN_NO )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int ilogic = LOGIC();
             int ret_ho_flag = RET_HO_FLAG();
@@ -706,7 +706,7 @@ namespace SBLBase
         }
         public int SANTEI_CODE_CK_HOKEN_CHIGAI_MUSHI( int HANI, int COUNT, int ID3, int NCODE, long TEN )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int ilogic = LOGIC();
             int ret_ho_flag = RET_HO_FLAG();
@@ -716,7 +716,7 @@ namespace SBLBase
         }
         public int SANTEI_CODE_CK_WITH_BUI( int HANI, int COUNT, int ID3, int NCODE, int TEN )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int ilogic = LOGIC();
             int ret_ho_flag = RET_HO_FLAG();
@@ -726,7 +726,7 @@ namespace SBLBase
         public void SANTEI( int TEN )
         {
             //マクロ文宣言  SANTEI( TEN )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int ilogic = LOGIC();
             int ret_ho_flag = RET_HO_FLAG();
@@ -751,7 +751,7 @@ namespace SBLBase
         public void SANTEI_LOC( int LOGIC, int LOC, int TEN, int PRITY )
         {
             //マクロ文宣言 SANTEI_LOC( LOGIC, LOC, TEN, PRITY )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
 	        int ret_ho_flag	    = RET_HO_FLAG();
         	
@@ -763,7 +763,7 @@ namespace SBLBase
         }
         public void KASAN_CK_LOC( int HANI, int CT, int ID3, int NCODE, int TEN, int LOC )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int ilogic = LOGIC();
             int ret_ho_flag = RET_HO_FLAG();
@@ -779,7 +779,7 @@ namespace SBLBase
         public void KASAN_CK_LOC_LOGIC( int HANI, int CT, int ID3, int NCODE, int TEN, int iLOC, int iLOGIC )
         {
             //マクロ文宣言 KASAN_CK_LOC_LOGIC( HANI, CT, ID3, NCODE, TEN, iLOC, iLOGIC )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int ilogic = LOGIC();
             int temp_hokenloc = HOKEN_LOC();
@@ -797,7 +797,7 @@ namespace SBLBase
         public void KASAN_CK_AND_SETLOC( int HANI, int CT, int ID3, int NCODE, long TEN, ref int LOC )
         {
             //マクロ文宣言  KASAN_CK_AND_SETLOC( HANI, CT, ID3, NCODE, TEN, LOC )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int ilogic = LOGIC();
             int temp_hokenloc = HOKEN_LOC();
@@ -822,7 +822,7 @@ namespace SBLBase
         }
         public void KASAN( int ID3, int NCODE, int TEN )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int ilogic = LOGIC();
             int ret_ho_flag = RET_HO_FLAG();
@@ -838,7 +838,7 @@ namespace SBLBase
         public void KASAN_AND_SETLOC( int ID3, int NCODE, int TEN, ref int LOC )
         {
             //マクロ文宣言  KASAN_AND_SETLOC( ID3, NCODE, TEN, LOC )
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int ilogic = LOGIC();
             int temp_hokenloc = HOKEN_LOC();
@@ -860,7 +860,7 @@ namespace SBLBase
         }
         public void KASAN_AND_SETLOC_LOGIC( int ID3, int NCODE, long TEN, ref int LOC, int iLOGIC )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int ilogic = LOGIC();
             int temp_hokenloc = HOKEN_LOC();
@@ -874,7 +874,7 @@ namespace SBLBase
 
         public void KASAN_ORGNO( int ID3, int NCODE, int TEN, int ORGNO )
         {
-	        int PHALGO_STRUCT	= PHALGO_STRUCT();
+	        int PHALGO_STRUCT	= this.PHALGO_STRUCT();
 	        int iREC			= REC();
             int temp_hokenloc = HOKEN_LOC();
             int ilogic = LOGIC();

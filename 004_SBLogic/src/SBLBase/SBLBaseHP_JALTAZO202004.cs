@@ -4,6 +4,33 @@ using SailBoatLib;
 namespace SBLBase
 {
 	/// <summary>
+	/// 点数算定支援プログラムの基礎クラス（2020年4月改定）
+	/// </summary>
+	public abstract class SBLBaseHP_JALTAZO202004 : SBLBaseHP_JALTAZO201804
+	{
+		protected const long STARTDATE_202004 = 20200401; //有効開始年月日
+
+		//202004システム設定
+		protected static GlobalSettings202004 GS202004 = null;
+
+		#region コンストラクタ
+		public SBLBaseHP_JALTAZO202004()
+		{
+			// Read from drs.ini by the first instance only, as GS202204 is.
+			if (GS202004 == null)
+			{
+				GS202004 = new GlobalSettings202004();
+
+				//初回のみ、drs.iniから取得
+				GS202004.ReadDrsIni();
+			}
+		}
+		#endregion //コンストラクタ
+
+		public override long STARTDATE() {return STARTDATE_202004;}
+	} //public class SBLBaseHP_JALTAZO202004
+
+	/// <summary>
 	/// 点数算定支援プログラムの基礎クラス
 	/// </summary>
 	public abstract class SBLBaseHP_JALTAZO202104 : SBLBaseHP_JALTAZO202004

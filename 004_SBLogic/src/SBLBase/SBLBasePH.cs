@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Diagnostics;
 using SBLBase;
-using KouseishinChoukiChecker;
 
 namespace SBLBase
 {
@@ -88,7 +87,7 @@ namespace SBLBase
                 PackObj obj;
                 // The pop must match the push above. If a rule pushed without popping, the wrong
                 // context would be restored here.
-                obj = (PackObj)Base.ParamStack.Pop();
+                obj = (PackObj)base.ParamStack.Pop();
                 CHokenElement.Init(obj.hd);
                 CPerson.Init(obj.hd);
 

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Diagnostics;
 using SBLBase;
-using KouseishinChoukiChecker;
 
 namespace SBLBase
 {
@@ -83,7 +82,7 @@ namespace SBLBase
                 PackObj obj;
                 // Must pop exactly the object pushed above, otherwise the wrong context is
                 // restored for the caller.
-                obj = (PackObj)Base.ParamStack.Pop();
+                obj = (PackObj)base.ParamStack.Pop();
                 CHokenElement.Init(obj.hd);
                 CPerson.Init(obj.hd);
 
