@@ -424,7 +424,7 @@ namespace SailBoatLib
 		// Called by the SBLBase macros (HokenDefined.8.cs, HokenMacroCall.7.cs).
 		int MI_SBL_SEARCH_BY_LC_ARRAY(int ph, int rec, uint[] logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf);
 		int MI_SBL_COUNT_YAKUZAI_DKMY_KOUHATSU(int ph, int rec, uint oya_logic, uint[] logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, out int count);
-		int MI_SBL_NYUIN_GENGAKU(int ph, int rec, ref int ten, int ryouyou_mode, int flag1, int flag2, int flag3);
+		int MI_SBL_NYUIN_GENGAKU(int ph, int rec, ref int ten, int oyado, int renewFlagOn, int nekiri, int mibirai);
 	}
 	/// <summary>Engine interface IMCINF08 (named by the rules, no member called).</summary>
 	[ComVisible(true)]

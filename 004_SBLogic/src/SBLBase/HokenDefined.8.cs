@@ -53,7 +53,7 @@ namespace SBLBase
 		/// <summary>
 		/// 四捨五入
 		/// </summary>
-		public static int R4SHA5NYU(double num)
+		public int R4SHA5NYU(double num)
 		{
 			return (int)Math.Round(num, MidpointRounding.AwayFromZero);
 		}
@@ -199,16 +199,16 @@ namespace SBLBase
 		/// <summary>
 		/// 最初に見つかった位置、無ければ -1.
 		/// </summary>
-		public int SBL_SEARCH_1_BY_LC(int rec, uint logic, int period_unit, int start = 0, int start_edge = 0, int end = 0, int end_edge = 0, int option = 0, int p1 = 0, int p2 = 0, int p3 = 0, int p4 = 0)
+		public int SBL_SEARCH_1_BY_LC(int rec, uint lc, int lp = 0, int comp_num = 0, int comp_start = 0, int comp_last = 0, int comp_logic = 0, int comp_lp = 0, int comp_status = 0, int comp_lpd = 0, int comp_start_d = 0, int comp_last_d = 0)
 		{
 			Array buf = new int[] { -1, -1 };
-			int count = SBL_SEARCH_BY_LC(rec, logic, period_unit, start, start_edge, end, end_edge, option, p1, p2, p3, p4, ref buf);
+			int count = SBL_SEARCH_BY_LC(rec, lc, lp, comp_num, comp_start, comp_last, comp_logic, comp_lp, comp_status, comp_lpd, comp_start_d, comp_last_d, ref buf);
 			return count > 0 ? (int)buf.GetValue(0) : -1;
 		}
 
-		public int SBL_SEARCH_1_BY_LC(int rec, uint logic, SearchPeriod period_unit, int start = 0, int start_edge = 0, int end = 0, int end_edge = 0, int option = 0, int p1 = 0, int p2 = 0, int p3 = 0, int p4 = 0)
+		public int SBL_SEARCH_1_BY_LC(int rec, uint lc, SearchPeriod lp, int comp_num = 0, int comp_start = 0, int comp_last = 0, int comp_logic = 0, int comp_lp = 0, int comp_status = 0, int comp_lpd = 0, int comp_start_d = 0, int comp_last_d = 0)
 		{
-			return SBL_SEARCH_1_BY_LC(rec, logic, (int)period_unit, start, start_edge, end, end_edge, option, p1, p2, p3, p4);
+			return SBL_SEARCH_1_BY_LC(rec, lc, (int)lp, comp_num, comp_start, comp_last, comp_logic, comp_lp, comp_status, comp_lpd, comp_start_d, comp_last_d);
 		}
 
 		public int SBL_SEARCH_BY_LC_ARRAY(int rec, uint[] logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf)
@@ -216,7 +216,7 @@ namespace SBLBase
 			return SBLF.MI_SBL_SEARCH_BY_LC_ARRAY(PHALGO_STRUCT(), rec, logic, period_unit, start, start_edge, end, end_edge, option, p1, p2, p3, p4, ref buf);
 		}
 
-		public int SBL_SEARCH_1_BY_LC_ARRAY(int rec, uint[] logic, int period_unit, int start = 0, int start_edge = 0, int end = 0, int end_edge = 0, int option = 0, int p1 = 0, int p2 = 0, int p3 = 0, int p4 = 0)
+		public int SBL_SEARCH_1_BY_LC_ARRAY(int rec, uint[] logic, int period_unit = 0, int start = 0, int start_edge = 0, int end = 0, int end_edge = 0, int option = 0, int p1 = 0, int p2 = 0, int p3 = 0, int p4 = 0)
 		{
 			Array buf = new int[] { -1, -1 };
 			int count = SBL_SEARCH_BY_LC_ARRAY(rec, logic, period_unit, start, start_edge, end, end_edge, option, p1, p2, p3, p4, ref buf);
@@ -236,6 +236,11 @@ namespace SBLBase
 			Array buf = new int[] { -1, -1 };
 			int count = SBL_SEARCH_BY_CODE(rec, id3, ncode, seq, period_unit, start, start_edge, end, end_edge, option, p1, p2, p3, p4, ref buf);
 			return count > 0 ? (int)buf.GetValue(0) : -1;
+		}
+
+		public int SBL_SEARCH_1_BY_CODE(int rec, int id3, int ncode, int seq, SearchPeriod period_unit, int start = 0, int start_edge = 0, int end = 0, int end_edge = 0, int option = 0, int p1 = 0, int p2 = 0, int p3 = 0, int p4 = 0)
+		{
+			return SBL_SEARCH_1_BY_CODE(rec, id3, ncode, seq, (int)period_unit, start, start_edge, end, end_edge, option, p1, p2, p3, p4);
 		}
 
 		public int SBL_SEARCH_BY_CODE_ARRAY(int rec, int[] id3, int[] ncode, int[] seq, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf)

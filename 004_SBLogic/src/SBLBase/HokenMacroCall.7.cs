@@ -31,9 +31,10 @@ namespace SBLBase
 		/// <summary>
 		/// 入院料の減額
 		/// </summary>
-		public int SBL_NYUIN_GENGAKU(int rec, ref int ten, bool Ryouyou_mode, bool flag1, bool flag2, bool flag3)
+		public int SBL_NYUIN_GENGAKU(int Rec, ref int Ten, bool oyado, bool renewFlagOn, bool Nekiri = true, bool Mibirai = true)
 		{
-			return SBLF.MI_SBL_NYUIN_GENGAKU(PHALGO_STRUCT(), rec, ref ten, Ryouyou_mode ? 1 : 0, flag1 ? 1 : 0, flag2 ? 1 : 0, flag3 ? 1 : 0);
+			// Nekiri and Mibirai default to true, as the short overloads above fix them.
+			return SBLF.MI_SBL_NYUIN_GENGAKU(PHALGO_STRUCT(), Rec, ref Ten, oyado ? 1 : 0, renewFlagOn ? 1 : 0, Nekiri ? 1 : 0, Mibirai ? 1 : 0);
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace SBLBase
 	/// </summary>
 	public abstract class SBLBaseHP_JALTAZO201804 : SBLBaseHP_JALTAZO201604
 	{
-		protected const long STARTDATE_201804 = 20180401; //有効開始年月日
+		protected readonly long STARTDATE_201804 = 20180401; //有効開始年月日
 		protected const long STARTDATE_201910 = 20191001; //有効開始年月日
 
 		//201804システム設定
