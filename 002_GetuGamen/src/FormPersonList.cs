@@ -87,7 +87,7 @@ namespace GetuGamen {
             PaperNameTable pnt = PaperNameTable.GetPaperNameTable(re.PaperId, re.ShinryoTsuki);
             if (UCYoushiList.Mode.KAMI == mode && pnt != null) {
                 shurui = pnt.PaperName;
-            } else if (UCYoushiList.Mode.DENSAN == mode && pnt != null) {
+            } else if (UCYoushiList.Mode.FDMO == mode && pnt != null) {
                 shurui = Funcs.GetKindName(pnt.GetYoushiKind());
             }
             ret.Add(shurui);
@@ -103,7 +103,7 @@ namespace GetuGamen {
                 ret.Add(re.OtherMethodSeisan ? re.OtherTsuki.StrSeireki : re.SeikyuTsuki.StrSeireki);
             }
 
-            if (UCYoushiList.Mode.DENSAN == mode) {
+            if (UCYoushiList.Mode.FDMO == mode) {
                 // For electronic claims the record counts as calculated only when both
                 // calculations are done, or when the settlement is a zero-point one.
                 if (re.KeisanzumiSeisan && (re.KeisanzumiDensan || re.Is0TenSeisan)) {

@@ -255,7 +255,7 @@ namespace GetuGamen
         public void ChangeYamanashi()
         {
             this.bIsYamanashiFukusha = true;
-            if (this.Kind == YoushiKind.KOKUHO)
+            if (this.Kind == YoushiKind.KOKUHO_KOUKI)
             {
                 this.kind = YoushiKind.KOKUHO_YAMANASHI;
             }

@@ -37,7 +37,7 @@ namespace GetuGamen.Forms
             this.paperid = paperid;
 
             lSeikyuSaki.Text = "請求先：";
-            if (kind == YoushiKind.KOKUHO_2CHO)
+            if (kind == YoushiKind.KOKUHO_KOUKI)
             {
                 lSeikyuSaki.Text += "国保連合会";
             }
@@ -125,7 +125,7 @@ namespace GetuGamen.Forms
             RecDnNetWrapper r = Funcs.GetRecdnNetWrapper();
 
             string path = "";
-            if (kind == YoushiKind.KOKUHO_2CHO)
+            if (kind == YoushiKind.KOKUHO_KOUKI)
             {
                 path = r.ReadSettingFromMDB("UKEPathKokuho", "");
             }
@@ -222,7 +222,7 @@ namespace GetuGamen.Forms
             // Kinds not listed here keep 0. TOKUTEI_KENSHIN and KAIGO never pass iMode to the
             // wrapper.
             int iMode = 0;
-            if (kind == YoushiKind.KOKUHO_2CHO
+            if (kind == YoushiKind.KOKUHO_KOUKI
                 || kind == YoushiKind.KOKUHO_KOUKI_DPC)
             {
                 iMode = 2;
@@ -352,7 +352,7 @@ namespace GetuGamen.Forms
             btnStart.Enabled = true;
             // The folder is saved only after output returns, and it is saved as typed, without the
             // ":" added above.
-            if (kind == YoushiKind.KOKUHO_2CHO)
+            if (kind == YoushiKind.KOKUHO_KOUKI)
             {
                 r.WriteSettingToMDB("UKEPathKokuho", tbDrive.Text);
             }

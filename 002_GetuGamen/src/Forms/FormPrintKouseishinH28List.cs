@@ -1,4 +1,3 @@
-using DrsIni;
 using GetuGamen;
 using KouseishinTazaiTouyoLib;
 using System;

@@ -365,7 +365,7 @@ namespace GetuGamen.Forms
                 // The last calculation time is shown only when calculation is recorded for the
                 // current mode. In DENSAN this needs the Seisan flag together with Densan or a
                 // zero-point Seisan; in KAMI the Seisan flag alone is enough.
-                if ((mode == UCYoushiList.Mode.DENSAN && element.KeisanzumiSeisan && (element.KeisanzumiDensan || element.Is0TenSeisan)) || 
+                if ((mode == UCYoushiList.Mode.FDMO && element.KeisanzumiSeisan && (element.KeisanzumiDensan || element.Is0TenSeisan)) || 
                     (mode == UCYoushiList.Mode.KAMI && element.KeisanzumiSeisan)) {
 						dgv[COL_SHITEI_LASTCALC, rowIdx].Value = element.LastCalcDate.ToString("yyyy-MM-dd HH:mm:ss");
 				}

@@ -204,7 +204,7 @@ namespace GetuGamen.Forms
             tbYearSoukatu.Text = tukiNow.Year.ToString();
             tbMonthSoukatu.Text = tukiNow.Month.ToString();
 
-            bool bIntegrateRecedn = DrsIni.Settings.IntegrateRecedn;
+            bool bIntegrateRecedn = DrsIni.Settings.IntegrateRecedn != 0;
             //月を超えた請求ではなく当月持ち越しの場合に通知を行う
             if (Funcs.UseSeikyuNextMonth && DrsIni.Settings.NoShowSeikyuMsg == 0)
             {
@@ -891,7 +891,7 @@ namespace GetuGamen.Forms
 
         private void mi14Settings_Click(object sender, EventArgs e)
         {
-            IMain main = new Main();
+            IMain main = new HoumonShinryoLib.Main();
             main.ShowRegistAddress();
         }
 

@@ -1,4 +1,3 @@
-using DrsIni;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -76,7 +75,7 @@ namespace GetuGamen.Forms
             List<ReceptElement> aRe = new List<ReceptElement>(inRecepts);
             // Settings.JoukenModeSkip decides whether the range cut runs before the other filters
             // (non-zero) or after them (zero).
-            if (Settings.JoukenModeSkip != 0)
+            if (DrsIni.Settings.JoukenModeSkip != 0)
             {
                 SkipRecept(aRe);
             }
@@ -195,7 +194,7 @@ namespace GetuGamen.Forms
                     {
                         // Mode 0 matches when any row in the month has the value; otherwise only
                         // the value from the last row read is compared.
-                        if (Settings.JoukenModeDoctor == 0)
+                        if (DrsIni.Settings.JoukenModeDoctor == 0)
                         {
                             if (cDoctors.Contains(DoctorID.Value))
                             {
@@ -212,7 +211,7 @@ namespace GetuGamen.Forms
                     }
                     if (ShinryoukaID.HasValue)
                     {
-                        if (Settings.JoukenModeShinryoka == 0)
+                        if (DrsIni.Settings.JoukenModeShinryoka == 0)
                         {
                             if (cShinryouka.Contains(ShinryoukaID.Value))
                             {
@@ -229,7 +228,7 @@ namespace GetuGamen.Forms
                     }
                     if (ByoutouID.HasValue)
                     {
-                        if (Settings.JoukenModeByoutou == 0)
+                        if (DrsIni.Settings.JoukenModeByoutou == 0)
                         {
                             if (cByoutou.Contains(ByoutouID.Value))
                             {
@@ -316,7 +315,7 @@ namespace GetuGamen.Forms
                     }
                 }
             }
-            if (Settings.JoukenModeSkip == 0)
+            if (DrsIni.Settings.JoukenModeSkip == 0)
             {
                 SkipRecept(aRe);
             }

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using RecednChecker;
 
 namespace GetuGamen.Forms
 {
@@ -400,7 +399,7 @@ namespace GetuGamen.Forms
                     int offset = 0;
                     for (int i = 0; i < re.PaperIdInSeisan.Count; i++)
                     {
-                        if (mode == UCYoushiList.Mode.ALL &&
+                        if (mode == UCYoushiList.Mode.FDMO &&
                             Funcs.GetYoushiKind(re.PaperIdInSeisan[i], re.ShinryoTsuki) == YoushiKind.OTHER)
                         {
                             continue;
@@ -586,7 +585,7 @@ namespace GetuGamen.Forms
                 this.dgvKanjaShitei[COL_SHITEI_LASTCALC, rowIdx].Value = null;
                 // Both mode branches test only KeisanzumiSeisan, so the time is shown in ALL and
                 // KAMI modes and left empty in any other mode.
-                if ((mode == UCYoushiList.Mode.ALL && element.KeisanzumiSeisan)
+                if ((mode == UCYoushiList.Mode.FDMO && element.KeisanzumiSeisan)
                     || (mode == UCYoushiList.Mode.KAMI && element.KeisanzumiSeisan))
                 {
                     this.dgvKanjaShitei[COL_SHITEI_LASTCALC, rowIdx].Value = element.LastCalcDate.ToString("yyyy-MM-dd HH:mm:ss");
@@ -599,7 +598,7 @@ namespace GetuGamen.Forms
                     if (element.KeisanzumiSeisan)
                         strKanjaType = "紙";
                 }
-                else if (mode == UCYoushiList.Mode.ALL)
+                else if (mode == UCYoushiList.Mode.FDMO)
                 {
                     // In ALL mode a receipt calculated in both databases is marked as electronic.
                     // One calculated only in the billing database is marked as paper.
@@ -766,7 +765,7 @@ namespace GetuGamen.Forms
             }
 
             // 山梨の用紙は複写分のレセプトを追加する
-            if (mode == UCYoushiList.Mode.ALL && FileTable.GetInstance().KenBango == 19)
+            if (mode == UCYoushiList.Mode.FDMO && FileTable.GetInstance().KenBango == 19)
             {
                 var yamanashiPaperId = new List<int>();
                 yamanashiPaperId.AddRange(Funcs.GetPaperIdList(YoushiKind.KOKUHO_YAMANASHI));
@@ -1317,7 +1316,7 @@ namespace GetuGamen.Forms
 
                 List<ReceptElement> lstArray = new List<ReceptElement>();
                 lstArray.AddRange(tsukiokureOkuri);
-                if (mode == UCYoushiList.Mode.ALL)
+                if (mode == UCYoushiList.Mode.FDMO)
                 {
                     lstArray.AddRange(tougetsuKami);
                 }
@@ -1327,7 +1326,7 @@ namespace GetuGamen.Forms
                     // In ALL mode, receipts of the OTHER kind and the SHUSSAN_IKUJI kind are left
                     // out. A row that fails to fill is removed, and a single message reports the
                     // problem at the end.
-                    if (mode != UCYoushiList.Mode.ALL ||
+                    if (mode != UCYoushiList.Mode.FDMO ||
                             (Funcs.GetYoushiKind(re.PaperId, re.ShinryoTsuki) != YoushiKind.OTHER &&
                                 Funcs.GetYoushiKind(re.PaperId, re.ShinryoTsuki) != YoushiKind.SHUSSAN_IKUJI))
                     {
