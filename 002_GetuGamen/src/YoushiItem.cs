@@ -119,31 +119,40 @@ namespace GetuGamen
             return recepts.FindAll(match).Count;
         }
 
+        /// <summary>
+        /// 電算として計算済みか。FormPersonListの表示と同じく、精算DBで計算済みで、電算DBにも
+        /// あるか0点のもの。
+        /// </summary>
+        private static bool IsKeisanzumiDensan(ReceptElement re)
+        {
+            return re.KeisanzumiSeisan && (re.KeisanzumiDensan || re.Is0TenSeisan);
+        }
+
         public int Kensuu { get { return recepts.Count; } }
-        public int KeisanzumiKensuuDensan { get { return Count(re => re.KeisanzumiDensan); } }
+        public int KeisanzumiKensuuDensan { get { return Count(re => IsKeisanzumiDensan(re)); } }
         public int KeisanzumiKensuuKami { get { return Count(re => re.KeisanzumiSeisan); } }
         /// <summary>
         /// 計算済みのうち、月送りとして計算されたもの
         /// </summary>
-        public int KeisanzumiTsukiokuriDensan { get { return Count(re => re.KeisanzumiDensan && re.OtherMethodSeisan); } }
+        public int KeisanzumiTsukiokuriDensan { get { return Count(re => IsKeisanzumiDensan(re) && re.OtherMethodSeisan); } }
         public int KeisanzumiTsukiokuriKami { get { return Count(re => re.KeisanzumiSeisan && re.OtherMethodSeisan); } }
         /// <summary>
         /// 計算済みだが計算後にデータが変わった(要再計算)もの
         /// </summary>
-        public int HenkouKensuuDensan { get { return Count(re => re.KeisanzumiDensan && re.DirtyFlagSeisan); } }
+        public int HenkouKensuuDensan { get { return Count(re => IsKeisanzumiDensan(re) && re.DirtyFlagSeisan); } }
         public int HenkouKensuuKami { get { return Count(re => re.KeisanzumiSeisan && re.DirtyFlagSeisan); } }
         /// <summary>
         /// 電算として未計算のもの(紙レセのみ計算したものを含む)
         /// </summary>
-        public int MishoriKensuuDensan { get { return Count(re => !re.KeisanzumiDensan); } }
+        public int MishoriKensuuDensan { get { return Count(re => !IsKeisanzumiDensan(re)); } }
         public int MishoriKensuuKami { get { return Count(re => !re.KeisanzumiSeisan); } }
         /// <summary>
-        /// 紙レセプトとしてのみ計算済みのもの
+        /// 紙レセプトとしてのみ計算済みのもの(0点は電算に出ないので除く)
         /// </summary>
-        public int MishoriKensuuOnlyKami { get { return Count(re => re.KeisanzumiSeisan && !re.KeisanzumiDensan); } }
+        public int MishoriKensuuOnlyKami { get { return Count(re => re.KeisanzumiSeisan && !re.KeisanzumiDensan && !re.Is0TenSeisan); } }
 
         /// <summary>
-        /// 計算済み(電算ならKeisanzumiDensan、紙ならKeisanzumiSeisan)のレセプトの最終計算日時。
+        /// 計算済み(電算ならIsKeisanzumiDensan、紙ならKeisanzumiSeisan)のレセプトの最終計算日時。
         /// なければTicksが0の日時です。
         /// </summary>
         public DateTime GetLastCalcDate(bool isFDMO)
@@ -151,7 +160,7 @@ namespace GetuGamen
             DateTime last = new DateTime(0);
             foreach (ReceptElement re in recepts)
             {
-                bool b = isFDMO ? re.KeisanzumiDensan : re.KeisanzumiSeisan;
+                bool b = isFDMO ? IsKeisanzumiDensan(re) : re.KeisanzumiSeisan;
                 if (b && re.LastCalcDate > last)
                 {
                     last = re.LastCalcDate;
