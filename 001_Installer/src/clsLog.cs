@@ -11,7 +11,7 @@ namespace Installer
     /// </summary>
     public class clsLog
     {
-        private DirectoryInfo hDirInfo = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.System));
+        private DirectoryInfo hDirInfo = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.System) + Path.DirectorySeparatorChar);
         private DirectoryInfo hRootInfo;
 
         public string gstrInstallerLogFileName;

@@ -12,7 +12,7 @@ namespace Installer
         /// intWriteLog 0 writes to the log; blnError true shows the box and ends the update, while
         /// false only appends the caption to gstrErr as a comma-separated list.
         /// </summary>
-        public void Show(string strMsg, string strCaption, MessageBoxButtons btn, MessageBoxIcon icon,
+        public void Show(string strMsg, string strCaption, MessageBoxButtons btn = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.Exclamation,
             string strTag = "", int intWriteLog = 0, bool blnError = true)
         {
             try

@@ -2169,7 +2169,7 @@ namespace Installer
             {
                 if (mdlCom.ToNumber(mdlCom.clsXml.ReadInstallerXml("EXEC_COPY_KEIYOLICENSE")) >= 1)
                 {
-                    mdlCom.clsSystemIO.ExexCopyeLorronixLicense();
+                    mdlCom.clsSystemIO.ExexCopyeKeiyoLicense();
                 }
                 else
                 {
