@@ -20,7 +20,8 @@ namespace Installer
 		public static extern int GetPrivateProfileInt([MarshalAs(UnmanagedType.VBByRefStr)] ref string lpAppName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpKeyName, int nDefault, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpFileName);
 
 		[DllImport("KERNEL32.DLL", EntryPoint = "WritePrivateProfileStringA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		public static extern int WritePrivateProfileString([MarshalAs(UnmanagedType.VBByRefStr)] ref string lpAppName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpKeyName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpString, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpFileName);
+		// Plain (LPStr) strings: Mono cannot marshal a null VBByRefStr, and null deletes a key or section.
+		public static extern int WritePrivateProfileString(string lpAppName, string lpKeyName, string lpString, string lpFileName);
 		/// <summary>
 		/// Returns "" both for a missing key and after an error. Errors are only shown in a message
 		/// box.
@@ -63,7 +64,7 @@ namespace Installer
 				StringBuilder strReturn = new StringBuilder(1024);
 
 				// Returns the API result as text. "0" means the write failed.
-				WriteIni = WritePrivateProfileString(ref strAppName, ref strKeyName, ref strValue, ref strFileName).ToString();
+				WriteIni = WritePrivateProfileString(strAppName, strKeyName, strValue, strFileName).ToString();
 
 			}
 			catch (Exception ex)

@@ -808,6 +808,8 @@ namespace Installer
                     {
                         psInfo = new ProcessStartInfo();
                         psInfo.FileName = strBatFileName;
+                        // Mono: a .bat does not run by itself outside Windows; the cmd stand-in beside the exe runs it.
+                        if (Path.DirectorySeparatorChar == '/') { psInfo.Arguments = "/c \"" + strBatFileName.Replace('\\', '/') + "\""; psInfo.FileName = mdlCom.gstrAppPath + "\\cmd.exe"; }
                         psInfo.RedirectStandardError = true;
                         psInfo.RedirectStandardInput = false;
                         psInfo.RedirectStandardOutput = true;
@@ -881,7 +883,7 @@ namespace Installer
                 if ((getOSver() != "7"))
                 {
                     strRootDir = Microsoft.VisualBasic.Strings.Replace(strRootDir, strNowFolderName, "All Users", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
-                    objDirInfo1 = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.System));
+                    objDirInfo1 = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.System) + Path.DirectorySeparatorChar);
                     objDirInfo2 = objDirInfo1.Root;
                     // This overwrites the replacement above. The path is built from the root of
                     // the system folder's drive.
@@ -1321,7 +1323,8 @@ namespace Installer
             try {
                 strArgument = mdlCom.gstrDrsDir + "\\win3\\" + strArgument;
 
-                System.Diagnostics.Process proc = System.Diagnostics.Process.Start(mdlCom.gstrDrsDir + "\\win3\\M16UTI32.exe", " /e " + strArgument);
+                // Mono splits arguments the Unix way, where "\" escapes: the path goes with "/" there.
+                System.Diagnostics.Process proc = System.Diagnostics.Process.Start(mdlCom.gstrDrsDir + "\\win3\\M16UTI32.exe", " /e " + (Path.DirectorySeparatorChar == '/' ? strArgument.Replace('\\', '/') : strArgument));
                 // The output file is read only after M16UTI32 has exited, so the file is complete.
                 proc.WaitForExit();
                 //ファイルの最後までループする
@@ -1707,6 +1710,8 @@ namespace Installer
                 if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(strDestDir, "", false) == 0))
                 {
                     strDestDir = Environment.GetFolderPath(Environment.SpecialFolder.System);
+                    // Mono: there is no system folder outside Windows (""), so nothing is copied there.
+                    if (strDestDir == "") { mdlCom.clsLog.Write("EXEC_COPY_SYSTEM = SKIP " + mdlCom.NowDateTime()); return; }
                 }
 
                 // システムフォルダへ再帰的にコピー

@@ -308,7 +308,7 @@ namespace Installer
 							//XPなら
 							//プロファイルパス変更
 							proFiles = Strings.Replace(proFiles, strNowUserName, "All Users", 1, -1, CompareMethod.Binary);
-							var dInfoOfLogin = new System.IO.DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.System)); //%SystemRoot%\System32
+							var dInfoOfLogin = new System.IO.DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.System) + Path.DirectorySeparatorChar); //%SystemRoot%\System32
 							var drOfLogin = dInfoOfLogin.Root;
 							proFiles = drOfLogin.FullName + "Documents and Settings\\All Users\\スタート メニュー\\プログラム"; //C:\Documents and Settings\All Users\スタート メニュー\プログラム
 						}
@@ -1493,7 +1493,8 @@ namespace Installer
                         if (clsSystemIO.Exists(file, 0))
                         {
                             Process p;
-                            p = Process.Start(mdlCom.gstrDrsDir + "\\win3\\M16UTI32.exe", " /e " + file);
+                            // Mono splits arguments the Unix way, where "\" escapes: the path goes with "/" there.
+                            p = Process.Start(mdlCom.gstrDrsDir + "\\win3\\M16UTI32.exe", " /e " + (Path.DirectorySeparatorChar == '/' ? file.Replace('\\', '/') : file));
                             p.WaitForExit();
 
                             var logfile = "";

@@ -1,0 +1,3 @@
+@echo off
+copy %\KUSURI.DBF %\KUSURI?.DBF
+exit

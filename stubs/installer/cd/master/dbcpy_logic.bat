@@ -1,0 +1,3 @@
+@echo off
+copy %\LOGIC.DBF %\LOGIC?.DBF
+exit
