@@ -1,9 +1,59 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using KouseishinTazaiTouyoLib;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>The counting rules of 003's 様式40 counters.</summary>
+    /// <summary>
+    /// A copy of the sample DRS folder (stubs/drs) as the programs use it: started in its win3
+    /// folder (working directory and $PWD, which the cdrs_ini and SBFutan stand-ins read).
+    /// </summary>
+    public class DrsFolder : IDisposable
+    {
+        public readonly string Root = Path.Combine(Path.GetTempPath(), "drs" + Guid.NewGuid().ToString("N"));
+        readonly string oldDir = Directory.GetCurrentDirectory();
+        readonly string oldPwd = Environment.GetEnvironmentVariable("PWD");
+
+        [DllImport("libdl.so.2")]
+        static extern IntPtr dlopen(string file, int mode);
+
+        public DrsFolder()
+        {
+            // The test runner loads the parts from shadow copies, away from the native stand-ins
+            // beside them; loaded here first, their [DllImport]s find them by name.
+            foreach (string lib in new[] { "libcdrs_ini.so", "libSBFutan.so", "libdrsutil.so" })
+                dlopen(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, lib), 2 | 0x100);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs", "drs"))) dir = Path.GetDirectoryName(dir);
+            Copy(Path.Combine(dir, "stubs", "drs"), Root);
+            Directory.SetCurrentDirectory(Path.Combine(Root, "win3"));
+            Environment.SetEnvironmentVariable("PWD", Path.Combine(Root, "win3"));
+        }
+
+        static void Copy(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+            foreach (string d in Directory.GetDirectories(from)) Copy(d, Path.Combine(to, Path.GetFileName(d)));
+        }
+
+        public void Dispose()
+        {
+            Directory.SetCurrentDirectory(oldDir);
+            Environment.SetEnvironmentVariable("PWD", oldPwd);
+            Directory.Delete(Root, true);
+        }
+    }
+
+    [CollectionDefinition("DRS folder")]
+    public class DrsFolderCollection : ICollectionFixture<DrsFolder> { }
+
+    /// <summary>The counting rules of 003's 様式40 counters, on the sample tables of stubs/drs.</summary>
+    [Collection("DRS folder")]
     public class KouseishinTazaiTouyoLibTests
     {
         [Fact]
@@ -15,6 +65,62 @@ namespace Tests
             counter.InputRdtko(2, 0x0501, 0xff, 30161, 1);   // other seq: another counter's
             counter.InputRdtko(3, 0x0501, 0x01, 30161, 9);   // not the total line
             Assert.Equal(1, counter.Kensuu);
+        }
+
+        [Fact]
+        public void CountTazaiRecord_counts_patients_with_a_record_in_the_months_leaving_out_rousai_forms()
+        {
+            var main = new Main();
+            // 101 and 102 have records in each month; 103's are on the rousai form 31.
+            Assert.Equal(2, main.CountTazaiRecord(201604, 0));
+            Assert.Equal(2, main.CountTazaiRecord(201602, 201603));
+            Assert.Equal(0, main.CountTazaiRecord(201606, 0));
+            Assert.True(main.ExistTazaiRecord(201603));
+            Assert.False(main.ExistTazaiRecordKikan(201606, 201607));
+        }
+
+        [Fact]
+        public void From_201604_the_summary_and_detail_csv_count_the_patients_per_item()
+        {
+            // The job's reading and CSV steps (Main.OutputTazaiTouyoHoukokushoKikan before printing).
+            var kCounter = new KouseishinCounterH2804();
+            var kttCounter = new KouseishinTazaiTouyoCounterH2804();
+            var summary = new KouseishinSummary(kCounter, kttCounter, "s.csv", "d.csv");
+            var aggregate = new TazaiTouyoAggregate(201604, 201605);
+            aggregate.AddCounter(summary);
+            aggregate.AddCounter(kCounter);
+            aggregate.AddCounter(kttCounter);
+            aggregate.ReadRdtko(201604, 201605);
+            summary.CsvOut("s.csv");
+            kCounter.CsvOut("d.csv");
+            kttCounter.CsvOut("d.csv");
+
+            Encoding sjis = Encoding.GetEncoding("Shift-JIS");
+            string[] counts = File.ReadAllLines("s.csv", sjis).Skip(1).Select(l => l.Split(',')[1]).ToArray();
+            // ① 101,102  ② 101,102  ③ 102  ④ 101  ⑤ 101  ⑥ 101  ⑦ none  ⑧ 101  ⑨ none  ⑩ 101
+            Assert.Equal(new[] { "2", "2", "1", "1", "1", "1", "0", "1", "0", "1" }, counts);
+            string[] detail = File.ReadAllLines("d.csv", sjis);
+            Assert.Equal("①向精神薬の投与を受けている患者,101,山田 太郎,4月5日,5月10日", detail[1]);
+            Assert.Equal(",102,佐藤 花子,4月12日,5月17日", detail[2]);
+        }
+
+        [Fact]
+        public void Before_201604_patients_are_sorted_by_their_diagnoses_from_both_disease_masters()
+        {
+            var kCounter = new KouseishinCounter();
+            var kttCounter = new KouseishinTazaiTouyoCounter();
+            var shikkan = new KouseishinShikkanCounter();
+            var aggregate = new TazaiTouyoAggregate(201602, 201603);
+            aggregate.AddCounter(kCounter);
+            aggregate.AddCounter(kttCounter);
+            aggregate.AddCounter(shikkan);
+            aggregate.ReadRdtko(201602, 201603);
+            shikkan.ReadByoumei(201602, 201603);
+
+            Assert.Equal(2, kCounter.Kensuu);     // 101 and 102 on psychotropics
+            Assert.Equal(1, kttCounter.Kensuu);   // only 101 on three anxiolytics
+            // 101: F32 (depression) from byoumei.dbf and F41 (anxiety) from by_maste.dbf.
+            Assert.Equal(2, shikkan.Kensuu);
         }
     }
 }

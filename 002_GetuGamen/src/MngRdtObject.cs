@@ -19,8 +19,8 @@ namespace GetuGamen
 		{
 			// Throws if the ProgID is not registered; creation happens in the constructor, so a
 			// failed instance never reaches Dispose.
-			tDelrec = Type.GetTypeFromProgID("mngrdt.delrec");
-			delrec = Activator.CreateInstance(tDelrec);
+			delrec = Microsoft.VisualBasic.Interaction.CreateObject("mngrdt.delrec");
+			tDelrec = delrec.GetType();
 		}
 
 		/// <summary>

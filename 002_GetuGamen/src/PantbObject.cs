@@ -16,8 +16,8 @@ namespace GetuGamen
         public PantbObject()
         {
             // Requires the pantb32.CPantbCtrl COM class to be registered on the machine.
-            this.tPantb = System.Type.GetTypeFromProgID("pantb32.CPantbCtrl");
-            this.pantb = System.Activator.CreateInstance(this.tPantb);
+            this.pantb = Microsoft.VisualBasic.Interaction.CreateObject("pantb32.CPantbCtrl");
+            this.tPantb = this.pantb.GetType();
         }
         public short OpenDB(string tablename, string indexnames)
         {

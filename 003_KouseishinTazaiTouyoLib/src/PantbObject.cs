@@ -21,8 +21,8 @@ namespace KouseishinTazaiTouyoLib
             {
                 // GetTypeFromProgID returns null if the ProgID is not registered, and then
                 // CreateInstance throws.
-                tPantb = Type.GetTypeFromProgID("pantb32.CPantbCtrl");
-                pantb = Activator.CreateInstance(tPantb);
+                pantb = Microsoft.VisualBasic.Interaction.CreateObject("pantb32.CPantbCtrl");
+                tPantb = pantb.GetType();
             }
         }
 

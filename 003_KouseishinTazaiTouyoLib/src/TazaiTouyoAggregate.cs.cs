@@ -319,9 +319,9 @@ namespace KouseishinTazaiTouyoLib
 
             // PrintableArea is in hundredths of an inch, and 0.254 converts it to millimetres to
             // match PageUnit.
-            cursorX = e.PageSettings.PrintableArea.X * 0.254F + LEFT_YOHAKU;
-            cursorY = e.PageSettings.PrintableArea.Y * 0.254F + TOP_YOHAKU; ;
-            width = e.PageSettings.PrintableArea.Width * 0.254F - RIGHT_YOHAKU;
+            cursorX = PrintableArea(e).X * 0.254F + LEFT_YOHAKU;
+            cursorY = PrintableArea(e).Y * 0.254F + TOP_YOHAKU; ;
+            width = PrintableArea(e).Width * 0.254F - RIGHT_YOHAKU;
 
             //タイトル等
             PrintTitle(e, ref page, ref cursorX, ref cursorY);
@@ -352,9 +352,9 @@ namespace KouseishinTazaiTouyoLib
             //印刷
             bool navi = true;
 
-            cursorX = e.PageSettings.PrintableArea.X * 0.254F + LEFT_YOHAKU;
-            cursorY = e.PageSettings.PrintableArea.Y * 0.254F + TOP_YOHAKU; ;
-            width = e.PageSettings.PrintableArea.Width * 0.254F - RIGHT_YOHAKU;
+            cursorX = PrintableArea(e).X * 0.254F + LEFT_YOHAKU;
+            cursorY = PrintableArea(e).Y * 0.254F + TOP_YOHAKU; ;
+            width = PrintableArea(e).Width * 0.254F - RIGHT_YOHAKU;
 
             //タイトル等
             if (counters[0].Printed)
@@ -395,6 +395,14 @@ namespace KouseishinTazaiTouyoLib
         }
 
         /// <summary>
+        /// The printable area in 1/100 inch. Mono gives an empty one, so there the whole page stands in.
+        /// </summary>
+        private static RectangleF PrintableArea(System.Drawing.Printing.PrintPageEventArgs e)
+        {
+            return e.PageSettings.PrintableArea.IsEmpty ? (RectangleF)e.PageBounds : e.PageSettings.PrintableArea;
+        }
+
+        /// <summary>
         /// Resets the cursors to the top of the page for the next page. The page counter only
         /// increments, and HasMorePages is set again by the callers.
         /// </summary>
@@ -403,9 +411,9 @@ namespace KouseishinTazaiTouyoLib
             page = page + 1;
             e.HasMorePages = true;
 
-            cursorX = e.PageSettings.PrintableArea.X * 0.254F + LEFT_YOHAKU;
-            cursorY = e.PageSettings.PrintableArea.Y * 0.254F + TOP_YOHAKU;
-            width = e.PageSettings.PrintableArea.Width * 0.254F - RIGHT_YOHAKU;
+            cursorX = PrintableArea(e).X * 0.254F + LEFT_YOHAKU;
+            cursorY = PrintableArea(e).Y * 0.254F + TOP_YOHAKU;
+            width = PrintableArea(e).Width * 0.254F - RIGHT_YOHAKU;
 
         }
         protected void PrintTitle(System.Drawing.Printing.PrintPageEventArgs e, ref int page, ref float cursorX, ref float cursorY)

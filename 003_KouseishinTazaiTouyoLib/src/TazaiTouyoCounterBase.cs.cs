@@ -69,7 +69,9 @@ namespace KouseishinTazaiTouyoLib
         {
             // True when drawing down to cursorY would enter the bottom gap of PAGEGAP_BOTTOM page
             // units.
-            if (e.Graphics.VisibleClipBounds.Height - PAGEGAP_BOTTOM < cursorY)
+            // Mono's printer Graphics has no clip bounds; there the page height (1/100 inch to mm)
+            // stands in.
+            if ((e.Graphics.VisibleClipBounds.IsEmpty ? e.PageBounds.Height * 0.254F : e.Graphics.VisibleClipBounds.Height) - PAGEGAP_BOTTOM < cursorY)
             {
                 return true;
             }

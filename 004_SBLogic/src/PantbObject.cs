@@ -14,8 +14,8 @@ namespace SBLogic
 
 		public PantbObject ()
 		{
-			tPantb = Type.GetTypeFromProgID("pantb32.CPantbCtrl");
-			pantb = Activator.CreateInstance(tPantb);
+			pantb = Microsoft.VisualBasic.Interaction.CreateObject("pantb32.CPantbCtrl");
+			tPantb = pantb.GetType();
 		}
 
 		public short OpenDB(string tablename,string indexnames)
