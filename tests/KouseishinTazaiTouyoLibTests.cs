@@ -6,6 +6,9 @@ using System.Text;
 using KouseishinTazaiTouyoLib;
 using Xunit;
 
+// The DRS folder is the process's working directory, which several test classes set: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>
