@@ -122,7 +122,8 @@ namespace Tests
 
             Assert.Equal(2, kCounter.Kensuu);     // 101 and 102 on psychotropics
             Assert.Equal(1, kttCounter.Kensuu);   // only 101 on three anxiolytics
-            // 101: F32 (depression) from byoumei.dbf and F41 (anxiety) from by_maste.dbf.
+            // 101: F32 (depression) from byoumei.dbf and F41 (anxiety, ended 2016-03) from
+            // by_maste.dbf; F20 (schizophrenia) ended 2015-12, before the months.
             Assert.Equal(2, shikkan.Kensuu);
         }
     }

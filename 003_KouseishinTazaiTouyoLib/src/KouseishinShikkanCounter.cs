@@ -141,9 +141,9 @@ namespace KouseishinTazaiTouyoLib
                     // "0x000000" means no date, so that bound does not exclude the record.
                     if (kaishi != "0x000000")
                     {
-                        // The hex byte pairs are combined as year*100+month, e.g. "0x1A04.." gives
-                        // 26*100+4 = 2604, comparable with YYYYMM in the same form.
-                        int kaishiYYYYMM = Convert.ToInt16(kaishi.Substring(2, 2), 16) * 100 + Convert.ToInt16(kaishi.Substring(4, 2), 16);
+                        // The hex byte pairs are year - 1900 and month, e.g. "0x7404.." gives
+                        // (116+1900)*100+4 = 201604, comparable with YYYYMM in the same form.
+                        int kaishiYYYYMM = (Convert.ToInt16(kaishi.Substring(2, 2), 16) + 1900) * 100 + Convert.ToInt16(kaishi.Substring(4, 2), 16);
                         if (kaishiYYYYMM > YYYYMMEnd)
                         {
                             continue;
@@ -153,7 +153,7 @@ namespace KouseishinTazaiTouyoLib
                     string shuryo = PantbObject.GetFieldValue("KE_SHURYO", ref fields);
                     if (shuryo != "0x000000")
                     {
-                        int shuryoYYYYMM = Convert.ToInt16(shuryo.Substring(2, 2), 16) * 100 + Convert.ToInt16(shuryo.Substring(4, 2), 16);
+                        int shuryoYYYYMM = (Convert.ToInt16(shuryo.Substring(2, 2), 16) + 1900) * 100 + Convert.ToInt16(shuryo.Substring(4, 2), 16);
                         // A disease is kept if its start-end span overlaps the requested months at
                         // all.
                         if (shuryoYYYYMM < YYYYMM)
