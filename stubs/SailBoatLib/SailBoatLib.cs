@@ -1,6 +1,6 @@
-// Stand-in for the check engine's COM interop assembly (SailBoatLib): the interfaces, coclass
-// interfaces and enums that the rule classes of SBLogic.dll call. Declarations only, with just
-// the members the rules call; the engine itself is a separate stand-in.
+// Stand-in for the check engine's COM interop assembly (SailBoatLib): the interfaces and
+// enums that the rule classes of SBLogic.dll call, with just the members the rules call; the
+// coclasses that implement them are the plain engine in Engine.cs.
 using System;
 using System.Runtime.InteropServices;
 
@@ -432,14 +432,5 @@ namespace SailBoatLib
 	{
 	}
 
-	// Coclass interfaces: the objects the host hands to ISBLogicHP.Init.
-	public interface MCINF01 : IMCINF01 { }
-	public interface MCINF02 : IMCINF02 { }
-	public interface MCINF03 : IMCINF03 { }
-	public interface MCINF04 : IMCINF04 { }
-	public interface MCINF05 : IMCINF05 { }
-	public interface MCINF06 : IMCINF06 { }
-	public interface MCINF07 : IMCINF07 { }
-	public interface GBINF01 : IGBINF01 { }
-	public interface SBLFunction : ISBLFunction { }
+	// The coclasses (the objects the host hands to ISBLogicHP.Init) are the classes in Engine.cs.
 }

@@ -1,0 +1,447 @@
+// Stand-in for the check engine (SailBoatLib): the nine engine objects that the host hands to a
+// rule's Init, implementing the interop interfaces over one in-memory Receipt. Reads answer from
+// the receipt's lines, patient and master points; writes go to the receipt and its log; the
+// HOKEN_IF flag stack is kept per buffer. What only a real engine could answer (insurance
+// tables, past receipts, the master file beyond the receipt's own master lines) gives a plain
+// "nothing found": 0, -1 for a location, null for text; other writes are recorded in the log.
+using System;
+
+namespace SailBoatLib
+{
+	/// <summary>What the nine engine objects share: the receipt, and the writes more than one makes.</summary>
+	public abstract class EngineObject
+	{
+		/// <summary>Location of a search that found nothing (the rules' NOT_EXIST).</summary>
+		protected const int NotFound = -1;
+
+		protected readonly Receipt r;
+
+		protected EngineObject(Receipt receipt)
+		{
+			r = receipt;
+		}
+
+		/// <summary>The nine objects of one receipt, in the order Init takes them.</summary>
+		public static object[] InitObjects(Receipt receipt)
+		{
+			return new object[] {
+				new MCINF01(receipt), new MCINF02(receipt), new MCINF03(receipt), new MCINF04(receipt),
+				new MCINF05(receipt), new MCINF06(receipt), new MCINF07(receipt), new GBINF01(receipt),
+				new SBLFunction(receipt) };
+		}
+
+		/// <summary>An addition line (id_9 = id3, id_6 = ncode, ten as its points) after rec; returns its location.</summary>
+		protected int Kasan(int rec, uint logic, byte id3, uint ncode, int ten, string what)
+		{
+			int loc = rec + 1;
+			r.AddLine(logic, loc);
+			r.SetField(loc, 0, r.GetField(rec, 0));
+			for (int f = 1; f <= 4; f++)
+			{
+				r.SetField(loc, f, r.GetField(rec, f));
+			}
+			r.SetField(loc, 28, id3);
+			r.SetField(loc, 24, ncode);
+			r.SetField(loc, 33, ten);
+			r.Write(what, loc, logic, ten, "id3=" + id3 + " ncode=" + ncode);
+			return loc;
+		}
+
+		/// <summary>A new line with a code after rec; returns its location.</summary>
+		protected int Insert(int rec, uint logic, int id3, int ncode, int seq, string what)
+		{
+			int loc = rec + 1;
+			r.AddLine(logic, loc);
+			for (int f = 0; f <= 4; f++)
+			{
+				r.SetField(loc, f, r.GetField(rec, f));
+			}
+			r.SetField(loc, 28, id3);
+			r.SetField(loc, 24, ncode);
+			r.SetField(loc, 47, seq);
+			r.SetField(loc, 33, r.MasterTen(id3, ncode, seq, 0));
+			r.Write(what, loc, logic, r.GetNumber(loc, "id_14"), "id3=" + id3 + " ncode=" + ncode + " seq=" + seq);
+			return loc;
+		}
+
+		/// <summary>Sets the logic result of a line (an invalid line has the HO_MUKOU bit).</summary>
+		protected void SetResult(string what, int rec, uint logic, int result)
+		{
+			ReceiptLine line = r.Line(rec);
+			if (line != null)
+			{
+				line.Results[logic] = result;
+				r.Write(what, rec, logic, result, (result & Receipt.HO_MUKOU) != 0 ? "invalid" : "valid");
+			}
+		}
+	}
+
+	/// <summary>Engine object MCINF01 (IMCINF01) over the in-memory receipt.</summary>
+	public class MCINF01 : EngineObject, IMCINF01
+	{
+		public MCINF01(Receipt receipt) : base(receipt) { }
+		public int MI_CHECK_LC(int ph, int rec, int hani, uint logic) { Array buf = null; return r.Search(l => l.Logic == logic, 0, ref buf); }
+		public void MI_COUNT_SUM_LC_YAKUZAI2(int ph, int rec, int ret_ho_flag, int iHani, uint[] iLogic, uint[] iReigaiLogic, int iFlag, out int iCount, out float fSum, byte bSanzaiKongou, uint[] iTanni, uint[] iReigaiLogic2, uint[] iReigaiLogic3, out int iCount2, float fKijyunten, uint[] iPokaId3, uint[] iPokaNode) { iCount = 0; fSum = 0; iCount2 = 0; if (ret_ho_flag != 0) r.Record("MI_COUNT_SUM_LC_YAKUZAI2", ph, rec, ret_ho_flag, iHani, iLogic, iReigaiLogic, iFlag, bSanzaiKongou, iTanni, iReigaiLogic2, iReigaiLogic3, fKijyunten, iPokaId3, iPokaNode); }
+		public int MI_GET_KEISAN_DATE(int ph, int rec) { return r.Date(rec); }
+		public int MI_IS_TAIIN_DAY(int ph, int i) { return ((int)r.GetNumber(i, "newin_day") & 0x80) != 0 ? 1 : 0; }
+		public int MI_LOCATE_LC_MODE(int ph, int rec, int iHani, int mode, uint logic) { Array buf = new int[] { -1, -1 }; return r.Search(l => l.Logic == logic, 0, ref buf) > 0 ? (int)buf.GetValue(0) : -1; }
+		public double MI_MASTER_TEN(int ph, int rec) { return r.GetNumber(rec, "id_14"); }
+		public void MI_SANTEI(int ph, int rec, int ilogic, int ret_ho_flag, int ten) { if (ret_ho_flag != 0) r.Write("MI_SANTEI", rec, (uint)ilogic, ten, null); }
+		public int MI_cm_search_abs(int ph, int loc4, int p3, ref int loc2, int p5, int p6, uint p7, int p8, int p9, byte p10) { return NotFound; }
+	}
+
+	/// <summary>Engine object MCINF02 (IMCINF02) over the in-memory receipt.</summary>
+	public class MCINF02 : EngineObject, IMCINF02
+	{
+		public MCINF02(Receipt receipt) : base(receipt) { }
+		public int MI_CHECK_KOWAKE_HOKEN(int ph, int rec) { return 0; }
+		public int MI_CHECK_LAST_SHOHOU(int ph, int algorec, int rec, int hani) { return 0; }
+		public int MI_CHECK_USER(int ph, int rec, int ret_ho_flag, string str) { return 0; }
+		public int MI_CHECK_USER2(int ph, int rec, int ret_ho_flag, string str) { return 0; }
+		public int MI_CHECK_USER_KIRIKAE(int ph, int rec, int ret_ho_flag, string str) { return 0; }
+		public int MI_CHECK_USER_KIRIKAE2(int ph, int rec, int ret_ho_flag, string str) { return 0; }
+		public int MI_CHECK_USER_OR_FLAG(int ph, int rec, int ret_ho_flag, int flag, string str) { return 0; }
+		public int MI_CHECK_USER_OR_FLAG_KIRIKAE(int ph, int rec, int ret_ho_flag, int flag, string str) { return 0; }
+		public int MI_CK_HOKEN_REC_STATUS(int ph, int rec, int rec3) { return 0; }
+		public int MI_CK_HOKEN_REC_STATUS_WOLOGIC(int ph, int rec, int rec_candidate, uint thisLogic) { return 0; }
+		public int MI_CK_SICK_KIND(int ph, int rec, int sick_kind, int comehno) { return 0; }
+		public int MI_COUNT_SHINRYOU_DAYS(int ph, int rec) { return 0; }
+		public void MI_COUNT_SUM_CODE_ALL_SHOHOU(int ph, int rec, int ret_ho_flag, int hani, uint[] id3, uint[] ncode, out int pcount, out int psum) { pcount = 0; psum = 0; if (ret_ho_flag != 0) r.Record("MI_COUNT_SUM_CODE_ALL_SHOHOU", ph, rec, ret_ho_flag, hani, id3, ncode); }
+		public void MI_COUNT_SUM_CODE_COMEHCT(int ph, int rec, int ret_ho_flag, int hani, uint[] id3, uint[] ncode, out int pcount, out int psum, out int pcomehct) { pcount = 0; psum = 0; pcomehct = 0; if (ret_ho_flag != 0) r.Record("MI_COUNT_SUM_CODE_COMEHCT", ph, rec, ret_ho_flag, hani, id3, ncode); }
+		public void MI_COUNT_SUM_ID3(int ph, int rec, int ret_ho_flag, int hani, uint[] id3, out int pcount, out int psum) { pcount = 0; psum = 0; if (ret_ho_flag != 0) r.Record("MI_COUNT_SUM_ID3", ph, rec, ret_ho_flag, hani, id3); }
+		public int MI_COUNT_YAKKOU(int ph, int rec, int hani, uint[] id3, sbyte[] yakkou) { return 0; }
+		public void MI_COUNT_ZAIKEI(int ph, int rec, int hani, uint[] id3, uint[] zaikei, out int loc, out int pcount) { loc = 0; pcount = 0; r.Record("MI_COUNT_ZAIKEI", ph, rec, hani, id3, zaikei); }
+		public void MI_COUNT_ZAIKEI_TANNI_KCODE4(int ph, int rec, int hani, uint[] id3, uint[] zaikei, uint[] tanni, uint[] kcode4, out int loc, out int pcount) { loc = 0; pcount = 0; r.Record("MI_COUNT_ZAIKEI_TANNI_KCODE4", ph, rec, hani, id3, zaikei, tanni, kcode4); }
+		public float MI_GETTEN_CODE(int ph, int rec, int ret_ho_flag, byte id3, uint ncode, byte seq, float fDefaultTen) { return (float)r.MasterTen(id3, (int)ncode, seq, fDefaultTen); }
+		public string MI_GETTEN_CODE_TEXT(int ph, int rec, int ret_ho_flag, byte ucID3, uint uiNCode, byte ucSeq, float fDefaultTen) { return null; }
+		public int MI_GET_HOBETU(int ph, int rec, int ret_ho_flag, int loc) { return 0; }
+		public int MI_HOKEN_END_IF(int hoken_if_buf) { return r.HokenEndIf(hoken_if_buf); }
+		public void MI_KASAN(int ph, ref int rec, int ilogic, int ret_ho_flag, byte id3, uint ncode, int ten) { if (ret_ho_flag != 0) { rec = Kasan(rec, (uint)ilogic, id3, ncode, ten, "MI_KASAN"); } }
+		public int MI_cm_HOKEN_ELSE(int hoken_if_buf) { return r.HokenElse(hoken_if_buf); }
+		public int MI_cm_HOKEN_ELSE_IF(int hoken_if_buf, int x) { return r.HokenElseIf(hoken_if_buf, x); }
+		public int MI_cm_HOKEN_IF(int hoken_if_buf, int x) { return r.HokenIf(hoken_if_buf, x); }
+	}
+
+	/// <summary>Engine object MCINF03 (IMCINF03) over the in-memory receipt.</summary>
+	public class MCINF03 : EngineObject, IMCINF03
+	{
+		public MCINF03(Receipt receipt) : base(receipt) { }
+		public int FI_cm_sum_shoteitenwrate(int ph, int rec, int p3, double kasan_rate) { return 0; }
+		public int MI_GETDENCD_LOC(int ph, int rec, int ret_ho_flag, int rec4, int seq) { return 0; }
+		public float MI_GETTEN(int ph, int rec, int ret_ho_flag, int rec4, int logic, byte id3, uint ncode, byte seq, float p9) { return (float)r.MasterTen(id3, (int)ncode, seq, p9); }
+		public int MI_GET_JYUSHIN_KAISUU(int ph, int rec, int logic, int ret_ho_flag, out int comehnoct, out int daysct, out int kou_flag) { comehnoct = 0; daysct = 0; kou_flag = 0; return 0; }
+		public int MI_GET_ROUSAI_JUSYIN_KAISUU(int ph, int rec, int logic, int ret_ho_flag, ref int comehnoct, ref int daysct, ref int hatsubyo_c, ref int kinkyu_c, int p9, int p10) { return 0; }
+		public int MI_HOKEN_HOUBETSU_isRousai(int ph, int ret_ho_flag, int rec) { return 0; }
+		public float MI_HOKEN_KEISAN_KEKKA(int ph, int rec) { return 0; }
+		public void MI_SANTEI_LOC(int ph, int rec, int ret_ho_flag, uint logic, int loc, int ten, int prity) { if (ret_ho_flag != 0) r.Write("MI_SANTEI_LOC", loc, logic, ten, "prity=" + prity); }
+		public int MI_YAKAN_KINMU_KANGO(int ph, int rec, int rec3, int logic) { return 0; }
+	}
+
+	/// <summary>Engine object MCINF04 (IMCINF04) over the in-memory receipt.</summary>
+	public class MCINF04 : EngineObject, IMCINF04
+	{
+		public MCINF04(Receipt receipt) : base(receipt) { }
+		public void MI_CHANGE_JIHI(int ph, int rec, int ret_ho_flag, int loc) { if (ret_ho_flag != 0) r.Record("MI_CHANGE_JIHI", ph, rec, ret_ho_flag, loc); }
+		public void MI_CHANGE_JIHI2(int ph, int sentei_bef_rec, int ret_ho_flag, int total_rec) { if (ret_ho_flag != 0) r.Record("MI_CHANGE_JIHI2", ph, sentei_bef_rec, ret_ho_flag, total_rec); }
+		public void MI_CHANGE_KAIGO(int ph, int rec, int ret_ho_flag, int loc) { if (ret_ho_flag != 0) r.Record("MI_CHANGE_KAIGO", ph, rec, ret_ho_flag, loc); }
+		public void MI_CHANGE_SHUHOKEN(int ph, int dsprec, int ret_ho_flag, int loc) { if (ret_ho_flag != 0) r.Record("MI_CHANGE_SHUHOKEN", ph, dsprec, ret_ho_flag, loc); }
+		public void MI_CHECKANDMAKE_HOKEN_CHIGAI_MUSHI(int ph, int rec, int logic, int ret_ho_flag, int iHani, int id3, uint iNCode, string str, int iTen) { if (ret_ho_flag != 0) r.Record("MI_CHECKANDMAKE_HOKEN_CHIGAI_MUSHI", ph, rec, logic, ret_ho_flag, iHani, id3, iNCode, str, iTen); }
+		public void MI_CHECKANDMAKE_HOKEN_CHIGAI_MUSHI_2(int ph, int rec, uint logic, int ret_ho_flag, int r_nyuinbi, int p6, uint p7, string p8, int ten) { if (ret_ho_flag != 0) r.Record("MI_CHECKANDMAKE_HOKEN_CHIGAI_MUSHI_2", ph, rec, logic, ret_ho_flag, r_nyuinbi, p6, p7, p8, ten); }
+		public int MI_CHECK_HYOUKA_HANI(int ph, int rec, int hani, uint logic, uint[] reigai) { return 0; }
+		public int MI_CHECK_KIKANNAI(int ph, int rec, int hani, int loc) { return 0; }
+		public int MI_CHECK_TUKI5KAI_BYOUIN(int ph, int rec, int ret_ho_flag, ushort byouin) { return 0; }
+		public int MI_CK_SICK_DATE_TENKI(int ph, int rec, int comehno, uint[] tenki) { return 0; }
+		public void MI_COUNT_SEIZAI_FLAG(int ph, int rec, int hani, uint[] id3, int seizai_flag, int zaikei_flag, uint[] zaikei, out int flag, out int loc, out int pcount) { flag = 0; loc = 0; pcount = 0; r.Record("MI_COUNT_SEIZAI_FLAG", ph, rec, hani, id3, seizai_flag, zaikei_flag, zaikei); }
+		public void MI_COUNT_SEIZAI_FLAG2(int ph, int rec, int hani, uint[] id3, int seizai_flag, int zaikei_flag, uint[] zaikei, out int flag, out int loc, out int pcount) { flag = 0; loc = 0; pcount = 0; r.Record("MI_COUNT_SEIZAI_FLAG2", ph, rec, hani, id3, seizai_flag, zaikei_flag, zaikei); }
+		public void MI_DELETE_SAMPLE_TEN(int ph, int rec, int ret_ho_flag, int hani, uint[] logic) { if (ret_ho_flag != 0) r.Record("MI_DELETE_SAMPLE_TEN", ph, rec, ret_ho_flag, hani, logic); }
+		public int MI_GETRONRIKEKKA(int ph, int rec, int ret_ho_flag, int loc, uint logic) { return 0; }
+		public int MI_GET_EHFLAG(int ph, int rec, int ret_ho_flag, ushort byouin) { return 0; }
+		public float MI_GET_HO_KANSAN(int ph, int rec, int rec3) { return 0; }
+		public int MI_GET_KEISAN_DATE_ORG(int ph, int rec) { return 0; }
+		public int MI_GET_NOMIKATA_DAYS(int ph, int rec, int hani, uint logic) { return 0; }
+		public int MI_GET_SHOUGAITEIDO_KUBUN(int ph, int rec, int loc) { return 0; }
+		public int MI_GET_SHOUHIZEI_HASUU(int ph, int rec, int rec3) { return 0; }
+		public float MI_GET_SHOUHIZEI_RITU(int ph, int rec, int rec3) { return 0; }
+		public int MI_GET_YOUKAIGO_KUBUN(int ph, int rec, int loc) { return 0; }
+		public int MI_IS_SHINRYOU(int ph, int rec, int rec3) { return 0; }
+		public int MI_KANKORYOFORROUJIN(int ph, int rec, int ilogic, int ret_ho_flag) { return 0; }
+		public void MI_KASAN_AND_SETLOC(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, byte id3, uint ncode, int ten, ref int loc) { if (ret_ho_flag != 0) r.Record("MI_KASAN_AND_SETLOC", ph, rec, ilogic, ret_ho_flag, temp_hokenloc, id3, ncode, ten, loc); }
+		public void MI_KASAN_AND_SETLOC_LOGIC(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, byte id3, uint ncode, int ten, ref int loc, uint iLOGIC) { if (ret_ho_flag != 0) r.Record("MI_KASAN_AND_SETLOC_LOGIC", ph, rec, ilogic, ret_ho_flag, temp_hokenloc, id3, ncode, ten, loc, iLOGIC); }
+		public void MI_KASAN_CK_AND_SETLOC(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, int hani, int ct, byte id3, uint ncode, int ten, ref int loc) { if (ret_ho_flag != 0) r.Record("MI_KASAN_CK_AND_SETLOC", ph, rec, ilogic, ret_ho_flag, temp_hokenloc, hani, ct, id3, ncode, ten, loc); }
+		public void MI_KASAN_CK_LOC(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, int hani, int ct, byte id3, uint ncode, int ten, int loc) { if (ret_ho_flag != 0) r.Record("MI_KASAN_CK_LOC", ph, rec, ilogic, ret_ho_flag, temp_hokenloc, hani, ct, id3, ncode, ten, loc); }
+		public void MI_KASAN_CK_LOC_LOGIC(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, int hani, int ct, byte id3, uint ncode, int ten, int iLOC, uint iLOGIC) { if (ret_ho_flag != 0) r.Record("MI_KASAN_CK_LOC_LOGIC", ph, rec, ilogic, ret_ho_flag, temp_hokenloc, hani, ct, id3, ncode, ten, iLOC, iLOGIC); }
+		public void MI_KASAN_CK_LOC_LOGIC2(int ph, ref int rec, int logic, int ret_ho_flag, int loc, int hani, int ct, byte id3, uint ncode, int ten, int iLOC, uint iLOGIC) { if (ret_ho_flag != 0) r.Record("MI_KASAN_CK_LOC_LOGIC2", ph, rec, logic, ret_ho_flag, loc, hani, ct, id3, ncode, ten, iLOC, iLOGIC); }
+		public void MI_KASAN_CK_STR(int p, ref int tmp, int logic, int okFlag, int holoc, int hani, int ct, byte id3, uint ncode, string str, int ten) { if (okFlag != 0) r.Record("MI_KASAN_CK_STR", p, tmp, logic, okFlag, holoc, hani, ct, id3, ncode, str, ten); }
+		public void MI_KASAN_ORGNO(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, byte id3, uint ncode, int ten, byte orgno) { if (ret_ho_flag != 0) r.Record("MI_KASAN_ORGNO", ph, rec, ilogic, ret_ho_flag, temp_hokenloc, id3, ncode, ten, orgno); }
+		public void MI_KASAN_ORGNO_INSTERLOC(int p, ref int tmp, int logic, int okFlag, int holoc, byte id3, uint ncode, int ten, byte orgno, int insert_loc) { if (okFlag != 0) r.Record("MI_KASAN_ORGNO_INSTERLOC", p, tmp, logic, okFlag, holoc, id3, ncode, ten, orgno, insert_loc); }
+		public void MI_KASAN_SHOUHIZEI(int ph, int rec, int ilogic, int ret_ho_flag) { if (ret_ho_flag != 0) r.Record("MI_KASAN_SHOUHIZEI", ph, rec, ilogic, ret_ho_flag); }
+		public int MI_SANTEI_CK(int ph, int rec, int ret_ho_flag, int hani, int count, uint[] logic, int ten) { return 0; }
+		public int MI_SANTEI_CK_HOKEN_CHIGAI_MUSHI(int ph, int rec, int ret_ho_flag, int hani, int count, uint[] logic, int ten) { return 0; }
+		public int MI_SANTEI_CK_MAXTEN(int ph, int rec, int ret_ho_flag, int hani, int count, uint[] logic, int ten, int max_ten) { return 0; }
+		public int MI_SANTEI_CK_REIGAI(int ph, int rec, int ret_ho_flag, int hani, int count, uint[] logic, uint[] reigai_logic, int ten) { return 0; }
+		public int MI_SANTEI_CK_STAEND(int ph, int rec, int ret_ho_flag, int hani, int count, uint[] logic, int ten, int sta_c, int end_c) { return 0; }
+		public int MI_SANTEI_CK_WITH_BUI(int ph, int rec, int ret_ho_flag, int hani, int count, uint[] logic, int ten) { return 0; }
+		public int MI_SANTEI_CK_WITH_BYOUINNO(int ph, int rec, int ret_ho_flag, int hani, int count, uint[] logic, int ten, uint byouin_no) { return 0; }
+		public int MI_SANTEI_CODE_CK(int ph, int rec, int ilogic, int ret_ho_flag, int hani, int count, byte id3, uint ncode, int ten) { return 0; }
+		public int MI_SANTEI_CODE_CK_HOKEN_CHIGAI_MUSHI(int ph, int rec, int ilogic, int ret_ho_flag, int hani, int count, byte id3, uint ncode, int ten) { return 0; }
+		public int MI_SANTEI_CODE_CK_WITH_BUI(int ph, int rec, int ilogic, int ret_ho_flag, int hani, int count, byte id3, uint ncode, int ten) { return 0; }
+		public int MI_SANTEI_CODE_CK_WITH_BYOUINNO(int ph, int rec, int ilogic, int ret_ho_flag, int hani, int count, byte id3, uint ncode, int ten, uint byouin_no) { return 0; }
+		public void MI_SET_SUUJI_SHUSHOKU(int algHandle, int algLogic, int hoken_if_int_ret, int loc, int kind, string str) { if (hoken_if_int_ret != 0) r.Record("MI_SET_SUUJI_SHUSHOKU", algHandle, algLogic, hoken_if_int_ret, loc, kind, str); }
+		public void MI_SET_SUUJI_SHUSHOKU_SETVAL(int ph, int rec, int ret_ho_flag, int loc, int kind, string str, byte[] pData) { if (ret_ho_flag != 0) r.Record("MI_SET_SUUJI_SHUSHOKU_SETVAL", ph, rec, ret_ho_flag, loc, kind, str, pData); }
+		public float MI_TOUCH_TENSUU_IN_SHOHOU(int ph, int rec, int ret_ho_flag, int hani, uint[] logic, int mode, int days, int f_round) { return 0; }
+		public int MI_YUKOU_MUKOU_CK(int ph, int rec, int ret_ho_flag, int hani, int count, uint[] logic) { return 0; }
+		public int MI_YUKOU_MUKOU_CK2(int ph, int rec, int ret_ho_flag, int hani, int count, uint[] logic, uint[] code_logic) { return 0; }
+	}
+
+	/// <summary>Engine object MCINF05 (IMCINF05) over the in-memory receipt.</summary>
+	public class MCINF05 : EngineObject, IMCINF05
+	{
+		public MCINF05(Receipt receipt) : base(receipt) { }
+		public void MI_CHECKANDMAKE(int ph, int rec, int logic, int ret_ho_flag, int hani, byte id3, uint ncode, string str, int ten) { if (ret_ho_flag != 0) r.Record("MI_CHECKANDMAKE", ph, rec, logic, ret_ho_flag, hani, id3, ncode, str, ten); }
+		public void MI_CHECKANDMAKE2(int ph, int rec, int logic, int ret_ho_flag, int hani, byte id3, uint ncode, string str, int ten) { if (ret_ho_flag != 0) r.Record("MI_CHECKANDMAKE2", ph, rec, logic, ret_ho_flag, hani, id3, ncode, str, ten); }
+		public void MI_CHECKANDMAKE3(int ph, int rec, int logic, int ret_ho_flag, int hani, byte id3, uint ncode, string str, int ten, uint iLOGIC) { if (ret_ho_flag != 0) r.Record("MI_CHECKANDMAKE3", ph, rec, logic, ret_ho_flag, hani, id3, ncode, str, ten, iLOGIC); }
+		public void MI_CHECKANDMAKE_2(int ph, int rec, int logic, int ret_ho_flag, int hani, byte id3, uint ncode, string str, int ten) { if (ret_ho_flag != 0) r.Record("MI_CHECKANDMAKE_2", ph, rec, logic, ret_ho_flag, hani, id3, ncode, str, ten); }
+		public void MI_CHECKANDMAKE_HOKEN_CHIGAI_MUSHI_R(int ph, int rec, int ret_ho_flag, int iHani, byte id3, uint iNCode, string str, int iTen, int iRec, uint uiLogic) { if (ret_ho_flag != 0) r.Record("MI_CHECKANDMAKE_HOKEN_CHIGAI_MUSHI_R", ph, rec, ret_ho_flag, iHani, id3, iNCode, str, iTen, iRec, uiLogic); }
+		public void MI_CHECKANDMAKE_HOKEN_CHIGAI_MUSHI_R_2(int ph, int rec, int ret_ho_flag, int iHani, byte id3, uint iNCode, string str, int iTen, int iRec, uint uiLogic) { if (ret_ho_flag != 0) r.Record("MI_CHECKANDMAKE_HOKEN_CHIGAI_MUSHI_R_2", ph, rec, ret_ho_flag, iHani, id3, iNCode, str, iTen, iRec, uiLogic); }
+		public void MI_KASAN_STR(int p, ref int tmp, int logic, int okFlag, int holoc, byte id3, uint ncode, string str, int ten) { if (okFlag != 0) r.Record("MI_KASAN_STR", p, tmp, logic, okFlag, holoc, id3, ncode, str, ten); }
+		public void MI_KASAN_STR_ORGNO(int p, ref int tmp, int logic, int okFlag, int holoc, byte id3, uint ncode, string str, int ten, byte orgno) { if (okFlag != 0) r.Record("MI_KASAN_STR_ORGNO", p, tmp, logic, okFlag, holoc, id3, ncode, str, ten, orgno); }
+		public void MI_KENSAKOUMOKUNUMSTR_HANI(int ph, int rec, int ret_ho_flag, int rec4, int min, int max) { if (ret_ho_flag != 0) r.Record("MI_KENSAKOUMOKUNUMSTR_HANI", ph, rec, ret_ho_flag, rec4, min, max); }
+		public void MI_KENSAKOUMOKUNUMSTR_IJYOU(int ph, int rec, int ret_ho_flag, int rec4, int max) { if (ret_ho_flag != 0) r.Record("MI_KENSAKOUMOKUNUMSTR_IJYOU", ph, rec, ret_ho_flag, rec4, max); }
+		public void MI_KENSAKOUMOKUNUMSTR_KOUMOKU(int ph, int rec, int ret_ho_flag, int rec4, int min) { if (ret_ho_flag != 0) r.Record("MI_KENSAKOUMOKUNUMSTR_KOUMOKU", ph, rec, ret_ho_flag, rec4, min); }
+		public void MI_QUERYMAKE(int ph, int rec, int logic, int ret_ho_flag, int hani, byte id3, uint ncode, string str, int ten) { if (ret_ho_flag != 0) r.Record("MI_QUERYMAKE", ph, rec, logic, ret_ho_flag, hani, id3, ncode, str, ten); }
+		public void MI_QUERYMAKE2(int ph, int rec, int logic, int ret_ho_flag, int hani, byte id3, uint ncode, string str, int ten) { if (ret_ho_flag != 0) r.Record("MI_QUERYMAKE2", ph, rec, logic, ret_ho_flag, hani, id3, ncode, str, ten); }
+		public void MI_QUERYMAKE_SETLOC(int ph, int rec, int logic, int ret_ho_flag, int hani, byte id3, uint ncode, string str, int ten, ref int loc) { if (ret_ho_flag != 0) r.Record("MI_QUERYMAKE_SETLOC", ph, rec, logic, ret_ho_flag, hani, id3, ncode, str, ten, loc); }
+		public void MI_QUERYMAKE_SETLOC2(int ph, int rec, int logic, int ret_ho_flag, int hani, byte id3, uint ncode, string str, int ten, out int loc) { loc = 0; if (ret_ho_flag != 0) r.Record("MI_QUERYMAKE_SETLOC2", ph, rec, logic, ret_ho_flag, hani, id3, ncode, str, ten); }
+		public void MI_QUERYMAKE_WITH_BYOUINNO(int ph, int rec, int logic, int ret_ho_flag, int hani, byte id3, uint ncode, string str, int ten, uint byouin_no) { if (ret_ho_flag != 0) r.Record("MI_QUERYMAKE_WITH_BYOUINNO", ph, rec, logic, ret_ho_flag, hani, id3, ncode, str, ten, byouin_no); }
+		public void MI_TOUCH_CHOUZAIRYOU(int ph, ref int rec, int ret_ho_flag, uint logic, int max) { if (ret_ho_flag != 0) r.Record("MI_TOUCH_CHOUZAIRYOU", ph, rec, ret_ho_flag, logic, max); }
+		public void MI_TOUCH_SHOCHI_JIKAN(int ph, int rec, int ret_ho_flag, int rec4, float Y) { if (ret_ho_flag != 0) r.Record("MI_TOUCH_SHOCHI_JIKAN", ph, rec, ret_ho_flag, rec4, Y); }
+	}
+
+	/// <summary>Engine object MCINF06 (IMCINF06) over the in-memory receipt.</summary>
+	public class MCINF06 : EngineObject, IMCINF06
+	{
+		public MCINF06(Receipt receipt) : base(receipt) { }
+		public void MI_APPENDBAIRITSUINSHOCHIMEI(int ph, int rec, int ret_ho_flag, int point, double bairitsu) { if (ret_ho_flag != 0) r.Record("MI_APPENDBAIRITSUINSHOCHIMEI", ph, rec, ret_ho_flag, point, bairitsu); }
+		public void MI_APPENDSTRINGINSHOCHIMEI(int ph, int rec, int ret_ho_flag, string p4) { if (ret_ho_flag != 0) r.Record("MI_APPENDSTRINGINSHOCHIMEI", ph, rec, ret_ho_flag, p4); }
+		public double MI_CC_KANSAN(int ph, int rec) { return 0; }
+		public void MI_CHANGE_LOGIC(int ph, int rec, int logic, int ret_ho_flag, uint newlogic) { if (ret_ho_flag != 0) r.Record("MI_CHANGE_LOGIC", ph, rec, logic, ret_ho_flag, newlogic); }
+		public int MI_COUNT_NAIFUKUTOUYAKU_DAYS(int ph, int rec, uint logic, uint[] yaku_logic) { return 0; }
+		public int MI_FILM_MAISUU(int ph, int rec) { return 0; }
+		public void MI_GENGAKU_TOTALREC_HOSEI(int ph, int rec, int ret_ho_flag, int hani, uint[] id3, uint[] ncode, double ritu) { if (ret_ho_flag != 0) r.Record("MI_GENGAKU_TOTALREC_HOSEI", ph, rec, ret_ho_flag, hani, id3, ncode, ritu); }
+		public int MI_GETDENCD_CODE(int ph, int ret_ho_flag, byte id3, uint ncode, byte seq) { return 0; }
+		public double MI_GETTEN_LOC(int ph, int ret_ho_flag, int rec, byte seq, float p5) { return 0; }
+		public int MI_GET_OYA_ID3(int ph, int rec) { return 0; }
+		public int MI_GET_OYA_NCODE(int ph, int rec) { return 0; }
+		public void MI_HEISI_GENNGAKU(int ph, int rec, int logic, int ret_ho_flag, int hani, uint iLOGIC, double kaketitu, int prity) { if (ret_ho_flag != 0) r.Record("MI_HEISI_GENNGAKU", ph, rec, logic, ret_ho_flag, hani, iLOGIC, kaketitu, prity); }
+		public int MI_HOKEN_BUNJOU_UCHIZEI(int ph, int rec) { return 0; }
+		public int MI_HOKEN_ID_1(int ph, int rec) { return 0; }
+		public void MI_HOKEN_IF_CK(int ph, int logic, int ret_ho_flag, int hoken_loc, int hoken_if_buf, int loc) { if (ret_ho_flag != 0) r.Record("MI_HOKEN_IF_CK", ph, logic, ret_ho_flag, hoken_loc, hoken_if_buf, loc); }
+		public int MI_HOKEN_KAZOKU(int ph, int rec) { return 0; }
+		public int MI_HOKEN_MAKE_DE_TUKURARETA(int ph, int rec) { return 0; }
+		public int MI_HOKEN_QUERY_MAKE(int ph, int rec) { return 0; }
+		public int MI_HOKEN_TEN_GA_KINGAKU(int ph, int rec) { return 0; }
+		public int MI_HOK_BYOUIN_NO(int ph, int rec) { return 0; }
+		public int MI_IS_NOT_SAME_SHOHOU(int ph, int logic, int loc, int loc2) { return 0; }
+		public int MI_IS_SAME_SHOHOU(int ph, int logic, int ret_ho_flag, int loc, int loc2) { return 0; }
+		public double MI_KENSA_INNAI_INGAI(int ph, int rec) { return 0; }
+		public double MI_KETUEKI_RYOU(int ph, int rec) { return 0; }
+		public void MI_MUKOU_KUSURI(int ph, int rec, int ret_ho_flag, int hani, uint[] oya_id3, byte ku_syurui) { if (ret_ho_flag != 0) r.Record("MI_MUKOU_KUSURI", ph, rec, ret_ho_flag, hani, oya_id3, ku_syurui); }
+		public int MI_NYUIN_GETU(int ph, int rec) { return 0; }
+		public int MI_NYUIN_NICHI(int ph, int rec) { return 0; }
+		public int MI_ORGINAL_SHOHOU(int ph, int rec) { return 0; }
+		public int MI_OUSHIN_JIKAN(int ph, int rec) { return 0; }
+		public double MI_OUSHIN_KYORI(int ph, int rec) { return 0; }
+		public int MI_OUT_ERRMSG(int ph, int rec, int ret_ho_flag, string err_msg) { return 0; }
+		public void MI_OUT_ERRMSG_WITHSTYLE(int ph, int rec, int ret_ho_flag, string err_msg, uint style) { if (ret_ho_flag != 0) r.Record("MI_OUT_ERRMSG_WITHSTYLE", ph, rec, ret_ho_flag, err_msg, style); }
+		public void MI_OUT_WARNINGMSG(int ph, int rec, int ret_ho_flag, string err_msg) { if (ret_ho_flag != 0) r.Record("MI_OUT_WARNINGMSG", ph, rec, ret_ho_flag, err_msg); }
+		public int MI_OYA_ID3(int ph, int rec) { return 0; }
+		public int MI_OYA_NCODE(int ph, int rec) { return 0; }
+		public int MI_PRINT_CTL_FLAG(int ph, int rec) { return 0; }
+		public void MI_SAIHYOUKA_LOC(int ph, int ret_ho_flag, int rec) { if (ret_ho_flag != 0) r.Record("MI_SAIHYOUKA_LOC", ph, ret_ho_flag, rec); }
+		public int MI_SHOCHI_ID3(int ph, int rec) { return 0; }
+		public double MI_SHOCHI_JIKAN(int ph, int rec) { return 0; }
+		public int MI_SHOCHI_NCODE(int ph, int rec) { return 0; }
+		public int MI_SHOCHI_SEQ(int ph, int rec) { return 0; }
+		public double MI_SHUJYUTU_SHINKEISYU(int ph, int rec) { return 0; }
+		public double MI_SHUJYUTU_SUIKAN(int ph, int rec) { return 0; }
+		public double MI_SHUJYUTU_YUBISUU(int ph, int rec) { return 0; }
+		public int MI_TANNI(int ph, int rec) { return 0; }
+		public int MI_TOUCH_ROUSAI_NAIKASAISHIN_TOKU(int ph, int rec, int logic, int ret_ho_flag, int hani, int kijyun_ten, int ten, int prity) { return 0; }
+		public int MI_TOUYAKU_DAYS(int ph, int rec) { return 0; }
+		public double MI_VOLUME(int ph, int rec) { return 0; }
+		public int MI_YUKETU_RYOU(int ph, int rec) { return 0; }
+	}
+
+	/// <summary>Engine object MCINF07 (IMCINF07) over the in-memory receipt.</summary>
+	public class MCINF07 : EngineObject, IMCINF07
+	{
+		public MCINF07(Receipt receipt) : base(receipt) { }
+		public void Assign_If_Inherited_Handle(int ph, int rec, int p3) { r.Record("Assign_If_Inherited_Handle", ph, rec, p3); }
+		public int CheckUserListBox(int phstp, int executeRec, int[] id3, int[] ncode, int[] seq, string title, string msg, int defIdx) { return 0; }
+		public int CurrentPhaseInDeferCall { get { return 0; } }
+		public void DeferCall(int ph, int GetChildLogic, int defer_call_event_id, int p4) { r.Record("DeferCall", ph, GetChildLogic, defer_call_event_id, p4); }
+		public void DeferCallNoRepeat(int ph, int p2, int p3, int p4) { r.Record("DeferCallNoRepeat", ph, p2, p3, p4); }
+		public int FI_CHECK_HISANTEI_KOTSUEN_KENSA(int ph, int rec, int rec3) { return 0; }
+		public float FI_CM_SUM_YUKETU_YAKU_CC_1SHOHOU(int ph, int rec, int rec3, int loc) { return 0; }
+		public void FI_COUNT_SUM_LC(int ph, int rec, int hani, int flag, uint[] loc, uint[] reigai_loc, ref int count, ref float sum, byte sanzai_kongou, uint[] tanni, uint[] reigai_loc2, uint[] reigai_loc3, ref int pCount, float kijyunten, uint[] poka_id3, uint[] poka_ncode, ref int pCOMEHNOCT, ref int pDAYSCT, uint sta_c, uint end_c) { r.Record("FI_COUNT_SUM_LC", ph, rec, hani, flag, loc, reigai_loc, count, sum, sanzai_kongou, tanni, reigai_loc2, reigai_loc3, pCount, kijyunten, poka_id3, poka_ncode, pCOMEHNOCT, pDAYSCT, sta_c, end_c); }
+		public void FI_COUNT_SUM_LC_DOUBLE(int ph, int rec, int hani, int flag, uint[] loc, uint[] reigai_loc, ref int count, ref double sum, byte sanzai_kongou, uint[] tanni, uint[] reigai_loc2, uint[] reigai_loc3, ref int pCount, float kijyunten, uint[] poka_id3, uint[] poka_ncode, ref int pCOMEHNOCT, ref int pDAYSCT, uint sta_c, uint end_c) { r.Record("FI_COUNT_SUM_LC_DOUBLE", ph, rec, hani, flag, loc, reigai_loc, count, sum, sanzai_kongou, tanni, reigai_loc2, reigai_loc3, pCount, kijyunten, poka_id3, poka_ncode, pCOMEHNOCT, pDAYSCT, sta_c, end_c); }
+		public double FI_CovDouble(int ph, int rec, double fnum) { return 0; }
+		public object FI_GET_NUM_HOKEN(int ph, int index, uint PropMember) { return r.GetField(index, (int)PropMember); }
+		public void FI_GET_NUM_HOKEN_ID_HOHDL(int p1, int index, ref Array o) { r.Record("FI_GET_NUM_HOKEN_ID_HOHDL", p1, index, o); }
+		public int FI_GET_NUM_HOKEN_LOGIC(int ph, int loc, int p3) { ReceiptLine line = r.Line(loc); return line == null ? 0 : (int)line.Logic; }
+		public uint FI_GET_NUM_HOKEN_STATUS(int p1, int p2, int p3) { return 0; }
+		public object FI_GET_NUM_PERSON(int p1, int p2) { return r.GetPerson(p2); }
+		public void FI_GET_NUM_PERSON_HONAME_HOLOGIC(int ph, int k, ref Array hok_num) { r.Record("FI_GET_NUM_PERSON_HONAME_HOLOGIC", ph, k, hok_num); }
+		public object FI_GET_NUM_ho_check_flag(int ph, int rec, uint PropMember) { return null; }
+		public object FI_GET_NUM_ho_kidou_mode(int ph, int rec, uint PropMember) { return null; }
+		public object FI_GET_NUM_hoken_mode(int ph, int rec, uint PropMember) { return null; }
+		public int FI_GET_SHOUNIKA_JIKAN_KUBUN(int ph, int rec, int rec3, int logic) { return 0; }
+		public int FI_HOKEN_HOUBETSU_IsJihi(int ph, int rec) { return 0; }
+		public int FI_HOKEN_HOUBETSU_IsKaigo(int ph, int rec) { return 0; }
+		public int FI_HOKEN_HOUBETSU_IsKenKouhi(int ph, int rec) { return 0; }
+		public int FI_HOKEN_HOUBETSU_IsKouhi(int ph, int rec) { return 0; }
+		public int FI_HOKEN_HOUBETSU_IsShinJibai(int ph, int rec) { return 0; }
+		public int FI_HOKEN_HOUBETSU_IsShougaiFukushi(int ph, int rec) { return 0; }
+		public int FI_HOKEN_HOUBETSU_IsShuhoken(int ph, int rec) { return 0; }
+		public int FI_HOKEN_HOUBETSU_getHobetuNo(int ph, int rec) { return 0; }
+		public int FI_HiTeikeiKouSeisinByouYaku_Kasan(int ph, int rec, int rec3, int logic, int p5) { return 0; }
+		public int FI_KASAN_JIKASEIZAI_ETC(int ph, int rec, byte ho_flag, int loc, byte id3, int ncode, int ten, int orgno, int flag, string str, byte id3_2, int ncode_2, int ten_2) { return 0; }
+		public int FI_RIN_SHOU_KENSHUU_KASAN(int ph, int rec, int rec3, int logic, int p5) { return 0; }
+		public int FI_RITOU_KASAN(int ph, int rec, int rec3, int logic, int p5) { return 0; }
+		public void FI_SET_NUM_HOKEN(int ph, int ret_ho_flag, int rec, uint PropMember, object dVOLUME) { if (ret_ho_flag != 0) { r.SetField(rec, (int)PropMember, dVOLUME); r.Write("FI_SET_NUM_HOKEN", rec, 0, 0, "field " + PropMember + " = " + dVOLUME); } }
+		public void FI_SET_NUM_HOKEN_ID_HOHDL(int p1, int index, Array o) { r.Record("FI_SET_NUM_HOKEN_ID_HOHDL", p1, index, o); }
+		public void FI_SET_NUM_HOKEN_STATUS(int ph, int p2, int loc, int p4, uint value) { r.Record("FI_SET_NUM_HOKEN_STATUS", ph, p2, loc, p4, value); }
+		public void FI_SET_NUM_PERSON(int p1, int p2, int p3, object value) { if (p2 != 0) { r.SetPerson(p3, value); r.Write("FI_SET_NUM_PERSON", -1, 0, 0, "field " + p3 + " = " + value); } }
+		public void FI_SET_NUM_ho_check_flag(int ph, int rec, uint PropMember, int val) { r.Record("FI_SET_NUM_ho_check_flag", ph, rec, PropMember, val); }
+		public void FI_SET_NUM_ho_kidou_mode(int ph, int rec, uint PropMember, int val) { r.Record("FI_SET_NUM_ho_kidou_mode", ph, rec, PropMember, val); }
+		public int FI_cm_5907_25_ByoumeiKaishibi(int ph, int rec, int logic, int p4, int[] Kaishibi) { return 0; }
+		public int FindDKMYKusuri(byte p1, int p2, ref short dkmyId3, ref int dkmyNcode, ref short dkmySeq) { return 0; }
+		public void GetDate(int ph, int rec, out int tmpyear, out int tmpmonth, out int tmpday, out int tmpflag) { tmpyear = 1900 + (int)r.GetNumber(rec, "year"); tmpmonth = (int)r.GetNumber(rec, "month"); tmpday = (int)r.GetNumber(rec, "day"); tmpflag = 0; }
+		public string GetKUName(short srcId3, int maxCode) { return null; }
+		public string GetKUName2(short dkmyId3, int dkmyNcode, int dkmySeq) { return null; }
+		public string GetKU_NAME(int ph, int loc) { return null; }
+		public string GetKuKcode(short dkmyId3, int dkmyNcode, int dkmySeq) { return null; }
+		public int GetKusuriProp(int ph, int rec, int id) { return 0; }
+		public int GetKusuriPropId3NcodeSeq(int ph, int id3, int ncode, int seq, int id) { return 0; }
+		public int GetSentakuCommentCount(int ph, int rec, short id3, int ncode) { return 0; }
+		public void GetSentakuCommentId3Ncode(int ph, int rec, short id3, int ncode, int i, ref short p6, ref int p7) { r.Record("GetSentakuCommentId3Ncode", ph, rec, id3, ncode, i, p6, p7); }
+		public void InsertKo(int ph, int rec, int p3, uint p4, int p5, int p6, int p7) { r.Record("InsertKo", ph, rec, p3, p4, p5, p6, p7); }
+		public void InsertKo2(int ph, ref int oyarec, ref int orgSentakuCommentRec, uint logic, int id3, int ncode, int p7) { r.Record("InsertKo2", ph, oyarec, orgSentakuCommentRec, logic, id3, ncode, p7); }
+		public void InsertOya(int ph, ref int rec, ref int oya_rec, uint logic, int p5, int p6, int p7) { r.Record("InsertOya", ph, rec, oya_rec, logic, p5, p6, p7); }
+		public int MI_CHECK_KIKANNAI2(int ph, int hani, int rec, int[] Kaishibi) { return 0; }
+		public int MI_COUNT_SICK_KIND(int ph, int rec, int ret_ho_flag, int sick_kind, int by_logic, int with_utagi, uint iCOMEHNO) { return 0; }
+		public double MI_CovDouble2(double fnum) { return 0; }
+		public int MI_GET_HOKEN_REC(int ph, int i) { ReceiptLine line = r.Line(i); return line == null ? 0 : line.Id; }
+		public int MI_GET_kanjya_futan(int ph, int rec, int loc) { return 0; }
+		public int MI_GET_kanjya_futanritu(int ph, int rec, int loc) { return 0; }
+		public int MI_G_CHOUKIKASAN(int ph, int rec) { return 0; }
+		public int MI_H8YAKKYOKU_CHOUKI_MODE(int ph, int rec) { return 0; }
+		public ushort MI_HOKEN_FWORK(int ph, int rec) { return 0; }
+		public int MI_HOKEN_GAI(int ph, int rec) { return 0; }
+		public int MI_HOKEN_KU_DENCD(int ph, int rec) { return 0; }
+		public int MI_HOK_COMEH_NO(int ph, int rec) { return 0; }
+		public int MI_HOK_LOGIC(int ph, int rec, int off) { ReceiptLine line = r.Line(rec); return line == null ? 0 : (int)line.Logic; }
+		public int MI_KAIGO_TEN(int ph, int rec, int h1204_ten, int h1504_ten) { return 0; }
+		public void MI_KASAN_AND_SETLOC_STR(int p, ref int tmp, int logic, int okFlag, int holoc, byte id3, uint ncode, int ten, ref int loc, string str) { if (okFlag != 0) r.Record("MI_KASAN_AND_SETLOC_STR", p, tmp, logic, okFlag, holoc, id3, ncode, ten, loc, str); }
+		public void MI_KASAN_CK(int p, ref int tmp, int logic, int okFlag, int holoc, int hani, byte ct, byte id3, uint ncode, int ten) { if (okFlag != 0) r.Record("MI_KASAN_CK", p, tmp, logic, okFlag, holoc, hani, ct, id3, ncode, ten); }
+		public void MI_KASAN_CK_STR_AND_SETLOC(int p, ref int tmp, int logic, int okFlag, int holoc, int hani, byte ct, byte id3, uint ncode, string str, int ten, ref int loc) { if (okFlag != 0) r.Record("MI_KASAN_CK_STR_AND_SETLOC", p, tmp, logic, okFlag, holoc, hani, ct, id3, ncode, str, ten, loc); }
+		public int MI_KIJUN_CHOUKI(int ph, int rec) { return 0; }
+		public double MI_R4SHA5NYUshosuu(int ph, int rec, double dnum, int loc) { return 0; }
+		public void MI_SAKUJYO_KASANTOTAL_REC(int ph, int rec, int logic, int ret_ho_flag, int kasan_loc) { if (ret_ho_flag != 0) r.Record("MI_SAKUJYO_KASANTOTAL_REC", ph, rec, logic, ret_ho_flag, kasan_loc); }
+		public void MI_SANTEI_CK_DENCD(int ph, int rec, int ho_flag, int hani, int count, uint[] loc, int ten, int dencd) { if (ho_flag != 0) r.Record("MI_SANTEI_CK_DENCD", ph, rec, ho_flag, hani, count, loc, ten, dencd); }
+		public int MI_SBL_JIDOU_DENSHIKATSUYO(int ph, int rec) { return 0; }
+		public int MI_SBL_JIDOU_GAIRAIKANSEN(int ph, int rec) { return 0; }
+		public int MI_SBL_JIDOU_RENKEIKYOUKA(int ph, int rec) { return 0; }
+		public int MI_SBL_JIDOU_SURVEYRANCE(int ph, int rec) { return 0; }
+		public void MI_SETDENCD_LOC(int ph, int rec, int ret_ho_flag, int loc, byte dencd) { if (ret_ho_flag != 0) r.Record("MI_SETDENCD_LOC", ph, rec, ret_ho_flag, loc, dencd); }
+		public void MI_SETRONRIKEKKA(int ph, int rec, int ret_ho_flag, int loc, int logic, int state) { if (ret_ho_flag != 0) SetResult("MI_SETRONRIKEKKA", loc, (uint)logic, state); }
+		public void MI_SET_HOKEN_TEN_GA_KINGAKU(int ph, int rec, int loc, int val) { r.Record("MI_SET_HOKEN_TEN_GA_KINGAKU", ph, rec, loc, val); }
+		public void MI_SET_TEIGENFLAG(int ph, int rec, uint[] iLOGIC, int iF_TEIGEN, int rec5) { r.Record("MI_SET_TEIGENFLAG", ph, rec, iLOGIC, iF_TEIGEN, rec5); }
+		public void MI_YUKOU_KO_LC_REIS(int ph, int rec, int ret_ho_flag, int hani, uint iOYA_LOGIC, uint ko_logic, uint[] rei_sho) { if (ret_ho_flag != 0) r.Record("MI_YUKOU_KO_LC_REIS", ph, rec, ret_ho_flag, hani, iOYA_LOGIC, ko_logic, rei_sho); }
+		public int MI_cm_CountNaifukuTouyakuryouDays(int ph, int voh, uint slogic, uint[] p4, int p5) { return 0; }
+		public int MI_cm_check_id3ncode(int ph, int rec, int hani, uint id3, uint ncode, int flag) { Array buf = new int[] { -1, -1 }; return r.Search(l => r.HasCode(l, (int)id3, (int)ncode, -1), flag, ref buf) > 0 ? (int)buf.GetValue(0) : -1; }
+		public int MI_cm_locate_lc(int ph, int rec, int hani, int s_normal_algo, uint logic, int minid14, int maxid14, int minid13, int maxid13) { Array buf = new int[] { -1, -1 }; return r.Search(l => l.Logic == logic, 0, ref buf) > 0 ? (int)buf.GetValue(0) : -1; }
+		public int MI_cm_max_touyaku_days(int ph, int rec, int hani, ref int id3, ref int ncode, int mode, ref int seq) { return 0; }
+		public void RedirectLogic(int ph, int rec, int Algologic, int logic, int type) { r.Record("RedirectLogic", ph, rec, Algologic, logic, type); }
+		public void ReplaceItem(int ph, ref int rec, int logic, int ret_ho_flag, int id3, int ncode, int seq) { if (ret_ho_flag != 0) r.Record("ReplaceItem", ph, rec, logic, ret_ho_flag, id3, ncode, seq); }
+		public void ReplaceItem2(int ph, ref int rec, int logic, int ret_ho_flag, int id3, int ncode, int seq) { if (ret_ho_flag != 0) r.Record("ReplaceItem2", ph, rec, logic, ret_ho_flag, id3, ncode, seq); }
+		public void ReplaceKoItem(int ph, ref int rec, int logic, int ret_ho_flag, int id3, int ncode, int seq) { if (ret_ho_flag != 0) r.Record("ReplaceKoItem", ph, rec, logic, ret_ho_flag, id3, ncode, seq); }
+		public int SearchLogicById3Ncode(int ph, int rec, short id3, int ncode, int p5) { return NotFound; }
+		public void SetDate(int ph, int orgSentakuCommentRec, int tmpyear, int tmpmonth, int tmpday, int p6) { r.Record("SetDate", ph, orgSentakuCommentRec, tmpyear, tmpmonth, tmpday, p6); }
+		public short SetTanisuuFromServiceCode(int ph, int rec) { return 0; }
+		public int MI_CheckHokenChigai(int ph, int rec) { return 0; }
+		public int MI_IsSameHokenHokenshaBango(int ph, int rec1, int rec2) { return 0; }
+		public int MI_ROUJIN_HOKEN_REC(int ph, int rec) { return 0; }
+		public int MI_SEIHO_AGE70OVER_REC(int ph, int rec) { return 0; }
+		public void MI_ADD_LOGIC_TO_HOKEN_STRUCT(int ph, int rec, int ret_ho_flag, int loc, int logic) { ReceiptLine line = r.Line(loc); if (ret_ho_flag != 0 && line != null && !line.Results.ContainsKey((uint)logic)) { line.Results[(uint)logic] = 0; r.Write("MI_ADD_LOGIC_TO_HOKEN_STRUCT", loc, (uint)logic, 0, null); } }
+		public int GetTanisuuFromServiceCode(int ph, int rec) { return 0; }
+		public void MI_COUNT_NYUIN_KIKAN_NISUU(int ph, int rec, out int endday, out int holidays, out int kisanbiNissuu) { endday = 0; holidays = 0; kisanbiNissuu = 0; r.Record("MI_COUNT_NYUIN_KIKAN_NISUU", ph, rec); }
+		public int FI_cm_KansenBoushiTaisaku_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_KouhatsuShiyouTaisei_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public void MI_CM_LION_HOGOSHA_HANI(int ph, int rec, int ret_ho_flag, int hani, uint oya_loc, uint ko_loc, uint[] reigai_loc, uint[] jouken_shohou_loc, uint[] jouken_id3, uint[] jouken_id1, int ronri, int max, uint[] reigai_shohou_loc) { if (ret_ho_flag != 0) r.Record("MI_CM_LION_HOGOSHA_HANI", ph, rec, ret_ho_flag, hani, oya_loc, ko_loc, reigai_loc, jouken_shohou_loc, jouken_id3, jouken_id1, ronri, max, reigai_shohou_loc); }
+		public void MI_MUKOU_KO_LC_REIGAI(int ph, int rec, int ret_ho_flag, int hani, uint oya_logic, uint ko_logic, uint[] rei) { if (ret_ho_flag != 0) r.Record("MI_MUKOU_KO_LC_REIGAI", ph, rec, ret_ho_flag, hani, oya_logic, ko_logic, rei); }
+		public void MI_MUKOU_KO_LC_SHOHOU_ID1(int ph, int rec, int ret_ho_flag, int hani, uint oya_logic, uint ko_logic, uint[] shohou, uint[] id1) { if (ret_ho_flag != 0) r.Record("MI_MUKOU_KO_LC_SHOHOU_ID1", ph, rec, ret_ho_flag, hani, oya_logic, ko_logic, shohou, id1); }
+		public void MI_MUKOU_KO_LC_ID1_REI_REIS(int ph, int rec, int ret_ho_flag, int hani, uint oya_logic, uint ko_logic, uint[] id1, uint[] rei, uint[] rei_sho) { if (ret_ho_flag != 0) r.Record("MI_MUKOU_KO_LC_ID1_REI_REIS", ph, rec, ret_ho_flag, hani, oya_logic, ko_logic, id1, rei, rei_sho); }
+	}
+
+	/// <summary>Engine object GBINF01 (IGBINF01) over the in-memory receipt.</summary>
+	public class GBINF01 : EngineObject, IGBINF01
+	{
+		public GBINF01(Receipt receipt) : base(receipt) { }
+		public byte GB_ALGO_NYUIN_KANRI_KASANRITSU { get { return 0; } }
+		public ulong GB_ALGO_NYUIN_MAX_KUTEN { get { return 0; } }
+		public int GB_ALGO_TOKUBETU_KIRIKAE_DATE { get { return 0; } }
+		public byte GB_ALGO_TOKUBETU_SIDOU_KASAN { get { return 0; } }
+		public short GB_APP_TEST { get { return 0; } }
+		public int GB_BYOUIN_OR_SHINRYOU { get { return 0; } }
+		public int GB_CHOUKI_OYA { get { return 0; } }
+		public int GB_CHOUZAI_ZAIRYO { get { return 0; } }
+		public sbyte GB_DoujiSantei_YakuJyo_ChoukiYakuJyo { get { return 0; } }
+		public byte GB_G_Chozai_madoguchi_keisan_mode { get { return 0; } }
+		public int GB_G_DPCDataMode { get { return 0; } }
+		public int GB_G_Keisan_hoken_check { get { return 0; } }
+		public int GB_G_Keisan_shuhoken_check { get { return 0; } }
+		public int GB_G_ShouniCounselAutoInsert { get { return 0; } }
+		public int GB_G_YakujoRoujinKenkou { get { return 0; } }
+		public int GB_G_mado_keisan_ct { get { return 0; } }
+		public int GB_HOKENDISKOUT_SWITCH { get { return 0; } }
+		public int GB_Hoken7Mode { get { return 0; } }
+		public int GB_JIHI_SHOUHIZEI_UCHI_SOTO { get { return 0; } }
+		public int GB_KENSA_MARUME { get { return 0; } }
+		public int GB_KOU_HYOU { get { return 0; } }
+		public int GB_NoMsg_TokuteiSikkan { get { return 0; } }
+		public int GB_OLDTEN { get { return 0; } }
+		public int GB_OVER5000SHOHOUSEN { get { return 0; } }
+		public int GB_PAPER_CODE { get { return 0; } }
+		public byte GB_SANZAI_KONGOU { get { return 0; } }
+		public int GB_SBVersion { get { return 0; } }
+		public int GB_TAIIN_RAIIN_NO { get { return 0; } }
+		public int GB_YAKKYOKU { get { return 0; } }
+		public int GB_end_comeh { get { return 0; } }
+		public int GB_kasan_handan { get { return 0; } }
+		public int GB_sta_comeh { get { return 0; } }
+		public void MI_set_GB_G_YakujoRoujinKenkou(int p1) { r.Record("MI_set_GB_G_YakujoRoujinKenkou", p1); }
+	}
+
+	/// <summary>Engine object SBLFunction (ISBLFunction) over the in-memory receipt.</summary>
+	public class SBLFunction : EngineObject, ISBLFunction
+	{
+		public SBLFunction(Receipt receipt) : base(receipt) { }
+		public void MI_SBL_GET_NYUIN_PERIOD(int ph, int rec, out int kaishibi, out int shuryobi, out int nyuinkubun) { kaishibi = 0; shuryobi = 0; nyuinkubun = 0; r.Record("MI_SBL_GET_NYUIN_PERIOD", ph, rec); }
+		public int MI_SBL_GET_RANGE(int ph) { return r.Lines.Count; }
+		public int MI_SBL_GET_RONRI_KEKKA(int ph, int index, uint logic) { ReceiptLine line = r.Line(index); int result; return line != null && line.Results.TryGetValue(logic, out result) ? result : -1; }
+		public int MI_SBL_HAS_DISEASE(int ph, uint p2, int p3) { return 0; }
+		public bool MI_SBL_HAS_HOKENSHURUI(int ph, int p2) { return false; }
+		public void MI_SBL_INSERT(int ph, ref int rec, uint logic, ref int iDelOld_Flg, int p5, int p6, int p7, int SBL_INSERT_shincd, int p9) { r.Record("MI_SBL_INSERT", ph, rec, logic, iDelOld_Flg, p5, p6, p7, SBL_INSERT_shincd, p9); }
+		public void MI_SBL_INSERT_NOREDO(int ph, ref int i, uint logic, ref int loc, int p5, int p6, int id3, int nCode, int ShochiSeq) { loc = Insert(i, logic, id3, nCode, ShochiSeq, "MI_SBL_INSERT_NOREDO"); }
+		public bool MI_SBL_IS_VALID(int ph, int kRec) { return r.IsValid(kRec); }
+		public void MI_SBL_SANTEI(int ph, int h_loc, int rec, uint logic, int point, int prity) { r.Write("MI_SBL_SANTEI", rec, logic, point, "h_loc=" + h_loc + " prity=" + prity); }
+		public int MI_SBL_SEARCH_BY_CODE(int ph, int rec, int id3, int ncode, int seq, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf) { return r.Search(l => r.HasCode(l, id3, ncode, seq), option, ref buf); }
+		public int MI_SBL_SEARCH_BY_CODE_ARRAY(int ph, int rec, int[] id3, int[] ncode, int[] seq, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf) { return r.Search(l => { for (int k = 0; k < id3.Length; k++) { if (r.HasCode(l, id3[k], ncode[k], seq[k])) return true; } return false; }, option, ref buf); }
+		public int MI_SBL_SEARCH_BY_LC(int ph, int rec, uint logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf) { return r.Search(l => l.Logic == logic, option, ref buf); }
+		public void MI_SBL_SET_VALIDATION(int ph, int rec, uint thisLogic, int nSet) { SetResult("MI_SBL_SET_VALIDATION", rec, thisLogic, nSet); }
+		public int MI_SBL_SEARCH_BY_LC_ARRAY(int ph, int rec, uint[] logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf) { return r.Search(l => Array.IndexOf(logic, l.Logic) >= 0, option, ref buf); }
+		public int MI_SBL_COUNT_YAKUZAI_DKMY_KOUHATSU(int ph, int rec, uint oya_logic, uint[] logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, out int count) { count = 0; return 0; }
+		public int MI_SBL_NYUIN_GENGAKU(int ph, int rec, ref int ten, int oyado, int renewFlagOn, int nekiri, int mibirai) { return 0; }
+	}
+}

@@ -1,0 +1,441 @@
+// Stand-in for the check engine's receipt store (SailBoatLib): one receipt held in memory - its
+// lines with their fields, the patient, the master points, the HOKEN_IF flag stack of each
+// buffer - and the log of what the rules write, which the caller reads. A receipt is read from a
+// small text file (see Read).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+
+namespace SailBoatLib
+{
+	/// <summary>One receipt line: its logic, its fields by number and its logic results.</summary>
+	public class ReceiptLine
+	{
+		/// <summary>Record id (MI_GET_HOKEN_REC): stays with the line when lines are inserted.</summary>
+		public int Id;
+		public uint Logic;
+		public Dictionary<int, object> Fields = new Dictionary<int, object>();
+		/// <summary>Logic result (ronri kekka) per logic the line carries.</summary>
+		public Dictionary<uint, int> Results = new Dictionary<uint, int>();
+	}
+
+	/// <summary>A master point: the points of one code (id3, ncode, seq).</summary>
+	public class MasterPoint
+	{
+		public int Id3;
+		public int NCode;
+		public int Seq;
+		public double Ten;
+	}
+
+	/// <summary>One thing a rule wrote to the engine.</summary>
+	public class Written
+	{
+		/// <summary>The engine member that wrote it (MI_SBL_SANTEI, FI_SET_NUM_HOKEN, ...).</summary>
+		public string What;
+		public int Rec;
+		public uint Logic;
+		public double Value;
+		public string Text;
+
+		public override string ToString()
+		{
+			return string.Format("{0} rec={1} logic={2} value={3}{4}", What, Rec, Logic, Value, Text == null ? "" : " " + Text);
+		}
+	}
+
+	/// <summary>The receipt the engine works on.</summary>
+	public class Receipt
+	{
+		/// <summary>Result bit of an invalid line (the rules' HO_MUKOU).</summary>
+		public const int HO_MUKOU = 1;
+		/// <summary>Search option: invalid lines count too (the rules' R_MUKOU_MUSHI_REC).</summary>
+		public const int R_MUKOU_MUSHI_REC = 256;
+
+		/// <summary>Field number, name and type of a line field, as FI_GET_NUM_HOKEN hands it back.</summary>
+		private const string LineFieldTable =
+			"0:person_no:uint 1:comeh_no:uint 2:year:byte 3:month:byte 4:day:byte 5:time:byte 7:nyuin_year:byte " +
+			"8:nyuin_month:byte 9:newin_day:byte 10:age_year:byte 11:age_day:int 12:id_1:byte 13:id_2:int 14:id_3:byte " +
+			"15:id_3_5:int 16:id_3_5_c:string 17:id_4:byte 18:id_sub_shohou_no:byte 19:id_4_5:byte 20:id_ko:byte " +
+			"21:id_hogai:byte 22:id_5:int 23:id_5_c:string 24:id_6:int 25:id_6_c:string 26:id_7:byte 27:id_8:byte " +
+			"28:id_9:byte 29:id_10:byte 30:id_11:double 31:id_12:double 32:id_13:int 33:id_14:double 34:id_sum:int " +
+			"35:logic_code_org:int 36:shohou_g_no:byte 37:shohou_g_oya:byte 38:logic_code2:int 39:tabane_loc:int " +
+			"40:resref_loc:int 41:byouin_no:int 42:tentoyen:int 43:genka:double 44:doctor:int 45:shinryouka:byte " +
+			"46:zangen_g_no:byte 47:seq:byte 48:id_futankin:double 50:id_fwork:int 51:id_shu_shinryouka:int " +
+			"53:id_yakuzaishi_code:int 54:ku_dencd:uint 55:pKeisanKetsukaComment:string 56:ku_zoro:byte 57:org_id_4:byte " +
+			"58:id_ittupoudays:int 62:id_6_c_str:string 63:id_10_org:byte 64:id_11_org:double 65:id_10_seikyu:byte " +
+			"70:id_shouhizei_gaku:double 71:ho_koufurei:byte 72:ho_00hoken_name:string 73:ho_hokenja_name:string";
+
+		/// <summary>Patient fields, as FI_GET_NUM_PERSON hands them back.</summary>
+		private const string PersonFieldTable =
+			"0:k_no:uint 1:userno:string 2:name:string 3:furigana:string 4:tel:string 5:yuubinbangou:string " +
+			"6:jusho:string 7:ptoa:uint 8:sex:byte 9:fa_f:byte 10:fa:byte 11:bath_year:sbyte 12:bath_month:byte " +
+			"13:bath_day:byte 14:sick_ct:byte 16:ho_ct:byte 19:koku:byte 21:nyuin_f:byte 22:year:int 23:month:byte 24:days:byte";
+
+		private static readonly Dictionary<string, int> lineNames = new Dictionary<string, int>();
+		private static readonly Dictionary<int, Type> lineTypes = new Dictionary<int, Type>();
+		private static readonly Dictionary<string, int> personNames = new Dictionary<string, int>();
+		private static readonly Dictionary<int, Type> personTypes = new Dictionary<int, Type>();
+
+		private static readonly Dictionary<string, Type> typeNames = new Dictionary<string, Type> {
+			{ "byte", typeof(byte) }, { "sbyte", typeof(sbyte) }, { "int", typeof(int) }, { "uint", typeof(uint) },
+			{ "double", typeof(double) }, { "string", typeof(string) } };
+
+		static Receipt()
+		{
+			ReadTable(LineFieldTable, lineNames, lineTypes);
+			ReadTable(PersonFieldTable, personNames, personTypes);
+		}
+
+		private static void ReadTable(string table, Dictionary<string, int> names, Dictionary<int, Type> types)
+		{
+			foreach (string entry in table.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] p = entry.Split(':');
+				int no = int.Parse(p[0]);
+				names[p[1]] = no;
+				types[no] = typeNames[p[2]];
+			}
+		}
+
+		public List<ReceiptLine> Lines = new List<ReceiptLine>();
+		public Dictionary<int, object> Person = new Dictionary<int, object>();
+		public List<MasterPoint> Masters = new List<MasterPoint>();
+		/// <summary>What the rules wrote, in order.</summary>
+		public List<Written> Log = new List<Written>();
+
+		private int nextId = 1;
+		private readonly Dictionary<int, Stack<int[]>> ifStacks = new Dictionary<int, Stack<int[]>>();
+
+		#region 行
+		public ReceiptLine AddLine(uint logic, int at)
+		{
+			ReceiptLine line = new ReceiptLine { Id = nextId++, Logic = logic };
+			line.Results[logic] = 0;
+			if (at < 0 || at > Lines.Count)
+			{
+				at = Lines.Count;
+			}
+			Lines.Insert(at, line);
+			return line;
+		}
+
+		public ReceiptLine Line(int rec)
+		{
+			return rec >= 0 && rec < Lines.Count ? Lines[rec] : null;
+		}
+
+		/// <summary>A line field in its type; an unset field gives its type's zero (null for text).</summary>
+		public object GetField(int rec, int field)
+		{
+			ReceiptLine line = Line(rec);
+			object v;
+			if (line != null && line.Fields.TryGetValue(field, out v))
+			{
+				return v;
+			}
+			return Zero(LineType(field));
+		}
+
+		public void SetField(int rec, int field, object value)
+		{
+			ReceiptLine line = Line(rec);
+			if (line != null)
+			{
+				line.Fields[field] = Convert.ChangeType(value, LineType(field), CultureInfo.InvariantCulture);
+			}
+		}
+
+		public double GetNumber(int rec, string name)
+		{
+			return Convert.ToDouble(GetField(rec, lineNames[name]), CultureInfo.InvariantCulture);
+		}
+
+		public object GetPerson(int field)
+		{
+			object v;
+			if (Person.TryGetValue(field, out v))
+			{
+				return v;
+			}
+			return Zero(PersonType(field));
+		}
+
+		public void SetPerson(int field, object value)
+		{
+			Person[field] = Convert.ChangeType(value, PersonType(field), CultureInfo.InvariantCulture);
+		}
+
+		private static Type LineType(int field)
+		{
+			Type t;
+			return lineTypes.TryGetValue(field, out t) ? t : typeof(int);
+		}
+
+		private static Type PersonType(int field)
+		{
+			Type t;
+			return personTypes.TryGetValue(field, out t) ? t : typeof(int);
+		}
+
+		private static object Zero(Type t)
+		{
+			return t == typeof(string) ? null : Activator.CreateInstance(t);
+		}
+
+		/// <summary>来院番号: visit count in the lowest 3 bits, then day, month, year since 1900.</summary>
+		public static uint Cvisit(int year, int month, int day, int count)
+		{
+			return (uint)(((year - 1900) << 12) | (month << 8) | (day << 3) | count);
+		}
+
+		/// <summary>The line's date as yyyymmdd.</summary>
+		public int Date(int rec)
+		{
+			return (1900 + (int)GetNumber(rec, "year")) * 10000 + (int)GetNumber(rec, "month") * 100 + (int)GetNumber(rec, "day");
+		}
+
+		public bool IsValid(int rec)
+		{
+			ReceiptLine line = Line(rec);
+			int result;
+			return line != null && !(line.Results.TryGetValue(line.Logic, out result) && (result & HO_MUKOU) != 0);
+		}
+		#endregion
+
+		#region 検索
+		/// <summary>
+		/// Lines that match, in order: the receipt is one month, so every period looks through all
+		/// its lines. Invalid lines count only with the R_MUKOU_MUSHI_REC option. buf gets the
+		/// locations (then -1 where there is room); the return is how many matched.
+		/// </summary>
+		public int Search(Predicate<ReceiptLine> match, int option, ref Array buf)
+		{
+			int count = 0;
+			for (int i = 0; i < Lines.Count; i++)
+			{
+				if (!match(Lines[i]) || ((option & R_MUKOU_MUSHI_REC) == 0 && !IsValid(i)))
+				{
+					continue;
+				}
+				if (buf != null && count < buf.Length)
+				{
+					buf.SetValue(i, count);
+				}
+				count++;
+			}
+			if (buf != null && count < buf.Length)
+			{
+				buf.SetValue(-1, count);
+			}
+			return count;
+		}
+
+		public bool HasCode(ReceiptLine line, int id3, int ncode, int seq)
+		{
+			int rec = Lines.IndexOf(line);
+			// A parent line holds its code in id_3 / id_3_5, a child line in id_9 / id_6.
+			bool oya = GetNumber(rec, "id_9") == 0;
+			int lineId3 = (int)GetNumber(rec, oya ? "id_3" : "id_9");
+			int lineNcode = (int)GetNumber(rec, oya ? "id_3_5" : "id_6");
+			return lineId3 == id3 && (ncode == -1 || lineNcode == ncode) && (seq == -1 || (int)GetNumber(rec, "seq") == seq);
+		}
+
+		/// <summary>Master points of a code, or dflt when the receipt has no such master.</summary>
+		public double MasterTen(int id3, int ncode, int seq, double dflt)
+		{
+			foreach (MasterPoint m in Masters)
+			{
+				if (m.Id3 == id3 && m.NCode == ncode && m.Seq == seq)
+				{
+					return m.Ten;
+				}
+			}
+			return dflt;
+		}
+		#endregion
+
+		#region HOKEN_IF
+		// Each frame: the flag around the IF, whether a branch was taken, the flag inside.
+		private Stack<int[]> IfStack(int buf)
+		{
+			Stack<int[]> s;
+			if (!ifStacks.TryGetValue(buf, out s))
+			{
+				s = new Stack<int[]>();
+				ifStacks[buf] = s;
+			}
+			return s;
+		}
+
+		private int IfFlag(int buf)
+		{
+			Stack<int[]> s = IfStack(buf);
+			return s.Count == 0 ? 1 : s.Peek()[2];
+		}
+
+		public int HokenIf(int buf, int x)
+		{
+			int outer = IfFlag(buf);
+			int flag = outer != 0 && x != 0 ? 1 : 0;
+			IfStack(buf).Push(new[] { outer, flag, flag });
+			return flag;
+		}
+
+		public int HokenElseIf(int buf, int x)
+		{
+			Stack<int[]> s = IfStack(buf);
+			if (s.Count == 0)
+			{
+				return 1;
+			}
+			int[] f = s.Peek();
+			f[2] = f[0] != 0 && f[1] == 0 && x != 0 ? 1 : 0;
+			f[1] |= f[2];
+			return f[2];
+		}
+
+		public int HokenElse(int buf)
+		{
+			return HokenElseIf(buf, 1);
+		}
+
+		public int HokenEndIf(int buf)
+		{
+			Stack<int[]> s = IfStack(buf);
+			return s.Count == 0 ? 1 : s.Pop()[0];
+		}
+		#endregion
+
+		#region ログ
+		public void Write(string what, int rec, uint logic, double value, string text)
+		{
+			Log.Add(new Written { What = what, Rec = rec, Logic = logic, Value = value, Text = text });
+		}
+
+		/// <summary>A write the engine only records: the member and its arguments.</summary>
+		public void Record(string what, params object[] args)
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (object a in args)
+			{
+				sb.Append(sb.Length == 0 ? "(" : ", ").Append(a is Array ? "[" + string.Join(",", ToStrings((Array)a)) + "]" : Convert.ToString(a, CultureInfo.InvariantCulture));
+			}
+			Log.Add(new Written { What = what, Rec = -1, Text = sb.Append(sb.Length == 0 ? "()" : ")").ToString() });
+		}
+
+		private static string[] ToStrings(Array a)
+		{
+			string[] s = new string[a.Length];
+			for (int i = 0; i < a.Length; i++)
+			{
+				s[i] = Convert.ToString(a.GetValue(i), CultureInfo.InvariantCulture);
+			}
+			return s;
+		}
+		#endregion
+
+		#region 読み込み
+		/// <summary>
+		/// Reads a receipt text file. One entry a line, '#' starts a comment:
+		///   person k_no=1001 name=見本太郎 sex=1 bath_year=80
+		///   line logic=0-14689 date=2024-06-03 ten=105 id_11=1
+		///   master id3=1 ncode=112007410 seq=0 ten=288
+		/// A line takes the field names of CHokenElement (or f&lt;number&gt;=); date= sets year,
+		/// month, day and comeh_no, ten= the master points (id_14). logic is "group-action" or a
+		/// number.
+		/// </summary>
+		public static Receipt Read(string path)
+		{
+			Receipt r = new Receipt();
+			foreach (string raw in File.ReadAllLines(path, Encoding.UTF8))
+			{
+				string text = raw;
+				int hash = text.IndexOf('#');
+				if (hash >= 0)
+				{
+					text = text.Substring(0, hash);
+				}
+				string[] words = text.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+				if (words.Length == 0)
+				{
+					continue;
+				}
+				Dictionary<string, string> kv = new Dictionary<string, string>();
+				for (int i = 1; i < words.Length; i++)
+				{
+					int eq = words[i].IndexOf('=');
+					if (eq <= 0)
+					{
+						throw new FormatException(path + ": " + raw);
+					}
+					kv[words[i].Substring(0, eq)] = words[i].Substring(eq + 1);
+				}
+				switch (words[0])
+				{
+					case "person":
+						foreach (KeyValuePair<string, string> p in kv)
+						{
+							r.SetPerson(FieldNo(personNames, p.Key, path), p.Value);
+						}
+						break;
+					case "master":
+						r.Masters.Add(new MasterPoint {
+							Id3 = int.Parse(kv["id3"]), NCode = int.Parse(kv["ncode"]),
+							Seq = kv.ContainsKey("seq") ? int.Parse(kv["seq"]) : 0,
+							Ten = double.Parse(kv["ten"], CultureInfo.InvariantCulture) });
+						break;
+					case "line":
+						r.AddLine(ParseLogic(kv.ContainsKey("logic") ? kv["logic"] : "0"), -1);
+						int rec = r.Lines.Count - 1;
+						r.SetField(rec, 0, r.GetPerson(0));
+						foreach (KeyValuePair<string, string> p in kv)
+						{
+							if (p.Key == "logic")
+							{
+								continue;
+							}
+							if (p.Key == "date")
+							{
+								DateTime d = DateTime.ParseExact(p.Value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+								r.SetField(rec, lineNames["year"], d.Year - 1900);
+								r.SetField(rec, lineNames["month"], d.Month);
+								r.SetField(rec, lineNames["day"], d.Day);
+								r.SetField(rec, lineNames["comeh_no"], Cvisit(d.Year, d.Month, d.Day, 1));
+								continue;
+							}
+							r.SetField(rec, FieldNo(lineNames, p.Key == "ten" ? "id_14" : p.Key, path), p.Value);
+						}
+						break;
+					default:
+						throw new FormatException(path + ": " + raw);
+				}
+			}
+			return r;
+		}
+
+		private static int FieldNo(Dictionary<string, int> names, string name, string path)
+		{
+			int no;
+			if (names.TryGetValue(name, out no))
+			{
+				return no;
+			}
+			if (name.StartsWith("f") && int.TryParse(name.Substring(1), out no))
+			{
+				return no;
+			}
+			throw new FormatException(path + ": unknown field " + name);
+		}
+
+		/// <summary>"0-14689" (group LC - action LC) or a plain number.</summary>
+		public static uint ParseLogic(string s)
+		{
+			int dash = s.IndexOf('-');
+			return dash < 0 ? uint.Parse(s) : (uint.Parse(s.Substring(0, dash)) << 16) + uint.Parse(s.Substring(dash + 1));
+		}
+		#endregion
+	}
+}
