@@ -15,6 +15,9 @@ namespace SBLHost
 {
 	public static class RuleHost
 	{
+		/// <summary>HOKEN_IF buffer of the next CalcHP: each call gets a fresh flag stack.</summary>
+		private static int ifBuffer;
+
 		public static int Main(string[] args)
 		{
 			if (args.Length < 3)
@@ -83,7 +86,7 @@ namespace SBLHost
 				}
 				int rec = receipt.Lines.IndexOf(line);
 				int written = receipt.Log.Count;
-				Call(hp, rule, "CalcHP", 1, rec, (int)line.Logic, line.Id);
+				Call(hp, rule, "CalcHP", 1, rec, (int)line.Logic, ++ifBuffer);
 				o.WriteLine("  CalcHP line {0} (logic {1}-{2}, master {3}):", rec, line.Logic >> 16, line.Logic & 0xFFFF,
 					receipt.GetNumber(receipt.Lines.IndexOf(line), "id_14"));
 				for (int i = written; i < receipt.Log.Count; i++)
