@@ -81,7 +81,7 @@ namespace SailBoatLib
 	{
 		public MCINF01(Receipt receipt) : base(receipt) { }
 		public int MI_CHECK_LC(int ph, int rec, int hani, uint logic) { Array buf = null; return r.Search(l => l.Logic == logic, 0, ref buf); }
-		public void MI_COUNT_SUM_LC_YAKUZAI2(int ph, int rec, int ret_ho_flag, int iHani, uint[] iLogic, uint[] iReigaiLogic, int iFlag, out int iCount, out float fSum, byte bSanzaiKongou, uint[] iTanni, uint[] iReigaiLogic2, uint[] iReigaiLogic3, out int iCount2, float fKijyunten, uint[] iPokaId3, uint[] iPokaNode) { iCount = 0; fSum = 0; iCount2 = 0; if (ret_ho_flag != 0) r.Record("MI_COUNT_SUM_LC_YAKUZAI2", ph, rec, ret_ho_flag, iHani, iLogic, iReigaiLogic, iFlag, bSanzaiKongou, iTanni, iReigaiLogic2, iReigaiLogic3, fKijyunten, iPokaId3, iPokaNode); }
+		public void MI_COUNT_SUM_LC_YAKUZAI2(int ph, int rec, int ret_ho_flag, int iHani, uint[] iLogic, uint[] iReigaiLogic, int iFlag, out int iCount, out float fSum, byte bSanzaiKongou, uint[] iTanni, uint[] iReigaiLogic2, uint[] iReigaiLogic3, out int iCount2, float fKijyunten, uint[] iPokaId3, uint[] iPokaNode) { iCount = 0; fSum = 0; iCount2 = 0; }
 		public int MI_GET_KEISAN_DATE(int ph, int rec) { return r.Date(rec); }
 		public int MI_IS_TAIIN_DAY(int ph, int i) { return ((int)r.GetNumber(i, "newin_day") & 0x80) != 0 ? 1 : 0; }
 		public int MI_LOCATE_LC_MODE(int ph, int rec, int iHani, int mode, uint logic) { Array buf = new int[] { -1, -1 }; return r.Search(l => l.Logic == logic, 0, ref buf) > 0 ? (int)buf.GetValue(0) : -1; }
@@ -106,12 +106,12 @@ namespace SailBoatLib
 		public int MI_CK_HOKEN_REC_STATUS_WOLOGIC(int ph, int rec, int rec_candidate, uint thisLogic) { return 0; }
 		public int MI_CK_SICK_KIND(int ph, int rec, int sick_kind, int comehno) { return 0; }
 		public int MI_COUNT_SHINRYOU_DAYS(int ph, int rec) { return 0; }
-		public void MI_COUNT_SUM_CODE_ALL_SHOHOU(int ph, int rec, int ret_ho_flag, int hani, uint[] id3, uint[] ncode, out int pcount, out int psum) { pcount = 0; psum = 0; if (ret_ho_flag != 0) r.Record("MI_COUNT_SUM_CODE_ALL_SHOHOU", ph, rec, ret_ho_flag, hani, id3, ncode); }
-		public void MI_COUNT_SUM_CODE_COMEHCT(int ph, int rec, int ret_ho_flag, int hani, uint[] id3, uint[] ncode, out int pcount, out int psum, out int pcomehct) { pcount = 0; psum = 0; pcomehct = 0; if (ret_ho_flag != 0) r.Record("MI_COUNT_SUM_CODE_COMEHCT", ph, rec, ret_ho_flag, hani, id3, ncode); }
-		public void MI_COUNT_SUM_ID3(int ph, int rec, int ret_ho_flag, int hani, uint[] id3, out int pcount, out int psum) { pcount = 0; psum = 0; if (ret_ho_flag != 0) r.Record("MI_COUNT_SUM_ID3", ph, rec, ret_ho_flag, hani, id3); }
+		public void MI_COUNT_SUM_CODE_ALL_SHOHOU(int ph, int rec, int ret_ho_flag, int hani, uint[] id3, uint[] ncode, out int pcount, out int psum) { pcount = 0; psum = 0; }
+		public void MI_COUNT_SUM_CODE_COMEHCT(int ph, int rec, int ret_ho_flag, int hani, uint[] id3, uint[] ncode, out int pcount, out int psum, out int pcomehct) { pcount = 0; psum = 0; pcomehct = 0; }
+		public void MI_COUNT_SUM_ID3(int ph, int rec, int ret_ho_flag, int hani, uint[] id3, out int pcount, out int psum) { pcount = 0; psum = 0; }
 		public int MI_COUNT_YAKKOU(int ph, int rec, int hani, uint[] id3, sbyte[] yakkou) { return 0; }
-		public void MI_COUNT_ZAIKEI(int ph, int rec, int hani, uint[] id3, uint[] zaikei, out int loc, out int pcount) { loc = 0; pcount = 0; r.Record("MI_COUNT_ZAIKEI", ph, rec, hani, id3, zaikei); }
-		public void MI_COUNT_ZAIKEI_TANNI_KCODE4(int ph, int rec, int hani, uint[] id3, uint[] zaikei, uint[] tanni, uint[] kcode4, out int loc, out int pcount) { loc = 0; pcount = 0; r.Record("MI_COUNT_ZAIKEI_TANNI_KCODE4", ph, rec, hani, id3, zaikei, tanni, kcode4); }
+		public void MI_COUNT_ZAIKEI(int ph, int rec, int hani, uint[] id3, uint[] zaikei, out int loc, out int pcount) { loc = 0; pcount = 0; }
+		public void MI_COUNT_ZAIKEI_TANNI_KCODE4(int ph, int rec, int hani, uint[] id3, uint[] zaikei, uint[] tanni, uint[] kcode4, out int loc, out int pcount) { loc = 0; pcount = 0; }
 		public float MI_GETTEN_CODE(int ph, int rec, int ret_ho_flag, byte id3, uint ncode, byte seq, float fDefaultTen) { return (float)r.MasterTen(id3, (int)ncode, seq, fDefaultTen); }
 		public string MI_GETTEN_CODE_TEXT(int ph, int rec, int ret_ho_flag, byte ucID3, uint uiNCode, byte ucSeq, float fDefaultTen) { return null; }
 		public int MI_GET_HOBETU(int ph, int rec, int ret_ho_flag, int loc) { return 0; }
@@ -151,8 +151,8 @@ namespace SailBoatLib
 		public int MI_CHECK_KIKANNAI(int ph, int rec, int hani, int loc) { return 0; }
 		public int MI_CHECK_TUKI5KAI_BYOUIN(int ph, int rec, int ret_ho_flag, ushort byouin) { return 0; }
 		public int MI_CK_SICK_DATE_TENKI(int ph, int rec, int comehno, uint[] tenki) { return 0; }
-		public void MI_COUNT_SEIZAI_FLAG(int ph, int rec, int hani, uint[] id3, int seizai_flag, int zaikei_flag, uint[] zaikei, out int flag, out int loc, out int pcount) { flag = 0; loc = 0; pcount = 0; r.Record("MI_COUNT_SEIZAI_FLAG", ph, rec, hani, id3, seizai_flag, zaikei_flag, zaikei); }
-		public void MI_COUNT_SEIZAI_FLAG2(int ph, int rec, int hani, uint[] id3, int seizai_flag, int zaikei_flag, uint[] zaikei, out int flag, out int loc, out int pcount) { flag = 0; loc = 0; pcount = 0; r.Record("MI_COUNT_SEIZAI_FLAG2", ph, rec, hani, id3, seizai_flag, zaikei_flag, zaikei); }
+		public void MI_COUNT_SEIZAI_FLAG(int ph, int rec, int hani, uint[] id3, int seizai_flag, int zaikei_flag, uint[] zaikei, out int flag, out int loc, out int pcount) { flag = 0; loc = 0; pcount = 0; }
+		public void MI_COUNT_SEIZAI_FLAG2(int ph, int rec, int hani, uint[] id3, int seizai_flag, int zaikei_flag, uint[] zaikei, out int flag, out int loc, out int pcount) { flag = 0; loc = 0; pcount = 0; }
 		public void MI_DELETE_SAMPLE_TEN(int ph, int rec, int ret_ho_flag, int hani, uint[] logic) { if (ret_ho_flag != 0) r.Record("MI_DELETE_SAMPLE_TEN", ph, rec, ret_ho_flag, hani, logic); }
 		public int MI_GETRONRIKEKKA(int ph, int rec, int ret_ho_flag, int loc, uint logic) { return 0; }
 		public int MI_GET_EHFLAG(int ph, int rec, int ret_ho_flag, ushort byouin) { return 0; }
@@ -283,15 +283,15 @@ namespace SailBoatLib
 		public void DeferCallNoRepeat(int ph, int p2, int p3, int p4) { r.Record("DeferCallNoRepeat", ph, p2, p3, p4); }
 		public int FI_CHECK_HISANTEI_KOTSUEN_KENSA(int ph, int rec, int rec3) { return 0; }
 		public float FI_CM_SUM_YUKETU_YAKU_CC_1SHOHOU(int ph, int rec, int rec3, int loc) { return 0; }
-		public void FI_COUNT_SUM_LC(int ph, int rec, int hani, int flag, uint[] loc, uint[] reigai_loc, ref int count, ref float sum, byte sanzai_kongou, uint[] tanni, uint[] reigai_loc2, uint[] reigai_loc3, ref int pCount, float kijyunten, uint[] poka_id3, uint[] poka_ncode, ref int pCOMEHNOCT, ref int pDAYSCT, uint sta_c, uint end_c) { r.Record("FI_COUNT_SUM_LC", ph, rec, hani, flag, loc, reigai_loc, count, sum, sanzai_kongou, tanni, reigai_loc2, reigai_loc3, pCount, kijyunten, poka_id3, poka_ncode, pCOMEHNOCT, pDAYSCT, sta_c, end_c); }
-		public void FI_COUNT_SUM_LC_DOUBLE(int ph, int rec, int hani, int flag, uint[] loc, uint[] reigai_loc, ref int count, ref double sum, byte sanzai_kongou, uint[] tanni, uint[] reigai_loc2, uint[] reigai_loc3, ref int pCount, float kijyunten, uint[] poka_id3, uint[] poka_ncode, ref int pCOMEHNOCT, ref int pDAYSCT, uint sta_c, uint end_c) { r.Record("FI_COUNT_SUM_LC_DOUBLE", ph, rec, hani, flag, loc, reigai_loc, count, sum, sanzai_kongou, tanni, reigai_loc2, reigai_loc3, pCount, kijyunten, poka_id3, poka_ncode, pCOMEHNOCT, pDAYSCT, sta_c, end_c); }
+		public void FI_COUNT_SUM_LC(int ph, int rec, int hani, int flag, uint[] loc, uint[] reigai_loc, ref int count, ref float sum, byte sanzai_kongou, uint[] tanni, uint[] reigai_loc2, uint[] reigai_loc3, ref int pCount, float kijyunten, uint[] poka_id3, uint[] poka_ncode, ref int pCOMEHNOCT, ref int pDAYSCT, uint sta_c, uint end_c) { }
+		public void FI_COUNT_SUM_LC_DOUBLE(int ph, int rec, int hani, int flag, uint[] loc, uint[] reigai_loc, ref int count, ref double sum, byte sanzai_kongou, uint[] tanni, uint[] reigai_loc2, uint[] reigai_loc3, ref int pCount, float kijyunten, uint[] poka_id3, uint[] poka_ncode, ref int pCOMEHNOCT, ref int pDAYSCT, uint sta_c, uint end_c) { }
 		public double FI_CovDouble(int ph, int rec, double fnum) { return 0; }
 		public object FI_GET_NUM_HOKEN(int ph, int index, uint PropMember) { return r.GetField(index, (int)PropMember); }
-		public void FI_GET_NUM_HOKEN_ID_HOHDL(int p1, int index, ref Array o) { r.Record("FI_GET_NUM_HOKEN_ID_HOHDL", p1, index, o); }
+		public void FI_GET_NUM_HOKEN_ID_HOHDL(int p1, int index, ref Array o) { }
 		public int FI_GET_NUM_HOKEN_LOGIC(int ph, int loc, int p3) { ReceiptLine line = r.Line(loc); return line == null ? 0 : (int)line.Logic; }
-		public uint FI_GET_NUM_HOKEN_STATUS(int p1, int p2, int p3) { return 0; }
+		public uint FI_GET_NUM_HOKEN_STATUS(int p1, int p2, int p3) { ReceiptLine line = r.Line(p2); uint v; return line != null && line.Status.TryGetValue(p3, out v) ? v : 0; }
 		public object FI_GET_NUM_PERSON(int p1, int p2) { return r.GetPerson(p2); }
-		public void FI_GET_NUM_PERSON_HONAME_HOLOGIC(int ph, int k, ref Array hok_num) { r.Record("FI_GET_NUM_PERSON_HONAME_HOLOGIC", ph, k, hok_num); }
+		public void FI_GET_NUM_PERSON_HONAME_HOLOGIC(int ph, int k, ref Array hok_num) { }
 		public object FI_GET_NUM_ho_check_flag(int ph, int rec, uint PropMember) { return null; }
 		public object FI_GET_NUM_ho_kidou_mode(int ph, int rec, uint PropMember) { return null; }
 		public object FI_GET_NUM_hoken_mode(int ph, int rec, uint PropMember) { return null; }
@@ -310,7 +310,7 @@ namespace SailBoatLib
 		public int FI_RITOU_KASAN(int ph, int rec, int rec3, int logic, int p5) { return 0; }
 		public void FI_SET_NUM_HOKEN(int ph, int ret_ho_flag, int rec, uint PropMember, object dVOLUME) { if (ret_ho_flag != 0) { r.SetField(rec, (int)PropMember, dVOLUME); r.Write("FI_SET_NUM_HOKEN", rec, 0, 0, "field " + PropMember + " = " + dVOLUME); } }
 		public void FI_SET_NUM_HOKEN_ID_HOHDL(int p1, int index, Array o) { r.Record("FI_SET_NUM_HOKEN_ID_HOHDL", p1, index, o); }
-		public void FI_SET_NUM_HOKEN_STATUS(int ph, int p2, int loc, int p4, uint value) { r.Record("FI_SET_NUM_HOKEN_STATUS", ph, p2, loc, p4, value); }
+		public void FI_SET_NUM_HOKEN_STATUS(int ph, int p2, int loc, int p4, uint value) { ReceiptLine line = r.Line(loc); if (p2 != 0 && line != null) { line.Status[p4] = value; r.Write("FI_SET_NUM_HOKEN_STATUS", loc, 0, value, "status " + p4); } }
 		public void FI_SET_NUM_PERSON(int p1, int p2, int p3, object value) { if (p2 != 0) { r.SetPerson(p3, value); r.Write("FI_SET_NUM_PERSON", -1, 0, 0, "field " + p3 + " = " + value); } }
 		public void FI_SET_NUM_ho_check_flag(int ph, int rec, uint PropMember, int val) { r.Record("FI_SET_NUM_ho_check_flag", ph, rec, PropMember, val); }
 		public void FI_SET_NUM_ho_kidou_mode(int ph, int rec, uint PropMember, int val) { r.Record("FI_SET_NUM_ho_kidou_mode", ph, rec, PropMember, val); }
@@ -324,7 +324,7 @@ namespace SailBoatLib
 		public int GetKusuriProp(int ph, int rec, int id) { return 0; }
 		public int GetKusuriPropId3NcodeSeq(int ph, int id3, int ncode, int seq, int id) { return 0; }
 		public int GetSentakuCommentCount(int ph, int rec, short id3, int ncode) { return 0; }
-		public void GetSentakuCommentId3Ncode(int ph, int rec, short id3, int ncode, int i, ref short p6, ref int p7) { r.Record("GetSentakuCommentId3Ncode", ph, rec, id3, ncode, i, p6, p7); }
+		public void GetSentakuCommentId3Ncode(int ph, int rec, short id3, int ncode, int i, ref short p6, ref int p7) { }
 		public void InsertKo(int ph, int rec, int p3, uint p4, int p5, int p6, int p7) { r.Record("InsertKo", ph, rec, p3, p4, p5, p6, p7); }
 		public void InsertKo2(int ph, ref int oyarec, ref int orgSentakuCommentRec, uint logic, int id3, int ncode, int p7) { r.Record("InsertKo2", ph, oyarec, orgSentakuCommentRec, logic, id3, ncode, p7); }
 		public void InsertOya(int ph, ref int rec, ref int oya_rec, uint logic, int p5, int p6, int p7) { r.Record("InsertOya", ph, rec, oya_rec, logic, p5, p6, p7); }
@@ -375,7 +375,7 @@ namespace SailBoatLib
 		public int MI_SEIHO_AGE70OVER_REC(int ph, int rec) { return 0; }
 		public void MI_ADD_LOGIC_TO_HOKEN_STRUCT(int ph, int rec, int ret_ho_flag, int loc, int logic) { ReceiptLine line = r.Line(loc); if (ret_ho_flag != 0 && line != null && !line.Results.ContainsKey((uint)logic)) { line.Results[(uint)logic] = 0; r.Write("MI_ADD_LOGIC_TO_HOKEN_STRUCT", loc, (uint)logic, 0, null); } }
 		public int GetTanisuuFromServiceCode(int ph, int rec) { return 0; }
-		public void MI_COUNT_NYUIN_KIKAN_NISUU(int ph, int rec, out int endday, out int holidays, out int kisanbiNissuu) { endday = 0; holidays = 0; kisanbiNissuu = 0; r.Record("MI_COUNT_NYUIN_KIKAN_NISUU", ph, rec); }
+		public void MI_COUNT_NYUIN_KIKAN_NISUU(int ph, int rec, out int endday, out int holidays, out int kisanbiNissuu) { endday = 0; holidays = 0; kisanbiNissuu = 0; }
 		public int FI_cm_KansenBoushiTaisaku_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
 		public int FI_cm_KouhatsuShiyouTaisei_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
 		public void MI_CM_LION_HOGOSHA_HANI(int ph, int rec, int ret_ho_flag, int hani, uint oya_loc, uint ko_loc, uint[] reigai_loc, uint[] jouken_shohou_loc, uint[] jouken_id3, uint[] jouken_id1, int ronri, int max, uint[] reigai_shohou_loc) { if (ret_ho_flag != 0) r.Record("MI_CM_LION_HOGOSHA_HANI", ph, rec, ret_ho_flag, hani, oya_loc, ko_loc, reigai_loc, jouken_shohou_loc, jouken_id3, jouken_id1, ronri, max, reigai_shohou_loc); }
@@ -427,7 +427,7 @@ namespace SailBoatLib
 	public class SBLFunction : EngineObject, ISBLFunction
 	{
 		public SBLFunction(Receipt receipt) : base(receipt) { }
-		public void MI_SBL_GET_NYUIN_PERIOD(int ph, int rec, out int kaishibi, out int shuryobi, out int nyuinkubun) { kaishibi = 0; shuryobi = 0; nyuinkubun = 0; r.Record("MI_SBL_GET_NYUIN_PERIOD", ph, rec); }
+		public void MI_SBL_GET_NYUIN_PERIOD(int ph, int rec, out int kaishibi, out int shuryobi, out int nyuinkubun) { kaishibi = 0; shuryobi = 0; nyuinkubun = 0; }
 		public int MI_SBL_GET_RANGE(int ph) { return r.Lines.Count; }
 		public int MI_SBL_GET_RONRI_KEKKA(int ph, int index, uint logic) { ReceiptLine line = r.Line(index); int result; return line != null && line.Results.TryGetValue(logic, out result) ? result : -1; }
 		public int MI_SBL_HAS_DISEASE(int ph, uint p2, int p3) { return 0; }

@@ -17,6 +17,8 @@ namespace SailBoatLib
 		public int Id;
 		public uint Logic;
 		public Dictionary<int, object> Fields = new Dictionary<int, object>();
+		/// <summary>Status flags (FI_GET/SET_NUM_HOKEN_STATUS) by number.</summary>
+		public Dictionary<int, uint> Status = new Dictionary<int, uint>();
 		/// <summary>Logic result (ronri kekka) per logic the line carries.</summary>
 		public Dictionary<uint, int> Results = new Dictionary<uint, int>();
 	}
