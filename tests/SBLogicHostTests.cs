@@ -1,0 +1,84 @@
+using System.IO;
+using System.Linq;
+using SailBoatLib;
+using SBLBase;
+using SBLHost;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// 004 SBLogic: a rule run by the host example on a receipt, and the macros its result rests on.
+	/// Creating a rule reads drs.ini through cdrs_ini, so these run in the sample DRS folder.
+	/// </summary>
+	[Collection("DRS folder")]
+	public class SBLogicHostTests
+	{
+		private static string ReceiptFile(string name)
+		{
+			return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "receipts", name);
+		}
+
+		private static Receipt RunRule(string cls, string receiptFile)
+		{
+			Receipt receipt = Receipt.Read(ReceiptFile(receiptFile));
+			RuleHost.Run(typeof(SBLBaseHP).Assembly, cls, receipt, TextWriter.Null);
+			return receipt;
+		}
+
+		[Fact]
+		public void Host_runs_a_basic_fee_rule_and_it_books_each_line_at_its_master_points()
+		{
+			// SBL14689HP, created by its Guid as COM would: the line it looks for (0-14688) is there.
+			Receipt receipt = RunRule("FB6D95A5-0CE5-4b7a-B480-FDB910951983", "kihon.txt");
+			var santei = receipt.Log.Where(w => w.What == "MI_SBL_SANTEI").ToList();
+			Assert.Equal(new[] { 0, 2 }, santei.Select(w => w.Rec));
+			Assert.Equal(new[] { 105.0, 52.0 }, santei.Select(w => w.Value));
+			Assert.True(receipt.IsValid(0));
+		}
+
+		[Fact]
+		public void A_search_that_finds_nothing_takes_the_ELSE_branch_and_marks_the_line_invalid()
+		{
+			Receipt receipt = RunRule("SBL14689HP", "kihon_nashi.txt");
+			Assert.DoesNotContain(receipt.Log, w => w.What == "MI_SBL_SANTEI");
+			Assert.False(receipt.IsValid(0));
+		}
+
+		/// <summary>A rule body made of the branching macros alone.</summary>
+		public class BranchRule : SBLBaseHP
+		{
+			public int a, b, c, d, e, f;
+
+			protected override void CalcHP_Core()
+			{
+				HOKEN_IF(false);
+				SET_NUM(ref a, 1);
+				HOKEN_IF(true);
+				SET_NUM(ref b, 1);			// inside a false branch: still false
+				HOKEN_END_IF();
+				HOKEN_ELSE();
+				SET_NUM(ref c, 1);
+				HOKEN_END_IF();
+
+				HOKEN_IF(0);
+				HOKEN_ELSE_IF(1);
+				SET_NUM(ref d, 1);
+				HOKEN_ELSE();
+				SET_NUM(ref e, 1);			// a branch was taken already
+				HOKEN_END_IF();
+				SET_NUM(ref f, 1);			// after END_IF the outer flag is back
+			}
+		}
+
+		[Fact]
+		public void HOKEN_IF_ELSE_IF_ELSE_gate_SET_NUM_by_the_engine_flag_stack()
+		{
+			Receipt receipt = Receipt.Read(ReceiptFile("kihon_nashi.txt"));
+			BranchRule rule = new BranchRule();
+			rule.Init(EngineObject.InitObjects(receipt));
+			rule.CalcHP(1, 0, 14689, 1);
+			Assert.Equal(new[] { 0, 0, 1, 1, 0, 1 }, new[] { rule.a, rule.b, rule.c, rule.d, rule.e, rule.f });
+		}
+	}
+}
