@@ -293,7 +293,7 @@ namespace SailBoatLib
 
 	/// <summary>Engine interface IMCINF07: the members the rule classes call.</summary>
 	[ComVisible(true)]
-	public interface IMCINF07
+	public partial interface IMCINF07
 	{
 		void Assign_If_Inherited_Handle(int p1, int p2, int p3);
 		int CheckUserListBox(int p1, int p2, int[] p3, int[] p4, int[] p5, string p6, string p7, int p8);
