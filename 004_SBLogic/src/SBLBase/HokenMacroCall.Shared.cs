@@ -47,6 +47,11 @@ namespace SBLBase
 			return (int)Math.Ceiling(num);
 		}
 
+		public int KIRIAGE(long num)
+		{
+			return (int)num;
+		}
+
 		/// <summary>
 		/// 切り捨て (1.8 -> 1)
 		/// </summary>
@@ -58,6 +63,11 @@ namespace SBLBase
 		public int KIRISUTE(decimal num)
 		{
 			return (int)Math.Floor(num);
+		}
+
+		public int KIRISUTE(long num)
+		{
+			return (int)num;
 		}
 
 		/// <summary>
@@ -142,12 +152,11 @@ namespace SBLBase
 		}
 
 		/// <summary>
-		/// rec のロジック LOGIC の状態 (HO_MUKOU など). ロジックの結果が無ければ 0.
+		/// rec に LOGIC があるか: あれば 1, 無ければ 0.
 		/// </summary>
 		public int CK_HOKEN_LOGIC_REC(int rec, uint LOGIC)
 		{
-			int ret = SBLF.MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, LOGIC);
-			return ret == -1 ? 0 : ret;
+			return SBLF.MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, LOGIC) == -1 ? 0 : 1;
 		}
 
 		/// <summary>
@@ -239,6 +248,7 @@ namespace SBLBase
 
 		/// <summary>
 		/// 電算コードを (ID3, NCODE, SEQ) のものにして rec に置く. ID3 を略すと rec の処置の ID3.
+		/// SET_HOKEN_SEQ と同じく、書くかどうかはエンジンが RET_HO_FLAG で決める.
 		/// </summary>
 		public void SETDENCD_CODE(int rec, int NCODE, int SEQ)
 		{
@@ -247,23 +257,25 @@ namespace SBLBase
 
 		public void SETDENCD_CODE(int rec, int ID3, int NCODE, int SEQ)
 		{
-			if (!HO_FLAG()) return;
-			SETDENCD_LOC(rec, GETDENCD_CODE(ID3, NCODE, SEQ));
+			int vPHALGO_STRUCT = PHALGO_STRUCT();
+			int vRET_HO_FLAG = RET_HO_FLAG();
+			int dencd = ((IMCINF06)HC06).MI_GETDENCD_CODE(vPHALGO_STRUCT, vRET_HO_FLAG, (byte)ID3, (uint)NCODE, (byte)SEQ);
+			HC07.MI_SETDENCD_LOC(vPHALGO_STRUCT, REC(), vRET_HO_FLAG, rec, (byte)dencd);
 		}
 
 		/// <summary>
-		/// SETDENCD_CODE と同じだが、HOKEN_IF の外でも (HO_FLAG を見ずに) 置く.
+		/// SETDENCD_CODE / SETDENCD_LOC の、HO_FLAG を先に見る形 (SET_HOKEN_SEQ2 と同じ).
 		/// </summary>
 		public void SETDENCD_CODE2(int rec, int ID3, int NCODE, int SEQ)
 		{
-			int vPHALGO_STRUCT = PHALGO_STRUCT();
-			int dencd = ((IMCINF06)HC06).MI_GETDENCD_CODE(vPHALGO_STRUCT, RET_HO_FLAG(), (byte)ID3, (uint)NCODE, (byte)SEQ);
-			HC07.MI_SETDENCD_LOC(vPHALGO_STRUCT, REC(), RET_HO_FLAG(), rec, (byte)dencd);
+			if (!HO_FLAG()) return;
+			SETDENCD_CODE(rec, ID3, NCODE, SEQ);
 		}
 
 		public void SETDENCD_LOC2(int LOC, int DENCD)
 		{
-			HC07.MI_SETDENCD_LOC(PHALGO_STRUCT(), REC(), RET_HO_FLAG(), LOC, (byte)DENCD);
+			if (!HO_FLAG()) return;
+			SETDENCD_LOC(LOC, DENCD);
 		}
 		#endregion
 
