@@ -439,6 +439,14 @@ namespace SBLBase
 			return GETTEN(iREC, (int)LOGIC, ID3, NCODE, SEQ, DEFAULT);
 		}
 
+		/// <summary>
+		/// SEQ を略した形 (SEQ 0).
+		/// </summary>
+		public int GETDENCD_CODE(int ID3, int NCODE)
+		{
+			return GETDENCD_CODE(ID3, NCODE, 0);
+		}
+
 		public float GETTEN_CODE(int ID3, int NCODE, int SEQ)
 		{
 			return GETTEN_CODE(ID3, NCODE, SEQ, 0d);
