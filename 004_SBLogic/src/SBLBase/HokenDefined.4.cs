@@ -185,9 +185,9 @@ namespace SBLBase
 		/// <param name="count">許容回数 複数指定する場合は | で指定する</param>
 		/// <param name="logic">ロジックナンバー(構造体)</param>
 		/// <param name="point">評価番号(日数、一部負担区分他指定時に評価)</param>
-		protected void SBL_SANTEI_CK(int rec, int unit, int start, int start_edge, int end, int end_edge, int count, uint logic, int point)
+		protected void SBL_SANTEI_CK(int Rec, int logic_ct, int mask1, int mask2, int mask3, int mask4, int hogosha, uint logics, int Santei_Ten)
 		{
-			SBL_SANTEI_CK_Core(rec, unit, start, start_edge, end, end_edge, count, logic, point, 0,0);
+			SBL_SANTEI_CK_Core(Rec, logic_ct, mask1, mask2, mask3, mask4, hogosha, logics, Santei_Ten, 0,0);
 		}
 
 

@@ -452,9 +452,9 @@ namespace SBLBase
             return HC07.FI_RIN_SHOU_KENSHUU_KASAN(_PH, _REC, rec, (int)logic, (ho_flag ? 1 : 0));
         }
 
-        public int cm_RinShouKenshuu_Kasan(int rec, uint logic, bool ho_flag)
+        public int cm_RinShouKenshuu_Kasan(int rec, uint logic, bool renewFlagOn)
         {
-            return RIN_SHOU_KENSHUU_KASAN(rec, logic, ho_flag);
+            return RIN_SHOU_KENSHUU_KASAN(rec, logic, renewFlagOn);
         }
 
         public int RITOU_KASAN(int rec, uint logic, bool ho_flag)
@@ -464,9 +464,9 @@ namespace SBLBase
             return HC07.FI_RITOU_KASAN(_PH, _REC, rec, (int)logic, (ho_flag ? 1 : 0));
         }
 
-        public int cm_Ritou_Kasan(int rec, uint logic, bool ho_flag)
+        public int cm_Ritou_Kasan(int rec, uint logic, bool renewFlagOn)
         {
-            return RITOU_KASAN(rec, logic, ho_flag);
+            return RITOU_KASAN(rec, logic, renewFlagOn);
         }
 
         public void SET_TEIGENFLAG(uint[] iLOGIC, int iF_TEIGEN, int iREC)

@@ -211,11 +211,11 @@ namespace SBLBase
 
 
 		// [11-8 厚労省通知一部改正に伴う様式20項目により新設]
-		public int cm_GanShinryoRenkeiKyotenByoin_kasan(int rec, uint logic, bool ho_flag)
+		public int cm_GanShinryoRenkeiKyotenByoin_kasan(int rec, uint logic, bool renewFlagOn)
 		{
 			// Every surcharge check returns 0 whatever the outcome. The result is applied through
 			// SANTEI_LOC or JYOUTAI_KETUSTEI_LOC.
-			if(!ho_flag) return 0;
+			if(!renewFlagOn) return 0;
 
 			int[] i = new int[1];
 			int[] j = new int[1];
@@ -236,9 +236,9 @@ namespace SBLBase
 		}
 
 		// [11-8 厚労省通知一部改正に伴う様式20項目により新設]
-		public int cm_EiyouKanriJisshi_kasan(int rec, uint logic, bool ho_flag)
+		public int cm_EiyouKanriJisshi_kasan(int rec, uint logic, bool renewFlagOn)
 		{
-			if(!ho_flag) return 0;
+			if(!renewFlagOn) return 0;
 			// From the H2604 period onward this surcharge is not checked here at all. It is
 			// checked only for dates from H1804 up to that start.
 			if(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), H2604_START_DATE, KEISAN_END_DATE)) return 0;
@@ -256,9 +256,9 @@ namespace SBLBase
 		}
 
 		// [16-12 厚労省通知一部改正に伴う様式20項目により新設]
-		public int cm_IryouAnzzenTaisakuJisshi_kasan(int rec, uint logic, bool ho_flag)
+		public int cm_IryouAnzzenTaisakuJisshi_kasan(int rec, uint logic, bool renewFlagOn)
 		{
-			if(!ho_flag) return 0;
+			if(!renewFlagOn) return 0;
 
 			int[] i = new int[1];
 			int[] j = new int[1];
@@ -277,7 +277,7 @@ namespace SBLBase
 			// when this surcharge's own conditions hold, since the call sits inside the HOKEN_IF
 			// block.
 			if(HO_FLAG() && CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 0, H2404_START_DATE)){
-				cm_KansenBoushiTaisaku_Kasan(rec, logic, ho_flag);
+				cm_KansenBoushiTaisaku_Kasan(rec, logic, renewFlagOn);
 			}
 			HOKEN_END_IF();
 
@@ -285,9 +285,9 @@ namespace SBLBase
 		}
 
 		// [16-12 厚労省通知一部改正に伴う様式20項目により新設]
-		public int cm_JyokusouKanjaKanri_kasan(int rec, uint logic, bool ho_flag)
+		public int cm_JyokusouKanjaKanri_kasan(int rec, uint logic, bool renewFlagOn)
 		{
-			if(!ho_flag) return 0;
+			if(!renewFlagOn) return 0;
 
 			int[] i = new int[1];
 			int[] j = new int[1];
@@ -310,9 +310,9 @@ namespace SBLBase
 		}
 
 		// [16-12 厚労省通知一部改正に伴う様式20項目により新設]
-		public int cm_JyokusouHiRiskKanjaCare_kasan(int rec, uint logic, bool ho_flag)
+		public int cm_JyokusouHiRiskKanjaCare_kasan(int rec, uint logic, bool renewFlagOn)
 		{
-			if(!ho_flag) return 0;
+			if(!renewFlagOn) return 0;
 
 			int[] i = new int[1];
 			int[] j = new int[1];
@@ -365,9 +365,9 @@ namespace SBLBase
 			return 0;
 		}
 
-		public int cm_ChouKyuseikiNousocchuu_Kasan(int rec, uint logic, bool ho_flag)
+		public int cm_ChouKyuseikiNousocchuu_Kasan(int rec, uint logic, bool renewFlagOn)
 		{
-			if (!ho_flag) return 0;
+			if (!renewFlagOn) return 0;
 
 			int x = 0;			// 本文中の加算コードチェック用
 			int y = 0;			// 特記事項チェック用
@@ -383,9 +383,9 @@ namespace SBLBase
 			return 0;
 		}
 
-		public int cm_NinsanpuKinkyuHansoNyuin_Kasan(int rec, uint logic, bool ho_flag)
+		public int cm_NinsanpuKinkyuHansoNyuin_Kasan(int rec, uint logic, bool renewFlagOn)
 		{
-			if (!ho_flag) return 0;
+			if (!renewFlagOn) return 0;
 
 			int x = 0;			// 本文中の加算コードチェック用
 			int y = 0;			// 特記事項チェック用
@@ -403,9 +403,9 @@ namespace SBLBase
 		}
 
 		// [18-10 医師事務作業補助体制加算先]
-		public int cm_IshiJimuSagyouHojoTaisei_Kasan(int rec, uint logic, bool ho_flag)
+		public int cm_IshiJimuSagyouHojoTaisei_Kasan(int rec, uint logic, bool renewFlagOn)
 		{
-			if (!ho_flag) return 0;
+			if (!renewFlagOn) return 0;
 
 			int x = 0;			// 本文中の加算コードチェック用
 			int y = 0;			// 特記事項チェック用
