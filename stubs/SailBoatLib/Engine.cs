@@ -273,7 +273,7 @@ namespace SailBoatLib
 	}
 
 	/// <summary>Engine object MCINF07 (IMCINF07) over the in-memory receipt.</summary>
-	public class MCINF07 : EngineObject, IMCINF07
+	public partial class MCINF07 : EngineObject, IMCINF07
 	{
 		public MCINF07(Receipt receipt) : base(receipt) { }
 		public void Assign_If_Inherited_Handle(int ph, int rec, int p3) { r.Record("Assign_If_Inherited_Handle", ph, rec, p3); }

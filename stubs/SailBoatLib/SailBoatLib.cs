@@ -293,7 +293,7 @@ namespace SailBoatLib
 
 	/// <summary>Engine interface IMCINF07: the members the rule classes call.</summary>
 	[ComVisible(true)]
-	public interface IMCINF07
+	public partial interface IMCINF07
 	{
 		void Assign_If_Inherited_Handle(int ph, int rec, int p3);
 		int CheckUserListBox(int phstp, int executeRec, int[] id3, int[] ncode, int[] seq, string title, string msg, int defIdx);
