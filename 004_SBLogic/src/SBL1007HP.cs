@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Data;
-using SBDLL;
 using SBLBase;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using Interop.SailBoatLib;
 using SBLBase;
 using System;
 using System.Runtime.InteropServices;

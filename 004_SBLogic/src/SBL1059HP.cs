@@ -3,11 +3,6 @@ namespace SBLogic
     using System;
     using System.Runtime.InteropServices;
     using SBLBase;
-    using SBLogic.halgo4;
-    using SBLogic.link2;
-    using SBLogic.SBLib;
-    using SBLogic.subs.kousei_check;
-    using SBLogic.subs.list;
 
     /// <summary>
     /// Time-of-day surcharge rule; it reads its own past entries as described by the ReadPast

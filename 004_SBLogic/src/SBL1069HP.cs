@@ -3,8 +3,6 @@ namespace SBLogic
     using System;
     using System.Runtime.InteropServices;
     using SBLBase;
-    using SBLogic.halgo4;
-    using SBLogic.link2;
 
     /// <summary>
     /// Rule component covering two logic codes; GetLogicsHP hands both to ParseMyLogic, so one

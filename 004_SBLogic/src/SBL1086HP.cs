@@ -2,9 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 	
-using LOGIC_HP;
-using SBCls;
-using EXCEPTION;
 
 
 namespace SBLogic

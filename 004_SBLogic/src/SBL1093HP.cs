@@ -1,8 +1,5 @@
 using System.Runtime.InteropServices;
-using KmHokenChecker;
 
-using AreceIF_DEF;
-using AreceIF;
 
 namespace SBLogic
 {

@@ -2,11 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using SailBoatLib.Logic;
 using SBLBase;
-using SBLBase.Interface;
-using SBLBase.Kaisei;
-using SBLBase.classdef;
 
 namespace SBLogic
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 using SBLBase;
-using Tst;
 using SailBoatLib;
 
 namespace SBLogic

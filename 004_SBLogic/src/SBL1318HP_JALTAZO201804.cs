@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using KouseishinChoukiChecker;
 using SBLBase;
 
 namespace SBLogic

@@ -1,10 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using SBLBase;
-using SBLSupport;
 using SailBoatLib;
-using sblEncap.Enum;
-using sblEncap.Structs;
 
 namespace SBLogic
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using SBLogic.SBLBase;
+using SBLBase;
 
 namespace SBLogic
 {

@@ -3,7 +3,6 @@ namespace SBLogic
     using System;
     using System.Runtime;
     using System.Runtime.InteropServices;
-    using Interop.SailBoatLib;
     using SBLBase;
 
     [Guid("0b05039b-d873-47c0-86c6-14b9134f2341"), ClassInterface(ClassInterfaceType.None), AutomationProxy(false)]

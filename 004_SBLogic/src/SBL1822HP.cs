@@ -3,9 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SBLBase;
 using SailBoatLib;
-using TableLayout;
-using Kouseishinkaihou;
-using KouseishinChoukiChecker;
 namespace SBLogic
 {
 	[Guid("b96573a4-ed10-474b-964c-41af638a81af")]

@@ -3,9 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SBLBase;
 using SailBoatLib;
-using TableLayout;
-using Kouseishinkaihou;
-using KouseishinChoukiChecker;
 namespace SBLogic
 {
 	[Guid("bb17ddee-d64e-40df-891d-1b5d72d5905a")]

@@ -3,9 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SBLBase;
 using SailBoatLib;
-using TableLayout;
-using Kouseishinkaihou;
-using KouseishinChoukiChecker;
 namespace SBLogic
 {
 	[Guid("9ae76bd7-5239-4e19-bdad-58c413028fad")]

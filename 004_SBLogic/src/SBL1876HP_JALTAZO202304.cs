@@ -1,8 +1,5 @@
 namespace SBLogic
 {
-    using FormulaEngine;
-    using KouseishinChoukiChecker;
-    using KouseishinChoukiRikyouKekka;
     using SailBoatLib;
     using SBLBase;
     using System;

@@ -7,7 +7,6 @@ namespace SBLogic
 	using System.Windows.Forms;
 	using SBLBase;
 	using SailBoatLib;
-	using KouseishinChoukiChecker;
 
 	/// <summary>
 	///		SBL1878(内科的指導管理加算(月))の概要の説明です。

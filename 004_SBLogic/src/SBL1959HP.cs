@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using SBCommon;
 using SBLBase;
   /// <summary>    
   /// 親子機器は子機器の有効化　適用について  
