@@ -75,7 +75,7 @@ namespace SBLogic
 			// 初診算定日 ＜ 外来管理加算を最後に受けた日（3ヶ月目）
 			try
 			{
-				var month = hoken[rec].month;
+				int month = hoken[rec].month;
 				// The stored year is offset from 1900, so a stored 118 means the year 2018.
 				var year = hoken[rec].year + 1900;
 				var day = hoken[rec].day;
@@ -269,7 +269,7 @@ namespace SBLogic
 			// 初診算定日 ＜ 外来管理加算を最後に受けた日（3ヶ月目）
 			try
 			{
-				var month = hoken[rec].month;
+				int month = hoken[rec].month;
 				var year = hoken[rec].year + 1900;
 				var day = hoken[rec].day;
 				if (month <= 3)

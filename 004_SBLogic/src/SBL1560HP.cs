@@ -2,6 +2,7 @@ using System;
 using System.Data.OleDb;
 using System.Runtime.InteropServices;
 using SBLBase;
+using SailBoatLib;
 
 namespace SBLogic
 {

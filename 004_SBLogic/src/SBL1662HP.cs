@@ -71,7 +71,7 @@ namespace SBLogic
             // Creates or checks the 1008 item within a one-month range, at the points returned by
             // GETTEN_CODE.
             CHECKANDMAKE_HOKEN_CHIGAI_MUSHI(HokenDefined.R_CAL_1M, HokenDefined.KENTAIHANDAN, 1008,
-                ((IMCINF07)HokenDefined.HC07).GetKUName(HokenDefined.KENTAIHANDAN, 1008),
+                ((IMCINF07)HokenDefined.HC07).GetKUName((short)HokenDefined.KENTAIHANDAN, 1008),
                 GETTEN_CODE(HokenDefined.KENTAIHANDAN, 1008, 1, HokenDefined.TEN_KEN_HAN_KOKYUKINO()));
             // When a 5907 item at value 57 exists, the existing 1008 item is made invalid instead
             // of being created.

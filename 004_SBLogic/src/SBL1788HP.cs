@@ -101,31 +101,31 @@ namespace SBLogic
             // other value uses the check that ignores insurance differences.
             HOKEN_IF(HokenDefined.GS.SBL_KENSAHANDAN_HOKEN_CHECK == 1);
             SANTEI_CODE_CK(
-                has_rc: HokenDefined.R_CAL_1M,
-                flag: 1, // 検査分
-                shochi_id: (int)hoken[rc1].SHOCHI_ID3(),
-                shochi_ncode: hoken[rc1].SHOCHI_NCODE(),
-                has_itemcode: sptn);
+                HokenDefined.R_CAL_1M,
+                1, // 検査分
+                (int)hoken[rc1].SHOCHI_ID3(),
+                hoken[rc1].SHOCHI_NCODE(),
+                sptn);
             HOKEN_ELSE_IF(HokenDefined.GS.SBL_KENSAHANDAN_HOKEN_CHECK == 2);
             SBL_SANTEI_CODE_CK_SAME_RECEPT(
-                rec: rc1,                   // 対象（とは限らない）レコード番号
-                kanzanFlg: 2,               // 1=１実日カウントで算定、２＝複数月算定
-                start: 0,                   // チェック開始レベル/ 0-100
-                end: 80,                      // チェック終了レベル/ 0-100
-                rc_start: 0,                // チェック開始レコード番号
-                rc_end: 96,                   // チェック終了レコード番号
-                existence_flag: 1,          // 1=同一主保スキップ
-                existence_logic: logic,     // 1=同一主保スキップ用ロジック
-                shochi_id: hoken[rc1].SHOCHI_ID3(),  // 施設ＩＤ
-                shochi_ncode: hoken[rc1].SHOCHI_NCODE(),             // コード
-                has_itemcode: sptn);      // 点数
+                rc1,                   // 対象（とは限らない）レコード番号
+                2,               // 1=１実日カウントで算定、２＝複数月算定
+                0,                   // チェック開始レベル/ 0-100
+                80,                      // チェック終了レベル/ 0-100
+                0,                // チェック開始レコード番号
+                96,                   // チェック終了レコード番号
+                1,          // 1=同一主保スキップ
+                logic,     // 1=同一主保スキップ用ロジック
+                hoken[rc1].SHOCHI_ID3(),  // 施設ＩＤ
+                hoken[rc1].SHOCHI_NCODE(),             // コード
+                sptn);      // 点数
             HOKEN_ELSE();
             SANTEI_CODE_CK_HOKEN_CHIGAI_MUSHI(
-                has_rc: HokenDefined.R_CAL_1M,
-                flag: 1,                         // 検査分
-                shochi_id: hoken[rc1].SHOCHI_ID3(),
-                shochi_ncode: hoken[rc1].SHOCHI_NCODE(),
-                has_itemcode: sptn);
+                HokenDefined.R_CAL_1M,
+                1,                         // 検査分
+                hoken[rc1].SHOCHI_ID3(),
+                hoken[rc1].SHOCHI_NCODE(),
+                sptn);
             HOKEN_END_IF();
 
         }
