@@ -229,6 +229,142 @@ namespace SBLBase
 		{
 			return get_ten(8356);
 		}
+		/// <summary>
+		/// 特定集中治療室管理料 (1: 7日以内 / 1: 8日以上14日以内 / 2 広範囲熱傷: 8日以上60日以内).
+		/// </summary>
+		public static int TEN_TOKUTEISYUCHU_KANRI_1_7()
+		{
+			return get_ten(9200);
+		}
+		public static int TEN_TOKUTEISYUCHU_KANRI1_8_14()
+		{
+			return get_ten(7700);
+		}
+		public static int TEN_TOKUTEISYUCHU_KANRI2_8_60()
+		{
+			return get_ten(7890);
+		}
+		/// <summary>
+		/// 皮膚レーザー照射療法 面積加算の限度.
+		/// </summary>
+		public static int TEN_HIFULAZER_MAX()
+		{
+			return get_ten(8500);
+		}
+		/// <summary>
+		/// 自己血輸血 凍結保存 200mLごと.
+		/// </summary>
+		public static int TEN_JIKOKETSU_YUKETSU_TOU()
+		{
+			return get_ten(1500);
+		}
+		/// <summary>
+		/// 人工腎臓 (入院: 5時間以上 / 4時間以上5時間未満 / 4時間未満), as SBL1833HP notes them.
+		/// </summary>
+		public static int TEN_JINKOUJIN_NYU_5()
+		{
+			return get_ten(151);
+		}
+		public static int TEN_JINKOUJIN_NYU_4_5()
+		{
+			return get_ten(146);
+		}
+		public static int TEN_JINKOUJIN_NYU_4()
+		{
+			return get_ten(141);
+		}
+		/// <summary>
+		/// 値不明: items the schedules at hand no longer show (平成12年3月までの入院医学管理料・看護料・室料・給食、
+		/// 老人の注射・検査の項目ほか). get_ten(-1) gives the abnormal value GETTEN_LOC's note asks for, so a missing
+		/// master point shows.
+		/// </summary>
+		public static int TEN_KYUSHOKU_KIJUNKASAN()                     { return get_ten(-1); }
+		public static int TEN_NYU_SITURYO()                             { return get_ten(-1); }
+		public static int TEN_ROUSAI_SINGUKASAN()                       { return get_ten(-1); }
+		public static int TEN_NYU_KYUSHOKU()                            { return get_ten(-1); }
+		public static int TEN_NOUHAKENSA1()                             { return get_ten(-1); }
+		public static int TEN_NAIBUNPI_FUKA_M()                         { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_JUTEN1()                        { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_JUTEN2()                        { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_JUTEN3()                        { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_JUTEN4()                        { return get_ten(-1); }
+		public static int TEN_NYU_KEIKAKU_RKSR()                        { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU1()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU2()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU3()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU4()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU5()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU6()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU7()                       { return get_ten(-1); }
+		public static int TEN_SHOCHI_SHOU()                             { return get_ten(-1); }
+		public static int TEN_HIESA_MASUI()                             { return get_ten(-1); }
+		public static int TEN_HOWADOKANSI_KASAN()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_JUTEN5()                        { return get_ten(-1); }
+		public static int TEN_SINRYO_SHOKUARI_ROU()                     { return get_ten(-1); }
+		public static int TEN_SINRYO_SHOKUNASI_ROU()                    { return get_ten(-1); }
+		public static int TEN_KANGO_KIHON1_ROU_DEF()                    { return get_ten(-1); }
+		public static int TEN_NOUHAKENSA2()                             { return get_ten(-1); }
+		public static int TEN_DOUMYAKU_ATSU3()                          { return get_ten(-1); }
+		public static int TEN_NYU_TOKUTEIKINOU1()                       { return get_ten(-1); }
+		public static int TEN_NYU_TOKUTEIKINOU2()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN_ROU1()                   { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN_ROU2()                   { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN_ROU3()                   { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN_ROU4()                   { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN_ROU5()                   { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN_ROU6()                   { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN1()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN2()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN3()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN4()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN5()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN6()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN7()                       { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SEISIN8()                       { return get_ten(-1); }
+		public static int TEN_JINKOUJIN_NYUGAI_5()                      { return get_ten(-1); }
+		public static int TEN_JINKOUJIN_NYUGAI_4_5()                    { return get_ten(-1); }
+		public static int TEN_JINKOUJIN_NYUGAI_4()                      { return get_ten(-1); }
+		public static int TEN_JUUDO_DAYCARE11()                         { return get_ten(-1); }
+		public static int TEN_JUUDO_DAYCARE12()                         { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU_ROU1()                   { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU_ROU2()                   { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU_ROU3()                   { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU_ROU4()                   { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU_ROU5()                   { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU_ROU6()                   { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_KEKKAU8()                       { return get_ten(-1); }
+		public static int TEN_JUUDO_DAYCARE21()                         { return get_ten(-1); }
+		public static int TEN_JUUDO_DAYCARE22()                         { return get_ten(-1); }
+		public static int TEN_JUUDO_SHUYO1()                            { return get_ten(-1); }
+		public static int TEN_JUUDO_SHUYO2()                            { return get_ten(-1); }
+		public static int TEN_BYOURI_SHOSHIKI_KEN()                     { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN_ROU1()                      { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN_ROU2()                      { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN_ROU3()                      { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN_ROU4()                      { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN_ROU5()                      { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN_ROU6()                      { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN_ROU7()                      { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN_ROU8()                      { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN_ROU9()                      { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN1()                          { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN2()                          { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN3()                          { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN4()                          { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN5()                          { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN6()                          { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN7()                          { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN8()                          { return get_ten(-1); }
+		public static int TEN_NYU_IGAKU_SIN9()                          { return get_ten(-1); }
+		public static int TEN_NYU_KYUMEI_KYUKYU1()                      { return get_ten(-1); }
+		public static int TEN_NYU_KYUMEI_KYUKYU2()                      { return get_ten(-1); }
+		public static int TEN_CHU_TEN_GAIRAI_KAGAKU_RYOUHOUKASAN_YOU()  { return get_ten(-1); }
+		public static int TEN_CHU_NOU_YOUJI()                           { return get_ten(-1); }
+		public static int TEN_KANGO_ROUJIN_DEF()                        { return get_ten(-1); }
+		public static int TEN_KANGO_SONOTA3_DEF()                       { return get_ten(-1); }
+		public static int TEN_SINKEIRYUSETUJO()                         { return get_ten(-1); }
+		public static int TEN_HIKA_CHU()                                { return get_ten(-1); }
+		public static int TEN_HIKA_ROU_CHU()                            { return get_ten(-1); }
 		#endregion
 	}
 }
