@@ -71,11 +71,6 @@ namespace SBLBase
             return SBL_SEARCH_1_BY_LC_ARRAY(rec, logic, (int)SearchPeriod.RANGE);
         }
 
-        public int SBL_SEARCH_1_BY_CODE(int rec, int id3, int ncode, int seq, SearchPeriod period_unit, int start = 0, int start_edge = 0, int end = 0, int end_edge = 0, int option = 0, int p1 = 0, int p2 = 0, int p3 = 0, int p4 = 0)
-        {
-            return SBL_SEARCH_1_BY_CODE(rec, id3, ncode, seq, (int)period_unit, start, start_edge, end, end_edge, option, p1, p2, p3, p4);
-        }
-
         /// <summary>
         /// 有効・非有効判定 (点数の高いものを有効): SBL_YUKOU_HI_TEN_LC over HANI for the current record; a
         /// PRITY of 0 keeps the priority the check itself sets.
@@ -121,29 +116,5 @@ namespace SBLBase
         {
             SBL_MUKOU_KO_LC_SHOHOU_ID3(rec, oya_logic, ko_logic, shohou_logic, id3, period_unit, 0, 0, 0, 0, 0);
         }
-
-        // TEMP shared: remove when merged
-        /// <summary>
-        /// SBL_SANTEI without the priority (1, as nearly every call gives it) or without the points (the
-        /// master points of the located record).
-        /// </summary>
-        protected void SBL_SANTEI(int h_loc, int rec, uint logic, int point)
-        {
-            SBL_SANTEI(h_loc, rec, logic, point, 1);
-        }
-        protected void SBL_SANTEI(int h_loc, int rec, uint logic)
-        {
-            CHokenPtr hoken = new CHokenPtr();
-            SBL_SANTEI(h_loc, rec, logic, hoken[h_loc].MASTER_TEN(), 1);
-        }
-        protected void SBL_MUKOU_KO_LC(int rec, uint oya_logic, uint ko_logic, int period_unit)
-        {
-            SBL_MUKOU_KO_LC(rec, oya_logic, ko_logic, period_unit, 0, 0, 0, 0, 0);
-        }
-        public double GETTEN_LOC(int REC, int SEQ)
-        {
-            return GETTEN_LOC(REC, SEQ, 0);
-        }
-        // TEMP shared: end
     }
 }
