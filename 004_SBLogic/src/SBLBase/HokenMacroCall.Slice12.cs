@@ -98,11 +98,12 @@ namespace SBLBase
         }
 
         /// <summary>
-        /// 入院期間が指定月数以内か: GETU is the month count of the stay that MI_SBL_GET_NYUIN_PERIOD gives.
+        /// 入院期間が指定月数以内か: GETU and NICHI are the months and days of the stay that
+        /// MI_SBL_GET_NYUIN_PERIOD gives; an exact whole month is still within, as SBL1314HP counts its tiers.
         /// </summary>
         public bool NYUIN_GETU_INAI(int GETU, int NICHI, int MONTHS)
         {
-            return GETU < MONTHS;
+            return GETU < MONTHS || (GETU == MONTHS && NICHI == 0);
         }
 
         /// <summary>
