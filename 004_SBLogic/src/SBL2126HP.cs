@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using SBCommon;
 using SBLBase;
   /// <summary>    
   /// 有効期限超え時点数式独自の処理  

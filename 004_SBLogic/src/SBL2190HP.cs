@@ -1,6 +1,5 @@
 using System;
 
-using KouseishinChoukiChecker;
 using SBLBase;
 
 namespace SBLogic{

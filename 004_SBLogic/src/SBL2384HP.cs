@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using SailBoatLib.Logic;
 using SBLBase;
-using SBLBase.Interface;
 
 namespace SBLogic
 {

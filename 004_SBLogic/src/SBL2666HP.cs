@@ -3,9 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SBLBase;
 using SailBoatLib;
-using TableLayout;
-using Kouseishinkaihou;
-using KouseishinChoukiChecker;
 namespace SBLogic
 {
 	[Guid("b1540544-5ec5-4fff-8df0-715ffb2c8c37")]

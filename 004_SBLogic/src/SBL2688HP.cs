@@ -3,9 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SBLBase;
 using SailBoatLib;
-using TableLayout;
-using Kouseishinkaihou;
-using KouseishinChoukiChecker;
 namespace SBLogic
 {
 	[Guid("35d2af92-3ed2-4492-b018-8a3b92d4abcc")]

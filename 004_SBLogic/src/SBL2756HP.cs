@@ -2,8 +2,6 @@ using System;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using KouseishinChoukiChecker;
-using SulfaCommons.SAILBoatUtility;
 using System.Runtime.InteropServices;
 using SBLBase;
 

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using SBLBase;
-using KouseishinChoukiChecker;
-using SBCOM;
 using SailBoatLib;
 
 namespace SBLogic{

@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using SBLBase;
 using SailBoatLib;
-using newSBLUtil;
 
 namespace SBLogic
 {

@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using SBCommon;
 using SBLBase;
   /// <summary>    
   /// 一つ以上補助金の「１８６６又は１８６７」掛算定で、入院基本料がなければ掛け対象から外す。  

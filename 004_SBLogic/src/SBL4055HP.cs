@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using SBLBase;
 using SailBoatLib;
-using KouseishinChouki;
 
 namespace SBLogic
 {

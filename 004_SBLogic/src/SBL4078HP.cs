@@ -3,7 +3,6 @@ using System.Resources;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using SBLib;
 using SBLBase;
 
 namespace SBLogic

@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using SBLBase;
 using SailBoatLib;
-using KouseishinChouki;
-using newSBLUtil;
 
 namespace SBLogic
 {

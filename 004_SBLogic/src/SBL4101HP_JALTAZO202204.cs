@@ -1,6 +1,4 @@
 using System;
-using KouseishinChoukiChecker;
-using Interop.SailBoatLib;
 using System.Runtime.InteropServices;
 using SBLBase;
 

@@ -2,7 +2,6 @@ using System;
 using SailBoatLib;
 using System.Runtime.InteropServices;
 using SBLBase;
-using KouseishinChoukiChecker;
 namespace SBLogic
 {
     // 医科 画面モード

@@ -1,7 +1,6 @@
 using SailBoatLib;
 using System.Runtime.InteropServices;
 using SBLBase;
-using KouseishinChoukiChecker;
 
 namespace SBLogic
 {

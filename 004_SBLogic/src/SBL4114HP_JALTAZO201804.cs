@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using SailBoatLib;
 using SBLBase;
-using KouseishinChoukiChecker;
-using Checker = KouseishinChoukiChecker.KouseishinChoukiChecker;
 using static SBLBase.HokenDefined;
 
 namespace SBLogic

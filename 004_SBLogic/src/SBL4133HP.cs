@@ -5,7 +5,6 @@ using System.Windows.Forms;
 namespace SBLogic
 {
 	using SBLBase;
-	using KouseishinChoukiChecker;
 	using SailBoatLib;
 
     //---------- ロジック本体 ------------------------------//

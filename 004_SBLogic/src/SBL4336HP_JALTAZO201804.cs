@@ -5,8 +5,6 @@ using System.Data.SqlTypes;
 using System.Windows.Forms;
 
 using SailBoatLib;
-using KouseishinKahenChecker;
-using KouseishinChoukiChecker;
 using SBLBase;
 using System.Runtime.ExceptionServices;
 using static SBLBase.HokenDefined;

@@ -7,7 +7,6 @@ namespace SBLogic
 	using System.Windows.Forms;
 	using System.Text;
 	using SailBoatLib;
-	using KouseishinChoukiChecker;
 
 	/// <summary>
 	///		SBL4340 の概要の説明です。

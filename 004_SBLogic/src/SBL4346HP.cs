@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using KmHokenChecker;
 
-using AreceIF_DEF;
-using AreceIF;
 
 namespace SBLogic
 {

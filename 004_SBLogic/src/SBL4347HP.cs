@@ -96,7 +96,7 @@ namespace SBLogic
             //28日としている。
 
             HOKEN_IF(HOKEN_EXIST(nNAIREC));
-                SET_NUM(ref i, GetTouyakukDays(nNAIREC));
+                SET_NUM(ref i, TOUYAKU_DAYS(nNAIREC));
 
                 // A prescription of 28 days or more in the same prescription counts as 28 days, as
                 // does an out-of-scope insurance or an existing 5907 record.

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SailBoatLib;
-using KouseishinChoukiChecker;
 using SBLBase;
 
 namespace SBLogic {
@@ -187,7 +186,7 @@ namespace SBLogic {
         // (or HO_FLAG is off), and the warning display mode is 1.
         bool ckw = hoken[ rec ].HOKEN_GAI () == 0 &&
                    (HO_FLAG () ? HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA (PHALGO_STRUCT (), rec, logic) : 0) == 0 &&
-                   GET_NUM_hoken_mode (0)== 1;					 // 保険チェック機能_警告メッセージ表示区分
+                   (byte)GET_NUM_hoken_mode (0)== 1;					 // 保険チェック機能_警告メッセージ表示区分
         HOKEN_IF (ckw);
         HOKEN_IF (err_no == HokenDefined.ERR_JIKAN_RANGE_OVER);
         SET_NUM (ref m, HokenDefined.halgo20_tmpstr3b);

@@ -263,7 +263,7 @@ namespace SBLogic
 					// logic result is zero or the flag is off, and when hoken mode 0 equals 1.
 					bool bCheck = hoken[rec].HOKEN_GAI() == 0
 						&& (!HO_FLAG() || HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) == 0)
-						&& GET_NUM_hoken_mode(0) == 1;
+						&& (byte)GET_NUM_hoken_mode(0) == 1;
 
 					HOKEN_IF(bCheck);
 					{

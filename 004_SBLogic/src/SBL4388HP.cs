@@ -3,7 +3,6 @@ using System;
 using System.Runtime.InteropServices;
 using SailBoatLib;
 using SBLBase;
-using KouseishinChoukiChecker;
 namespace SBLogic
 {
 	/// <summary>
@@ -221,7 +220,7 @@ namespace SBLogic
 			{
 				HOKEN_IF(hoken[rec].HOKEN_GAI() == 0// 保健医療外当してない時
 						&& (HO_FLAG() ? ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0// 今回の支給決定で不支給になった場合、エラーメッセージは出さない
-						&& GET_NUM_hoken_mode(0) == 1);
+						&& (byte)GET_NUM_hoken_mode(0) == 1);
 
 				// The out-of-range hours error gets its own message. Every other failure,
 				// including a care level outside the groups, gets tmpstr4.

@@ -1,11 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using DE;
-using RE;
-using SBBASE2;
-using SBBASE2HP;
 using SBLBase;
-using StringManipulation;
 
 namespace SBLogic {
     [Guid("bc258f3a-e515-48f0-b635-8548a8a0aca0")]

@@ -275,7 +275,7 @@ namespace SBLogic
 				// marked invalid regardless.
 				if (HokenDefined.Hoken7Mode)
 				{
-					HOKEN_IF(hoken[rec].HOKEN_GAI()==0 && (HO_FLAG() ? ((SailBoatLib.ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && GET_NUM_hoken_mode(0)==1);
+					HOKEN_IF(hoken[rec].HOKEN_GAI()==0 && (HO_FLAG() ? ((SailBoatLib.ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && (byte)GET_NUM_hoken_mode(0)==1);
 						string strWarningMsg = "";
 						SET_NUM(ref strWarningMsg, HokenDefined.halgo20_tmpstr4b);
 						OUT_WARNINGMSG(strWarningMsg);

@@ -343,7 +343,7 @@ namespace SBLogic
 		HOKEN_ELSE();
 			if (HokenDefined.Hoken7Mode)
 			{
-				HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && GET_NUM_hoken_mode(0) == 1);
+				HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && (byte)GET_NUM_hoken_mode(0) == 1);
 
 					SET_NUM(ref tmpstr4b, HokenDefined.halgo20_tmpstr4b);
 /*4427*/

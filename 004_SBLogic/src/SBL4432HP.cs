@@ -377,7 +377,7 @@ namespace SBLogic
                 // is 0 or the HO_FLAG is off, and hoken mode 0 is 1.
                 bool zengaku = hoken[rec].HOKEN_GAI() == 0
                     && (!HO_FLAG() || ((ISBLFunction)strDefine.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) == 0)
-                    && GET_NUM_hoken_mode(0) == 1;
+                    && (byte)GET_NUM_hoken_mode(0) == 1;
                 HOKEN_IF(zengaku);
                 SET_NUM(ref HowToCalc, strDefine.halgo20_tmpstr4c);	//1:全額算定のときに出力する文字列の定数
                 OUT_WARNINGMSG(HowToCalc);

@@ -415,7 +415,7 @@ namespace SBLogic
                 if (HokenDefined.Hoken7Mode)
                 {
                     // The conditions match the other services, but this one warns with message 4c.
-                    HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? ((SailBoatLib.ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && GET_NUM_hoken_mode(0) == 1);
+                    HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? ((SailBoatLib.ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && (byte)GET_NUM_hoken_mode(0) == 1);
                     SET_NUM(ref tmpstr, HokenDefined.halgo20_tmpstr4c);
                     OUT_WARNINGMSG(tmpstr);
                     HOKEN_END_IF();

@@ -3,10 +3,7 @@ using System.Runtime.InteropServices;
 
 using SBLBase;
 using SailBoatLib;
-using Common;
-using Common.Data;
 
-using Status = SBLBase.SBLogicReturnCode;
 
 namespace SBLogic
 {

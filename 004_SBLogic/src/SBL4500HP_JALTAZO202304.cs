@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using SBLBase;
 
-using SBLBase20220401;
-using KouseishinChoukiChecker;
 
 
 namespace SBLogic

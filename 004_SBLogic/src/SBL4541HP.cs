@@ -11,7 +11,6 @@ using SBLBase;
 using System.Windows.Forms;
 
 
-using KouseishinChoukiChecker;
 
 
 namespace SBLogic

@@ -3,7 +3,6 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Module;
 
 using SBLBase;
 using SBLogic;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using KouseishinChoukiChecker;
 using SailBoatLib;
 using SBLBase;
 using static SBLBase.HokenDefined;

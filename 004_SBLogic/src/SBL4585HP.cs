@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using SBLBase;
 using HINB = SBLBase.HokenDefined;
-using GS = SBLBase.HokenDefined.GS; // grobal system variable
 
 
 namespace SBLogic

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
-using SBLogic.SBLBase;
-using static SBLogic.SBLBase.HokenDefined;
+using SBLBase;
+using static SBLBase.HokenDefined;
 
 namespace SBLogic
 {

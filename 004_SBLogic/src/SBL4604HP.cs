@@ -397,7 +397,7 @@ namespace SBLogic
     // check gives 0, and the hoken mode is 1.
     if (HokenDefined.Hoken7Mode)
         {
-		HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && GET_NUM_hoken_mode(0) == 1);
+		HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && (byte)GET_NUM_hoken_mode(0) == 1);
 		// Sends the warning text as a message, not an error, so no form has to be open.
 		SET_NUM(ref opk ,HokenDefined.halgo20_tmpstr4c);OUT_WARNINGMSG(opk);//フォーム非利用時にエラーになる対策
 		HOKEN_END_IF();

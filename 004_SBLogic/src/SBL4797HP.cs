@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using SBCommon;
 using SBLBase;
   /// <summary>    
   /// 名称マスタの参照有効期限の点数式独自の処理  

@@ -1,6 +1,4 @@
 using System;
-using SBLDLL;
-using SLBModule;
 using System.Runtime.InteropServices;
 
 namespace SBLogic

@@ -1,4 +1,3 @@
-using SBCommon;
 using SBLBase;
 using System;
 using System.Runtime.InteropServices;

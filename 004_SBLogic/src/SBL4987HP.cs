@@ -360,7 +360,7 @@ namespace SBLogic
                         // there is no prior logic result (the check is skipped when HO_FLAG is
                         // false), and hoken mode 0 equals 1. The invalid mark below is applied
                         // either way.
-                        HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? ((SailBoatLib.ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && GET_NUM_hoken_mode(0) == 1);
+                        HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? ((SailBoatLib.ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && (byte)GET_NUM_hoken_mode(0) == 1);
                         SET_NUM(ref tmpstr, HokenDefined.halgo20_tmpstr4b);
                         OUT_WARNINGMSG(tmpstr);
                         HOKEN_END_IF();

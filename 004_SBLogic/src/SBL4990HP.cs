@@ -4,7 +4,6 @@ using SailBoatLib;
 using RecCntType = System.Int32;
 using HANDLE = System.Int32;
 using SBLBase;
-using KouseishinChoukiChecker;
 
 namespace SBLogic
 {
