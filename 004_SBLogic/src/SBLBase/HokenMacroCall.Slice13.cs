@@ -67,5 +67,76 @@ namespace SBLBase
 			}
 			return -1;
 		}
+
+		#region 加算 (エンジンの計算)
+		/// <summary>
+		/// 特別な管理体制の療養病床又は回復期リハビリテーション病棟入院医療管理料の加算
+		/// </summary>
+		public int cm_TokubetuKango_Kasan(int rec, uint logic, bool renewFlagOn)
+		{
+			return HC07.FI_cm_TokubetuKango_Kasan(PHALGO_STRUCT(), REC(), rec, (int)logic, (renewFlagOn ? 1 : 0));
+		}
+
+		/// <summary>
+		/// 特別な管理体制の療養病床又は回復期リハビリテーション病棟の補助加算
+		/// </summary>
+		public int cm_TokubetuKangoHojyo_Kasan(int rec, uint logic, bool renewFlagOn)
+		{
+			return HC07.FI_cm_TokubetuKangoHojyo_Kasan(PHALGO_STRUCT(), REC(), rec, (int)logic, (renewFlagOn ? 1 : 0));
+		}
+
+		/// <summary>
+		/// 労災: リハビリの後療患者か (tai が 0 以外なら月10日以上の減額をしない)
+		/// </summary>
+		public int cm_CkRihaKouRoukanjya(int rec, uint logic, bool renewFlagOn, out int tai)
+		{
+			return HC07.FI_cm_CkRihaKouRoukanjya(PHALGO_STRUCT(), REC(), rec, (int)logic, (renewFlagOn ? 1 : 0), out tai);
+		}
+
+		/// <summary>
+		/// 労災: 発病から3月を超えるか (0 なら超えない). kaisu は初診の位置、e は受診回数の位置.
+		/// </summary>
+		public int cm_CheckOverHatsuByouIn3Month(int rec, uint logic, bool renewFlagOn, int kaisu, int e, ref int ki_tai)
+		{
+			return HC07.FI_cm_CheckOverHatsuByouIn3Month(PHALGO_STRUCT(), REC(), rec, (int)logic, (renewFlagOn ? 1 : 0), kaisu, e, ref ki_tai);
+		}
+
+		/// <summary>
+		/// 労災: 早期リハビリテーション加算の対象か (ki_tai に返す)
+		/// </summary>
+		public int cm_CkSoukiRihabiriKasan(int rec, uint logic, bool renewFlagOn, ref int ki_tai)
+		{
+			return HC07.FI_cm_CkSoukiRihabiriKasan(PHALGO_STRUCT(), REC(), rec, (int)logic, (renewFlagOn ? 1 : 0), ref ki_tai);
+		}
+		#endregion
+
+		#region 引数の少ない形
+		/// <summary>
+		/// KASAN( ID3, NCODE ): 点数の無いコメントコードの加算
+		/// </summary>
+		public void KASAN(int ID3, int NCODE)
+		{
+			KASAN(ID3, NCODE, 0);
+		}
+
+		// TEMP shared: remove when merged
+		/// <summary>
+		/// GETDENCD_CODE( ID3, NCODE ): ＳＥＱ 0 の電算コード
+		/// </summary>
+		public int GETDENCD_CODE(int ID3, int NCODE)
+		{
+			return GETDENCD_CODE(ID3, NCODE, 0);
+		}
+		// TEMP shared: end
+
+		/// <summary>
+		/// 条件を10値で渡す形 (病名 2, 診療識別 2, 限定フラグ, no_to, rec_no 2, 開始日の演算子 2).
+		/// エンジンの検索は9値を取る: 10値目 (開始日の演算子の2つ目) の場所は無く、呼び出し元はどれも 0 を渡す.
+		/// </summary>
+		public int SBL_SEARCH_1_BY_LC_ARRAY(int rec, uint[] logic, int period_unit, int c1, int c2, int c3, int c4, int c5, int c6, int c7, int c8, int c9, int c10)
+		{
+			return SBL_SEARCH_1_BY_LC_ARRAY(rec, logic, period_unit, c1, c2, c3, c4, c5, c6, c7, c8, c9);
+		}
+		#endregion
 	}
 }
