@@ -174,7 +174,7 @@ namespace SBLogic
 
             // The hospitalization reduction runs after the unit fees are taken off, so it works on
             // the reduced total.
-            SBL_NYUIN_GENGAKU(Rec: rec, Ten: ref Nyuin, oyado: HokenDefined.TRUE);
+            SBL_NYUIN_GENGAKU(Rec: rec, Ten: ref Nyuin, oyado: HokenDefined.TRUE, renewFlagOn: HokenDefined.TRUE);
 
             //2012年度 再入院の場合の入院減額を計算後の診療報酬を比較するように変更
             HOKEN_IF(HokenDefined.GS.SBL_NYUIN_GAIHAKU == 1 && Nyuin != Ten);
@@ -338,10 +338,10 @@ namespace SBLogic
             cm_ShinryouJyoRyouyou_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
             cm_JyuuShouHifuKaiyou_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
             cm_RyouyouNyuin_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
-            cm_Ritou_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
-            cm_EiyouKanriJisshi_kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
-            cm_IryouAnzzenTaisakuJisshi_kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
-            cm_JyokusouKanjaKanri_kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
+            cm_Ritou_Kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
+            cm_EiyouKanriJisshi_kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
+            cm_IryouAnzzenTaisakuJisshi_kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
+            cm_JyokusouKanjaKanri_kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
 
             SET_ALGO_HOKEN_LOC(GET_HOKEN_REC(rec));
 

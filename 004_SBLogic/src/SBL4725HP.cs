@@ -108,15 +108,15 @@ namespace SBLogic
                 basisOfNyuin: hoken[rec].MASTER_TEN());
 
             SBL_SANTEI_CK(
-                Rec: rec,
-                logic_ct: 4,
-                mask1: 0,
-                mask2: 0,
-                mask3: 0,
-                mask4: 0,
-                hogosha: 1,
-                logics: logic,
-                Santei_Ten: Nyuin); //出来高用行も保持する
+                rec,
+                4,
+                0,
+                0,
+                0,
+                0,
+                1,
+                logic,
+                Nyuin); //出来高用行も保持する
 
             i = SBL_SEARCH_1_BY_LC(
                 rec: rec,
@@ -148,18 +148,18 @@ namespace SBLogic
                                 renewFlagOn: HO_FLAG(),
                                 basisOfNyuin: NyuinOld));
 
-                cm_RinShouKenshuu_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
-                cm_Ritou_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
+                cm_RinShouKenshuu_Kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
+                cm_Ritou_Kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
             HOKEN_END_IF();
 
-            cm_GanShinryoRenkeiKyotenByoin_kasan(rec: rec,logic: logic, renewFlagOn: HO_FLAG());
-            cm_EiyouKanriJisshi_kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
-            cm_IryouAnzzenTaisakuJisshi_kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
-            cm_JyokusouKanjaKanri_kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
-            cm_JyokusouHiRiskKanjaCare_kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
-            cm_ChouKyuseikiNousocchuu_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
-            cm_NinsanpuKinkyuHansoNyuin_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
-            cm_IshiJimuSagyouHojoTaisei_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
+            cm_GanShinryoRenkeiKyotenByoin_kasan(rec: rec,logic: logic, ho_flag: HO_FLAG());
+            cm_EiyouKanriJisshi_kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
+            cm_IryouAnzzenTaisakuJisshi_kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
+            cm_JyokusouKanjaKanri_kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
+            cm_JyokusouHiRiskKanjaCare_kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
+            cm_ChouKyuseikiNousocchuu_Kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
+            cm_NinsanpuKinkyuHansoNyuin_Kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
+            cm_IshiJimuSagyouHojoTaisei_Kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
             cm_KyukyuHansouShoukai_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
             cm_KyukyuHansouUkeire_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
         }

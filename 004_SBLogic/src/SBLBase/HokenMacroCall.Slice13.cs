@@ -14,6 +14,7 @@ namespace SBLBase
 		/// </summary>
 		public void SET_NUM_LOGIC<T>(ref T a, T b, int logic)
 		{
+			if (!HO_FLAG()) return;
 			SET_NUM(ref a, b);
 			ADD_LOGIC_TO_HOKEN_STRUCT(REC(), logic);
 		}
@@ -118,16 +119,6 @@ namespace SBLBase
 		{
 			KASAN(ID3, NCODE, 0);
 		}
-
-		// TEMP shared: remove when merged
-		/// <summary>
-		/// GETDENCD_CODE( ID3, NCODE ): ＳＥＱ 0 の電算コード
-		/// </summary>
-		public int GETDENCD_CODE(int ID3, int NCODE)
-		{
-			return GETDENCD_CODE(ID3, NCODE, 0);
-		}
-		// TEMP shared: end
 
 		/// <summary>
 		/// 条件を10値で渡す形 (病名 2, 診療識別 2, 限定フラグ, no_to, rec_no 2, 開始日の演算子 2).
