@@ -338,10 +338,10 @@ namespace SBLogic
             cm_ShinryouJyoRyouyou_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
             cm_JyuuShouHifuKaiyou_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
             cm_RyouyouNyuin_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
-            cm_Ritou_Kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
-            cm_EiyouKanriJisshi_kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
-            cm_IryouAnzzenTaisakuJisshi_kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
-            cm_JyokusouKanjaKanri_kasan(rec: rec, logic: logic, ho_flag: HO_FLAG());
+            cm_Ritou_Kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
+            cm_EiyouKanriJisshi_kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
+            cm_IryouAnzzenTaisakuJisshi_kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
+            cm_JyokusouKanjaKanri_kasan(rec: rec, logic: logic, renewFlagOn: HO_FLAG());
 
             SET_ALGO_HOKEN_LOC(GET_HOKEN_REC(rec));
 
