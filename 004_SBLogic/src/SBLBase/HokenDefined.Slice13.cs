@@ -98,7 +98,7 @@ namespace SBLBase
 			return 15;
 		}
 		/// <summary>
-		/// 訪問介護 身体介護 30分未満 / 1時間30分以上 30分を増すごとに
+		/// 訪問介護 身体介護 30分未満 / 1時間30分以上 30分を増すごとに（平成12年4月の単位数）
 		/// </summary>
 		public static int TEN_SHINTAI_KAIGO1()
 		{
@@ -109,7 +109,7 @@ namespace SBLBase
 			return 219;
 		}
 		/// <summary>
-		/// 訪問介護 家事援助 30分以上1時間未満 / 1時間以上1時間30分未満 / 30分を増すごとに
+		/// 訪問介護 家事援助 30分以上1時間未満 / 1時間以上1時間30分未満 / 30分を増すごとに（平成12年4月の単位数）
 		/// </summary>
 		public static int TEN_KAJI_ENJYO1()
 		{
@@ -124,7 +124,7 @@ namespace SBLBase
 			return 83;
 		}
 		/// <summary>
-		/// 訪問介護 複合型 30分以上1時間未満 / 1時間以上1時間30分未満 / 30分を増すごとに
+		/// 訪問介護 複合型 30分以上1時間未満 / 1時間以上1時間30分未満 / 30分を増すごとに（平成12年4月の単位数）
 		/// （家事援助の増分は TEN_KAJI_ENJYO_ADD と同じ）
 		/// </summary>
 		public static int TEN_FUKUGOU_KAIGO1()
