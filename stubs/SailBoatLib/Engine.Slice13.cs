@@ -1,13 +1,15 @@
 // Stand-in for the check engine (SailBoatLib), continued: engine object MCINF07's members that the
 // slice-13 macros of SBLBase (HokenMacroCall.Slice13.cs, declared in SailBoatLib.Slice13.cs) call.
 // As in Engine.cs, what only a real engine could answer (the ward rules behind the special-nursing
-// additions, the Rousai rehabilitation history) gives a plain "nothing found": 0, no addition.
+// additions, the Rousai rehabilitation history) gives a plain "nothing found": 0, no addition;
+// writes are recorded in the receipt's log.
 using System;
 
 namespace SailBoatLib
 {
 	public partial class MCINF07
 	{
+		public void MI_YUKOU_HI_TEN_LC_BY_ID_SUM_WITHOUT_ID(int ph, int rec, int ho_flag, int hani, uint logic, int count) { if (ho_flag != 0) r.Record("MI_YUKOU_HI_TEN_LC_BY_ID_SUM_WITHOUT_ID", ph, rec, ho_flag, hani, logic, count); }
 		public int FI_cm_TokubetuKango_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
 		public int FI_cm_TokubetuKangoHojyo_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
 		public int FI_cm_CkRihaKouRoukanjya(int ph, int rec, int loc, int logic, int ho_flag, out int tai) { tai = 0; return 0; }

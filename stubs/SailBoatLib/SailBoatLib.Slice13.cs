@@ -7,6 +7,7 @@ namespace SailBoatLib
 {
 	public partial interface IMCINF07
 	{
+		void MI_YUKOU_HI_TEN_LC_BY_ID_SUM_WITHOUT_ID(int ph, int rec, int ho_flag, int hani, uint logic, int count);
 		int FI_cm_TokubetuKango_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
 		int FI_cm_TokubetuKangoHojyo_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
 		int FI_cm_CkRihaKouRoukanjya(int ph, int rec, int loc, int logic, int ho_flag, out int tai);

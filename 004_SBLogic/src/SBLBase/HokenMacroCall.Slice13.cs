@@ -26,7 +26,7 @@ namespace SBLBase
 		public void JYOUKEN_MUKOU_KO_LC(int HANI, uint OYA_LOGIC, int JYOUKEN_HANI, uint JYOUKEN_LOGIC, uint KO_LOGIC)
 		{
 			HOKEN_IF(HOKEN_EXIST(CHECK_LC(JYOUKEN_HANI, JYOUKEN_LOGIC)));
-			MUKOU_KO_LC_REIGAI(HANI, OYA_LOGIC, KO_LOGIC, new uint[] { 0 });
+			MUKOU_KO_LC(HANI, OYA_LOGIC, KO_LOGIC);
 			HOKEN_END_IF();
 		}
 
@@ -46,7 +46,11 @@ namespace SBLBase
 		/// </summary>
 		public void YUKOU_HI_TEN_LC_BY_ID_SUM_WITHOUT_ID(int HANI, uint LOGIC, int COUNT)
 		{
-			SBL_YUKOU_HI_TEN_LC_CORE(REC(), HANI, 0, 0, 0, 0, 0, LOGIC, COUNT | HALGO_BY_ID_SUM | HALGO_NO_ID_CHECK);
+			if (!HO_FLAG())
+			{
+				return;
+			}
+			HC07.MI_YUKOU_HI_TEN_LC_BY_ID_SUM_WITHOUT_ID(PHALGO_STRUCT(), REC(), RET_HO_FLAG(), HANI, LOGIC, COUNT);
 		}
 
 		/// <summary>
