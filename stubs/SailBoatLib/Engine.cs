@@ -293,8 +293,8 @@ namespace SailBoatLib
 		public object FI_GET_NUM_PERSON(int p1, int p2) { return r.GetPerson(p2); }
 		public void FI_GET_NUM_PERSON_HONAME_HOLOGIC(int ph, int k, ref Array hok_num) { }
 		public object FI_GET_NUM_ho_check_flag(int ph, int rec, uint PropMember) { return null; }
-		public object FI_GET_NUM_ho_kidou_mode(int ph, int rec, uint PropMember) { return null; }
-		public object FI_GET_NUM_hoken_mode(int ph, int rec, uint PropMember) { return null; }
+		public object FI_GET_NUM_ho_kidou_mode(int ph, int rec, uint PropMember) { return (byte)0; }
+		public object FI_GET_NUM_hoken_mode(int ph, int rec, uint PropMember) { return (byte)0; }
 		public int FI_GET_SHOUNIKA_JIKAN_KUBUN(int ph, int rec, int rec3, int logic) { return 0; }
 		public int FI_HOKEN_HOUBETSU_IsJihi(int ph, int rec) { return 0; }
 		public int FI_HOKEN_HOUBETSU_IsKaigo(int ph, int rec) { return 0; }
