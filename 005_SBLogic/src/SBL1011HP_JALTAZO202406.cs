@@ -1,6 +1,5 @@
 using System;
 using SBLBase;
-using SBLClassMaster;
 using SailBoatLib;
 
 namespace SBLogic

@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using SQLNS;
-using SBLSYSNS;
-using MojiNS;
 using SBLBase;
 
 namespace SBLogic {

@@ -2,7 +2,6 @@ using System.Runtime.InteropServices;
 using SailBoatLib;
 
 using HD = SBLBase.HokenDefined;
-using GS = SBLBase.HokenDefined.GS;
 
 namespace SBLogic
 {

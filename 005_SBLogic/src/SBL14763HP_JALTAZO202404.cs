@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SBLBase;
-using SBLClassMaster;
 using SailBoatLib;
 
 namespace SBLogic

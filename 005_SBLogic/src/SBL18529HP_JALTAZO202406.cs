@@ -1,6 +1,5 @@
 using SailBoatLib;
 using HD = SBLBase.HokenDefined;
-using GS = SBLBase.HokenDefined.GS;
 
 namespace SBLogic
 {

@@ -12,7 +12,7 @@ namespace SBLogic
     /// </summary>
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.AutomationProxy(false)]
-    public class SBL998HP_JALTAZO202406 : SBLBase.SBLBaseHP_JALTAZO202406, ISBLogicHP
+    public partial class SBL998HP_JALTAZO202406 : SBLBase.SBLBaseHP_JALTAZO202406, ISBLogicHP
     {
         /// <summary>
         /// 皮膚科特定疾患指導管理料CheckHifukaShikkan

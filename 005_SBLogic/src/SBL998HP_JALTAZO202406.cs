@@ -8,9 +8,7 @@ namespace SBLogic
     /// <summary>
     /// Exposed to COM with no generated class interface, so callers bind only through ISBLogicHP.
     /// </summary>
-    [ClassInterface(ClassInterfaceType.None)]
-    [AutomationProxy(false)]
-    public class SBL998HP_JALTAZO202406 : SBLBaseHP_JALTAZO202406, ISBLogicHP
+    public partial class SBL998HP_JALTAZO202406 : SBLBaseHP_JALTAZO202406, ISBLogicHP
     {
         /// <summary>
         /// Rule numbers this class claims, parsed by ParseMyLogic; the entry "0-998" is passed
@@ -93,6 +91,24 @@ namespace SBLogic
         {
             // No rule-specific logic here; the whole calculation runs in the shared base rule.
             base.CalcHP(AlgoHandle, AlgoRec, Algologic, Algo_Hoken_if_buf);
+        }
+
+        /// <summary>
+        /// Runs this rule's checks for the record: the automatic additions, then the outpatient
+        /// checks, which share the paediatric outpatient fee found by CheckShouniGairai.
+        /// </summary>
+        protected override void CalcHP_Core()
+        {
+            JidouSanteiSeikatsuShuukan();
+            JidouSanteiRousaiDenshikaKasan();
+            CheckNanbyouTenkanJibika();
+            int ShounikaGairai_loc = HokenDefined.NOT_EXIST;
+            CheckShouniGairai(HokenDefined.NOT_EXIST, ref ShounikaGairai_loc);
+            CheckTokuteiShikkan(ShounikaGairai_loc);
+            CheckHifukaShikkan(ShounikaGairai_loc, 0);
+            CheckShouniCounsel(ShounikaGairai_loc, 0);
+            CheckYakuzaiJoho(ShounikaGairai_loc);
+            GairaiBaseUpSantei();
         }
     }
 
