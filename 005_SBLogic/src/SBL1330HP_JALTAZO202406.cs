@@ -74,7 +74,7 @@ namespace SBLogic
       HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6012, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC)));
       if (HO_FLAG())
       {
-        ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, ref iSuNissuu, ref iSuHinTen, ref iNyuin);
+        ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out iSuNissuu, out iSuHinTen, out iNyuin);
       }
 
       //重複算定防止 入院日から３か月未満

@@ -199,7 +199,7 @@ namespace SBLogic
             // Rates are applied to the base fee without the co-payment portion and rounded half
             // up. Example: a base of 1000 gives 150, 100 and 50.
             SET_NUM(ref ps_zaitaku, R4SHA5NYU(GETTEN_UWANOSE(hokiteki_machigai_hoho) * 0.15));//原則15％
-            SET_HOKEN_KU_DENCD(shougai_rec, hoken[shougai_rec].HOKEN_KU_DENCD());
+            SET_HOKEN_KU_DENCD(shougai_rec, (int)hoken[shougai_rec].HOKEN_KU_DENCD());
             SBL_SANTEI(shougai_rec, rec, 18933, ps_zaitaku, 1);
             HOKEN_END_IF();
 

@@ -53,14 +53,14 @@ namespace SBLogic
                      , 992
                      , new uint[]
                 {
-                    HokenDefined.SHIDOU
-                     , HokenDefined.TONHUKU
-                     , HokenDefined.GAIYOU
-                     , HokenDefined.CHUYAKU
-                     , HokenDefined.CHUSHA
-                     , HokenDefined.SHOCHI
-                     , HokenDefined.KENSA
-                     , HokenDefined.GAZOU
+                    (uint)HokenDefined.SHIDOU
+                     , (uint)HokenDefined.TONHUKU
+                     , (uint)HokenDefined.GAIYOU
+                     , (uint)HokenDefined.CHUYAKU
+                     , (uint)HokenDefined.CHUSHA
+                     , (uint)HokenDefined.SHOCHI
+                     , (uint)HokenDefined.KENSA
+                     , (uint)HokenDefined.GAZOU
                      , 0
 
                 }, new uint[] { logic , 997, 16456, 0 }, new uint[] { logic , 5895, 0 });

@@ -53,7 +53,7 @@ namespace SBLogic
             uint childLogic = GetChildLogic();
             int index2 = -1;
             if (!HokenDefined.Hoken7Mode) return;
-            byte num1 = GET_NUM_hoken_mode(0);
+            byte num1 = (byte)GET_NUM_hoken_mode(0);
             if ((int)num1 == 0) return;
             if (hoken[index1].id_hogai != 0) return;
             int index3 = SBL_SEARCH_1_BY_LC(index1, 4112U, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);

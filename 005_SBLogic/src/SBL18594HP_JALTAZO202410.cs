@@ -94,7 +94,7 @@ namespace SBLogic
                 //手帳モードでない場合は終了
                 return;
             }
-            byte textflg = GET_NUM_hoken_mode(0);
+            byte textflg = (byte)GET_NUM_hoken_mode(0);
             if (textflg == 0)
             {
                 // 点数表が以前の場合は処理を行わない。

@@ -99,7 +99,7 @@ namespace SBLogic
             }
             // GET_NUM_hoken_mode(0) returns 0 for the earlier fee schedule. In that case no
             // surcharge is added.
-            byte textflg = GET_NUM_hoken_mode(0);
+            byte textflg = (byte)GET_NUM_hoken_mode(0);
             if (textflg == 0)
             {
                 // 点数表が以前の場合は処理を行わない。

@@ -298,7 +298,7 @@ namespace SBLogic
 															HokenDefined.SBLF.MI_SBL_INSERT_NOREDO(PHALGO_STRUCT(), ref oya, 992, ref newNo, SHOCHI_ID3(oya), SHOCHI_NCODE(oya), 194, 0, 0);
 															hoken[newNo].status.make_de_tukurareta = 0;
 															hoken[newNo].status.delete_sareta = 1;
-															hoken[newNo].id_10_seikyu = HokenDefined.TANNI_JIKOKU;
+															hoken[newNo].id_10_seikyu = (byte)HokenDefined.TANNI_JIKOKU;
 															HokenDefined.HC07.SetDate(PHALGO_STRUCT(),newNo,dt.Year,dt.Month,dt.Day,1);
 														}
 													}

@@ -12,7 +12,7 @@ namespace SBLBase
     /// Base for the rules that start with this revision. State in the static fields (settings,
     /// generic-name info) is shared by every instance.
     /// </summary>
-    public abstract class SBLBaseHP_JALTAZO202406 : SBLBaseHP_JALTAZO202404
+    public abstract partial class SBLBaseHP_JALTAZO202406 : SBLBaseHP_JALTAZO202404
     {
         protected const long STARTDATE_202406 = 20240601;
         protected const long STARTDATE_202410 = 20241001;
@@ -782,7 +782,7 @@ namespace SBLBase
                         SBLF.MI_SBL_INSERT_NOREDO(PHALGO_STRUCT(), ref i, HokenDefined.INSERT_OPT_NO_SEQ + HokenDefined.INSERT_OPT_NO2E, ref loc, OYA_ID3(i), OYA_NCODE(i), HokenDefined.ID3_COMMENT, nCode, 0);
                         // The inserted comment gets the delete flag in its notes and the parent's
                         // id_4 and id_1, so it stays with that prescription.
-                        HC07.FI_SET_NUM_HOKEN_STATUS(PHALGO_STRUCT(), 1, loc, (uint)Hoken_Status.HOKEN_IY_STATUSf + (uint)HokenStatusIYS.EI_TEKIYOUJIKO_SAKUJO_FLAG, 1);
+                        HC07.FI_SET_NUM_HOKEN_STATUS(PHALGO_STRUCT(), 1, loc, (int)((uint)Hoken_Status.HOKEN_IY_STATUSf + (uint)HokenStatusIYS.EI_TEKIYOUJIKO_SAKUJO_FLAG), 1);
                         if (Hoken7Mode)
                         {
                             hoken[loc].status.make_de_tukurareta = 0;
@@ -817,7 +817,7 @@ namespace SBLBase
                                 byte id_4 = hoken[i].id_4;
                                 byte id_1 = hoken[i].id_1;
                                 SBLF.MI_SBL_INSERT_NOREDO(PHALGO_STRUCT(), ref i, HokenDefined.INSERT_OPT_NO_SEQ + HokenDefined.INSERT_OPT_NO2E, ref loc, OYA_ID3(i), OYA_NCODE(i), HokenDefined.ID3_COMMENT, form.CommentNcode, 0);
-                                HC07.FI_SET_NUM_HOKEN_STATUS(PHALGO_STRUCT(), 1, loc, (uint)Hoken_Status.HOKEN_IY_STATUSf + (uint)HokenStatusIYS.EI_TEKIYOUJIKO_SAKUJO_FLAG, 1);
+                                HC07.FI_SET_NUM_HOKEN_STATUS(PHALGO_STRUCT(), 1, loc, (int)((uint)Hoken_Status.HOKEN_IY_STATUSf + (uint)HokenStatusIYS.EI_TEKIYOUJIKO_SAKUJO_FLAG), 1);
                                 hoken[loc].status.make_de_tukurareta = 0;
                                 hoken[loc].status.query_make = 1;
                                 hoken[loc].status.tensuu_ga_keisansareta = 1;
@@ -985,7 +985,7 @@ namespace SBLBase
                             byte id_4 = hoken[i].id_4;
                             byte id_1 = hoken[i].id_1;
                             SBLF.MI_SBL_INSERT_NOREDO(PHALGO_STRUCT(), ref i, HokenDefined.INSERT_OPT_NO_SEQ + HokenDefined.INSERT_OPT_NO2E, ref loc, OYA_ID3(i), OYA_NCODE(i), HokenDefined.ID3_COMMENT, nCode, 0);
-                            HC07.FI_SET_NUM_HOKEN_STATUS(PHALGO_STRUCT(), 1, loc, (uint)Hoken_Status.HOKEN_IY_STATUSf + (uint)HokenStatusIYS.EI_TEKIYOUJIKO_SAKUJO_FLAG, 1);
+                            HC07.FI_SET_NUM_HOKEN_STATUS(PHALGO_STRUCT(), 1, loc, (int)((uint)Hoken_Status.HOKEN_IY_STATUSf + (uint)HokenStatusIYS.EI_TEKIYOUJIKO_SAKUJO_FLAG), 1);
                             if (Hoken7Mode)
                             {
                                 hoken[loc].status.make_de_tukurareta = 0;
@@ -1015,7 +1015,7 @@ namespace SBLBase
                                     byte id_4 = hoken[i].id_4;
                                     byte id_1 = hoken[i].id_1;
                                     SBLF.MI_SBL_INSERT_NOREDO(PHALGO_STRUCT(), ref i, HokenDefined.INSERT_OPT_NO_SEQ + HokenDefined.INSERT_OPT_NO2E, ref loc, OYA_ID3(i), OYA_NCODE(i), HokenDefined.ID3_COMMENT, form.CommentNcode, 0);
-                                    HC07.FI_SET_NUM_HOKEN_STATUS(PHALGO_STRUCT(), 1, loc, (uint)Hoken_Status.HOKEN_IY_STATUSf + (uint)HokenStatusIYS.EI_TEKIYOUJIKO_SAKUJO_FLAG, 1);
+                                    HC07.FI_SET_NUM_HOKEN_STATUS(PHALGO_STRUCT(), 1, loc, (int)((uint)Hoken_Status.HOKEN_IY_STATUSf + (uint)HokenStatusIYS.EI_TEKIYOUJIKO_SAKUJO_FLAG), 1);
                                     hoken[loc].status.make_de_tukurareta = 0;
                                     hoken[loc].status.query_make = 1;
                                     hoken[loc].status.tensuu_ga_keisansareta = 1;

@@ -71,7 +71,7 @@ namespace SBLogic.halgo2
 
             //訪問診療
             uint[] uiCob1 = { 16388, 0 };
-            uint[] uiCob2 = { HokenDefined.NAIHUKU, HokenDefined.TONHUKU, HokenDefined.GAIYOU, HokenDefined.CHUYAKU, HokenDefined.SHOHOUSEN };
+            uint[] uiCob2 = { (uint)HokenDefined.NAIHUKU, (uint)HokenDefined.TONHUKU, (uint)HokenDefined.GAIYOU, (uint)HokenDefined.CHUYAKU, (uint)HokenDefined.SHOHOUSEN };
 
             //往診レコード
             int recGairai = HokenDefined.R_GAIRAI_REC;
