@@ -294,7 +294,7 @@ namespace SailBoatLib
 		public void FI_GET_NUM_PERSON_HONAME_HOLOGIC(int ph, int k, ref Array hok_num) { }
 		public object FI_GET_NUM_ho_check_flag(int ph, int rec, uint PropMember) { return null; }
 		public object FI_GET_NUM_ho_kidou_mode(int ph, int rec, uint PropMember) { return null; }
-		public object FI_GET_NUM_hoken_mode(int ph, int rec, uint PropMember) { return null; }
+		public object FI_GET_NUM_hoken_mode(int ph, int rec, uint PropMember) { return (byte)r.Mode("hoken_mode"); }
 		public int FI_GET_SHOUNIKA_JIKAN_KUBUN(int ph, int rec, int rec3, int logic) { return 0; }
 		public int FI_HOKEN_HOUBETSU_IsJihi(int ph, int rec) { return 0; }
 		public int FI_HOKEN_HOUBETSU_IsKaigo(int ph, int rec) { return 0; }
@@ -375,7 +375,7 @@ namespace SailBoatLib
 		public int MI_SEIHO_AGE70OVER_REC(int ph, int rec) { return 0; }
 		public void MI_ADD_LOGIC_TO_HOKEN_STRUCT(int ph, int rec, int ret_ho_flag, int loc, int logic) { ReceiptLine line = r.Line(loc); if (ret_ho_flag != 0 && line != null && !line.Results.ContainsKey((uint)logic)) { line.Results[(uint)logic] = 0; r.Write("MI_ADD_LOGIC_TO_HOKEN_STRUCT", loc, (uint)logic, 0, null); } }
 		public int GetTanisuuFromServiceCode(int ph, int rec) { return 0; }
-		public void MI_COUNT_NYUIN_KIKAN_NISUU(int ph, int rec, out int endday, out int holidays, out int kisanbiNissuu) { endday = 0; holidays = 0; kisanbiNissuu = 0; }
+		public void MI_COUNT_NYUIN_KIKAN_NISUU(int ph, int rec, out int endday, out int holidays, out int kisanbiNissuu) { endday = 0; holidays = 0; kisanbiNissuu = r.NyuinNissuu(rec); }
 		public int FI_cm_KansenBoushiTaisaku_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
 		public int FI_cm_KouhatsuShiyouTaisei_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
 		public void MI_CM_LION_HOGOSHA_HANI(int ph, int rec, int ret_ho_flag, int hani, uint oya_loc, uint ko_loc, uint[] reigai_loc, uint[] jouken_shohou_loc, uint[] jouken_id3, uint[] jouken_id1, int ronri, int max, uint[] reigai_shohou_loc) { if (ret_ho_flag != 0) r.Record("MI_CM_LION_HOGOSHA_HANI", ph, rec, ret_ho_flag, hani, oya_loc, ko_loc, reigai_loc, jouken_shohou_loc, jouken_id3, jouken_id1, ronri, max, reigai_shohou_loc); }
@@ -405,7 +405,7 @@ namespace SailBoatLib
 		public int GB_G_YakujoRoujinKenkou { get { return 0; } }
 		public int GB_G_mado_keisan_ct { get { return 0; } }
 		public int GB_HOKENDISKOUT_SWITCH { get { return 0; } }
-		public int GB_Hoken7Mode { get { return 0; } }
+		public int GB_Hoken7Mode { get { return r.Mode("Hoken7Mode"); } }
 		public int GB_JIHI_SHOUHIZEI_UCHI_SOTO { get { return 0; } }
 		public int GB_KENSA_MARUME { get { return 0; } }
 		public int GB_KOU_HYOU { get { return 0; } }

@@ -107,6 +107,7 @@ namespace SailBoatLib
 		public List<MasterPoint> Masters = new List<MasterPoint>();
 		/// <summary>What the rules wrote, in order.</summary>
 		public List<Written> Log = new List<Written>();
+		public Dictionary<string, int> Modes = new Dictionary<string, int>();
 
 		private int nextId = 1;
 		private readonly Dictionary<int, Stack<int[]>> ifStacks = new Dictionary<int, Stack<int[]>>();
@@ -197,6 +198,25 @@ namespace SailBoatLib
 		public int Date(int rec)
 		{
 			return (1900 + (int)GetNumber(rec, "year")) * 10000 + (int)GetNumber(rec, "month") * 100 + (int)GetNumber(rec, "day");
+		}
+
+		/// <summary>Days from the admission date (nyuin_year, nyuin_month, newin_day) to rec's date, both counted; 0 without one.</summary>
+		public int NyuinNissuu(int rec)
+		{
+			if (GetNumber(rec, "nyuin_month") == 0)
+			{
+				return 0;
+			}
+			DateTime nyuin = new DateTime(1900 + (int)GetNumber(rec, "nyuin_year"), (int)GetNumber(rec, "nyuin_month"), (int)GetNumber(rec, "newin_day"));
+			DateTime day = new DateTime(1900 + (int)GetNumber(rec, "year"), (int)GetNumber(rec, "month"), (int)GetNumber(rec, "day"));
+			return (day - nyuin).Days + 1;
+		}
+
+		/// <summary>An engine mode of the receipt's "mode" entry (Hoken7Mode, hoken_mode); 0 when not given.</summary>
+		public int Mode(string name)
+		{
+			int v;
+			return Modes.TryGetValue(name, out v) ? v : 0;
 		}
 
 		public bool IsValid(int rec)
@@ -345,6 +365,7 @@ namespace SailBoatLib
 		///   person k_no=1001 name=見本太郎 sex=1 bath_year=80
 		///   line logic=0-14689 date=2024-06-03 ten=105 id_11=1
 		///   master id3=1 ncode=112007410 seq=0 ten=288
+		///   mode Hoken7Mode=1 hoken_mode=1
 		/// A line takes the field names of CHokenElement (or f&lt;number&gt;=); date= sets year,
 		/// month, day and comeh_no, ten= the master points (id_14). logic is "group-action" or a
 		/// number.
@@ -381,6 +402,12 @@ namespace SailBoatLib
 						foreach (KeyValuePair<string, string> p in kv)
 						{
 							r.SetPerson(FieldNo(personNames, p.Key, path), p.Value);
+						}
+						break;
+					case "mode":
+						foreach (KeyValuePair<string, string> p in kv)
+						{
+							r.Modes[p.Key] = int.Parse(p.Value);
 						}
 						break;
 					case "master":

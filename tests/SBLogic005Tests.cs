@@ -1,0 +1,84 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using SailBoatLib;
+using SBLBase;
+using SBLHost;
+using SBLogic;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// 005 SBLogic_HP202404: its rules run by the host example on receipts, its SBLogicBasicInfo, and
+	/// the selection-comment dialog of SBLBaseHP_JALTAZO202406. Creating a rule reads drs.ini.
+	/// </summary>
+	[Collection("DRS folder")]
+	public class SBLogic005Tests
+	{
+		private static readonly System.Reflection.Assembly Dll005 = typeof(SBLBaseHP_JALTAZO202406).Assembly;
+
+		private static Receipt ReadReceipt(string name)
+		{
+			return Receipt.Read(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "receipts", name));
+		}
+
+		[Fact]
+		public void Host_prints_the_DLLs_own_basic_info()
+		{
+			StringWriter o = new StringWriter();
+			RuleHost.Run(Dll005, "SBLogicBasicInfo", ReadReceipt("nyuin_tanki.txt"), o);
+			Assert.Contains("STARTDATE 20240601, NBTITLE R06(2024)年6月版, DLLNAME SBLogic_HP202404.dll", o.ToString());
+		}
+
+		[Fact]
+		public void The_stay_fee_rule_takes_the_points_and_code_of_the_stays_band()
+		{
+			// 10 days in: up to 30 days (seq 1); 47 days in: 31 to 60 days (seq 2).
+			foreach (var c in new[] { new { file = "nyuin_tanki.txt", ten = 1829.0, dencd = "1)" },
+			                          new { file = "nyuin_chouki.txt", ten = 1521.0, dencd = "2)" } })
+			{
+				Receipt receipt = ReadReceipt(c.file);
+				RuleHost.Run(Dll005, "SBL18185HP_JALTAZO202406", receipt, TextWriter.Null);
+				Written santei = receipt.Log.Single(w => w.What == "MI_SBL_SANTEI");
+				Assert.Equal(c.ten, santei.Value);
+				Assert.EndsWith(c.dencd, receipt.Log.Single(w => w.What == "MI_SETDENCD_LOC").Text);
+			}
+		}
+
+		/// <summary>A rule body that runs the base's selected-therapy pass, as a 2024 rule would.</summary>
+		public class SenteiRule : SBLBaseHP_JALTAZO202406
+		{
+			protected override void CalcHP_Core()
+			{
+				ProcessSenteiRyoyou();
+			}
+		}
+
+		[Fact]
+		public void The_selection_comment_chosen_in_the_dialog_is_inserted_after_the_drug()
+		{
+			Receipt receipt = ReadReceipt("sentei.txt");
+			SenteiRule rule = new SenteiRule();
+			rule.Init(EngineObject.InitObjects(receipt));
+			bool shown = false;
+			// The dialog is modal: a timer in its message loop picks the second comment and 入力.
+			using (Timer t = new Timer { Interval = 100 })
+			{
+				t.Tick += (s, e) =>
+				{
+					Form f = Application.OpenForms.OfType<FormSenteiSentakuComment>().FirstOrDefault();
+					if (f == null) return;
+					shown = true;
+					((ListBox)f.Controls["lbComment"]).SelectedIndex = 1;
+					((Button)f.Controls["btnYes"]).PerformClick();
+				};
+				t.Start();
+				rule.CalcHP(1, 0, 16464, 1);
+			}
+			Assert.True(shown);
+			Assert.Contains(receipt.Log, w => w.What == "MI_SBL_INSERT_NOREDO" && w.Rec == 1 && w.Text.Contains("id3=2 ncode=3851"));
+			Assert.Equal(3851, receipt.GetNumber(1, "id_6"));
+		}
+	}
+}
