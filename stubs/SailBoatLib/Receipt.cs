@@ -188,10 +188,10 @@ namespace SailBoatLib
 			return t == typeof(string) ? null : Activator.CreateInstance(t);
 		}
 
-		/// <summary>来院番号: visit count in the lowest 3 bits, then day, month, year since 1900.</summary>
+		/// <summary>来院番号: months since January 1985 from bit 8 up, the day in bits 3-7, the visit count in the lowest 3 bits.</summary>
 		public static uint Cvisit(int year, int month, int day, int count)
 		{
-			return (uint)(((year - 1900) << 12) | (month << 8) | (day << 3) | count);
+			return (uint)((((year - 1985) * 12 + month - 1) << 8) | (day << 3) | count);
 		}
 
 		/// <summary>The line's date as yyyymmdd.</summary>

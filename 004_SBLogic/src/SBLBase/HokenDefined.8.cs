@@ -513,13 +513,14 @@ namespace SBLBase
 
 		#region 日付・レコードの状態
 		/// <summary>
-		/// 来院番号 (cvisit) を年 (1900 年からの年数)・月・日にする. 下位 3 ビットは同日の来院回数.
+		/// 来院番号 (cvisit) を年 (1900 年からの年数)・月・日にする (GetuGamen の Funcs.re_cvisit と同じ:
+		/// 8 ビット目から上が 1985 年 1 月からの月数, その下の 5 ビットが日, 下位 3 ビットは同日の来院回数).
 		/// </summary>
 		public void re_cvisit(long cvisit, out int year, out int month, out int day)
 		{
-			day = (int)((cvisit >> 3) & 0x1F);
-			month = (int)((cvisit >> 8) & 0x0F);
-			year = (int)(cvisit >> 12);
+			year = (int)((cvisit >> 8) / 12 + 85);
+			month = (int)((cvisit >> 8) % 12) + 1;
+			day = (int)((cvisit & 0xFF) >> 3);
 		}
 
 		/// <summary>
