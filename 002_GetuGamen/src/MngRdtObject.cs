@@ -111,7 +111,7 @@ namespace GetuGamen
 		public void Dispose()
 		{
 			// Releases the COM reference once; calling any delete method afterwards fails.
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(delrec);
+			if (System.Runtime.InteropServices.Marshal.IsComObject(delrec)) System.Runtime.InteropServices.Marshal.ReleaseComObject(delrec);
 		}
 
 		#endregion

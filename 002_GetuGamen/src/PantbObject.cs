@@ -139,7 +139,7 @@ namespace GetuGamen
         /// </summary>
         public void Dispose()
         {
-            Marshal.ReleaseComObject(this.pantb);
+            if (Marshal.IsComObject(this.pantb)) Marshal.ReleaseComObject(this.pantb);
         }
 
         #endregion

@@ -154,7 +154,7 @@ namespace KouseishinTazaiTouyoLib
         /// </summary>
         public void Dispose()
         {
-            Marshal.ReleaseComObject(pantb);
+            if (Marshal.IsComObject(pantb)) Marshal.ReleaseComObject(pantb);
         }
         /// <summary>
         /// Expects comma-separated entries of the form "NAME a b value..."; the value is every

@@ -95,7 +95,7 @@ namespace SBLogic
 		/// </summary>
 		public void Dispose()
 		{
-			Marshal.ReleaseComObject(pantb);
+			if (Marshal.IsComObject(pantb)) Marshal.ReleaseComObject(pantb);
 		}
 
 		/// <summary>
