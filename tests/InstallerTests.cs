@@ -1,14 +1,35 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using Installer;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// 001_Installer: the update window (run under xvfb-run).
+    /// 001_Installer: the update window and the update run on copies of the sample DRS and CD
+    /// folders (stubs/installer). Runs under xvfb-run; message boxes are answered as a user would.
     /// </summary>
     public class InstallerTests
     {
+        static readonly Encoding Sjis = Encoding.GetEncoding("shift_jis");
+        static readonly string BinDir = AppDomain.CurrentDomain.BaseDirectory;
+        static readonly string SampleDir = Path.GetFullPath(Path.Combine(BinDir, "..", "..", "..", "stubs", "installer"));
+
+        [System.Runtime.InteropServices.DllImport("libdl.so.2")]
+        static extern IntPtr dlopen(string file, int mode);
+
+        static InstallerTests()
+        {
+            // The test runner loads Installer.exe from a shadow copy, away from the KERNEL32 ini
+            // stand-in beside it; loaded here first, its [DllImport]s find it by name.
+            dlopen(Path.Combine(BinDir, "libKERNEL32.so"), 2 | 0x100);
+        }
+
         [Fact]
         public void Start_ShowsWindowWithButtonsAndEmptyLog_EndClosesIt()
         {
@@ -17,7 +38,7 @@ namespace Tests
             timer.Tick += (s, e) =>
             {
                 timer.Stop();
-                Installer.frmMain frm = Installer.My.MyProject.Forms.frmMain;
+                frmMain frm = Installer.My.MyProject.Forms.frmMain;
                 shown = frm.Visible && frm.btnStart.Enabled && frm.btnEnd.Enabled && frm.txtLog.Text == "";
                 frm.btnEnd.PerformClick();
             };
@@ -27,7 +48,147 @@ namespace Tests
             Installer.My.MyApplication.Main();
 
             Assert.True(shown);
-            Assert.Equal("Installer", Installer.mdlCom.gstrAppTitle);
+            Assert.Equal("Installer", mdlCom.gstrAppTitle);
+        }
+
+        [Fact]
+        public void UpdateRun_BacksUpCopiesCleansDrsIniEditsInisAddsDefinesAndLogs()
+        {
+            string root = NewRun(out string drs, out string cd, null);
+            var dialogs = new List<string>();
+
+            bool done = AnsweringDialogs(dialogs, () => mdlMain.MainCheck());
+
+            Assert.True(done);
+            Assert.Single(dialogs);                                  // 更新は完了しました。
+            string backup = drs + DateTime.Now.ToString("yyyyMMdd");
+            Assert.True(File.Exists(Path.Combine(backup, "win3", "File.tbl")));
+            Assert.True(File.Exists(Path.Combine(backup, "win3", "position.ini")));
+            Assert.True(File.Exists(Path.Combine(drs, "win3", "drsmenu.ini")));          // copied from the CD
+            Assert.True(File.Exists(Path.Combine(drs, "dbf", "HOKENINI.DBF")));          // common master
+            Assert.False(File.Exists(Path.Combine(drs, "win3", "$work.tmp")));
+
+            // drs.ini: the DRSSS marker line stays only after the DRSLGON line; INI_* edits applied.
+            string[] ini = File.ReadAllLines(Path.Combine(drs, "win3", "drs.ini"), Sjis);
+            int logon = Array.FindIndex(ini, l => l.StartsWith(";SECTION#11,DRSLGON"));
+            Assert.Equal(new[] { logon + 3 }, Enumerable.Range(0, ini.Length).Where(i => ini[i].StartsWith(";SECTION#12,DRSSS")));
+            Assert.Contains("Port=3020", ini);
+            Assert.Contains("byoinshurui=kikan", ini);
+            Assert.DoesNotContain("[oldsection]", ini);
+
+            string tbl = File.ReadAllText(Path.Combine(drs, "win3", "file.tbl"), Sjis);
+            Assert.Contains("#define \\\\SV01\\drs1\\dbf\\rdtyou40.dbf\r\n#define \\\\SV01\\drs1\\dbf\\rdtyou40.ndx\r\n\r\n#define \\drs\\dbf\\*.dbf", tbl);
+
+            string log = Path.Combine(drs, "Installer20261201.log");
+            Assert.True((File.GetAttributes(log) & FileAttributes.ReadOnly) != 0);
+            Assert.Contains("[E N D]", File.ReadAllText(log, Sjis));
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void IniEdits_EachActionChangesTheIniAndKeepsItsShiftJisText()
+        {
+            string root = NewRun(out string drs, out string cd, null);
+            File.WriteAllText(Path.Combine(drs, "edit.ini"),
+                "[A]\r\nk0=old\r\nk1=前\r\nk2=x\r\nk5=残す\r\n[B]\r\ngone=1\r\n[C]\r\ndel=1\r\nstay=2\r\n;S\r\njunk\r\n;E\r\n[D]\r\ncm=1\r\n", Sjis);
+            File.WriteAllText(Path.Combine(cd, "add.txt"), "[追加]\r\nins=1", Sjis);
+            string[][] edits =
+            {
+                new[] { "0", "A", "k0", "new" }, new[] { "1", "A", "k1", "後" }, new[] { "2", "A", "k2", "y" },
+                new[] { "3", "C", "del", "" }, new[] { "4", "B", "", "" }, new[] { "5", "A", "k5", "zzz" },
+                new[] { "6", "", "", ";S|;E" }, new[] { "7", "", "", "add.txt|[D]" }, new[] { "8", "D", "cm", "" },
+            };
+            var xml = new XElement("Installer", new XElement("INI_LOOP_COUNT", edits.Length));
+            for (int i = 0; i < edits.Length; i++)
+            {
+                string n = (i + 1).ToString("00");
+                xml.Add(new XElement("INI_FILE_NAME_" + n, "edit.ini"), new XElement("INI_ACTION_" + n, edits[i][0]),
+                    new XElement("INI_SECTION_" + n, edits[i][1]), new XElement("INI_KEY_" + n, edits[i][2]), new XElement("INI_VALUE_" + n, edits[i][3]));
+            }
+            xml.Save(mdlCom.gstrInstallerIniPath);
+
+            mdlCom.clsIniFile.ExecIniFile();
+
+            Assert.Equal("[A]\r\nk0=new\r\nk1=前後\r\nk2=x\r\nk5=残す\r\nk21=y\r\n[C]\r\nstay=2\r\n\r\n\r\n\r\n\r\n[追加]\r\nins=1\r\n\r\n[D]\r\n;cm=1\r\n",
+                File.ReadAllText(Path.Combine(drs, "edit.ini"), Sjis));
+            Directory.Delete(root, true);
+        }
+
+        /// <summary>Starts a run's settings and folders: copies of the samples in a new temp folder.</summary>
+        static string NewRun(out string drs, out string cd, Dictionary<string, string> settings)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "installer_" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            drs = Path.Combine(root, "drs");
+            cd = Path.Combine(root, "cd");
+            CopyDir(Path.Combine(SampleDir, "drs"), drs);
+            CopyDir(Path.Combine(SampleDir, "cd"), cd);
+            foreach (string exe in new[] { "M16UTI32.exe", "DBMAN32.exe", "RunMaspatch.exe" })
+            {
+                File.Copy(Path.Combine(BinDir, exe), Path.Combine(cd, "Files", "win3", exe));
+            }
+
+            // The sample settings, less the steps that wait long or need this machine's start
+            // menu, registry or Office; the folders are given instead of asked for.
+            XDocument xml = XDocument.Load(Path.Combine(BinDir, "Installer.xml"));
+            var set = new Dictionary<string, string>
+            {
+                { "EXIST_DRS_DRIVE", "0" }, { "EXIST_CD_DRIVE", "0" }, { "CHECK_OFFICE", "0" },
+                { "EXEC_BAT", "0" }, { "CHECK_SERVER", "0" }, { "EXEC_UPDATE_MENU", "0" },
+                { "EXEC_COPY_KEIYOLICENSE", "0" }, { "EXEC_RUNMASPATCH", "0" },
+            };
+            foreach (var kv in settings ?? new Dictionary<string, string>()) set[kv.Key] = kv.Value;
+            foreach (var kv in set) xml.Root.Element(kv.Key).Value = kv.Value;
+            xml.Save(Path.Combine(root, "Installer.xml"));
+
+            mdlCom.gstrAppPath = BinDir;
+            mdlCom.gstrInstallerIniPath = Path.Combine(root, "Installer.xml");
+            mdlCom.gstrDrsDir = drs;
+            mdlCom.gstrCdDrive = cd + "/";
+            mdlCom.gstrBackupDir = null;
+            mdlCom.gblnRecovery = false;
+            mdlCom.gstrCopyFailFileName = null;
+            mdlCom.gstrRecoveryDeleteFileName = null;
+            mdlCom.clsLog.gstrInstallerLogFileName = Path.Combine(root, "Installer.log");
+            return root;
+        }
+
+        static void CopyDir(string src, string dst)
+        {
+            Directory.CreateDirectory(dst);
+            foreach (string f in Directory.GetFiles(src)) File.Copy(f, Path.Combine(dst, Path.GetFileName(f)));
+            foreach (string d in Directory.GetDirectories(src)) CopyDir(d, Path.Combine(dst, Path.GetFileName(d)));
+        }
+
+        /// <summary>
+        /// Runs work while a timer answers each dialog it opens (other than the main window) with
+        /// its OK or Yes button, as a user would, and records their captions.
+        /// </summary>
+        static T AnsweringDialogs<T>(List<string> captions, Func<T> work)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (f is frmMain || !f.Visible) continue;
+                    Button ok = Controls(f).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes || b.Text == "OK" || b.Text == "Yes");
+                    if (ok == null) continue;
+                    captions.Add(f.Text);
+                    ok.PerformClick();
+                }
+            };
+            timer.Start();
+            try { return work(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        static IEnumerable<Control> Controls(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (Control d in Controls(child)) yield return d;
+            }
         }
     }
 }
