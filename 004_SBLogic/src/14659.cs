@@ -1,6 +1,5 @@
 using System;
 using SailBoatLib;
-using KouseishinChoukiChecker;
 using System.Runtime.InteropServices;
 using SBLBase;
 

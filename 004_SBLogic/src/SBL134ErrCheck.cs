@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
-using KouseishinChoukiChecker;
 using SailBoatLib;
 
 namespace SBLogic

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using SailBoatLib;
-using KouseishinChoukiChecker;
 using static SBLBase.SBLBaseHP_JALTAZO201804;
 using static SBLBase.SBLBaseHP_JALTAZO202204;
 using static SBLBase.HokenDefined;

@@ -4,7 +4,6 @@ namespace SBLogic
 	using System.Windows.Forms;
 	using SBLBase;
 	using SailBoatLib;
-	using KouseishinChoukiChecker;
 
 	/// <summary>
 	///		SBL14051 の概要の説明です。

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using SailBoatLib;
 using SBLBase;
-using KouseishinChoukiChecker;
 
 #region OK
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Runtime.InteropServices;
 using SBLBase;
-using Interop.SailBoatLib;	// 注意！
 
 namespace SBLogic
 {

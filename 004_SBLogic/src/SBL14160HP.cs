@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using PrisaDex;
 using SailBoatLib;
-using KaikeiCommon;
 using SBLBase;
 
 

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using PrisaDex;
 using SailBoatLib;
-using KaikeiCommon;
 using SBLBase;
 
 

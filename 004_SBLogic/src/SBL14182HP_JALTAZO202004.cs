@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 
-using PrisaDex;
 using SailBoatLib;
-using KaikeiCommon;
 using SBLBase;
 
 namespace SBLogic

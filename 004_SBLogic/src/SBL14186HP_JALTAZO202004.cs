@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using KouseishinChoukiChecker;
 using System.Windows.Forms;
 
 namespace SBLogic

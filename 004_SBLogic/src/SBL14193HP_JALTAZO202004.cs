@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using SailBoatLib;
-using HokenDB;
 using SBLBase;
 namespace SBLogic
 {

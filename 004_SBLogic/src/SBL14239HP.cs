@@ -2,9 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 	
-using LOGIC_HP;
-using SBCls;
-using EXCEPTION;
 
 // 14239 口腔機能向上体制強化加算
 

@@ -3,7 +3,6 @@ using System;
 using System.Runtime.InteropServices;
 
 using SBLBase;
-using SBCommonClass;
 
 namespace SBLogic
 {

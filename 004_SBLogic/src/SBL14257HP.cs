@@ -4,8 +4,6 @@ namespace SBLogic
     using System.Runtime.InteropServices;
     using SBLBase;
     using SBLogic.halgo4;
-    using SBLogic.link2;
-    using SBLogic.SBLib;
     using SailBoatLib;
 
     /// <summary>

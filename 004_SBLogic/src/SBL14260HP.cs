@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using SailBoatLib;
 using SBLBase;
-using SBLBase.UHLib;
-using SBLBase.Hantei;
 
 namespace SBLogic
 {

@@ -1,8 +1,6 @@
 using System.Runtime.InteropServices;
 using SailBoatLib;
 using SBLBase;
-using SBLBase.UHLib;
-using SBLBase.Hantei;
 
 namespace SBLogic
 {

@@ -1,4 +1,3 @@
-using SailBoat;
 
 namespace SBLogic
 {

@@ -1,6 +1,5 @@
 using System.Data.OleDb;
 using System.Windows.Forms;
-using SBCsvReader ;
 using System.Data.SqlTypes;
 using SBLBase;
 

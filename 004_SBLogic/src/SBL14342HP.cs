@@ -1,7 +1,6 @@
 using System;
 using SBLBase;
 using System.Runtime.InteropServices;
-using SemOpe;
 
 namespace SBLogic
 {

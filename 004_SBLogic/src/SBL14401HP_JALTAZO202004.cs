@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Runtime.InteropServices;
-using Interop.SailBoatLib;
 using SBLBase;
 
 namespace SBLogic

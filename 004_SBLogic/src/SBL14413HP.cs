@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-using SailBoatLib.Logic;
 using SBLBase;
-using SBLBase.Interface;
 
 namespace SBLogic
 {

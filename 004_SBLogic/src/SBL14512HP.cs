@@ -3,16 +3,7 @@ using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using SBCon = SBLBase.HokenConstDefined;
 using SBDef = SBLBase.HokenDefined;
-using SBLAPI = SBLBase.HokenSBLAPI;
-using SBLId = SBLBase.HokenLogicID;
-using SBLLib = SBLBase.HokenSBLLibrary;
-using SBSYobi = SBLBase.HokenSBLYobi;
-using SBCheck = SBLBase.HokenCheck;
-using SBErr = SBLBase.HokenErrMessage;
-using SBAccess = SBLBase.HokenAlgorithmAccess;
-using KouseishinChoukiChecker;
 
 namespace SBLogic
 {

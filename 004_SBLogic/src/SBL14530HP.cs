@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Web;
-using Interop.SailBoatLib;
 using SBLBase;
-using SBLogicShare;
-using KouseishinChoukiChecker;
 namespace SBLogic
 {
   /// <summary>

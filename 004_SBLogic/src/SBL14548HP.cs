@@ -1,10 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Data.OleDb;
-using ADP;
 using SailBoatLib;
 using SBLBase;
-using KouseishinChouki;
 namespace SBLogic
 {
     /// <summary>

@@ -3,7 +3,6 @@ using System;
 using System.Runtime.InteropServices;
 using SailBoatLib;
 using SBLBase;
-using KouseishinChoukiChecker;
 namespace SBLogic
 {
 	/// <summary>

@@ -3,7 +3,6 @@ using System;
 using System.Runtime.InteropServices;
 using SailBoatLib;
 using SBLBase;
-using KouseishinChoukiChecker;
 namespace SBLogic
 {
 	//短期療養介護２０万点超の取扱い（調査事項無し）

@@ -1,7 +1,6 @@
 using System;
 
 using SBLBase;
-using SBCOM;
 
 namespace SBLogic{
 	/// <summary>

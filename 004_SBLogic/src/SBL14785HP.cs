@@ -2,9 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using PrisaDex;
 using SailBoatLib;
-using KaikeiCommon;
 using SBLBase;
 
 namespace SBLogic

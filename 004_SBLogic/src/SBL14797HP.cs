@@ -1,16 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SBSREReceOljWrap;
-using SBCTRLRECEOLJLib;
-using SBCnstDef;
-using SBReceC;
-using SBCHECKER;
-using SBCHECKERLib;
-using SBCHECKMANLib;
-using SBItemHandler;
-using SBCommonConst;
-using SwordOLJ;
-using USEOLJLOGIC;
 using System.Runtime.InteropServices;
 
 namespace SBLogic{

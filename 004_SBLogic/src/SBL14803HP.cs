@@ -1,10 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using SailBoatLib;
-using QkyLogic;
 using System.Data.SqlClient;
-using KouseishinChoukiChecker;
-using TsConvertLib;
 
 namespace SBLogic
 {

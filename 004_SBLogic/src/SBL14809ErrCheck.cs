@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using SBLBase;
-using SemOpe;
 
 namespace SBLogic
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using SBLBase;
 using SailBoatLib;
-using KouseishinChoukiChecker;
 
 namespace SBLogic
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using SBCtrl; //SBID型
 
 using SBLBase;
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SailBoatLib;
-using KouseishinChoukiChecker;
 using SBLBase;
 namespace SBLogic
 {

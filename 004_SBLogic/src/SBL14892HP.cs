@@ -1,14 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using FCS = global::SBLBase.HokenDefinedDigester.DigestedConstants;
-using APA = global::SBLBase.AlgoParameterAccessor;
-using Code = global::SBLBase.Code;
 using HDF = global::SBLBase.HokenDefined;
-using LI = global::SBLBase.LogicInfo;
-using MM = global::SBLBase.HokenDbSchemata.MethodIndexConstants;
-using SM = global::SailBoatLib.SailBoatLibMethodIndexConstants;
-using UNO = global::SBLBase.Util;
-using Igai = global::SBLBase.IgaiConstants;
 
 namespace SBLogic
 {

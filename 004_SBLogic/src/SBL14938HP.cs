@@ -2,7 +2,6 @@ using System;
 using SBLBase;
 using System.Runtime.InteropServices;
 //------------------------------------------------------------ 
-using DBISAM;
 
 
 

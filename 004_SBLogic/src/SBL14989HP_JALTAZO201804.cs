@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using SBCsvReader ;
 using System.Data.SqlTypes;
 using SBLBase;
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using SBCtrl; //SBID型
 
 using SBLBase;
 using System.Runtime.InteropServices;

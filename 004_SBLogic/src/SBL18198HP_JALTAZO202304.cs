@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using SBCOM;
 using Microsoft.Win32;
 using SBLBase;
 

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using SBLBase;
-using KouseishinChoukiChecker;
 
 namespace SBLogic
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using SBLogic;
-using SBLogic.SBLBase;
+using SBLBase;
 
 namespace SBLogic
 {

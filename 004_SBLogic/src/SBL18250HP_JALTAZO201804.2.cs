@@ -1,6 +1,5 @@
 using System;
 using SBLBase;
-using SBLBase.Logic;
 namespace SBLogic
 
 

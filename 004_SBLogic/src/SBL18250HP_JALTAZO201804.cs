@@ -9,7 +9,7 @@ namespace SBLogic
     /// 摂食機能強化加算(18250)の計算ロジック
     /// </summary>
     [ClassInterface(ClassInterfaceType.None), AutomationProxy(false)]
-    public class SBL18250HP_JALTAZO201804 : SBLBase.SBLBaseHP_JALTAZO201804_Kaigo, SBLBase.ISBLogicHP
+    public partial class SBL18250HP_JALTAZO201804 : SBLBase.SBLBaseHP_JALTAZO201804_Kaigo, SBLBase.ISBLogicHP
     {
         /// <summary>
         /// 対応サービスコード

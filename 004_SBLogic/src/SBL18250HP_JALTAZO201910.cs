@@ -1,7 +1,5 @@
 using System;
 using SBLBase;
-using SBLTokubetsu200804;
-using KouseishinChoukiChecker;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;

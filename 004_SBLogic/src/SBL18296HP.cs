@@ -6,7 +6,6 @@ namespace SBLogic
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
 	using SailBoatLib;
-	using KouseishinChoukiChecker;
 
 	/// <summary>
 	///		SBL18296 の概要の説明です。

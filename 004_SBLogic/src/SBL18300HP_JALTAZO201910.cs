@@ -1,6 +1,5 @@
 using System;
 using SBLBase;
-using SBLCdDefs;
 using SailBoatLib;
 using System.Runtime.InteropServices;
 

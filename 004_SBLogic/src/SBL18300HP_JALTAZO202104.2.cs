@@ -8,7 +8,7 @@ namespace SBLogic
 	[AutomationProxy(false)]
 	[ClassInterface(ClassInterfaceType.None)]
 
-	public class SBL18300HP_JALTAZO202104 : SBLBaseHP_JALTAZO202104, ISBLogicHP
+	public partial class SBL18300HP_JALTAZO202104 : SBLBaseHP_JALTAZO202104, ISBLogicHP
 	{
 		private string[] MyLogic = null;
 		

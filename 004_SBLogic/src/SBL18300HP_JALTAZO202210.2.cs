@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SailBoatLib;
-using KouseishinChoukiChecker;
 
 using SBLBase;
 using SBLogic;
@@ -22,7 +21,7 @@ namespace SBLogic
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.AutomationProxy(false)]
-	public class SBL18300HP_JALTAZO202210 : SBLBaseHP_JALTAZO202210, ISBLogicHP
+	public partial class SBL18300HP_JALTAZO202210 : SBLBaseHP_JALTAZO202210, ISBLogicHP
 	{
 		/// <summary>
 		/// Each entry is parsed by ParseMyLogic into the array returned from GetLogicsHP; the empty

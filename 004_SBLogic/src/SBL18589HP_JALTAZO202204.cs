@@ -1,7 +1,6 @@
 using System;
 using SBLBase;
 using System.Windows.Forms;
-using KouseishinChoukiChecker;
 
 
 namespace SBLogic

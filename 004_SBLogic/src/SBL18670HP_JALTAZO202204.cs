@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using PrisaDex;
 using SailBoatLib;
-using KaikeiCommon;
 using SBLBase;
 
 namespace SBLogic

@@ -2,7 +2,6 @@ namespace SBLogic
 {
     using System;
     using SailBoatLib;
-    using SBLBase.Condition;
     using SBLBase;
 
 	public class SBL18709HP_JALTAZO202204 : SBLBaseHP_JALTAZO202204, ISBLogicHP

@@ -1,4 +1,3 @@
-using HokenDB;
 using SailBoatLib;
 using SBLBase;
 using System;

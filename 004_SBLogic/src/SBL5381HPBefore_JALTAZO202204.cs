@@ -1,5 +1,4 @@
 using SailBoatLib;
-using HokenDB;
 using SBLBase;
 namespace SBLogic
 {

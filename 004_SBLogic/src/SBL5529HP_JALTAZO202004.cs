@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using SBLogic.SBLBase;
+using SBLBase;
 using SBLogic;
 
 namespace SBLogic

@@ -4,7 +4,6 @@ using SailBoatLib;
 using System.Windows.Forms;
 
 using SBLBase;
-using KouseishinChoukiChecker;
 
 namespace SBLogic{
 	/// <summary>

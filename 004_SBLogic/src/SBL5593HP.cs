@@ -1,8 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using KouseishinChoukiChecker;
-using SulfaCommons.SAILBoatUtility;
 using System.Runtime.InteropServices;
 using SBLBase;
 

@@ -1,8 +1,5 @@
 using System.Runtime.InteropServices;
-using HokenInterFace;
 using SBLBase;
-using SSK;
-using Helper;
 
 namespace SBLogic
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using HokenInterFace;    //ORCA5.0用PostGre対応
 using SBLBase;
-using SSK;
-using Helper;
 
 namespace SBLogic
 {

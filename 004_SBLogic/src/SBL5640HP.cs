@@ -2,9 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using Interop.SailBoatLib;
 
-using KouseishinChoukiChecker.KouseishinCheckLib;
 
 using SBLBase;
 

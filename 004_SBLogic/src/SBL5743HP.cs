@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using SBCsvReader ;
 using System.Data.SqlTypes;
 using SBLBase;
 

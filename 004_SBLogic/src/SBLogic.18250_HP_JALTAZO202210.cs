@@ -10,7 +10,7 @@ namespace SBLogic
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
 	[AutomationProxy(false)]
-	public class SBL18250HP_JALTAZO202210 : SBLBase.SBLBaseHP_JALTAZO202210,
+	public partial class SBL18250HP_JALTAZO202210 : SBLBase.SBLBaseHP_JALTAZO202210,
 										SBLBase.ISBLogicHP
 
 	{

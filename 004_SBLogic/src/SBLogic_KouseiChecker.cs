@@ -1,7 +1,6 @@
 using SailBoatLib;
 using SBLBase;
 using System;
-using KouseishinChoukiChecker;
 using System.Diagnostics.CodeAnalysis;
 
 #region JALTAZO202204

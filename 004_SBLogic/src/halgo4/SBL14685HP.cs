@@ -1,8 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using SBCOM;
-using MCInf08 = SailBoatLib.IMCINF08;
-using MCInf05 = SailBoatLib.IMCINF05;
 using Microsoft.Win32;
 using SBLBase;
 

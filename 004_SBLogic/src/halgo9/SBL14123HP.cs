@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using SBLBase;
-using Interop.SailBoatLib;	// 注意！
 
 namespace SBLogic.halgo9
 {
