@@ -294,7 +294,7 @@ namespace SBLogic
                 {
                     if ((HO_FLAG() ? ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0)
                     {
-                        WarnFlag = GET_NUM_hoken_mode(0) == 1;
+                        WarnFlag = (byte)GET_NUM_hoken_mode(0) == 1;
                     }
                 }
                 HOKEN_IF(WarnFlag);
@@ -679,7 +679,7 @@ namespace SBLogic
                 {
                     if ((HO_FLAG() ? ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0)
                     {
-                        WarnFlag = GET_NUM_hoken_mode(0) == 1;
+                        WarnFlag = (byte)GET_NUM_hoken_mode(0) == 1;
                     }
                 }
                 HOKEN_IF(WarnFlag);

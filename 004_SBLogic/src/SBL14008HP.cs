@@ -316,7 +316,7 @@ namespace SBLogic
 
         private bool IsTentouIn14Days(int rec)
         {
-            int tmpByouinNo = hoken[rec].byouin_no;
+            int tmpByouinNo = (int)hoken[rec].byouin_no;
             // A 7011 record on the current record is required; without it the result is always
             // false.
             if(HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(rec, 7011, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)))

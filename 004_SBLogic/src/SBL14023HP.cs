@@ -105,7 +105,7 @@ namespace SBLogic
             // din_ten_b keeps the pre-reduction fee so that line 108 can tell whether the leave
             // reduction changed it.
             din_ten_b = num;//改定前点数
-            SBL_NYUIN_GENGAKU( this.rec, ref num, (int)HokenDefined.TRUE, ( int )HokenDefined.TRUE, ( int )HokenDefined.FALSE,  ( int )HokenDefined.FALSE );
+            SBL_NYUIN_GENGAKU( this.rec, ref num, HokenDefined.TRUE, HokenDefined.TRUE, HokenDefined.FALSE,  HokenDefined.FALSE );
             // The saved fee is replaced by the reduced one only when the overnight-leave setting
             // is on and the reduction actually lowered the fee. cm_Gaihaku at line 124 then
             // receives that reduced figure.

@@ -56,7 +56,7 @@ namespace SBLogic
 
             // 992 is passed as the software id, checked against group 5926 for the listed
             // prescription kinds. Both uint lists end in a 0.
-            SBL_MUKOU_KO_LC_SHOHOU_ID1(Rec, (uint)Lg, (uint)iOther_soft, new uint[] { 5926, 0 }, new uint[] { HokenDefined.NAIHUKU, HokenDefined.TONHUKU, HokenDefined.GAIYOU, HokenDefined.CHUYAKU, HokenDefined.CHUSHA, HokenDefined.SHOCHI, 0 }, 5, 0, 0, 0, 0, 0);
+            SBL_MUKOU_KO_LC_SHOHOU_ID1(Rec, (uint)Lg, (uint)iOther_soft, new uint[] { 5926, 0 }, new uint[] { (uint)HokenDefined.NAIHUKU, (uint)HokenDefined.TONHUKU, (uint)HokenDefined.GAIYOU, (uint)HokenDefined.CHUYAKU, (uint)HokenDefined.CHUSHA, (uint)HokenDefined.SHOCHI, 0 }, 5, 0, 0, 0, 0, 0);
         }
     }
 }

@@ -322,7 +322,7 @@ namespace SBLogic {
 
             int nid_32;
 
-            nid_32 = hoken[rec].byouin_no;
+            nid_32 = (int)hoken[rec].byouin_no;
 
             //医療機関区分マルだけかい
             if (HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(rec, 7011, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0))) {

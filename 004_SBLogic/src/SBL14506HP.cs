@@ -118,7 +118,7 @@ namespace SBLogic
 
             if (HokenDefined.Hoken7Mode)
             {
-                HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && ((HO_FLAG() ? HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(this.PHALGO_STRUCT(), this.rec, this.logic) : 0) == 0) && this.GET_NUM_hoken_mode(0) == 1);
+                HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && ((HO_FLAG() ? HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(this.PHALGO_STRUCT(), this.rec, this.logic) : 0) == 0) && (byte)this.GET_NUM_hoken_mode(0) == 1);
 
                 // An out-of-range hours value gets its own message. Every other failure gets the
                 // general one.

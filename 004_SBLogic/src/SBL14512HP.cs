@@ -390,7 +390,7 @@ namespace SBLogic
                     // result is 0 and mode 0 equals 1. Without HO_FLAG() the logic result counts
                     // as 0. A time-band error gets its own message, and any other cause gets the
                     // general one.
-                    HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? ((SailBoatLib.ISBLFunction)SBDef.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && GET_NUM_hoken_mode(0) == 1);
+                    HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? ((SailBoatLib.ISBLFunction)SBDef.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && (byte)GET_NUM_hoken_mode(0) == 1);
                     {
                         HOKEN_IF(errCode == SBDef.ERR_JIKAN_RANGE_OVER);
                         {

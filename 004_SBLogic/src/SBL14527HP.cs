@@ -255,7 +255,7 @@ namespace SBLogic
             // record is marked invalid in either case.
             if (HokenDefined.Hoken7Mode)
             {
-                HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && ((HO_FLAG() ? HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(this.PHALGO_STRUCT(), this.rec, this.logic) : 0) == 0) && this.GET_NUM_hoken_mode(0) == 1);
+                HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && ((HO_FLAG() ? HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(this.PHALGO_STRUCT(), this.rec, this.logic) : 0) == 0) && (byte)this.GET_NUM_hoken_mode(0) == 1);
                 SET_NUM(ref strMessage, HokenDefined.halgo20_tmpstr4b);
                 this.OUT_WARNINGMSG(strMessage);
                 HOKEN_END_IF();

@@ -133,7 +133,7 @@ namespace SBLogic
 			{
 				HOKEN_IF(hoken[rec].HOKEN_GAI() == 0// 保健医療外当してない時
 						&& (HO_FLAG() ? ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0// 今回の支給決定で不支給になった場合、エラーメッセージは出さない
-						&& GET_NUM_hoken_mode(0) == 1);
+						&& (byte)GET_NUM_hoken_mode(0) == 1);
 
 				HOKEN_IF(lc_error == HokenDefined.ERR_YOUKAIGO_KUBUN_MASHI);
 				SET_NUM(ref lc_sHokenMsg, HokenDefined.halgo20_tmpstr4);

@@ -300,7 +300,7 @@ namespace SBLogic
                 {
                     HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 &&
                         (HO_FLAG() ? ((SailBoatLib.ISBLFunction)SBLBase.HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 &&
-                        GET_NUM_hoken_mode(0) == 1);
+                        (byte)GET_NUM_hoken_mode(0) == 1);
 
                         SET_NUM(ref sTmp, SBLBase.HokenDefined.halgo20_tmpstr4c);
                         OUT_WARNINGMSG(sTmp);

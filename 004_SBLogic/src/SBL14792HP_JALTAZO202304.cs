@@ -180,7 +180,7 @@ namespace SBLogic
             }
             else if (SBLBase.SBLBaseHP_JALTAZO201804.GS201804.SBL_POPUP_SHOUNIKOUKIN == 2)
             {
-                if (GET_NUM_hoken_mode(0) != 0)
+                if ((byte)GET_NUM_hoken_mode(0) != 0)
                 {
                     return true;
                 }

@@ -97,7 +97,7 @@ namespace SBLogic
 
 		private bool IsTentouIn21Days(int rec)
 		{
-			int byouin_no = hoken[rec].byouin_no;
+			int byouin_no = (int)hoken[rec].byouin_no;
 
 			if (HOKEN_NOT_EXIST(
 				  SBL_SEARCH_1_BY_LC(

@@ -76,7 +76,7 @@ namespace SBLogic
 					HOKEN_IF((hoken[rec].HOKEN_GAI() == 0) 
 						&& ((HO_FLAG() 
 							? SBLBase.HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0) 
-						&& GET_NUM_hoken_mode(0) == 1);
+						&& (byte)GET_NUM_hoken_mode(0) == 1);
 					{
 						// These four action codes get the specific short-stay message; all others
 						// get the shared message.

@@ -30,9 +30,6 @@ using SailBoatLib;
 namespace SBLogic
 
 {
-	[ClassInterface(ClassInterfaceType.None)]
-
-	[AutomationProxy(false)]
 
 
 
@@ -141,7 +138,7 @@ namespace SBLogic
         if (HokenDefined.Hoken7Mode == true )
         {
           //ここで警告
-          HOKEN_IF(hoken[rec].HOKEN_GAI()== 0 && (HO_FLAG() ? ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(),rec,logic) : 0) == 0 && GET_NUM_hoken_mode(0) == 1);
+          HOKEN_IF(hoken[rec].HOKEN_GAI()== 0 && (HO_FLAG() ? ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(),rec,logic) : 0) == 0 && (byte)GET_NUM_hoken_mode(0) == 1);
 	      {
             // These four ActionLC values get the message naming the short-stay medical care
             // service; every other value gets the shared time-requirement message.

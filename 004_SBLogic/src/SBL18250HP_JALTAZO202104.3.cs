@@ -123,7 +123,7 @@ namespace SBLogic
             {
                 // The warning is considered only when HOKEN_GAI() is zero, the logic result is
                 // zero (or HO_FLAG() is unset) and hoken mode 0 equals 1.
-                HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && GET_NUM_hoken_mode(0) == 1);
+                HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && (byte)GET_NUM_hoken_mode(0) == 1);
                 // Only actions 18820, 18264, 18271 and 18288 get the specific message about
                 // required care hours; every other action gets halgo20_tmpstr4b.
                 HOKEN_IF(pair.ActionLC == 18820 || pair.ActionLC == 18264 || pair.ActionLC == 18271 || pair.ActionLC == 18288);

@@ -95,7 +95,7 @@ namespace SBLogic
             {
                 // A warning is issued only when the record is not excluded, the logic result is
                 // zero while HO_FLAG is set, and hoken mode 0 equals 1.
-                bool isTarget = this.hoken[rec].HOKEN_GAI() == 0 && ((HO_FLAG()) ? SBLBase.HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(this.PHALGO_STRUCT(), rec, logic) : 0) == 0 && GET_NUM_hoken_mode(0) == 1;
+                bool isTarget = this.hoken[rec].HOKEN_GAI() == 0 && ((HO_FLAG()) ? SBLBase.HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(this.PHALGO_STRUCT(), rec, logic) : 0) == 0 && (byte)GET_NUM_hoken_mode(0) == 1;
                 HOKEN_IF(isTarget);
                 // Only these four action codes get the timing-requirement message, and any other
                 // action gets the shared halgo20_tmpstr4b text.

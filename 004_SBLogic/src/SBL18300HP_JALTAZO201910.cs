@@ -107,7 +107,7 @@ namespace SBLogic
             {
                 // Warning goes out only when the item is not excluded, the logic result is zero
                 // (treated as zero when HO_FLAG is false), and hoken mode 0 equals 1.
-                HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? SBLBase.HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && GET_NUM_hoken_mode(0) == 1);
+                HOKEN_IF(hoken[rec].HOKEN_GAI() == 0 && (HO_FLAG() ? SBLBase.HokenDefined.SBLF.MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0 && (byte)GET_NUM_hoken_mode(0) == 1);
                 SET_NUM(ref strSMSG, HokenDefined.halgo20_tmpstr4b);
                 OUT_WARNINGMSG(strSMSG);
                 HOKEN_END_IF();

@@ -83,7 +83,7 @@ namespace SBLogic
 			{
 				HOKEN_IF((base.hoken[this.rec].HOKEN_GAI() == 0) &&
 					((this.HO_FLAG() ? ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(this.PHALGO_STRUCT(), this.rec, this.logic) : 0) == 0) &&
-					(GET_NUM_hoken_mode(0) == 1));
+					((byte)GET_NUM_hoken_mode(0) == 1));
 				this.SET_NUM(ref msg, HokenDefined.halgo20_tmpstr4b);
 				this.OUT_WARNINGMSG(msg);
 				HOKEN_END_IF();

@@ -158,7 +158,7 @@ namespace SBLogic
 				// equals 1.
 				HOKEN_IF(hoken[rec].HOKEN_GAI() == 0
 					&& (HO_FLAG() ? ((SailBoatLib.ISBLFunction)SBLBase.HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0
-					&& GET_NUM_hoken_mode(0) == 1);
+					&& (byte)GET_NUM_hoken_mode(0) == 1);
 				string argmsg = null;
 				SET_NUM(ref argmsg, HokenDefined.halgo20_tmpstr4b);
 				OUT_WARNINGMSG(argmsg);

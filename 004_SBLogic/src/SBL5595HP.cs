@@ -79,7 +79,7 @@ namespace SBLogic
             );
             // Checks against the record's master points, with 4 as the rule selector and TRUE as
             // the flag.
-            SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, (uint)HokenDefined.TRUE, logic, hoken[rec].MASTER_TEN());
+            SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, Convert.ToInt32(HokenDefined.TRUE), logic, hoken[rec].MASTER_TEN());
             HOKEN_ELSE();
             // The else branch marks this logic HO_MUKOU, so it never reaches the claim check
             // outside the conditions above.

@@ -88,7 +88,7 @@ namespace SBLogic
             SBL_NYUIN_GENGAKU(rec, ref len, HokenDefined.TRUE, HokenDefined.TRUE, HokenDefined.FALSE, HokenDefined.FALSE);
             // long_len tracks len only on leave days where the reduction changed it. Later steps
             // get len itself, not long_len.
-            HOKEN_IF(HokenDefined.GS.SBL_NYUIN_GAIHAKU == HokenDefined.TRUE && len != long_len);
+            HOKEN_IF(HokenDefined.GS.SBL_NYUIN_GAIHAKU == Convert.ToInt32(HokenDefined.TRUE) && len != long_len);
             SET_NUM(ref long_len, len);
             HOKEN_END_IF();
             cm_H14TokuteiNyuinGensan(rec, ref len);
@@ -346,7 +346,7 @@ namespace SBLogic
             SBL_NYUIN_GENGAKU(rec, ref len, HokenDefined.TRUE);
             // The leave flag is set by SBL_NYUIN_GENGAKU; nyuin_ten follows len only when that
             // call actually changed len on a leave day.
-            HOKEN_IF(HokenDefined.GS.SBL_NYUIN_GAIHAKU == HokenDefined.TRUE && len != nyuin_ten);
+            HOKEN_IF(HokenDefined.GS.SBL_NYUIN_GAIHAKU == Convert.ToInt32(HokenDefined.TRUE) && len != nyuin_ten);
             SET_NUM(ref nyuin_ten, len);
             HOKEN_END_IF();
 
@@ -465,7 +465,7 @@ namespace SBLogic
         /// <returns></returns>
         private bool IsTentouIn14Days(int rec)
         {
-            string byoin_no = hoken[rec].byouin_no;               // 病院番号
+            string byoin_no = hoken[rec].byouin_no.ToString();               // 病院番号
 
             // 電子請求備考欄からの転院発生
             if (HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(rec, 7011, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC)))
