@@ -221,10 +221,6 @@ namespace SBLBase
 			SBL_MUKOU_KO_LC(rec, oya_logic, ko_logic, period_unit, 0, 0, 0, 0, 0);
 		}
 
-		public int SBL_SEARCH_1_BY_CODE(int rec, int id3, int ncode, int seq, SearchPeriod period_unit, int start = 0, int start_edge = 0, int end = 0, int end_edge = 0, int option = 0, int p1 = 0, int p2 = 0, int p3 = 0, int p4 = 0)
-		{
-			return SBL_SEARCH_1_BY_CODE(rec, id3, ncode, seq, (int)period_unit, start, start_edge, end, end_edge, option, p1, p2, p3, p4);
-		}
 		#endregion
 
 		#region 介護の点数

@@ -106,34 +106,6 @@ namespace SBLBase
 		}
 		#endregion
 
-		// TEMP shared: remove when merged
-		#region 省略された引数の形
-		/// <summary>
-		/// SBL_SANTEI( h_loc, rec, logic ): 点数 0、優先度 1.
-		/// </summary>
-		protected void SBL_SANTEI(int h_loc, int rec, uint logic)
-		{
-			SBL_SANTEI(h_loc, rec, logic, 0, 1);
-		}
-
-		/// <summary>
-		/// SBL_SANTEI( h_loc, rec, logic, point ): 優先度 1.
-		/// </summary>
-		protected void SBL_SANTEI(int h_loc, int rec, uint logic, int point)
-		{
-			SBL_SANTEI(h_loc, rec, logic, point, 1);
-		}
-
-		/// <summary>
-		/// SBL_MUKOU_KO_LC( rec, oya, ko, period_unit ): 範囲の始まり・終わり・オプションは 0.
-		/// </summary>
-		protected void SBL_MUKOU_KO_LC(int rec, uint oya_logic, uint ko_logic, int period_unit)
-		{
-			SBL_MUKOU_KO_LC(rec, oya_logic, ko_logic, period_unit, 0, 0, 0, 0, 0);
-		}
-		// TEMP shared: end
-		#endregion
-
 		/// <summary>
 		/// SBL_MUKOU_KO_LC_REIGAI( rec, oya, ko, reigai [, period_unit] ): 範囲の始まり・終わり・オプションは 0.
 		/// 期間単位を省くと 0.

@@ -17,14 +17,6 @@ namespace SBLBase
 		{
 			return GETDENCD_CODE(ID3, NCODE, 0);
 		}
-
-		/// <summary>
-		/// GETTEN_LOC( REC, SEQ ): マスタに無いときは -1.
-		/// </summary>
-		public double GETTEN_LOC(int REC, int SEQ)
-		{
-			return GETTEN_LOC(REC, SEQ, -1.0f);
-		}
 		// TEMP shared: end
 
 		#region 検索
