@@ -38,6 +38,21 @@ namespace SBLBase
 		}
 		#endregion
 
+		#region 向精神薬
+		/// <summary>
+		/// 向精神薬の種類ごとのロジック番号 (抗不安薬, 睡眠薬, 抗うつ薬, 抗精神病薬).
+		/// </summary>
+		public enum KOUSEISHIN_LOGIC_CLASS : uint
+		{
+			TYUU_ANTI_FUAN = 16712,
+			TYUU_SUIMIN = 16713,
+			TYUU_ANTI_DEPRESSANT = 16714,
+			TYUU_ANTI_PSYCHOTIC = 16715,
+			// 外来の処方 (処方ごとの点数内訳を出す結果)
+			GAIRAI_6_IM_COUNT = 1510,
+		}
+		#endregion
+
 		#region 丸め
 		/// <summary>
 		/// 四捨五入（decimal の値）

@@ -75,6 +75,93 @@ namespace SBLBase
 		}
 		#endregion
 
+		#region 加算
+		/// <summary>
+		/// KASAN_CK_STR( HANI, CT, ID3, NCODE, STR, TEN ): 条件にあった加算を名称 STR で付ける.
+		/// </summary>
+		public void KASAN_CK_STR(int HANI, int CT, int ID3, int NCODE, string STR, double TEN)
+		{
+			int rec = REC();
+			SBL_KASAN_CK_STR(HANI, CT, ID3, NCODE, STR, TEN, ref rec);
+		}
+
+		/// <summary>
+		/// PLUS_ALGO( TEN, BASE, PLUS ): TEN = BASE + PLUS (点数が小数のとき、TEN が int なら切り捨て).
+		/// </summary>
+		public void PLUS_ALGO(ref int TEN, double BASE, double PLUS)
+		{
+			SET_NUM(ref TEN, BASE + PLUS);
+		}
+
+		public void PLUS_ALGO(ref double TEN, double BASE, double PLUS)
+		{
+			SET_NUM(ref TEN, BASE + PLUS);
+		}
+
+		public int cm_RyouyouByoutou_Kasan(int rec, uint logic, bool renewFlagOn)
+		{
+			return HC07.FI_cm_RyouyouByoutou_Kasan(PHALGO_STRUCT(), REC(), rec, (int)logic, (renewFlagOn ? 1 : 0));
+		}
+
+		public int cm_ZaitakuJyushou_Kasan(int rec, uint logic, bool renewFlagOn)
+		{
+			return HC07.FI_cm_ZaitakuJyushou_Kasan(PHALGO_STRUCT(), REC(), rec, (int)logic, (renewFlagOn ? 1 : 0));
+		}
+		#endregion
+
+		#region 優先順位・有効判定
+		/// <summary>
+		/// SET_PRITY_CODE_INSHOHU( ID3, NCODE, PRITY ): 今のレコードと同じ処方で ID3 / NCODE のレコードの、
+		/// このロジックの結果の優先順位を PRITY にする.
+		/// </summary>
+		public void SET_PRITY_CODE_INSHOHU(int ID3, int NCODE, int PRITY)
+		{
+			if (!HO_FLAG()) return;
+			int rec = REC();
+			Array locs = new int[100];
+			int count = SBL_SEARCH_BY_CODE(rec, ID3, NCODE, -1, (int)SearchPeriod.FROM_5_BEFORE, 0, 0, 0, 0, 0, 0, 0, 0, 0, ref locs);
+			for (int i = 0; i < count && i < locs.Length; i++)
+			{
+				int loc = (int)locs.GetValue(i);
+				if (IS_SAME_SHOHOU(rec, loc))
+				{
+					SET_PRITY(new uint[] { (uint)LOGIC(), 0 }, PRITY, loc);
+				}
+			}
+		}
+
+		/// <summary>
+		/// YUKOU_HI_TEN_LC( HANI, LOGIC, COUNT ): 範囲 HANI の LOGIC のうち COUNT 件を有効 (点数の高いもの) にする.
+		/// </summary>
+		public void YUKOU_HI_TEN_LC(int HANI, uint LOGIC, int COUNT)
+		{
+			if (!HO_FLAG())
+			{
+				return;
+			}
+			HC07.MI_YUKOU_HI_TEN_LC(PHALGO_STRUCT(), REC(), RET_HO_FLAG(), HANI, LOGIC, COUNT);
+		}
+		#endregion
+
+		#region 日付
+		/// <summary>
+		/// rec の療養開始日 (RYOUYOU: 8 ビット目から上は 1985 年 1 月からの月数、3～7 ビット目は日)
+		/// から rec の日までの日数. 療養開始日が無ければ 0.
+		/// </summary>
+		public int GetPassedDaysFromKaishibi(int rec)
+		{
+			long ryouyou = Convert.ToInt64(GET_NUM_HOKEN(rec, hokenLab.RYOUYOU));
+			if (ryouyou == 0)
+			{
+				return 0;
+			}
+			DateTime start = new DateTime((int)((ryouyou >> 8) / 12) + 1985, (int)((ryouyou >> 8) % 12) + 1, (int)((ryouyou & 0xff) >> 3));
+			CHokenPtr hoken = new CHokenPtr();
+			DateTime day = new DateTime(hoken[rec].year + 1900, hoken[rec].month, hoken[rec].day);
+			return (day - start).Days;
+		}
+		#endregion
+
 		#region 選択
 		/// <summary>
 		/// CheckUserListBox( id3, ncode, seq, title, msg ): 既定の選択は先頭 (0).

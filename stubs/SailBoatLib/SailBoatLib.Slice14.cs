@@ -1,0 +1,14 @@
+// Stand-in for the check engine's COM interop assembly (SailBoatLib), continued: the members of
+// IMCINF07 that the macros of SBLBase for the rules SBL5000 and up (HokenMacroCall.Slice14.cs)
+// forward to. Declarations only; the engine itself is a separate stand-in.
+using System;
+
+namespace SailBoatLib
+{
+	public partial interface IMCINF07
+	{
+		void MI_YUKOU_HI_TEN_LC(int ph, int rec, int ho_flag, int hani, uint logic, int count);
+		int FI_cm_RyouyouByoutou_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_ZaitakuJyushou_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+	}
+}
