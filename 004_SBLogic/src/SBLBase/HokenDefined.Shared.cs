@@ -220,7 +220,6 @@ namespace SBLBase
 		{
 			SBL_MUKOU_KO_LC(rec, oya_logic, ko_logic, period_unit, 0, 0, 0, 0, 0);
 		}
-
 		#endregion
 
 		#region 介護の点数

@@ -9,16 +9,6 @@ namespace SBLBase
 	/// </summary>
 	public abstract partial class HokenMacroCall : HokenDefined
 	{
-		// TEMP shared: remove when merged
-		/// <summary>
-		/// GETDENCD_CODE( ID3, NCODE ): SEQ 0 の電算コード.
-		/// </summary>
-		public int GETDENCD_CODE(int ID3, int NCODE)
-		{
-			return GETDENCD_CODE(ID3, NCODE, 0);
-		}
-		// TEMP shared: end
-
 		#region 検索
 		/// <summary>
 		/// SBL_SEARCH_1_BY_LC のロジック番号をグループLCとアクションLCの組で渡す形.
