@@ -29,12 +29,12 @@ namespace SBLBase
 
 		#region マスタの枝番
 		/// <summary>
-		/// 処置の乳幼児加算の点数を引くマスタの枝番 (GETTEN_CODE の SEQ). 新生児は 6、それ以外は 0.
+		/// 処置の乳幼児加算の点数を引くマスタの枝番 (GETTEN_CODE の SEQ). 新生児は 9 (SET_HOKEN_SEQ と同じ)、それ以外は 0.
 		/// </summary>
 		public enum hoin
 		{
 			HUKU_MOUSU_NON = 0,
-			HUKU_MOUSU_KOUKAN = 6,
+			HUKU_MOUSU_KOUKAN = 9,
 		}
 		#endregion
 

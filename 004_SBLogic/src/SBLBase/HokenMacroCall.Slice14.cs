@@ -164,13 +164,11 @@ namespace SBLBase
 
 		#region 過去分
 		/// <summary>
-		/// このロジックが過去分の読込 (ReadPast) を求めているか.
+		/// エンジンが過去分 (前月以前のレセプト) を読み込んで計算しているか.
 		/// </summary>
 		public bool IS_ReadPast()
 		{
-			SBLBaseHP rule = this as SBLBaseHP;
-			string[] past = rule == null ? null : rule.ReadPast();
-			return past != null && Array.Exists(past, s => !string.IsNullOrEmpty(s));
+			return HC07.MI_IS_ReadPast(PHALGO_STRUCT()) != 0;
 		}
 		#endregion
 	}
