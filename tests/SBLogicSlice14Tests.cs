@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using SailBoatLib;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>004 SBLogic, rules SBL5000 and up: a rule run by the host example on a receipt.</summary>
+    [Collection("DRS folder")]
+    public class SBLogicSlice14Tests
+    {
+        [Fact]
+        public void SBL14107HP_bills_the_base_points_and_the_newborn_or_infant_surcharge()
+        {
+            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "..", "..", "..", "stubs", "SailBoatLib", "host", "bin", "Debug"));
+            MethodInfo run = Assembly.LoadFrom(Path.Combine(host, "SBLHost.exe")).GetType("SBLHost.RuleHost").GetMethod("Run");
+            Receipt receipt = Receipt.Read(Path.Combine(host, "receipts", "SBL14107HP.txt"));
+
+            run.Invoke(null, new object[] { typeof(SBLogic.halgo9.SBL14107HP).Assembly, "SBL14107HP", receipt, TextWriter.Null });
+
+            // Each line: its master points, then the surcharge - the newborn one from the master's
+            // seq 9 (110, not seq 0's 100), the infant one the rule's default 55 - and its seq.
+            Assert.Equal(new double[] { 52, 52 }, receipt.Log.Where(w => w.What == "MI_SBL_SANTEI").Select(w => w.Value));
+            string[] kasan = receipt.Log.Where(w => w.What == "MI_KASAN_AND_SETLOC").Select(w => w.Text).ToArray();
+            Assert.Equal(2, kasan.Length);
+            Assert.EndsWith(", 255, 86, 110, 0)", kasan[0]);
+            Assert.EndsWith(", 255, 86, 55, 0)", kasan[1]);
+            Assert.Equal(new[] { "field 47 = 9", "field 47 = 3" }, receipt.Log.Where(w => w.What == "FI_SET_NUM_HOKEN").Select(w => w.Text));
+        }
+    }
+}
