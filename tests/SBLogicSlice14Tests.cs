@@ -1,8 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using SailBoatLib;
+using SBLHost;
 using Xunit;
 
 namespace Tests
@@ -14,12 +14,8 @@ namespace Tests
         [Fact]
         public void SBL14107HP_bills_the_base_points_and_the_newborn_or_infant_surcharge()
         {
-            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "..", "..", "..", "stubs", "SailBoatLib", "host", "bin", "Debug"));
-            MethodInfo run = Assembly.LoadFrom(Path.Combine(host, "SBLHost.exe")).GetType("SBLHost.RuleHost").GetMethod("Run");
-            Receipt receipt = Receipt.Read(Path.Combine(host, "receipts", "SBL14107HP.txt"));
-
-            run.Invoke(null, new object[] { typeof(SBLogic.halgo9.SBL14107HP).Assembly, "SBL14107HP", receipt, TextWriter.Null });
+            Receipt receipt = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL14107HP.txt"));
+            RuleHost.Run(typeof(SBLogic.halgo9.SBL14107HP).Assembly, "SBL14107HP", receipt, TextWriter.Null);
 
             // Each line: its master points, then the surcharge - the newborn one from the master's
             // seq 9 (110, not seq 0's 100), the infant one the rule's default 55 - and its seq.
