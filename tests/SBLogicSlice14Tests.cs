@@ -26,5 +26,19 @@ namespace Tests
             Assert.EndsWith(", 255, 86, 55, 0)", kasan[1]);
             Assert.Equal(new[] { "field 47 = 9", "field 47 = 3" }, receipt.Log.Where(w => w.What == "FI_SET_NUM_HOKEN").Select(w => w.Text));
         }
+
+        [Fact]
+        public void SBL14935HP_takes_the_guidance_price_from_the_DRS_tables_and_deducts_its_share()
+        {
+            // KenshinYen reads the insurer of patient 3001's insurance 1 from hokname.dbf and that
+            // insurer's kind-4 price for the visit date (7000, not last year's 6500 nor kind 1's
+            // 9000) from dpcten.dbf; the 30 % rate line leaves 2100 to deduct from the total.
+            Receipt receipt = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL14935HP.txt"));
+            RuleHost.Run(typeof(SBLogic.SBL14935HP).Assembly, "SBL14935HP", receipt, TextWriter.Null);
+
+            Written total = Assert.Single(receipt.Log, w => w.What == "MI_MAKE_TOTAL");
+            Assert.EndsWith(", 255, 30132, 1, -2100)", total.Text);
+            Assert.False(receipt.IsValid(0));
+        }
     }
 }

@@ -91,11 +91,12 @@ namespace SBLogic
 		}
 
 		/// <summary>
-		/// Releases the COM object; no call on this wrapper may follow Dispose.
+		/// Releases the COM object (a managed stand-in of the control has none); no call on this wrapper
+		/// may follow Dispose.
 		/// </summary>
 		public void Dispose()
 		{
-			Marshal.ReleaseComObject(pantb);
+			if (Marshal.IsComObject(pantb)) Marshal.ReleaseComObject(pantb);
 		}
 
 		/// <summary>

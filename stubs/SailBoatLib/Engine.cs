@@ -303,7 +303,7 @@ namespace SailBoatLib
 		public int FI_HOKEN_HOUBETSU_IsShinJibai(int ph, int rec) { return 0; }
 		public int FI_HOKEN_HOUBETSU_IsShougaiFukushi(int ph, int rec) { return 0; }
 		public int FI_HOKEN_HOUBETSU_IsShuhoken(int ph, int rec) { return 0; }
-		public int FI_HOKEN_HOUBETSU_getHobetuNo(int ph, int rec) { return 0; }
+		public int FI_HOKEN_HOUBETSU_getHobetuNo(int ph, int rec) { return (int)r.GetNumber(rec, "houbetsu"); }
 		public int FI_HiTeikeiKouSeisinByouYaku_Kasan(int ph, int rec, int rec3, int logic, int p5) { return 0; }
 		public int FI_KASAN_JIKASEIZAI_ETC(int ph, int rec, byte ho_flag, int loc, byte id3, int ncode, int ten, int orgno, int flag, string str, byte id3_2, int ncode_2, int ten_2) { return 0; }
 		public int FI_RIN_SHOU_KENSHUU_KASAN(int ph, int rec, int rec3, int logic, int p5) { return 0; }

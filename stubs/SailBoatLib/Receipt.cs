@@ -56,7 +56,10 @@ namespace SailBoatLib
 		/// <summary>Search option: invalid lines count too (the rules' R_MUKOU_MUSHI_REC).</summary>
 		public const int R_MUKOU_MUSHI_REC = 256;
 
-		/// <summary>Field number, name and type of a line field, as FI_GET_NUM_HOKEN hands it back.</summary>
+		/// <summary>
+		/// Field number, name and type of a line field, as FI_GET_NUM_HOKEN hands it back; houbetsu
+		/// (100) is the 法別番号 of the line's insurance, which FI_HOKEN_HOUBETSU_getHobetuNo answers.
+		/// </summary>
 		private const string LineFieldTable =
 			"0:person_no:uint 1:comeh_no:uint 2:year:byte 3:month:byte 4:day:byte 5:time:byte 7:nyuin_year:byte " +
 			"8:nyuin_month:byte 9:newin_day:byte 10:age_year:byte 11:age_day:int 12:id_1:byte 13:id_2:int 14:id_3:byte " +
@@ -68,7 +71,8 @@ namespace SailBoatLib
 			"46:zangen_g_no:byte 47:seq:byte 48:id_futankin:double 50:id_fwork:int 51:id_shu_shinryouka:int " +
 			"53:id_yakuzaishi_code:int 54:ku_dencd:uint 55:pKeisanKetsukaComment:string 56:ku_zoro:byte 57:org_id_4:byte " +
 			"58:id_ittupoudays:int 62:id_6_c_str:string 63:id_10_org:byte 64:id_11_org:double 65:id_10_seikyu:byte " +
-			"70:id_shouhizei_gaku:double 71:ho_koufurei:byte 72:ho_00hoken_name:string 73:ho_hokenja_name:string";
+			"70:id_shouhizei_gaku:double 71:ho_koufurei:byte 72:ho_00hoken_name:string 73:ho_hokenja_name:string " +
+			"100:houbetsu:int";
 
 		/// <summary>Patient fields, as FI_GET_NUM_PERSON hands them back.</summary>
 		private const string PersonFieldTable =
