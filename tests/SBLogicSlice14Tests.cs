@@ -28,16 +28,18 @@ namespace Tests
         }
 
         [Fact]
-        public void SBL14935HP_takes_the_guidance_price_from_the_DRS_tables_and_deducts_its_share()
+        public void SBL14929HP_takes_the_checkup_prices_from_the_DRS_tables_and_deducts_them()
         {
-            // KenshinYen reads the insurer of patient 3001's insurance 1 from hokname.dbf and that
-            // insurer's kind-4 price for the visit date (7000, not last year's 6500 nor kind 1's
-            // 9000) from dpcten.dbf; the 30 % rate line leaves 2100 to deduct from the total.
-            Receipt receipt = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL14935HP.txt"));
-            RuleHost.Run(typeof(SBLogic.SBL14935HP).Assembly, "SBL14935HP", receipt, TextWriter.Null);
+            // KenshinYen reads the insurer of patient 101's insurance 1 from hokname.dbf (06130011)
+            // and its prices from dpcten.dbf: kind 0 (8000) for the checkup total, kind 2 (1500) for
+            // the line with that row's code 10/12345.
+            Receipt receipt = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL14929HP.txt"));
+            RuleHost.Run(typeof(SBLogic.SBL14929HP).Assembly, "SBL14929HP", receipt, TextWriter.Null);
 
-            Written total = Assert.Single(receipt.Log, w => w.What == "MI_MAKE_TOTAL");
-            Assert.EndsWith(", 255, 30132, 1, -2100)", total.Text);
+            string[] totals = receipt.Log.Where(w => w.What == "MI_MAKE_TOTAL").Select(w => w.Text).ToArray();
+            Assert.Equal(2, totals.Length);
+            Assert.EndsWith(", 255, 30130, 1, -8000)", totals[0]);
+            Assert.EndsWith(", 255, 30131, 1, -1500)", totals[1]);
             Assert.False(receipt.IsValid(0));
         }
     }

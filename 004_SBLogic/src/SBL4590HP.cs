@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using SailBoatLib;
-using KouseishinChoukiChecker;
 
 namespace SBLogic
 {
@@ -175,7 +174,7 @@ namespace SBLogic
 
             // The hospitalization reduction runs after the unit fees are taken off, so it works on
             // the reduced total.
-            SBL_NYUIN_GENGAKU(Rec: rec, Ten: ref Nyuin, oyado: HokenDefined.TRUE);
+            SBL_NYUIN_GENGAKU(Rec: rec, Ten: ref Nyuin, oyado: HokenDefined.TRUE, renewFlagOn: HokenDefined.TRUE);
 
             //2012年度 再入院の場合の入院減額を計算後の診療報酬を比較するように変更
             HOKEN_IF(HokenDefined.GS.SBL_NYUIN_GAIHAKU == 1 && Nyuin != Ten);
