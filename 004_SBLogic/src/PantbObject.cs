@@ -91,7 +91,8 @@ namespace SBLogic
 		}
 
 		/// <summary>
-		/// Releases the COM object; no call on this wrapper may follow Dispose.
+		/// Releases the COM object (a managed stand-in of the control has none); no call on this wrapper
+		/// may follow Dispose.
 		/// </summary>
 		public void Dispose()
 		{

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SailBoatLib;
-using KouseishinChoukiChecker;
 
 using SBLBase;
 using SBLogic;
@@ -22,7 +21,7 @@ namespace SBLogic
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.AutomationProxy(false)]
-	public class SBL18300HP_JALTAZO202210 : SBLBaseHP_JALTAZO202210, ISBLogicHP
+	public partial class SBL18300HP_JALTAZO202210 : SBLBaseHP_JALTAZO202210, ISBLogicHP
 	{
 		/// <summary>
 		/// Each entry is parsed by ParseMyLogic into the array returned from GetLogicsHP; the empty
@@ -159,7 +158,7 @@ namespace SBLogic
 				// equals 1.
 				HOKEN_IF(hoken[rec].HOKEN_GAI() == 0
 					&& (HO_FLAG() ? ((SailBoatLib.ISBLFunction)SBLBase.HokenDefined.SBLF).MI_SBL_GET_RONRI_KEKKA(PHALGO_STRUCT(), rec, logic) : 0) == 0
-					&& GET_NUM_hoken_mode(0) == 1);
+					&& (byte)GET_NUM_hoken_mode(0) == 1);
 				string argmsg = null;
 				SET_NUM(ref argmsg, HokenDefined.halgo20_tmpstr4b);
 				OUT_WARNINGMSG(argmsg);

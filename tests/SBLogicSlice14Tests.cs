@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using System.Linq;
+using SailBoatLib;
+using SBLHost;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>004 SBLogic, rules SBL5000 and up: a rule run by the host example on a receipt.</summary>
+    [Collection("DRS folder")]
+    public class SBLogicSlice14Tests
+    {
+        [Fact]
+        public void SBL14107HP_bills_the_base_points_and_the_newborn_or_infant_surcharge()
+        {
+            Receipt receipt = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL14107HP.txt"));
+            RuleHost.Run(typeof(SBLogic.halgo9.SBL14107HP).Assembly, "SBL14107HP", receipt, TextWriter.Null);
+
+            // Each line: its master points, then the surcharge - the newborn one from the master's
+            // seq 9 (110, not seq 0's 100), the infant one the rule's default 55 - and its seq.
+            Assert.Equal(new double[] { 52, 52 }, receipt.Log.Where(w => w.What == "MI_SBL_SANTEI").Select(w => w.Value));
+            string[] kasan = receipt.Log.Where(w => w.What == "MI_KASAN_AND_SETLOC").Select(w => w.Text).ToArray();
+            Assert.Equal(2, kasan.Length);
+            Assert.EndsWith(", 255, 86, 110, 0)", kasan[0]);
+            Assert.EndsWith(", 255, 86, 55, 0)", kasan[1]);
+            Assert.Equal(new[] { "field 47 = 9", "field 47 = 3" }, receipt.Log.Where(w => w.What == "FI_SET_NUM_HOKEN").Select(w => w.Text));
+        }
+
+        [Fact]
+        public void SBL14929HP_takes_the_checkup_prices_from_the_DRS_tables_and_deducts_them()
+        {
+            // KenshinYen reads the insurer of patient 101's insurance 1 from hokname.dbf (06130011)
+            // and its prices from dpcten.dbf: kind 0 (8000) for the checkup total, kind 2 (1500) for
+            // the line with that row's code 10/12345.
+            Receipt receipt = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL14929HP.txt"));
+            RuleHost.Run(typeof(SBLogic.SBL14929HP).Assembly, "SBL14929HP", receipt, TextWriter.Null);
+
+            string[] totals = receipt.Log.Where(w => w.What == "MI_MAKE_TOTAL").Select(w => w.Text).ToArray();
+            Assert.Equal(2, totals.Length);
+            Assert.EndsWith(", 255, 30130, 1, -8000)", totals[0]);
+            Assert.EndsWith(", 255, 30131, 1, -1500)", totals[1]);
+            Assert.False(receipt.IsValid(0));
+        }
+    }
+}
