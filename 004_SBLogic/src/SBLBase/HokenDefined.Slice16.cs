@@ -189,23 +189,5 @@ namespace SBLBase
 		}
 		#endregion
 
-		// TEMP 14/15: remove when merged (s1415 の HokenDefined.Slice14.cs に同じもの)
-		#region TEMP 14/15
-		/// <summary>
-		/// 四捨五入（decimal の値）
-		/// </summary>
-		public int R4SHA5NYU(decimal num)
-		{
-			return (int)Math.Round(num, MidpointRounding.AwayFromZero);
-		}
-
-		/// <summary>
-		/// 四捨五入（整数の値はそのまま）. 整数を渡す呼び出しが double と decimal の間で迷わないように.
-		/// </summary>
-		public int R4SHA5NYU(long num)
-		{
-			return (int)num;
-		}
-		#endregion
 	}
 }

@@ -64,8 +64,7 @@ namespace SBLBase
 		}
 		#endregion
 
-		// TEMP shared: remove when merged
-		#region TEMP shared
+		#region 呼び出しの形 (Shared の他の形)
 		/// <summary>
 		/// 区分名: ID3 を int で渡す形.
 		/// </summary>
@@ -83,16 +82,5 @@ namespace SBLBase
 		}
 		#endregion
 
-		// TEMP 14/15: remove when merged (s1415 の HokenMacroCall.Slice14.cs に同じもの)
-		#region TEMP 14/15
-		/// <summary>
-		/// 電算コードの文字列を数値にする (getStrDencd の逆). 数字でなければ 0.
-		/// </summary>
-		public int getIntDencd(string dencd)
-		{
-			int ret;
-			return int.TryParse(dencd, out ret) ? ret : 0;
-		}
-		#endregion
 	}
 }
