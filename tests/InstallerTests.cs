@@ -86,6 +86,72 @@ namespace Tests
         }
 
         [Fact]
+        public void FailedRun_StopsThroughRecoveryWithItsMessageAndAReadOnlyLog()
+        {
+            // Run as a user runs it: Installer.exe from the CD's tool folder, its buttons and
+            // dialogs worked with xdotool. The CD lacks its Files folder, so the copy fails
+            // after gblnRecovery is set, and Recovery ends the program.
+            string root = NewRun(out string drs, out string cd, new Dictionary<string, string> { { "EXIST_DRS_DRIVE", "1" } });
+            string tool = Path.Combine(cd, "tool");
+            foreach (string f in new[] { "Installer.exe", "Installer.exe.config", "libKERNEL32.so", "cmd.exe" })
+                File.Copy(Path.Combine(BinDir, f), Path.Combine(tool, f));
+            File.Copy(mdlCom.gstrInstallerIniPath, Path.Combine(tool, "Installer.xml"));
+            Directory.Delete(Path.Combine(cd, "Files"), true);
+            string log = "/Installer.log";
+            if (File.Exists(log)) { File.SetAttributes(log, FileAttributes.Normal); File.Delete(log); }
+
+            var psi = new System.Diagnostics.ProcessStartInfo("mono", Path.Combine(tool, "Installer.exe")) { UseShellExecute = false };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var p = System.Diagnostics.Process.Start(psi))
+            {
+                string main = WaitForWindow("^Installer$", 30);
+                Xdotool("mousemove --window " + main + " 408 375 click 1");           // 更新開始
+                WaitForWindow("C:.DRS", 30);                                          // the DRS folder InputBox
+                Xdotool("type --delay 20 " + drs);
+                Xdotool("mousemove --window " + WaitForWindow("^OK$", 10) + " 5 5 click 1");
+                int answered = 0;
+                for (int i = 0; i < 60 && !p.WaitForExit(1000); i++)
+                {
+                    string ok = Xdotool("search --onlyvisible --name ^OK$").Split('\n').LastOrDefault(l => l != "");
+                    if (ok != null) { Xdotool("mousemove --window " + ok + " 5 5 click 1"); answered++; }
+                }
+                if (!p.HasExited) p.Kill();
+                Assert.True(p.HasExited && answered == 2, "answered " + answered);   // the copy error, then Recovery's message
+            }
+
+            Assert.True((File.GetAttributes(log) & FileAttributes.ReadOnly) != 0);
+            string text = File.ReadAllText(log, Sjis);
+            Assert.Contains("clsSystemIO.CopyDirectory()", text);
+            Assert.DoesNotContain("[E N D]", text);
+            Assert.False(File.Exists(Path.Combine(drs, "Installer20261201.log")));
+            File.SetAttributes(log, FileAttributes.Normal);
+            File.Delete(log);
+            Directory.Delete(root, true);
+        }
+
+        static string Xdotool(string args)
+        {
+            var psi = new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var p = System.Diagnostics.Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+
+        static string WaitForWindow(string name, int seconds)
+        {
+            for (int i = 0; i < seconds * 2; i++)
+            {
+                string id = Xdotool("search --onlyvisible --name " + name).Split('\n').FirstOrDefault(l => l != "");
+                if (id != null) { System.Threading.Thread.Sleep(500); return id; }
+                System.Threading.Thread.Sleep(500);
+            }
+            throw new TimeoutException("no window " + name);
+        }
+
+        [Fact]
         public void IniEdits_EachActionChangesTheIniAndKeepsItsShiftJisText()
         {
             string root = NewRun(out string drs, out string cd, null);
