@@ -129,6 +129,37 @@ namespace Tests
             Directory.Delete(root, true);
         }
 
+        [Fact]
+        public void ServerUpdate_OldGenerationIsBackedUpAndCopiedByTheCdBatch()
+        {
+            string root = NewRun(out string drs, out string cd, null);
+            mdlCom.gstrBackupDir = drs + "_bak";
+
+            mdlCom.clsUpdateServer.M16CreateOldDbf("kusuri");
+
+            Assert.True(File.Exists(Path.Combine(drs, "dbf", "backup20261201", "0_更新前", "KUTABA.NDX")));
+            Assert.True(File.Exists(Path.Combine(drs + "_bak", "dbf", "backup20261201", "0_更新前", "KUSURI.DBF")));
+            // dbcpy_kusuri.bat from the CD, "?" replaced by the next generation, run through cmd.
+            Assert.Equal(File.ReadAllBytes(Path.Combine(drs, "dbf", "KUSURI.DBF")), File.ReadAllBytes(Path.Combine(drs, "dbf", "KUSURI1.DBF")));
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void MenuUpdate_ShortcutsPointAtTheDrsFolder()
+        {
+            string root = NewRun(out string drs, out string cd, null);
+            string menu = Path.Combine(root, "menu");
+            Directory.CreateDirectory(menu);
+            File.Copy(Path.Combine(cd, "Menu", "月末計算.lnk"), Path.Combine(menu, "月末計算.lnk"));
+
+            mdlCom.clsSystemIO.ChangeLinkFileTargetPath(menu);
+
+            var link = (IWshRuntimeLibrary.WshShortcut)new IWshRuntimeLibrary.WshShellClass().CreateShortcut(Path.Combine(menu, "月末計算.lnk"));
+            Assert.Equal(drs + "\\win3\\getumatu.exe", link.TargetPath);
+            Assert.Equal(drs + "\\win3", link.WorkingDirectory);
+            Directory.Delete(root, true);
+        }
+
         static string Xdotool(string args)
         {
             var psi = new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true };
