@@ -17,13 +17,14 @@ namespace SBLBase
 
 	/// <summary>
 	/// 検索期間 (period_unit) を表の種類で呼ぶ名前.
-	/// T2_tenki は月単位 (2, 端 80 / 96・208 と組む), 表14 の傷病名・医療情報はレセプト単位 (8).
+	/// T2_tenki は月単位 (2: 始まりの端 80 と組むのは期間 2 だけ). 表14 の傷病名・医療情報は端を
+	/// 使わない検索と算定で、その形の検索・算定がともに使う 5.
 	/// </summary>
 	public enum TABLEcode
 	{
 		T2_tenki = 2,
-		T14_1_shoubyoumei = 8,
-		T14_2_iryoujouhou_H = 8,
+		T14_1_shoubyoumei = 5,
+		T14_2_iryoujouhou_H = 5,
 	}
 
 	/// <summary>
@@ -55,20 +56,22 @@ namespace SBLBase
 		public static readonly int D_ZERO = 0;
 
 		/// <summary>
-		/// 検索期間: ID_TENSU はそのレコードの範囲 (6), ID_BYOUMEI は月単位 (2, 端 80 / 192).
+		/// 検索期間: ID_TENSU は端を使わない過去の検索 (5: 数字修飾を探して期間内かを見る同じ形を
+		/// SBLBaseHP_JALTAZO202406 は 5 で書く), ID_BYOUMEI は月単位 (2: 始まりの端 80 と組むのは
+		/// 期間 2 だけ).
 		/// </summary>
-		public static readonly int ID_TENSU = 6;
+		public static readonly int ID_TENSU = 5;
 		public static readonly int ID_BYOUMEI = 2;
 		/// <summary>
 		/// 施設基準 (6xxx) を探す時の期間: 同一処方内 (5).
 		/// </summary>
 		public static readonly int LC_RECEIPTS_RANK_KASAN = 5;
 		/// <summary>
-		/// SBL_SANTEI_CK の期間 4 (レコード単位) に付けた名前.
+		/// SBL_SANTEI_CK の期間 4 (端がすべて 0 の算定の 195 件中の形) に付けた名前.
 		/// </summary>
 		public static readonly int SBL_SANTEI_ANSHIN = 4;
 		/// <summary>
-		/// SBL_SANTEI_CK の回数: 1 回として数える.
+		/// SBL_SANTEI_CK の回数: 1 回として数える (回数の引数は 326 件が 1, "1/*KANO*/" とも書く).
 		/// </summary>
 		public static readonly int HO_KAUNT = 1;
 		public static readonly int R_YUKOU_HI_ARI_SHOFIN = 1;
