@@ -125,3 +125,40 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    /// <summary>The month-end screen as Program.Main opens it, on the sample DRS folder.</summary>
+    [Collection("DRS folder")]
+    public class GetuGamenStartTests
+    {
+        readonly DrsFolder drs;
+        public GetuGamenStartTests(DrsFolder drs) { this.drs = drs; }
+
+        [Fact]
+        public void GetuMain_opens_on_this_months_claim_with_its_tabs_and_keeps_its_place_on_close()
+        {
+            var main = new GetuGamen.Forms.GetuMain(new string[0]);
+            main.Show();
+            System.Windows.Forms.Application.DoEvents();
+
+            var tabs = (System.Windows.Forms.TabControl)main.Controls.Find("tabMain", true)[0];
+            Assert.Equal(new[] { "レセ電", "返戻ファイル読み込み", "紙レセプト", "診療報酬請求書", "患者請求書" },
+                tabs.TabPages.Cast<System.Windows.Forms.TabPage>().Select(p => p.Text));
+            // Up to the 10th the treatment month is the previous one; the claim month follows it.
+            DateTime now = DateTime.Now;
+            var shinryo = new DRSTsuki(now.Year, now.Month);
+            if (now.Day <= 10) shinryo = shinryo.PrevMonth();
+            var list = main.Controls.Find("ucFDMO", true)[0];
+            Assert.Equal(shinryo.NextMonth().Year.ToString(), list.Controls.Find("tbYear", true)[0].Text);
+            Assert.Equal(shinryo.NextMonth().Month.ToString(), list.Controls.Find("tbMonth", true)[0].Text);
+            // The paper list starts with its claim kinds.
+            var rows = ((System.Windows.Forms.DataGridView)list.Controls.Find("dgvInput", true)[0]).Rows;
+            Assert.Equal("国保・後期高齢", rows[0].Cells[1].Value);
+
+            main.Close();
+            Assert.Contains("WindowPos=" + main.Location.X + " " + main.Location.Y,
+                File.ReadAllText(Path.Combine(drs.Root, "win3", "position.ini")));
+        }
+    }
+}
