@@ -116,7 +116,7 @@ namespace Tests
                     if (ok != null) { Xdotool("mousemove --window " + ok + " 5 5 click 1"); answered++; }
                 }
                 if (!p.HasExited) p.Kill();
-                Assert.True(p.HasExited && answered == 2, "answered " + answered);   // the copy error, then Recovery's message
+                Assert.True(p.HasExited && answered >= 2, "answered " + answered);   // the copy error, then Recovery's message (a closing box may be clicked twice)
             }
 
             Assert.True((File.GetAttributes(log) & FileAttributes.ReadOnly) != 0);
