@@ -110,8 +110,10 @@ namespace GetuGamen
 
 		public void Dispose()
 		{
-			// Releases the COM reference once; calling any delete method afterwards fails.
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(delrec);
+			// Releases the COM reference once; calling any delete method afterwards fails. Under Mono
+			// the class is a managed stand-in, which is not a COM object and has nothing to release.
+			if (System.Runtime.InteropServices.Marshal.IsComObject(delrec))
+				System.Runtime.InteropServices.Marshal.ReleaseComObject(delrec);
 		}
 
 		#endregion
