@@ -2,7 +2,7 @@
 // loads with Assembly.Load("RecDn2kh") and calls by reflection (RecDnNetWrapper, GetuMain).
 // Only the members called there. Work is done in the current (DRS) folder:
 //  - settings ("MDB") are key=value lines in recdn2kh.txt;
-//  - claim files are written from the calculated claims in khhd*.dbf (PIDNUM, PAPERID, SIMONTH,
+//  - claim files are written from the calculated claims in khhd*.dbf (KANJA, PAPERID, SIMONTH,
 //    SEMONTH, KIKAN), one RE line per claim, for the claim month and payer kind asked for;
 //  - returned-claim (返戻) files are imported into henrei.txt, read back as a DataTable.
 using System;
@@ -97,7 +97,9 @@ namespace RECDN2KH
         private List<Dictionary<string, string>> SelectClaims(int seikyuYear, int seikyuMonth, int kokuhoShaho, RecdnOutTarget[] targets)
         {
             List<Dictionary<string, string>> ret = new List<Dictionary<string, string>>();
-            foreach (string file in Directory.GetFiles(".", "*"))
+            // The khhd tables lie where the DRS file table (file.tbl) puts khhd.dbf.
+            string dir = Path.GetDirectoryName(pantb32.CPantbCtrl.FindFile("khhd.dbf"));
+            foreach (string file in Directory.GetFiles(dir == "" ? "." : dir, "*"))
             {
                 string name = Path.GetFileName(file).ToLower();
                 if (!name.StartsWith("khhd") || !name.EndsWith(".dbf")) continue;
@@ -106,7 +108,7 @@ namespace RECDN2KH
                     if (Int(row, "SEMONTH") != KhhdMonth(seikyuYear, seikyuMonth)) continue;
                     if (kokuhoShaho != 0 && Int(row, "KIKAN") != kokuhoShaho) continue;
                     if (targets != null && !Array.Exists(targets, t =>
-                        (t.Pidnum == 0 || t.Pidnum == Int(row, "PIDNUM"))
+                        (t.Pidnum == 0 || t.Pidnum == Int(row, "KANJA"))
                         && (t.PaperId == 0 || t.PaperId == Int(row, "PAPERID"))
                         && (t.Year == 0 || KhhdMonth(t.Year, t.Month) == Int(row, "SIMONTH"))))
                         continue;
@@ -125,7 +127,7 @@ namespace RECDN2KH
                 sw.WriteLine("IR,{0},{1:D4}{2:D2},{3}", kokuhoShaho, seikyuYear, seikyuMonth, isDPC ? 1 : 0);
                 foreach (Dictionary<string, string> row in claims)
                 {
-                    sw.WriteLine("RE,{0},{1},{2}", Int(row, "PIDNUM"), Int(row, "PAPERID"), Int(row, "SIMONTH"));
+                    sw.WriteLine("RE,{0},{1},{2}", Int(row, "KANJA"), Int(row, "PAPERID"), Int(row, "SIMONTH"));
                 }
                 sw.WriteLine("GO,{0}", claims.Count);
             }
@@ -167,7 +169,7 @@ namespace RECDN2KH
             {
                 sw.WriteLine("<kenshin month=\"{0:D4}{1:D2}\">", seikyuYear, seikyuMonth);
                 foreach (Dictionary<string, string> row in claims)
-                    sw.WriteLine("  <person pidnum=\"{0}\"/>", Int(row, "PIDNUM"));
+                    sw.WriteLine("  <person pidnum=\"{0}\"/>", Int(row, "KANJA"));
                 sw.WriteLine("</kenshin>");
             }
             kensuu = claims.Count;
@@ -320,7 +322,7 @@ namespace RECDN2KH
             using (StreamWriter sw = new StreamWriter(file, false, Encoding.Default))
             {
                 foreach (Dictionary<string, string> row in claims)
-                    sw.WriteLine("{0}\t{1}\t{2}", Int(row, "PIDNUM"), Int(row, "PAPERID"), Int(row, "SIMONTH"));
+                    sw.WriteLine("{0}\t{1}\t{2}", Int(row, "KANJA"), Int(row, "PAPERID"), Int(row, "SIMONTH"));
             }
             kensuu = claims.Count;
             return kensuu;

@@ -5,7 +5,7 @@
 // paper, SE_SYUBETU 0x0A00, SE_FROM/SE_TO the month, SE_SEI9BI the claim month, SE_ORGSEI9 the
 // insurer handle, SE_TIME, points, SE_DATA2 byte 35 the claim kind and byte 61 the paper) and, with
 // /Z3 (electronic claim), in khhd.dbf (KANJA, PAPERID, SIMONTH, SEMONTH, BATCH_NO for /Z4
-// difference claims, HOHDL), replacing the rows of an earlier run. The points are the visits times
+// difference claims, KIKAN the payer, HOHDL), replacing the rows of an earlier run. The points are the visits times
 // the revisit fee (75). The receipts are listed in the output file (/P<file>, else gout.txt, as
 // there is no printer here). Options read: /Z3, /Z4, /Fu (copies: list only), /K (already
 // calculated receipts are kept), /Z15 (count check: lists the month's receipts against seisan.dbf,
@@ -98,7 +98,7 @@ namespace DrsPrograms
                             && Drs.Num(t, rec, "PAPERID") == c.PaperId && Drs.Num(t, rec, "SIMONTH") == simonth);
                         khhdRows.Add(new Dictionary<string, object> {
                             { "KANJA", r.Pidnum }, { "PAPERID", r.PaperId }, { "SIMONTH", simonth }, { "SEMONTH", semonth },
-                            { "BATCH_NO", sabun ? "0001" : "" }, { "KIKAN", 0 }, { "HOHDL", r.HoHdl }, { "KO1HDL", 0 }, { "KO2HDL", 0 } });
+                            { "BATCH_NO", sabun ? "0001" : "" }, { "KIKAN", Kikan(r.PaperId) }, { "HOHDL", r.HoHdl }, { "KO1HDL", 0 }, { "KO2HDL", 0 } });
                     }
                 }
                 Drs.Append("seisan.dbf", seisanRows, "seisan.ndx", "se_to.ndx", "sei9bi.ndx");
@@ -115,6 +115,19 @@ namespace DrsPrograms
                 File.WriteAllLines("getu832.err", errors.ToArray(), Encoding.Default);
             }
             return 0;
+        }
+
+        /// <summary>
+        /// khhd's KIKAN, the payer of the paper: 2 国保連合会, 1 支払基金, 3 労災 (the papers of each as
+        /// the screen sorts them, Funcs.GetPaperIdList); 0 for others.
+        /// </summary>
+        static int Kikan(int paperId)
+        {
+            int[] kokuho = { 1, 2, 7, 8, 17, 18, 23, 24, 25, 26, 37, 38, 39, 40, 41, 42, 43, 44, 47, 48, 49, 50, 51, 52 };
+            int[] shaho = { 3, 4, 5, 6, 9, 10, 15, 16, 19, 20, 21, 22, 53, 54 };
+            if (Array.IndexOf(kokuho, paperId) >= 0) return 2;
+            if (Array.IndexOf(shaho, paperId) >= 0) return 1;
+            return 31 <= paperId && paperId <= 34 ? 3 : 0;
         }
 
         /// <summary>khhd's month: 40000 + Heisei year * 100 + month (months since 1985-01 in).</summary>
