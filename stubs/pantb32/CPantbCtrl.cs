@@ -205,6 +205,14 @@ namespace pantb32
             return 0;
         }
 
+        /// <summary>Marks the current record deleted ('*'); -1 when there is none.</summary>
+        public short DeleteObject()
+        {
+            if (table == null || current >= batch.Count) return -1;
+            table.Delete(new int[] { batch[current] });
+            return 0;
+        }
+
         /// <summary>Removes every record of the open table (dBase ZAP); -1 when none is open.</summary>
         public short Zap()
         {

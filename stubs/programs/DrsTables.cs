@@ -63,6 +63,7 @@ namespace DrsPrograms
         public int HoHdl;
         public string HoNo = "";
         public int Visits;
+        public List<int> Days = new List<int>();
     }
 
     static class Drs
@@ -113,6 +114,7 @@ namespace DrsPrograms
                 Receipt r;
                 if (!byPid.TryGetValue(pid, out r)) byPid[pid] = r = new Receipt { Pidnum = pid };
                 r.Visits++;
+                r.Days.Add((int)(Num(comeh, rec, "CVISIT") & 0xff) >> 3);
             }
             DbfTable person = Open("person.dbf");
             foreach (byte[] rec in person.Records)
@@ -160,11 +162,13 @@ namespace DrsPrograms
 
         /// <summary>
         /// Appends records (field name to value: a number for I, X and N fields, bytes for X, text for C) to
-        /// the table and rebuilds the named indexes from all its live records.
+        /// the table and rebuilds the named indexes from all its live records; nothing when the DRS
+        /// folder has no such table.
         /// </summary>
         public static void Append(string table, List<Dictionary<string, object>> rows, params string[] indexes)
         {
             string path = CPantbCtrl.FindFile(table);
+            if (!File.Exists(path)) return;
             DbfTable t = new DbfTable(path);
             byte[] file = File.ReadAllBytes(path);
             int headerLength = BitConverter.ToUInt16(file, 8);
@@ -291,9 +295,10 @@ namespace DrsPrograms
             }
         }
 
-        /// <summary>Marks deleted ('*') the records that match.</summary>
+        /// <summary>Marks deleted ('*') the records that match (none when the table is missing).</summary>
         public static int Delete(string table, Func<DbfTable, byte[], bool> match)
         {
+            if (!File.Exists(CPantbCtrl.FindFile(table))) return 0;
             DbfTable t = Open(table);
             List<int> recnos = new List<int>();
             for (int i = 0; i < t.Records.Count; i++)

@@ -5,7 +5,8 @@
 // paper, SE_SYUBETU 0x0A00, SE_FROM/SE_TO the month, SE_SEI9BI the claim month, SE_ORGSEI9 the
 // insurer handle, SE_TIME, points, SE_DATA2 byte 35 the claim kind and byte 61 the paper) and, with
 // /Z3 (electronic claim), in khhd.dbf (KANJA, PAPERID, SIMONTH, SEMONTH, BATCH_NO for /Z4
-// difference claims, KIKAN the payer, HOHDL), replacing the rows of an earlier run. The points are the visits times
+// difference claims, KIKAN the payer, HOHDL) and its intermediate file khms.dbf (a row per visit day
+// with its points), replacing the rows of an earlier run. The points are the visits times
 // the revisit fee (75). The receipts are listed in the output file (/P<file>, else gout.txt, as
 // there is no printer here). Options read: /Z3, /Z4, /Fu (copies: list only), /K (already
 // calculated receipts are kept), /Z15 (count check: lists the month's receipts against seisan.dbf,
@@ -74,6 +75,7 @@ namespace DrsPrograms
             {
                 List<Dictionary<string, object>> seisanRows = new List<Dictionary<string, object>>();
                 List<Dictionary<string, object>> khhdRows = new List<Dictionary<string, object>>();
+                List<Dictionary<string, object>> khmsRows = new List<Dictionary<string, object>>();
                 int simonth = KhhdMonth(g.ShinryoIndex), semonth = sei9bi == 0 ? 0 : KhhdMonth(seikyuIndex + 1);
                 uint now = (uint)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
                 foreach (Receipt r in receipts)
@@ -96,6 +98,14 @@ namespace DrsPrograms
                     {
                         Drs.Delete("khhd.dbf", (t, rec) => Drs.Num(t, rec, "KANJA") == c.Pidnum
                             && Drs.Num(t, rec, "PAPERID") == c.PaperId && Drs.Num(t, rec, "SIMONTH") == simonth);
+                        Drs.Delete("khms.dbf", (t, rec) => Drs.Num(t, rec, "KANJA") == c.Pidnum
+                            && Drs.Num(t, rec, "PAPERID") == c.PaperId && Drs.Num(t, rec, "SIMONTH") == simonth);
+                        foreach (int day in r.Days)
+                        {
+                            khmsRows.Add(new Dictionary<string, object> {
+                                { "KANJA", r.Pidnum }, { "PAPERID", r.PaperId }, { "SIMONTH", simonth },
+                                { "KIKAN", Kikan(r.PaperId) }, { "DAY", day }, { "TEN", REVISIT_FEE } });
+                        }
                         khhdRows.Add(new Dictionary<string, object> {
                             { "KANJA", r.Pidnum }, { "PAPERID", r.PaperId }, { "SIMONTH", simonth }, { "SEMONTH", semonth },
                             { "BATCH_NO", sabun ? "0001" : "" }, { "KIKAN", Kikan(r.PaperId) }, { "HOHDL", r.HoHdl }, { "KO1HDL", 0 }, { "KO2HDL", 0 } });
@@ -103,6 +113,7 @@ namespace DrsPrograms
                 }
                 Drs.Append("seisan.dbf", seisanRows, "seisan.ndx", "se_to.ndx", "sei9bi.ndx");
                 if (fdmo) Drs.Append("khhd.dbf", khhdRows, "khhd.ndx");
+                if (fdmo) Drs.Append("khms.dbf", khmsRows, "khms.ndx");
                 list.AppendFormat("{0}件", receipts.Count).AppendLine();
             }
             File.WriteAllText(output, list.ToString(), Encoding.Default);
