@@ -947,7 +947,8 @@ namespace GetuGamen.Forms
             {
                 // Nothing is shown when the text contains no patient numbers. Receipts confirmed
                 // in the dialog are added to the end of the grid without a duplicate check.
-                FormKanjaBatch fkb = new FormKanjaBatch(pidArray, this.keisanTsuki, mode == UCYoushiList.Mode.FDMO);
+                using (FormKanjaBatch fkb = new FormKanjaBatch(pidArray, this.keisanTsuki, mode == UCYoushiList.Mode.FDMO))
+                {
                 if (fkb.ShowDialog() != DialogResult.OK)
                 {
                     return;
@@ -957,6 +958,7 @@ namespace GetuGamen.Forms
                 {
                     int index = this.dgvKanjaShitei.Rows.Add();
                     SetReceptElementToGrid(dgvKanjaShitei, index, re);
+                }
                 }
             }
         }
@@ -1188,7 +1190,8 @@ namespace GetuGamen.Forms
                 }
             }
 
-            FormSeikyuMonthShitei fsms = new FormSeikyuMonthShitei();
+            using (FormSeikyuMonthShitei fsms = new FormSeikyuMonthShitei())
+            {
             foreach (int i in indexList)
             {
                 int index = fsms.dgvList.Rows.Add();
@@ -1198,7 +1201,7 @@ namespace GetuGamen.Forms
                     fsms.dgvList.Rows[index].Cells["Pidnum"].Value = re.Pidnum;
                     fsms.dgvList.Rows[index].Cells["Pname"].Value = re.Pname;
                     fsms.dgvList.Rows[index].Cells["ShinryoMonth"].Value = re.ShinryoTsuki.StrSeireki;
-                    fsms.dgvList.Rows[index].Cells["PaperName"].Value = PaperNameTable.GetPaperNameTable(re.PaperId, re.ShinryoTsuki).PaperName;
+                    fsms.dgvList.Rows[index].Cells["PaperName"].Value = PaperNameTable.GetPaperNameTable(re.PaperId, re.ShinryoTsuki)?.PaperName;
                     fsms.dgvList.Rows[index].Tag = i;
                 }
             }
@@ -1231,9 +1234,9 @@ namespace GetuGamen.Forms
                     else
                         strSeikyuMonth = seikyuMonth.StrSeireki;
                 }
+                ReceptElement re = GetReceptElement(i);
                 this.dgvKanjaShitei[COL_SHITEI_SEIKYU, i].Value = strSeikyuMonth;
 
-                ReceptElement re = GetReceptElement(i);
                 if (re != null)
                 {
                     //指定情報をGrid列に反映し、再描画する
@@ -1277,6 +1280,7 @@ namespace GetuGamen.Forms
                     }
                 }
 
+            }
             }
         }
 
@@ -1431,7 +1435,8 @@ namespace GetuGamen.Forms
 
         private void tsBatchInput_Click(object sender, EventArgs e)
         {
-            FormKanjaBatch fkb = new FormKanjaBatch(new int[0], this.keisanTsuki, mode == UCYoushiList.Mode.FDMO);
+            using (FormKanjaBatch fkb = new FormKanjaBatch(new int[0], this.keisanTsuki, mode == UCYoushiList.Mode.FDMO))
+            {
             if (fkb.ShowDialog() != DialogResult.OK)
             {
                 return;
@@ -1441,6 +1446,7 @@ namespace GetuGamen.Forms
             {
                 int index = this.dgvKanjaShitei.Rows.Add();
                 SetReceptElementToGrid(dgvKanjaShitei, index, re);
+            }
             }
         }
 

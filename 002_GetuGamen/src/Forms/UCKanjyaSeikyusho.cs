@@ -464,9 +464,11 @@ namespace GetuGamen.Forms
                 return;
             }
             // Both dates are checked first because the search needs a full start and end date.
-            var searchForm = new FormKanjaSearch(Funcs.make_cvisit(Start.Value), Funcs.make_cvisit(End.Value));
+            using (var searchForm = new FormKanjaSearch(Funcs.make_cvisit(Start.Value), Funcs.make_cvisit(End.Value)))
+            {
             if (searchForm.ShowDialog() != DialogResult.OK) return;
             SetPidnumList(searchForm.KanjaList);
+            }
         }
 
         private void cbShinryoMeisai_CheckedChanged(object sender, EventArgs e)
