@@ -1,9 +1,11 @@
 // Stand-in for HoumonShinryoLib, the library that writes the 様式14 visit-care record sheet
 // (訪問診療に係る記録書) and keeps the address printed on it. Only the members GetuGamen calls:
 // Main.UseExcel, PrinterName, OutputHoumonShinryoKirokusho(WithDate) and IMain.ShowRegistAddress.
-// The sheet is written as a CSV file in the current (DRS) folder; the address is kept in
-// houmon14.txt there.
+// The sheet is written as a CSV file in the current (DRS) folder, and printed on PrinterName
+// unless UseExcel is set; the address is kept in houmon14.txt there.
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -44,6 +46,19 @@ namespace HoumonShinryoLib
             string file = string.Format("youshiki14_{0}_{1}.csv", pidnum, YYYYMM);
             File.WriteAllText(file, string.Format("{0},{1},{2},{3},{4}\r\n", pidnum, YYYYMM, start, address,
                 UseExcel ? "" : PrinterName), Encoding.Default);
+            if (!UseExcel)
+            {
+                // Printed on the chosen printer (the default one when none is set).
+                string text = string.Format("訪問診療に係る記録書(様式14)\n患者番号 {0}\n診療年月 {1}\n開始 {2}\n{3}", pidnum, YYYYMM, start, address);
+                using (PrintDocument pd = new PrintDocument())
+                using (Font font = new Font(FontFamily.GenericSansSerif, 12))
+                {
+                    if (!string.IsNullOrEmpty(PrinterName)) pd.PrinterSettings.PrinterName = PrinterName;
+                    pd.DocumentName = file;
+                    pd.PrintPage += (s, e) => e.Graphics.DrawString(text, font, Brushes.Black, e.PageBounds.Left + 72, e.PageBounds.Top + 72);
+                    pd.Print();
+                }
+            }
             return 1;
         }
 
