@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GetuGamen;
+using GetuGamen.Forms;
+using KouseishinTazaiTouyoLib.DataClass;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 002's patient, statement and print jobs, run through the screen's own handlers on the sample
+    /// DRS folder (patients 101, 103 社保 kind 1, 102 国保 kind 2; visits in 2026-12). Dialogs that
+    /// the jobs open are answered by a timer, as a user would.
+    /// </summary>
+    [Collection("DRS folder")]
+    public class GetuGamenPatientTests
+    {
+        static readonly DRSTsuki Dec = new DRSTsuki(2026, 12);
+
+        static object Get(object o, string field)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, field);
+        }
+
+        static T Get<T>(object o, string field) { return (T)Get(o, field); }
+
+        static object Call(object o, string method, params object[] args)
+        {
+            MethodInfo m = o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            try { return m.Invoke(o, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
+
+        /// <summary>
+        /// Runs work; each dialog it opens is handed once to answer (posted, so the dialog's own
+        /// message boxes are answered too); message boxes are closed and their texts returned.
+        /// </summary>
+        static List<string> Answering(Action<Form> answer, Action work)
+        {
+            var messages = new List<string>();
+            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (!f.Visible) continue;
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        messages.Add((string)Get(f, "msgbox_text"));
+                        f.Close();
+                    }
+                    else if (seen.Add(f))
+                    {
+                        Form dialog = f;
+                        f.BeginInvoke((Action)(() => answer(dialog)));
+                    }
+                }
+            };
+            timer.Start();
+            try { work(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return messages;
+        }
+
+        static UCKanjaKobetu PatientTab()
+        {
+            var uc = new UCKanjaKobetu();
+            uc.Init(Dec);
+            uc.SetMode(UCYoushiList.Mode.FDMO);
+            return uc;
+        }
+
+        static string[] Row(DataGridView dgv, int r)
+        {
+            return dgv.Rows[r].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray();
+        }
+
+        [Fact]
+        public void Patient_search_finds_the_patients_of_an_insurance_kind_or_insurer_and_asks_for_a_condition()
+        {
+            var f = new FormKanjaSearch((uint)Dec.StartComeh, (uint)Dec.EndComeh);
+            List<string> msgs = Answering(d => { }, () => Click(f, "btnSearch_Click"));
+            Assert.Equal(new[] { "条件を指定してください。" }, msgs);
+            Assert.Empty(f.KanjaList);
+
+            Get<CheckBox>(f, "cbSikibetu").Checked = true;
+            Get<TextBox>(f, "tbSikibetu").Text = "1";
+            Click(f, "btnSearch_Click");
+            Assert.Equal(new[] { 101, 103 }, f.KanjaList.OrderBy(p => p));
+
+            Get<CheckBox>(f, "cbSikibetu").Checked = false;
+            Get<CheckBox>(f, "cbHoban").Checked = true;
+            Get<TextBox>(f, "tbHoban").Text = "138016";
+            Click(f, "btnSearch_Click");
+            Assert.Equal(new[] { 102 }, f.KanjaList);
+        }
+
+        [Fact]
+        public void Conditions_offer_the_insurance_kinds_of_SBFutan_and_keep_only_the_receipts_of_the_chosen_kind()
+        {
+            Assembly getu = typeof(UCKanjaKobetu).Assembly;
+            object none = Activator.CreateInstance(getu.GetType("GetuGamen.Forms.JoukenShitei"), true);
+            var f = (FormJoukenShitei)Activator.CreateInstance(typeof(FormJoukenShitei),
+                BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { Dec.YYYYMM, none }, null);
+            ComboBox kinds = Get<ComboBox>(f, "cbbHokenShikibetsu");
+            Assert.Equal(new[] { "1:社保", "2:国保", "3:後期高齢", "31:労災" }, kinds.Items.Cast<object>().Select(o => o.ToString()));
+
+            kinds.SelectedIndex = 0;
+            Get<CheckBox>(f, "cbHokenShikibetsu").Checked = true;
+            Click(f, "btnOK_Click");
+            object jouken = Get(f, "Jouken");
+            var all = new[] { 101, 102, 103 }.Select(p => new ReceptElement(p, "", 0, 0, 0, Dec, Dec, ReceptOutMethod.TOUGETSU)).ToArray();
+            var chosen = (ReceptElement[])Call(jouken, "SelectRecept", new object[] { all });
+            Assert.Equal(new[] { 101, 103 }, chosen.Select(r => r.Pidnum));
+        }
+
+        [Fact]
+        public void Batch_input_adds_the_patients_who_exist_and_came_and_asks_for_one_when_the_list_is_empty()
+        {
+            UCKanjaKobetu uc = PatientTab();
+            DataGridView dgv = Get<DataGridView>(uc, "dgvKanjaShitei");
+            Answering(d => Click(d, "btnOK_Click"), () => uc.PopupKanjaBatch("101\n999\n102\n"));
+            Assert.Equal(3, dgv.Rows.Count);
+            Assert.Equal(new[] { "", "当月分", "", "101", "山田 太郎", "", "2026年12月", "2027年1月", "" }, Row(dgv, 0));
+            Assert.Equal("102", Row(dgv, 1)[3]);
+
+            List<string> msgs = Answering(d => { Click(d, "btnOK_Click"); d.Close(); }, () => Click(uc, "tsBatchInput_Click"));
+            Assert.Equal(new[] { "患者を入力してください。" }, msgs);
+            Assert.Equal(3, dgv.Rows.Count);
+        }
+
+        [Fact]
+        public void Claim_month_for_chosen_rows_forwards_a_current_receipt_and_rejects_a_bad_month()
+        {
+            UCKanjaKobetu uc = PatientTab();
+            DataGridView dgv = Get<DataGridView>(uc, "dgvKanjaShitei");
+            Answering(d => Click(d, "btnOK_Click"), () => uc.PopupKanjaBatch("101\n"));
+            dgv.ClearSelection();
+            dgv[3, 0].Selected = true;
+
+            List<string> msgs = Answering(d =>
+            {
+                TextBox month = Get<TextBox>(d, "tbSeikyuMonth");
+                month.Text = "abc";
+                Click(d, "btnOK_Click");
+                month.Text = "2027/02";
+                Click(d, "btnOK_Click");
+            }, () => Click(uc, "tsSeikyuShitei_Click"));
+            Assert.Equal(new[] { "請求年月を正しく入力してください。" }, msgs);
+            Assert.Equal("月送り", Row(dgv, 0)[1]);
+            Assert.Equal("2027年2月", Row(dgv, 0)[7]);
+        }
+    }
+}
