@@ -13,7 +13,7 @@ namespace Tests
 {
     /// <summary>
     /// 002's patient, statement and print jobs, run through the screen's own handlers on the sample
-    /// DRS folder (patients 101, 103 社保 kind 1, 102 国保 kind 2; visits in 2026-12). Dialogs that
+    /// DRS folder (patients 101, 103 社保 kind 3, 102 国保 kind 1; visits in 2026-12). Dialogs that
     /// the jobs open are answered by a timer, as a user would.
     /// </summary>
     [Collection("DRS folder")]
@@ -96,7 +96,7 @@ namespace Tests
             Assert.Empty(f.KanjaList);
 
             Get<CheckBox>(f, "cbSikibetu").Checked = true;
-            Get<TextBox>(f, "tbSikibetu").Text = "1";
+            Get<TextBox>(f, "tbSikibetu").Text = "3";
             Click(f, "btnSearch_Click");
             Assert.Equal(new[] { 101, 103 }, f.KanjaList.OrderBy(p => p));
 
@@ -115,9 +115,9 @@ namespace Tests
             var f = (FormJoukenShitei)Activator.CreateInstance(typeof(FormJoukenShitei),
                 BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { Dec.YYYYMM, none }, null);
             ComboBox kinds = Get<ComboBox>(f, "cbbHokenShikibetsu");
-            Assert.Equal(new[] { "1:社保", "2:国保", "3:後期高齢", "31:労災" }, kinds.Items.Cast<object>().Select(o => o.ToString()));
+            Assert.Equal(new[] { "1:国保", "2:後期高齢", "3:社保", "31:労災" }, kinds.Items.Cast<object>().Select(o => o.ToString()));
 
-            kinds.SelectedIndex = 0;
+            kinds.SelectedIndex = 2;
             Get<CheckBox>(f, "cbHokenShikibetsu").Checked = true;
             Click(f, "btnOK_Click");
             object jouken = Get(f, "Jouken");
