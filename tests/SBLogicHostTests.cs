@@ -71,6 +71,35 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// A rule body that walks the lines of a logic as the tax-line and same-act rules do: the
+		/// first one, then each next one after the last found (R_AFTER).
+		/// </summary>
+		public class WalkRule : SBLBaseHP
+		{
+			public System.Collections.Generic.List<int> found = new System.Collections.Generic.List<int>();
+
+			protected override void CalcHP_Core()
+			{
+				int i = LOCATE_LC(R_ALL, 14689u);
+				while (HOKEN_EXIST(i) && found.Count < 10)
+				{
+					found.Add(i);
+					i = LOCATE_LC_FROM_LOC(R_AFTER, i, 14689u);
+				}
+			}
+		}
+
+		[Fact]
+		public void A_search_from_a_found_line_finds_the_next_one_and_the_walk_ends()
+		{
+			Receipt receipt = Receipt.Read(ReceiptFile("kihon.txt"));
+			WalkRule rule = new WalkRule();
+			rule.Init(EngineObject.InitObjects(receipt));
+			rule.CalcHP(1, 0, 14689, 1);
+			Assert.Equal(new[] { 0, 2 }, rule.found);
+		}
+
 		[Fact]
 		public void HOKEN_IF_ELSE_IF_ELSE_gate_SET_NUM_by_the_engine_flag_stack()
 		{

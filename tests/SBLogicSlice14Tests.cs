@@ -20,11 +20,11 @@ namespace Tests
             // Each line: its master points, then the surcharge - the newborn one from the master's
             // seq 9 (110, not seq 0's 100), the infant one the rule's default 55 - and its seq.
             Assert.Equal(new double[] { 52, 52 }, receipt.Log.Where(w => w.What == "MI_SBL_SANTEI").Select(w => w.Value));
-            string[] kasan = receipt.Log.Where(w => w.What == "MI_KASAN_AND_SETLOC").Select(w => w.Text).ToArray();
-            Assert.Equal(2, kasan.Length);
-            Assert.EndsWith(", 255, 86, 110, 0)", kasan[0]);
-            Assert.EndsWith(", 255, 86, 55, 0)", kasan[1]);
+            // The seq goes to the surcharge line that KASAN_AND_SETLOC handed back.
+            var kasan = receipt.Log.Where(w => w.What == "MI_KASAN_AND_SETLOC").ToArray();
+            Assert.Equal(new double[] { 110, 55 }, kasan.Select(w => w.Value));
             Assert.Equal(new[] { "field 47 = 9", "field 47 = 3" }, receipt.Log.Where(w => w.What == "FI_SET_NUM_HOKEN").Select(w => w.Text));
+            Assert.Equal(kasan.Select(w => w.Rec), receipt.Log.Where(w => w.What == "FI_SET_NUM_HOKEN").Select(w => w.Rec));
         }
 
         [Fact]

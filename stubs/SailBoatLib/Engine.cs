@@ -30,6 +30,13 @@ namespace SailBoatLib
 				new SBLFunction(receipt) };
 		}
 
+		/// <summary>The first line within the range hani of rec that matches, or NotFound.</summary>
+		protected int First(int rec, int hani, Predicate<ReceiptLine> match, int option)
+		{
+			Array buf = new int[] { -1, -1 };
+			return r.Search(rec, hani, match, option, ref buf) > 0 ? (int)buf.GetValue(0) : NotFound;
+		}
+
 		/// <summary>An addition line (id_9 = id3, id_6 = ncode, ten as its points) after rec; returns its location.</summary>
 		protected int Kasan(int rec, uint logic, byte id3, uint ncode, int ten, string what)
 		{
@@ -80,11 +87,11 @@ namespace SailBoatLib
 	public class MCINF01 : EngineObject, IMCINF01
 	{
 		public MCINF01(Receipt receipt) : base(receipt) { }
-		public int MI_CHECK_LC(int ph, int rec, int hani, uint logic) { Array buf = null; return r.Search(l => l.Logic == logic, 0, ref buf); }
+		public int MI_CHECK_LC(int ph, int rec, int hani, uint logic) { Array buf = null; return r.Search(rec, hani, l => l.Logic == logic, 0, ref buf); }
 		public void MI_COUNT_SUM_LC_YAKUZAI2(int ph, int rec, int ret_ho_flag, int iHani, uint[] iLogic, uint[] iReigaiLogic, int iFlag, out int iCount, out float fSum, byte bSanzaiKongou, uint[] iTanni, uint[] iReigaiLogic2, uint[] iReigaiLogic3, out int iCount2, float fKijyunten, uint[] iPokaId3, uint[] iPokaNode) { iCount = 0; fSum = 0; iCount2 = 0; }
 		public int MI_GET_KEISAN_DATE(int ph, int rec) { return r.Date(rec); }
 		public int MI_IS_TAIIN_DAY(int ph, int i) { return ((int)r.GetNumber(i, "newin_day") & 0x80) != 0 ? 1 : 0; }
-		public int MI_LOCATE_LC_MODE(int ph, int rec, int iHani, int mode, uint logic) { Array buf = new int[] { -1, -1 }; return r.Search(l => l.Logic == logic, 0, ref buf) > 0 ? (int)buf.GetValue(0) : -1; }
+		public int MI_LOCATE_LC_MODE(int ph, int rec, int iHani, int mode, uint logic) { return First(rec, iHani, l => l.Logic == logic, 0); }
 		public double MI_MASTER_TEN(int ph, int rec) { return r.GetNumber(rec, "id_14"); }
 		public void MI_SANTEI(int ph, int rec, int ilogic, int ret_ho_flag, int ten) { if (ret_ho_flag != 0) r.Write("MI_SANTEI", rec, (uint)ilogic, ten, null); }
 		public int MI_cm_search_abs(int ph, int loc4, int p3, ref int loc2, int p5, int p6, uint p7, int p8, int p9, byte p10) { return NotFound; }
@@ -148,7 +155,7 @@ namespace SailBoatLib
 		public void MI_CHECKANDMAKE_HOKEN_CHIGAI_MUSHI(int ph, int rec, int logic, int ret_ho_flag, int iHani, int id3, uint iNCode, string str, int iTen) { if (ret_ho_flag != 0) r.Record("MI_CHECKANDMAKE_HOKEN_CHIGAI_MUSHI", ph, rec, logic, ret_ho_flag, iHani, id3, iNCode, str, iTen); }
 		public void MI_CHECKANDMAKE_HOKEN_CHIGAI_MUSHI_2(int ph, int rec, uint logic, int ret_ho_flag, int r_nyuinbi, int p6, uint p7, string p8, int ten) { if (ret_ho_flag != 0) r.Record("MI_CHECKANDMAKE_HOKEN_CHIGAI_MUSHI_2", ph, rec, logic, ret_ho_flag, r_nyuinbi, p6, p7, p8, ten); }
 		public int MI_CHECK_HYOUKA_HANI(int ph, int rec, int hani, uint logic, uint[] reigai) { return 0; }
-		public int MI_CHECK_KIKANNAI(int ph, int rec, int hani, int loc) { return 0; }
+		public int MI_CHECK_KIKANNAI(int ph, int rec, int hani, int loc) { return r.InRange(rec, loc, hani) ? 1 : 0; }
 		public int MI_CHECK_TUKI5KAI_BYOUIN(int ph, int rec, int ret_ho_flag, ushort byouin) { return 0; }
 		public int MI_CK_SICK_DATE_TENKI(int ph, int rec, int comehno, uint[] tenki) { return 0; }
 		public void MI_COUNT_SEIZAI_FLAG(int ph, int rec, int hani, uint[] id3, int seizai_flag, int zaikei_flag, uint[] zaikei, out int flag, out int loc, out int pcount) { flag = 0; loc = 0; pcount = 0; }
@@ -165,8 +172,8 @@ namespace SailBoatLib
 		public int MI_GET_YOUKAIGO_KUBUN(int ph, int rec, int loc) { return 0; }
 		public int MI_IS_SHINRYOU(int ph, int rec, int rec3) { return 0; }
 		public int MI_KANKORYOFORROUJIN(int ph, int rec, int ilogic, int ret_ho_flag) { return 0; }
-		public void MI_KASAN_AND_SETLOC(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, byte id3, uint ncode, int ten, ref int loc) { if (ret_ho_flag != 0) r.Record("MI_KASAN_AND_SETLOC", ph, rec, ilogic, ret_ho_flag, temp_hokenloc, id3, ncode, ten, loc); }
-		public void MI_KASAN_AND_SETLOC_LOGIC(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, byte id3, uint ncode, int ten, ref int loc, uint iLOGIC) { if (ret_ho_flag != 0) r.Record("MI_KASAN_AND_SETLOC_LOGIC", ph, rec, ilogic, ret_ho_flag, temp_hokenloc, id3, ncode, ten, loc, iLOGIC); }
+		public void MI_KASAN_AND_SETLOC(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, byte id3, uint ncode, int ten, ref int loc) { if (ret_ho_flag != 0) loc = Kasan(rec, (uint)ilogic, id3, ncode, ten, "MI_KASAN_AND_SETLOC"); }
+		public void MI_KASAN_AND_SETLOC_LOGIC(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, byte id3, uint ncode, int ten, ref int loc, uint iLOGIC) { if (ret_ho_flag != 0) loc = Kasan(rec, iLOGIC, id3, ncode, ten, "MI_KASAN_AND_SETLOC_LOGIC"); }
 		public void MI_KASAN_CK_AND_SETLOC(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, int hani, int ct, byte id3, uint ncode, int ten, ref int loc) { if (ret_ho_flag != 0) r.Record("MI_KASAN_CK_AND_SETLOC", ph, rec, ilogic, ret_ho_flag, temp_hokenloc, hani, ct, id3, ncode, ten, loc); }
 		public void MI_KASAN_CK_LOC(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, int hani, int ct, byte id3, uint ncode, int ten, int loc) { if (ret_ho_flag != 0) r.Record("MI_KASAN_CK_LOC", ph, rec, ilogic, ret_ho_flag, temp_hokenloc, hani, ct, id3, ncode, ten, loc); }
 		public void MI_KASAN_CK_LOC_LOGIC(int ph, ref int rec, int ilogic, int ret_ho_flag, int temp_hokenloc, int hani, int ct, byte id3, uint ncode, int ten, int iLOC, uint iLOGIC) { if (ret_ho_flag != 0) r.Record("MI_KASAN_CK_LOC_LOGIC", ph, rec, ilogic, ret_ho_flag, temp_hokenloc, hani, ct, id3, ncode, ten, iLOC, iLOGIC); }
@@ -342,7 +349,7 @@ namespace SailBoatLib
 		public int MI_HOK_COMEH_NO(int ph, int rec) { return 0; }
 		public int MI_HOK_LOGIC(int ph, int rec, int off) { ReceiptLine line = r.Line(rec); return line == null ? 0 : (int)line.Logic; }
 		public int MI_KAIGO_TEN(int ph, int rec, int h1204_ten, int h1504_ten) { return 0; }
-		public void MI_KASAN_AND_SETLOC_STR(int p, ref int tmp, int logic, int okFlag, int holoc, byte id3, uint ncode, int ten, ref int loc, string str) { if (okFlag != 0) r.Record("MI_KASAN_AND_SETLOC_STR", p, tmp, logic, okFlag, holoc, id3, ncode, ten, loc, str); }
+		public void MI_KASAN_AND_SETLOC_STR(int p, ref int tmp, int logic, int okFlag, int holoc, byte id3, uint ncode, int ten, ref int loc, string str) { if (okFlag != 0) loc = Kasan(tmp, (uint)logic, id3, ncode, ten, "MI_KASAN_AND_SETLOC_STR"); }
 		public void MI_KASAN_CK(int p, ref int tmp, int logic, int okFlag, int holoc, int hani, byte ct, byte id3, uint ncode, int ten) { if (okFlag != 0) r.Record("MI_KASAN_CK", p, tmp, logic, okFlag, holoc, hani, ct, id3, ncode, ten); }
 		public void MI_KASAN_CK_STR_AND_SETLOC(int p, ref int tmp, int logic, int okFlag, int holoc, int hani, byte ct, byte id3, uint ncode, string str, int ten, ref int loc) { if (okFlag != 0) r.Record("MI_KASAN_CK_STR_AND_SETLOC", p, tmp, logic, okFlag, holoc, hani, ct, id3, ncode, str, ten, loc); }
 		public int MI_KIJUN_CHOUKI(int ph, int rec) { return 0; }
@@ -359,8 +366,8 @@ namespace SailBoatLib
 		public void MI_SET_TEIGENFLAG(int ph, int rec, uint[] iLOGIC, int iF_TEIGEN, int rec5) { r.Record("MI_SET_TEIGENFLAG", ph, rec, iLOGIC, iF_TEIGEN, rec5); }
 		public void MI_YUKOU_KO_LC_REIS(int ph, int rec, int ret_ho_flag, int hani, uint iOYA_LOGIC, uint ko_logic, uint[] rei_sho) { if (ret_ho_flag != 0) r.Record("MI_YUKOU_KO_LC_REIS", ph, rec, ret_ho_flag, hani, iOYA_LOGIC, ko_logic, rei_sho); }
 		public int MI_cm_CountNaifukuTouyakuryouDays(int ph, int voh, uint slogic, uint[] p4, int p5) { return 0; }
-		public int MI_cm_check_id3ncode(int ph, int rec, int hani, uint id3, uint ncode, int flag) { Array buf = new int[] { -1, -1 }; return r.Search(l => r.HasCode(l, (int)id3, (int)ncode, -1), flag, ref buf) > 0 ? (int)buf.GetValue(0) : -1; }
-		public int MI_cm_locate_lc(int ph, int rec, int hani, int s_normal_algo, uint logic, int minid14, int maxid14, int minid13, int maxid13) { Array buf = new int[] { -1, -1 }; return r.Search(l => l.Logic == logic, 0, ref buf) > 0 ? (int)buf.GetValue(0) : -1; }
+		public int MI_cm_check_id3ncode(int ph, int rec, int hani, uint id3, uint ncode, int flag) { return First(rec, hani, l => r.HasCode(l, (int)id3, (int)ncode, -1), flag); }
+		public int MI_cm_locate_lc(int ph, int rec, int hani, int s_normal_algo, uint logic, int minid14, int maxid14, int minid13, int maxid13) { return First(rec, hani, l => l.Logic == logic, 0); }
 		public int MI_cm_max_touyaku_days(int ph, int rec, int hani, ref int id3, ref int ncode, int mode, ref int seq) { return 0; }
 		public void RedirectLogic(int ph, int rec, int Algologic, int logic, int type) { r.Record("RedirectLogic", ph, rec, Algologic, logic, type); }
 		public void ReplaceItem(int ph, ref int rec, int logic, int ret_ho_flag, int id3, int ncode, int seq) { if (ret_ho_flag != 0) r.Record("ReplaceItem", ph, rec, logic, ret_ho_flag, id3, ncode, seq); }
@@ -436,11 +443,11 @@ namespace SailBoatLib
 		public void MI_SBL_INSERT_NOREDO(int ph, ref int i, uint logic, ref int loc, int p5, int p6, int id3, int nCode, int ShochiSeq) { loc = Insert(i, logic, id3, nCode, ShochiSeq, "MI_SBL_INSERT_NOREDO"); }
 		public bool MI_SBL_IS_VALID(int ph, int kRec) { return r.IsValid(kRec); }
 		public void MI_SBL_SANTEI(int ph, int h_loc, int rec, uint logic, int point, int prity) { r.Write("MI_SBL_SANTEI", rec, logic, point, "h_loc=" + h_loc + " prity=" + prity); }
-		public int MI_SBL_SEARCH_BY_CODE(int ph, int rec, int id3, int ncode, int seq, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf) { return r.Search(l => r.HasCode(l, id3, ncode, seq), option, ref buf); }
-		public int MI_SBL_SEARCH_BY_CODE_ARRAY(int ph, int rec, int[] id3, int[] ncode, int[] seq, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf) { return r.Search(l => { for (int k = 0; k < id3.Length; k++) { if (r.HasCode(l, id3[k], ncode[k], seq[k])) return true; } return false; }, option, ref buf); }
-		public int MI_SBL_SEARCH_BY_LC(int ph, int rec, uint logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf) { return r.Search(l => l.Logic == logic, option, ref buf); }
+		public int MI_SBL_SEARCH_BY_CODE(int ph, int rec, int id3, int ncode, int seq, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf) { return r.Search(rec, period_unit, start, end, l => r.HasCode(l, id3, ncode, seq), option, ref buf); }
+		public int MI_SBL_SEARCH_BY_CODE_ARRAY(int ph, int rec, int[] id3, int[] ncode, int[] seq, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf) { return r.Search(rec, period_unit, start, end, l => { for (int k = 0; k < id3.Length && k < ncode.Length && k < seq.Length && id3[k] != 0; k++) { if (r.HasCode(l, id3[k], ncode[k], seq[k])) return true; } return false; }, option, ref buf); }
+		public int MI_SBL_SEARCH_BY_LC(int ph, int rec, uint logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf) { return r.Search(rec, period_unit, start, end, l => l.Logic == logic, option, ref buf); }
 		public void MI_SBL_SET_VALIDATION(int ph, int rec, uint thisLogic, int nSet) { SetResult("MI_SBL_SET_VALIDATION", rec, thisLogic, nSet); }
-		public int MI_SBL_SEARCH_BY_LC_ARRAY(int ph, int rec, uint[] logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf) { return r.Search(l => Array.IndexOf(logic, l.Logic) >= 0, option, ref buf); }
+		public int MI_SBL_SEARCH_BY_LC_ARRAY(int ph, int rec, uint[] logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf) { return r.Search(rec, period_unit, start, end, l => { int n = Array.IndexOf(logic, 0u); return Array.IndexOf(logic, l.Logic, 0, n < 0 ? logic.Length : n) >= 0; }, option, ref buf); }
 		public int MI_SBL_COUNT_YAKUZAI_DKMY_KOUHATSU(int ph, int rec, uint oya_logic, uint[] logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, out int count) { count = 0; return 0; }
 		public int MI_SBL_NYUIN_GENGAKU(int ph, int rec, ref int ten, int oyado, int renewFlagOn, int nekiri, int mibirai) { return 0; }
 	}

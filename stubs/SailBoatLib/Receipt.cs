@@ -57,7 +57,8 @@ namespace SailBoatLib
 		public const int R_MUKOU_MUSHI_REC = 256;
 
 		/// <summary>
-		/// Field number, name and type of a line field, as FI_GET_NUM_HOKEN hands it back; houbetsu
+		/// Field number, name and type of a line field, as FI_GET_NUM_HOKEN hands it back (the type
+		/// CHokenElement and the rules unbox; 74 and up are the hokenLab fields); houbetsu
 		/// (100) is the 法別番号 of the line's insurance, which FI_HOKEN_HOUBETSU_getHobetuNo answers.
 		/// </summary>
 		private const string LineFieldTable =
@@ -72,7 +73,9 @@ namespace SailBoatLib
 			"53:id_yakuzaishi_code:int 54:ku_dencd:uint 55:pKeisanKetsukaComment:string 56:ku_zoro:byte 57:org_id_4:byte " +
 			"58:id_ittupoudays:int 62:id_6_c_str:string 63:id_10_org:byte 64:id_11_org:double 65:id_10_seikyu:byte " +
 			"70:id_shouhizei_gaku:double 71:ho_koufurei:byte 72:ho_00hoken_name:string 73:ho_hokenja_name:string " +
-			"100:houbetsu:int";
+			"74:ho_kyufu_sa:float 75:ho_zougen:float 76:ho_genmen:float 77:ho_heihou:int 78:HL_TEN:uint " +
+			"79:HL_BIKOU_NISSUU:int 80:KAISUU:int 81:VDATE:uint 82:s20:int 83:RYOUYOU:uint 84:RECEPT_SHOCHI_NCODE:int " +
+			"85:HOKEN_CVISIT_STR:uint 86:HOKENLAB_HOKENNUM:uint 87:HOKENLAB_KIJUNTEN:int 100:houbetsu:int";
 
 		/// <summary>Patient fields, as FI_GET_NUM_PERSON hands them back.</summary>
 		private const string PersonFieldTable =
@@ -87,7 +90,7 @@ namespace SailBoatLib
 
 		private static readonly Dictionary<string, Type> typeNames = new Dictionary<string, Type> {
 			{ "byte", typeof(byte) }, { "sbyte", typeof(sbyte) }, { "int", typeof(int) }, { "uint", typeof(uint) },
-			{ "double", typeof(double) }, { "string", typeof(string) } };
+			{ "float", typeof(float) }, { "double", typeof(double) }, { "string", typeof(string) } };
 
 		static Receipt()
 		{
@@ -232,17 +235,39 @@ namespace SailBoatLib
 		#endregion
 
 		#region 検索
+		/// <summary>Search period unit of the SBL_SEARCH_* calls whose start and end count months from rec's month.</summary>
+		public const int PERIOD_MONTH = 2;
+
 		/// <summary>
-		/// Lines that match, in order: the receipt is one month, so every period looks through all
-		/// its lines. Invalid lines count only with the R_MUKOU_MUSHI_REC option. buf gets the
-		/// locations (then -1 where there is room); the return is how many matched.
+		/// Lines that match, in order, within the search range hani (the rules' R_* number) of
+		/// rec; see InRange.
 		/// </summary>
-		public int Search(Predicate<ReceiptLine> match, int option, ref Array buf)
+		public int Search(int rec, int hani, Predicate<ReceiptLine> match, int option, ref Array buf)
+		{
+			return Search(i => InRange(rec, i, hani) && match(Lines[i]), option, ref buf);
+		}
+
+		/// <summary>
+		/// Lines that match, in order, within the period of an SBL_SEARCH_* call: with the month
+		/// unit, start to end months from rec's month (-1 the month before); every other unit looks
+		/// through the whole receipt, which is one month.
+		/// </summary>
+		public int Search(int rec, int period_unit, int start, int end, Predicate<ReceiptLine> match, int option, ref Array buf)
+		{
+			return Search(i => (period_unit != PERIOD_MONTH || Line(rec) == null || (MonthNo(i) - MonthNo(rec) >= start && MonthNo(i) - MonthNo(rec) <= end))
+				&& match(Lines[i]), option, ref buf);
+		}
+
+		/// <summary>
+		/// Lines that match, in order. Invalid lines count only with the R_MUKOU_MUSHI_REC option.
+		/// buf gets the locations (then -1 where there is room); the return is how many matched.
+		/// </summary>
+		private int Search(Func<int, bool> match, int option, ref Array buf)
 		{
 			int count = 0;
 			for (int i = 0; i < Lines.Count; i++)
 			{
-				if (!match(Lines[i]) || ((option & R_MUKOU_MUSHI_REC) == 0 && !IsValid(i)))
+				if (!match(i) || ((option & R_MUKOU_MUSHI_REC) == 0 && !IsValid(i)))
 				{
 					continue;
 				}
@@ -257,6 +282,71 @@ namespace SailBoatLib
 				buf.SetValue(-1, count);
 			}
 			return count;
+		}
+
+		/// <summary>
+		/// Whether line i lies in the search range hani of line rec (the rules' R_* number; the
+		/// option bits above 255 are not a range). By position: R_1REC the line itself, R_AFTER
+		/// the lines after it, R_1RAIIN the same visit (comeh_no), R_1SHOHOU the same prescription
+		/// (visit and id_4), _B up to rec and _A from rec on. By date: the day ranges below, the
+		/// calendar week (Sunday to Saturday), and for longer ranges the whole receipt (it is one
+		/// month), up to rec's day for the _B ranges and from it for the _A ones.
+		/// </summary>
+		public bool InRange(int rec, int i, int hani)
+		{
+			int h = hani & 0xFF;
+			switch (h)
+			{
+				case 44: return i == rec;											// R_1REC
+				case 53: return i > rec;											// R_AFTER
+				case 13: case 48: case 66:											// R_1RAIIN, _B, _A
+					return Same(rec, i, "comeh_no") && (h != 48 || i <= rec) && (h != 66 || i >= rec);
+				case 14: case 19: case 38: case 45:									// R_1SHOHOU, R_1SUBSHO, R_1SHOHOU_A, R_1SHOHOU_TOKUSHU
+					return Same(rec, i, "comeh_no") && Same(rec, i, "id_4") && (h != 19 || Same(rec, i, "id_sub_shohou_no")) && (h != 38 || i >= rec);
+			}
+			if (Line(rec) == null || Line(i) == null)
+			{
+				return false;
+			}
+			if (GetNumber(rec, "month") == 0 || GetNumber(i, "month") == 0)
+			{
+				return true;
+			}
+			int diff = (Day(i) - Day(rec)).Days;
+			if (h == 11 || h == 41)												// R_CAL_1W, R_CAL_1W_B
+			{
+				return Day(i).AddDays(-(int)Day(i).DayOfWeek) == Day(rec).AddDays(-(int)Day(rec).DayOfWeek) && (h != 41 || diff <= 0);
+			}
+			int[] days;
+			return !DayRanges.TryGetValue(h, out days) || (diff >= days[0] && diff <= days[1]);
+		}
+
+		/// <summary>Days before (-) and after rec's day that a range takes in.</summary>
+		private static readonly Dictionary<int, int[]> DayRanges = new Dictionary<int, int[]> {
+			{ 12, new[] { 0, 0 } }, { 39, new[] { 0, 0 } }, { 50, new[] { 0, 0 } }, { 51, new[] { 0, 0 } }, { 54, new[] { 0, 0 } },	// R_1DAY ...
+			{ 36, new[] { -1, 1 } }, { 42, new[] { 1, 1 } },																// R_2DAY, R_NEXT_DAY
+			{ 5, new[] { -6, 6 } }, { 6, new[] { -6, 0 } }, { 7, new[] { 0, 6 } },											// R_1WEEK, _B, _A
+			{ 8, new[] { -13, 13 } }, { 9, new[] { -13, 0 } }, { 10, new[] { 0, 13 } }, { 21, new[] { -27, 27 } },			// R_2WEEK, _B, _A, R_4WEEK
+			{ 2, new[] { int.MinValue, 0 } }, { 16, new[] { int.MinValue, 0 } }, { 26, new[] { int.MinValue, 0 } },		// R_1MONTH_B, R_CAL_1M_B, R_CAL_B_3M
+			{ 28, new[] { int.MinValue, 0 } }, { 30, new[] { int.MinValue, 0 } }, { 34, new[] { int.MinValue, 0 } },		// R_6MONTH_B, R_ALL_B, R_3MONTH_B
+			{ 57, new[] { int.MinValue, 0 } },																			// R_CAL_1M_B_R
+			{ 3, new[] { 0, int.MaxValue } }, { 20, new[] { 0, int.MaxValue } }, { 32, new[] { 0, int.MaxValue } },		// R_1MONTH_A, R_CAL_1M_A, R_ALL_A
+			{ 59, new[] { 0, int.MaxValue } } };																		// R_CAL_1M_A_R
+
+		private bool Same(int rec, int i, string name)
+		{
+			return Line(rec) != null && Line(i) != null && GetNumber(rec, name) == GetNumber(i, name);
+		}
+
+		/// <summary>The line's day.</summary>
+		public DateTime Day(int rec)
+		{
+			return new DateTime(1900 + (int)GetNumber(rec, "year"), (int)GetNumber(rec, "month"), (int)GetNumber(rec, "day"));
+		}
+
+		private int MonthNo(int rec)
+		{
+			return (int)GetNumber(rec, "year") * 12 + (int)GetNumber(rec, "month");
 		}
 
 		public bool HasCode(ReceiptLine line, int id3, int ncode, int seq)
