@@ -11,7 +11,7 @@ namespace SailBoatLib
 	{
 		public int MI_GET_KISANBI(int ph, int rec, uint logic) { return 0; }
 		public int MI_CHECK_KIKANNAI_GETKIKAN(int ph, int rec, int hani, int loc, int[] kikan) { if (!r.InRange(rec, loc, hani)) return 0; if (r.GetNumber(loc, "month") != 0) { kikan[0] = r.Day(loc).Year; kikan[1] = r.Day(loc).Month; kikan[2] = r.Day(loc).Day; } return 1; }
-		public int MI_CK_INAI(int ph, int rec, int hani, int cvisit) { return 0; }
+		public int MI_CK_INAI(int ph, int rec, int hani, int cvisit) { return r.CvisitInRange(rec, cvisit, hani) ? 1 : 0; }
 		public void MI_GENNGAKU(int ph, int rec, int logic, int ho_flag, double ritu, int marume) { if (ho_flag != 0) r.Record("MI_GENNGAKU", ph, rec, logic, ho_flag, ritu, marume); }
 		public int MI_MAKE_TOTAL(int ph, int rec, int logic, int ho_flag, int hani, uint[] logics, int id9, int id6, int count, double ten) { if (ho_flag != 0) r.Record("MI_MAKE_TOTAL", ph, rec, logic, ho_flag, hani, logics, id9, id6, count, ten); return NotFound; }
 		public int MI_LOCATE_KUSURI(int ph, int rec, int hani, uint[] id3, int kind, uint[] reigai) { return NotFound; }

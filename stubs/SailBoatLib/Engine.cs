@@ -346,7 +346,7 @@ namespace SailBoatLib
 		public ushort MI_HOKEN_FWORK(int ph, int rec) { return 0; }
 		public int MI_HOKEN_GAI(int ph, int rec) { return 0; }
 		public int MI_HOKEN_KU_DENCD(int ph, int rec) { return 0; }
-		public int MI_HOK_COMEH_NO(int ph, int rec) { return 0; }
+		public int MI_HOK_COMEH_NO(int ph, int rec) { return (int)r.GetNumber(rec, "comeh_no"); }
 		public int MI_HOK_LOGIC(int ph, int rec, int off) { ReceiptLine line = r.Line(rec); return line == null ? 0 : (int)line.Logic; }
 		public int MI_KAIGO_TEN(int ph, int rec, int h1204_ten, int h1504_ten) { return 0; }
 		public void MI_KASAN_AND_SETLOC_STR(int p, ref int tmp, int logic, int okFlag, int holoc, byte id3, uint ncode, int ten, ref int loc, string str) { if (okFlag != 0) loc = Kasan(tmp, (uint)logic, id3, ncode, ten, "MI_KASAN_AND_SETLOC_STR"); }

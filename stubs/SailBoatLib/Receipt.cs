@@ -312,10 +312,34 @@ namespace SailBoatLib
 			{
 				return true;
 			}
-			int diff = (Day(i) - Day(rec)).Days;
+			return InDays(Day(rec), Day(i), h);
+		}
+
+		/// <summary>
+		/// Whether the day of the visit number cvisit lies in the range hani of line rec (CK_INAI):
+		/// the ranges by position take rec's own visit only.
+		/// </summary>
+		public bool CvisitInRange(int rec, int cvisit, int hani)
+		{
+			int h = hani & 0xFF;
+			int months = cvisit >> 8, day = (cvisit & 0xFF) >> 3;
+			if (Line(rec) == null || GetNumber(rec, "month") == 0 || day == 0)
+			{
+				return false;
+			}
+			if (h == 44 || h == 53 || h == 13 || h == 48 || h == 66 || h == 14 || h == 19 || h == 38 || h == 45)
+			{
+				return (uint)cvisit == (uint)GetNumber(rec, "comeh_no");
+			}
+			return InDays(Day(rec), new DateTime(1985 + months / 12, months % 12 + 1, day), h);
+		}
+
+		private static bool InDays(DateTime recDay, DateTime day, int h)
+		{
+			int diff = (day - recDay).Days;
 			if (h == 11 || h == 41)												// R_CAL_1W, R_CAL_1W_B
 			{
-				return Day(i).AddDays(-(int)Day(i).DayOfWeek) == Day(rec).AddDays(-(int)Day(rec).DayOfWeek) && (h != 41 || diff <= 0);
+				return day.AddDays(-(int)day.DayOfWeek) == recDay.AddDays(-(int)recDay.DayOfWeek) && (h != 41 || diff <= 0);
 			}
 			int[] days;
 			return !DayRanges.TryGetValue(h, out days) || (diff >= days[0] && diff <= days[1]);
