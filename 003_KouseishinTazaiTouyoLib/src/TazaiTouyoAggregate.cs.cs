@@ -251,8 +251,10 @@ namespace KouseishinTazaiTouyoLib
             //用紙設定
             foreach (PaperSize paper in pd.PrinterSettings.PaperSizes)
             {
-                if (paper.Kind == PaperKind.A4)
+                // Mono lists the CUPS sizes as Custom (its A4 is 826x1169): there the name tells A4.
+                if (paper.Kind == PaperKind.A4 || paper.PaperName == "A4")
                 {
+                    paper.RawKind = (int)PaperKind.A4;
                     pd.DefaultPageSettings.PaperSize = paper;
                     break;
                 }
@@ -291,8 +293,10 @@ namespace KouseishinTazaiTouyoLib
             //用紙設定
             foreach (PaperSize paper in pd.PrinterSettings.PaperSizes)
             {
-                if (paper.Kind == PaperKind.A4)
+                // Mono lists the CUPS sizes as Custom (its A4 is 826x1169): there the name tells A4.
+                if (paper.Kind == PaperKind.A4 || paper.PaperName == "A4")
                 {
+                    paper.RawKind = (int)PaperKind.A4;
                     pd.DefaultPageSettings.PaperSize = paper;
                     break;
                 }
