@@ -434,7 +434,8 @@ namespace SailBoatLib
 	public class SBLFunction : EngineObject, ISBLFunction
 	{
 		public SBLFunction(Receipt receipt) : base(receipt) { }
-		public void MI_SBL_GET_NYUIN_PERIOD(int ph, int rec, out int kaishibi, out int shuryobi, out int nyuinkubun) { kaishibi = 0; shuryobi = 0; nyuinkubun = 0; }
+		/// <summary>The stay up to rec's date: whole months, the days beyond them, and all its days.</summary>
+		public void MI_SBL_GET_NYUIN_PERIOD(int ph, int rec, out int months, out int days, out int nissuu) { r.NyuinPeriod(rec, out months, out days); nissuu = r.NyuinNissuu(rec); }
 		public int MI_SBL_GET_RANGE(int ph) { return r.Lines.Count; }
 		public int MI_SBL_GET_RONRI_KEKKA(int ph, int index, uint logic) { ReceiptLine line = r.Line(index); int result; return line != null && line.Results.TryGetValue(logic, out result) ? result : -1; }
 		public int MI_SBL_HAS_DISEASE(int ph, uint p2, int p3) { return 0; }

@@ -214,9 +214,31 @@ namespace SailBoatLib
 			{
 				return 0;
 			}
-			DateTime nyuin = new DateTime(1900 + (int)GetNumber(rec, "nyuin_year"), (int)GetNumber(rec, "nyuin_month"), (int)GetNumber(rec, "newin_day"));
+			DateTime nyuin = new DateTime(1900 + (int)GetNumber(rec, "nyuin_year"), (int)GetNumber(rec, "nyuin_month"), (int)GetNumber(rec, "newin_day") & 0x1f);
 			DateTime day = new DateTime(1900 + (int)GetNumber(rec, "year"), (int)GetNumber(rec, "month"), (int)GetNumber(rec, "day"));
 			return (day - nyuin).Days + 1;
+		}
+
+		/// <summary>
+		/// The stay up to rec's date (both days counted) in whole months and the days beyond them,
+		/// from the admission date; 0 and 0 without one. A stay of exactly three months (3/1 to
+		/// 5/31) is 3 months and 0 days.
+		/// </summary>
+		public void NyuinPeriod(int rec, out int months, out int days)
+		{
+			months = 0;
+			days = 0;
+			if (GetNumber(rec, "nyuin_month") == 0 || GetNumber(rec, "month") == 0)
+			{
+				return;
+			}
+			DateTime nyuin = new DateTime(1900 + (int)GetNumber(rec, "nyuin_year"), (int)GetNumber(rec, "nyuin_month"), (int)GetNumber(rec, "newin_day") & 0x1f);
+			DateTime end = Day(rec).AddDays(1);
+			while (nyuin.AddMonths(months + 1) <= end)
+			{
+				months++;
+			}
+			days = (end - nyuin.AddMonths(months)).Days;
 		}
 
 		/// <summary>An engine mode of the receipt's "mode" entry (Hoken7Mode, hoken_mode); 0 when not given.</summary>
