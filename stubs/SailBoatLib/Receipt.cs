@@ -77,10 +77,10 @@ namespace SailBoatLib
 			"79:HL_BIKOU_NISSUU:int 80:KAISUU:int 81:VDATE:uint 82:s20:int 83:RYOUYOU:uint 84:RECEPT_SHOCHI_NCODE:int " +
 			"85:HOKEN_CVISIT_STR:uint 86:HOKENLAB_HOKENNUM:uint 87:HOKENLAB_KIJUNTEN:int 100:houbetsu:int";
 
-		/// <summary>Patient fields, as FI_GET_NUM_PERSON hands them back.</summary>
+		/// <summary>Patient fields, as FI_GET_NUM_PERSON hands them back (the type CPerson unboxes).</summary>
 		private const string PersonFieldTable =
 			"0:k_no:uint 1:userno:string 2:name:string 3:furigana:string 4:tel:string 5:yuubinbangou:string " +
-			"6:jusho:string 7:ptoa:uint 8:sex:byte 9:fa_f:byte 10:fa:byte 11:bath_year:sbyte 12:bath_month:byte " +
+			"6:jusho:string 7:ptoa:int 8:sex:byte 9:fa_f:byte 10:fa:byte 11:bath_year:byte 12:bath_month:byte " +
 			"13:bath_day:byte 14:sick_ct:byte 16:ho_ct:byte 19:koku:byte 21:nyuin_f:byte 22:year:int 23:month:byte 24:days:byte";
 
 		private static readonly Dictionary<string, int> lineNames = new Dictionary<string, int>();
