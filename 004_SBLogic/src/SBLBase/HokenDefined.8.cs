@@ -451,7 +451,7 @@ namespace SBLBase
 			}
 			if ((classification & 2) != 0)
 			{
-				foreach (uint logic in reigai_logic)
+				foreach (uint logic in reigai_logic ?? new uint[0])
 				{
 					if (logic == 0u)
 					{
@@ -474,7 +474,7 @@ namespace SBLBase
 			if ((classification & 16) != 0)
 			{
 				bool found = false;
-				foreach (uint logic in shohou_logic)
+				foreach (uint logic in shohou_logic ?? new uint[0])
 				{
 					if (logic == 0u)
 					{
@@ -496,7 +496,7 @@ namespace SBLBase
 
 		private static bool InZeroEndedList(uint[] list, uint value)
 		{
-			foreach (uint v in list)
+			foreach (uint v in list ?? new uint[0])
 			{
 				if (v == 0u)
 				{

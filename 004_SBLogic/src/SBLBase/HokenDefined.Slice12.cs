@@ -18,7 +18,7 @@ namespace SBLBase
 		/// 保険情報の項目: レセプトの保険 / 割合計算後の合計点数 (GET_NUM_HOKEN).
 		/// </summary>
 		public static readonly hokenLab HLreceInsurance = hokenLab.HOKENLAB_HOKENNUM;
-		public static readonly hokenLab HLgTenAfterWari = hokenLab.HL_TEN;
+		public static readonly hokenLab HLgTenAfterWari = hokenLab.HOKENLAB_KIJUNTEN;
 
 		/// <summary>
 		/// 保険情報の項目番号 (SET_NUM_HOKEN): 算定区分と請求区分の設定先. SBL1832HP_JALTAZO201804 writes the same
