@@ -98,35 +98,56 @@ namespace Tests
             File.Copy(mdlCom.gstrInstallerIniPath, Path.Combine(tool, "Installer.xml"));
             Directory.Delete(Path.Combine(cd, "Files"), true);
             string log = "/Installer.log";
-            if (File.Exists(log)) { File.SetAttributes(log, FileAttributes.Normal); File.Delete(log); }
-
-            var psi = new System.Diagnostics.ProcessStartInfo("mono", Path.Combine(tool, "Installer.exe")) { UseShellExecute = false };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (var p = System.Diagnostics.Process.Start(psi))
+            using (MachineGate())
             {
-                string main = WaitForWindow("^Installer$", 30);
-                Xdotool("mousemove --window " + main + " 408 375 click 1");           // 更新開始
-                WaitForWindow("C:.DRS", 30);                                          // the DRS folder InputBox
-                Xdotool("type --delay 20 " + drs);
-                Xdotool("mousemove --window " + WaitForWindow("^OK$", 10) + " 5 5 click 1");
-                int answered = 0;
-                for (int i = 0; i < 60 && !p.WaitForExit(1000); i++)
-                {
-                    string ok = Xdotool("search --onlyvisible --name ^OK$").Split('\n').LastOrDefault(l => l != "");
-                    if (ok != null) { Xdotool("mousemove --window " + ok + " 5 5 click 1"); answered++; }
-                }
-                if (!p.HasExited) p.Kill();
-                Assert.True(p.HasExited && answered == 2, "answered " + answered);   // the copy error, then Recovery's message
-            }
+                if (File.Exists(log)) { File.SetAttributes(log, FileAttributes.Normal); File.Delete(log); }
 
-            Assert.True((File.GetAttributes(log) & FileAttributes.ReadOnly) != 0);
-            string text = File.ReadAllText(log, Sjis);
-            Assert.Contains("clsSystemIO.CopyDirectory()", text);
-            Assert.DoesNotContain("[E N D]", text);
-            Assert.False(File.Exists(Path.Combine(drs, "Installer20261201.log")));
-            File.SetAttributes(log, FileAttributes.Normal);
-            File.Delete(log);
+                var psi = new System.Diagnostics.ProcessStartInfo("mono", Path.Combine(tool, "Installer.exe")) { UseShellExecute = false };
+                psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+                using (var p = System.Diagnostics.Process.Start(psi))
+                {
+                    string main = WaitForWindow("^Installer$", 30);
+                    Xdotool("mousemove --window " + main + " 408 375 click 1");           // 更新開始
+                    WaitForWindow("C:.DRS", 30);                                          // the DRS folder InputBox
+                    Xdotool("type --delay 20 " + drs);
+                    Xdotool("mousemove --window " + WaitForWindow("^OK$", 10) + " 5 5 click 1");
+                    int answered = 0;
+                    for (int i = 0; i < 60 && !p.WaitForExit(1000); i++)
+                    {
+                        string ok = Xdotool("search --onlyvisible --name ^OK$").Split('\n').LastOrDefault(l => l != "");
+                        if (ok != null) { Xdotool("mousemove --window " + ok + " 5 5 click 1"); answered++; }
+                    }
+                    if (!p.HasExited) p.Kill();
+                    Assert.True(p.HasExited && answered == 2, "answered " + answered);   // the copy error, then Recovery's message
+                }
+
+                Assert.True((File.GetAttributes(log) & FileAttributes.ReadOnly) != 0);
+                string text = File.ReadAllText(log, Sjis);
+                Assert.Contains("clsSystemIO.CopyDirectory()", text);
+                Assert.DoesNotContain("[E N D]", text);
+                Assert.False(File.Exists(Path.Combine(drs, "Installer20261201.log")));
+                File.SetAttributes(log, FileAttributes.Normal);
+                File.Delete(log);
+            }
             Directory.Delete(root, true);
+        }
+
+        /// <summary>
+        /// The program's log starts at the file system's root (/Installer.log), one for the whole
+        /// machine: test runs that start the program wait their turn.
+        /// </summary>
+        static IDisposable MachineGate()
+        {
+            string gate = Path.Combine(Path.GetTempPath(), "Installer.log.gate");
+            for (int i = 0; ; i++)
+            {
+                try { return new FileStream(gate, FileMode.CreateNew, FileAccess.Write, FileShare.None, 1, FileOptions.DeleteOnClose); }
+                catch (IOException) when (i < 120)
+                {
+                    if (File.Exists(gate) && File.GetLastWriteTime(gate) < DateTime.Now.AddMinutes(-3)) File.Delete(gate);
+                    System.Threading.Thread.Sleep(1000);
+                }
+            }
         }
 
         [Fact]
