@@ -77,10 +77,10 @@ namespace SailBoatLib
 			"79:HL_BIKOU_NISSUU:int 80:KAISUU:int 81:VDATE:uint 82:s20:int 83:RYOUYOU:uint 84:RECEPT_SHOCHI_NCODE:int " +
 			"85:HOKEN_CVISIT_STR:uint 86:HOKENLAB_HOKENNUM:uint 87:HOKENLAB_KIJUNTEN:int 100:houbetsu:int";
 
-		/// <summary>Patient fields, as FI_GET_NUM_PERSON hands them back.</summary>
+		/// <summary>Patient fields, as FI_GET_NUM_PERSON hands them back (the type CPerson unboxes).</summary>
 		private const string PersonFieldTable =
 			"0:k_no:uint 1:userno:string 2:name:string 3:furigana:string 4:tel:string 5:yuubinbangou:string " +
-			"6:jusho:string 7:ptoa:uint 8:sex:byte 9:fa_f:byte 10:fa:byte 11:bath_year:sbyte 12:bath_month:byte " +
+			"6:jusho:string 7:ptoa:int 8:sex:byte 9:fa_f:byte 10:fa:byte 11:bath_year:byte 12:bath_month:byte " +
 			"13:bath_day:byte 14:sick_ct:byte 16:ho_ct:byte 19:koku:byte 21:nyuin_f:byte 22:year:int 23:month:byte 24:days:byte";
 
 		private static readonly Dictionary<string, int> lineNames = new Dictionary<string, int>();
@@ -214,9 +214,31 @@ namespace SailBoatLib
 			{
 				return 0;
 			}
-			DateTime nyuin = new DateTime(1900 + (int)GetNumber(rec, "nyuin_year"), (int)GetNumber(rec, "nyuin_month"), (int)GetNumber(rec, "newin_day"));
+			DateTime nyuin = new DateTime(1900 + (int)GetNumber(rec, "nyuin_year"), (int)GetNumber(rec, "nyuin_month"), (int)GetNumber(rec, "newin_day") & 0x1f);
 			DateTime day = new DateTime(1900 + (int)GetNumber(rec, "year"), (int)GetNumber(rec, "month"), (int)GetNumber(rec, "day"));
 			return (day - nyuin).Days + 1;
+		}
+
+		/// <summary>
+		/// The stay up to rec's date (both days counted) in whole months and the days beyond them,
+		/// from the admission date; 0 and 0 without one. A stay of exactly three months (3/1 to
+		/// 5/31) is 3 months and 0 days.
+		/// </summary>
+		public void NyuinPeriod(int rec, out int months, out int days)
+		{
+			months = 0;
+			days = 0;
+			if (GetNumber(rec, "nyuin_month") == 0 || GetNumber(rec, "month") == 0)
+			{
+				return;
+			}
+			DateTime nyuin = new DateTime(1900 + (int)GetNumber(rec, "nyuin_year"), (int)GetNumber(rec, "nyuin_month"), (int)GetNumber(rec, "newin_day") & 0x1f);
+			DateTime end = Day(rec).AddDays(1);
+			while (nyuin.AddMonths(months + 1) <= end)
+			{
+				months++;
+			}
+			days = (end - nyuin.AddMonths(months)).Days;
 		}
 
 		/// <summary>An engine mode of the receipt's "mode" entry (Hoken7Mode, hoken_mode); 0 when not given.</summary>
