@@ -169,7 +169,7 @@ namespace SBLogic
 
                         Int32 tempSCode;
                         int chosenComment;
-                        if (HOKEN_EXIST(shochi_ac) && HasKaishibiJidouSentakuComment(i, out tempSCode, out chosenComment) && GS.SBL_REPLACE_KAISHIBI_TO_SENTAKUCOMMENT == 1)
+                        if (HOKEN_EXIST(shochi_ac) && HasKaishibiSentakuComment(i, out tempSCode, out chosenComment) && GS.SBL_REPLACE_KAISHIBI_TO_SENTAKUCOMMENT == 1)
                         {
                             // 選択コメント自動付加時の開始日付優先設定有効
                             ReplaceKaishibiToSentakuComment(shochi_ac, 992, tempSCode, chosenComment);

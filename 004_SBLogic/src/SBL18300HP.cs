@@ -7,7 +7,7 @@ namespace SBLogic
     using SBLBase;
 
     [Guid("588B41BC-8A03-4d9b-8C02-373AC84DAAE5"), AutomationProxy(false), ClassInterface(ClassInterfaceType.None)]
-    public partial class SBL18300HP : SBLBaseHP, ISBLogicHP
+    public partial class SBL18300HP_JALTAZO201804 : SBLBaseHP_JALTAZO201804_Kaigo, ISBLogicHP
     {
         /// <summary>
         /// Check codes this module covers. Entries are not in numeric order: the 18300-18335 run is
@@ -29,7 +29,7 @@ namespace SBLogic
         /// </summary>
         private short MySBPhase = HokenDefined.SBPHASE_DEFAULT;
 
-        public SBL18300HP()
+        public SBL18300HP_JALTAZO201804()
         {
         }
     }

@@ -5,14 +5,8 @@ using SailBoatLib;
 
 namespace SBLogic
 {
-    [ClassInterface(ClassInterfaceType.None)]
-    [AutomationProxy(false)]
-    public class SBL18300HP_JALTAZO201804 : SBLBaseHP_JALTAZO201804_Kaigo, ISBLogicHP
+    public partial class SBL18300HP_JALTAZO201804 : SBLBaseHP_JALTAZO201804_Kaigo, ISBLogicHP
     {
-        private string[] MyLogic;
-        private string[] MyReadPast;
-        private Int16 MySBPhase;
-
         // HP算定ロジック取得
         public override UInt32[] GetLogicsHP()
         {

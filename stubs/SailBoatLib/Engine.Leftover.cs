@@ -1,0 +1,22 @@
+// Stand-in for the check engine (SailBoatLib), continued: engine object MCINF07's members that the
+// macros of SBLBase for the rules once left out of the build (HokenMacroCall.Leftover.cs, declared
+// in SailBoatLib.Leftover.cs) call. As in Engine.cs, what only a real engine could answer (the drug
+// volumes and materials of the master, the comment tables, the facility's infection-control
+// registration) gives a plain "nothing found"; writes are recorded in the receipt's log.
+using System;
+
+namespace SailBoatLib
+{
+	public partial class MCINF07
+	{
+		public float MI_SUM_CHUSHA_YAKU_CC_IN_1DAY(int ph, int rec, int ho_flag, uint[] logic) { return 0; }
+		/// <summary>The materials total stays as the rule computed it.</summary>
+		public double MI_TouchTenteki(int ph, int rec, int ho_flag, double total, uint[] logic) { return total; }
+		public void MI_COUNT_SUM_CODE_REIGAI(int ph, int rec, int ho_flag, int hani, uint[] id3, uint[] ncode, uint[] reigai, out int pcount, out int psum) { pcount = 0; psum = 0; }
+		public void MI_JidouSanteiKansensho2(int ph, int rec, int ho_flag, int mode, short id3, int ncode, int santei) { if (ho_flag != 0) r.Record("MI_JidouSanteiKansensho2", ph, rec, ho_flag, mode, id3, ncode, santei); }
+		public void MI_JidouSanteiNyuyoujiKansensho2(int ph, int rec, int ho_flag, int mode, short id3, int ncode) { if (ho_flag != 0) r.Record("MI_JidouSanteiNyuyoujiKansensho2", ph, rec, ho_flag, mode, id3, ncode); }
+		public void MakeSentakuCommentNcode(int ph, int rec) { r.Record("MakeSentakuCommentNcode", ph, rec); }
+		public int GetSentakuCommentCount2(int ph, int rec, short id3, int ncode, short cnt) { return 0; }
+		public void GetSentakuCommentId3Ncode2(int ph, int rec, short id3, int ncode, short cnt, int i, ref short p6, ref int p7) { }
+	}
+}

@@ -1,0 +1,20 @@
+// Stand-in for the check engine's COM interop assembly (SailBoatLib), continued: the members of
+// IMCINF07 that the macros of SBLBase for the rules once left out of the build
+// (HokenMacroCall.Leftover.cs) forward to. Declarations only; the engine itself is a separate
+// stand-in.
+using System;
+
+namespace SailBoatLib
+{
+	public partial interface IMCINF07
+	{
+		float MI_SUM_CHUSHA_YAKU_CC_IN_1DAY(int ph, int rec, int ho_flag, uint[] logic);
+		double MI_TouchTenteki(int ph, int rec, int ho_flag, double total, uint[] logic);
+		void MI_COUNT_SUM_CODE_REIGAI(int ph, int rec, int ho_flag, int hani, uint[] id3, uint[] ncode, uint[] reigai, out int pcount, out int psum);
+		void MI_JidouSanteiKansensho2(int ph, int rec, int ho_flag, int mode, short id3, int ncode, int santei);
+		void MI_JidouSanteiNyuyoujiKansensho2(int ph, int rec, int ho_flag, int mode, short id3, int ncode);
+		void MakeSentakuCommentNcode(int ph, int rec);
+		int GetSentakuCommentCount2(int ph, int rec, short id3, int ncode, short cnt);
+		void GetSentakuCommentId3Ncode2(int ph, int rec, short id3, int ncode, short cnt, int i, ref short p6, ref int p7);
+	}
+}
