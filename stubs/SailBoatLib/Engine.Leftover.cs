@@ -2,7 +2,7 @@
 // macros of SBLBase for the rules once left out of the build (HokenMacroCall.Leftover.cs, declared
 // in SailBoatLib.Leftover.cs) call. As in Engine.cs, what only a real engine could answer (the drug
 // volumes and materials of the master, the comment tables, the facility's infection-control
-// registration) gives a plain "nothing found"; writes are recorded in the receipt's log.
+// registration, the care-fee unit and service-code tables) gives a plain "nothing found"; writes are recorded in the receipt's log.
 using System;
 
 namespace SailBoatLib
@@ -18,5 +18,9 @@ namespace SailBoatLib
 		public void MakeSentakuCommentNcode(int ph, int rec) { r.Record("MakeSentakuCommentNcode", ph, rec); }
 		public int GetSentakuCommentCount2(int ph, int rec, short id3, int ncode, short cnt) { return 0; }
 		public void GetSentakuCommentId3Ncode2(int ph, int rec, short id3, int ncode, short cnt, int i, ref short p6, ref int p7) { }
+		/// <summary>Care-fee units come from the engine's unit tables: this engine holds none.</summary>
+		public int MI_GetKaigoTen(int ph, int rec, uint logic, int youkaigo_kubun) { return 0; }
+		public int MI_GetKaigoCodeTen(int ph, int rec, uint logic, int youkaigo_kubun, ref int dencd, ref int ten, ref string dencdstr) { return 0; }
+		public int MI_GetServiceCode(int ph, string table, int no, int youkaigo_kubun, int sub, int flags) { return 0; }
 	}
 }

@@ -16,5 +16,8 @@ namespace SailBoatLib
 		void MakeSentakuCommentNcode(int ph, int rec);
 		int GetSentakuCommentCount2(int ph, int rec, short id3, int ncode, short cnt);
 		void GetSentakuCommentId3Ncode2(int ph, int rec, short id3, int ncode, short cnt, int i, ref short p6, ref int p7);
+		int MI_GetKaigoTen(int ph, int rec, uint logic, int youkaigo_kubun);
+		int MI_GetKaigoCodeTen(int ph, int rec, uint logic, int youkaigo_kubun, ref int dencd, ref int ten, ref string dencdstr);
+		int MI_GetServiceCode(int ph, string table, int no, int youkaigo_kubun, int sub, int flags);
 	}
 }

@@ -94,5 +94,116 @@ namespace SBLBase
 			return comment_count;
 		}
 		#endregion
+
+		#region 検索
+		/// <summary>
+		/// SBL_SEARCH_1_BY_LC の p1..p4 を uint で渡す形.
+		/// </summary>
+		public int SBL_SEARCH_1_BY_LC(int rec, uint lc, int lp, int comp_num, int comp_start, int comp_last, int comp_logic, int comp_lp, uint p1, uint p2, uint p3, uint p4)
+		{
+			return SBL_SEARCH_1_BY_LC(rec, lc, lp, comp_num, comp_start, comp_last, comp_logic, comp_lp, (int)p1, (int)p2, (int)p3, (int)p4);
+		}
+
+		/// <summary>
+		/// SBL_SEARCH_BY_LC の p1..p4 を uint で渡す形.
+		/// </summary>
+		public int SBL_SEARCH_BY_LC(int rec, uint logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, uint p1, uint p2, uint p3, uint p4, ref Array buf)
+		{
+			return SBL_SEARCH_BY_LC(rec, logic, period_unit, start, start_edge, end, end_edge, option, (int)p1, (int)p2, (int)p3, (int)p4, ref buf);
+		}
+		#endregion
+
+		#region 介護
+		/// <summary>
+		/// SET_STR( A, B ): HO_FLAG の時だけ A に B を入れる (SET_NUM の文字列の形).
+		/// </summary>
+		public void SET_STR(ref string a, string b)
+		{
+			if (HO_FLAG()) a = b;
+		}
+
+		/// <summary>
+		/// KAIGO_GETCODE( 要介護区分, CODE ): 要介護区分に当たるコード. CODE の並びは
+		/// 経過的要介護 (YOUKAIGO_SHIEN), 要介護1..5, 要支援1, 要支援2; 当たらなければ -1.
+		/// </summary>
+		public int KAIGO_GETCODE(int YouKaigoKubun, params int[] CODE)
+		{
+			int index = -1;
+			if (YouKaigoKubun == YOUKAIGO_SHIEN) index = 0;
+			else if (YouKaigoKubun >= YOUKAIGO_1 && YouKaigoKubun <= YOUKAIGO_5) index = YouKaigoKubun - YOUKAIGO_1 + 1;
+			else if (YouKaigoKubun == YOUSHIEN_1 || YouKaigoKubun == YOUSHIEN_2) index = YouKaigoKubun - YOUSHIEN_1 + 6;
+			if (CODE == null || index < 0 || index >= CODE.Length) return -1;
+			return CODE[index];
+		}
+
+		/// <summary>
+		/// SBL_SANTEI_CK の介護の形: 点数の代わりに単位数で算定する.
+		/// </summary>
+		public void SBL_SANTEI_CK_FOR_KAIGO(int rec, int unit, int start, int start_edge, int end, int end_edge, int count, uint logic, int tani)
+		{
+			SBL_SANTEI_CK(rec, unit, start, start_edge, end, end_edge, count, logic, tani);
+		}
+
+		/// <summary>
+		/// 介護のサービス (logic) と要介護区分の単位数 (計算エンジンの単位表から). 無ければ 0.
+		/// </summary>
+		public int GetKaigoTen(uint logic, int YouKaigoKubun)
+		{
+			return HC07.MI_GetKaigoTen(PHALGO_STRUCT(), REC(), logic, YouKaigoKubun);
+		}
+
+		/// <summary>
+		/// 介護のサービス (logic) と要介護区分のサービスコード (dencd, dencdstr) と単位数 (ten).
+		/// 見つからなければ ten は 0 のまま.
+		/// </summary>
+		public int GetKaigoCodeTen(uint logic, int YouKaigoKubun, ref int dencd, ref int ten, ref string dencdstr)
+		{
+			return HC07.MI_GetKaigoCodeTen(PHALGO_STRUCT(), REC(), logic, YouKaigoKubun, ref dencd, ref ten, ref dencdstr);
+		}
+
+		/// <summary>
+		/// 介護のサービス (logic) と要介護区分の減算のサービスコード. 無ければ 0.
+		/// </summary>
+		public int GetSericeCodeKanGen(uint logic, int YouKaigoKubun)
+		{
+			return GetServiceCode("KanGen", (int)logic, YouKaigoKubun);
+		}
+
+		// サービスコード表 (KA23 訪問リハビリ移行, KA25/KA26 介護予防, KA53 通所...) の行 no と
+		// 要介護区分、加算の有無 (flags) から引くサービスコード. 文字列の形は見つからなければ "".
+		public int GetServiceCode_KA25(int no, int kubun, params bool[] flags)				{ return GetServiceCode("KA25", no, kubun, flags); }
+		public string GetServiceCode_KA23_RO(int no, int kubun, int sub, params bool[] flags)	{ return GetServiceCodeStr("KA23_RO", no, kubun, sub, flags); }
+		public int GetServiceCode_KA26_RO(int no, int kubun, int sub, params bool[] flags)		{ return GetServiceCode("KA26_RO", no, kubun, sub, flags); }
+		public int GetServiceCode_KA23_HA(int no, int kubun, params bool[] flags)			{ return GetServiceCode("KA23_HA", no, kubun, flags); }
+		public int GetServiceCode_KA26_HA(int no, int kubun, params bool[] flags)			{ return GetServiceCode("KA26_HA", no, kubun, flags); }
+		public int GetServiceCode_KA23_NI(int no, int kubun, params bool[] flags)			{ return GetServiceCode("KA23_NI", no, kubun, flags); }
+		public int GetServiceCode_KA26_NI(int no, int kubun, params bool[] flags)			{ return GetServiceCode("KA26_NI", no, kubun, flags); }
+		public string GetServiceCode_KA53_I(int no, int kubun, int sub, params bool[] flags)	{ return GetServiceCodeStr("KA53_I", no, kubun, sub, flags); }
+		public string GetServiceCode_KA53_RO(int no, int kubun, params bool[] flags)		{ return GetServiceCodeStr("KA53_RO", no, kubun, 0, flags); }
+		public string GetServiceCode_KA53_RO_EX(int no, int kubun, params bool[] flags)		{ return GetServiceCodeStr("KA53_RO_EX", no, kubun, 0, flags); }
+		public string GetServiceCode_KA53_HA_EX(int no, int kubun, params bool[] flags)		{ return GetServiceCodeStr("KA53_HA_EX", no, kubun, 0, flags); }
+		public int GetServiceCode_KA53_HA(int no, int kubun, params bool[] flags)			{ return GetServiceCode("KA53_HA", no, kubun, flags); }
+
+		private int GetServiceCode(string table, int no, int kubun, params bool[] flags)
+		{
+			return GetServiceCode(table, no, kubun, 0, flags);
+		}
+
+		private int GetServiceCode(string table, int no, int kubun, int sub, bool[] flags)
+		{
+			int bits = 0;
+			for (int i = 0; flags != null && i < flags.Length; i++)
+			{
+				if (flags[i]) bits |= 1 << i;
+			}
+			return HC07.MI_GetServiceCode(PHALGO_STRUCT(), table, no, kubun, sub, bits);
+		}
+
+		private string GetServiceCodeStr(string table, int no, int kubun, int sub, bool[] flags)
+		{
+			int code = GetServiceCode(table, no, kubun, sub, flags);
+			return code == 0 ? "" : code.ToString();
+		}
+		#endregion
 	}
 }
