@@ -274,7 +274,7 @@ namespace SBLogic
                                                new uint[] { 5806, 990, 0 },
                                                32,
                                                out BB, out CL,
-                                               SANZAI_KONGOU, new uint[] { 2, 4, 5, 0 }, new uint[] { 5809, 0 }, new uint[] { 5836, 5837, 0 }, out CE, 20.5d, new uint[] { NAIYAKU, 0 }, null);
+                                               SANZAI_KONGOU, new uint[] { 2, 4, 5, 0 }, new uint[] { 5809, 0 }, new uint[] { 5836, 5837, 0 }, out CE, 20.5d, new uint[] { (uint)NAIYAKU, 0 }, null);
 
             // The threshold BB is compared against depends on the calculation date. It is 10
             // before H8, 8 from H8, and 7 from H12. The later checks overwrite the earlier ones,
@@ -389,7 +389,7 @@ namespace SBLogic
                                                new uint[] { 5836, 5837, 0 },
                                                out CE,
                                                20.5d,
-                                               new uint[] { NAIYAKU, 0 },
+                                               new uint[] { (uint)NAIYAKU, 0 },
                                                null);
                 if (CE >= tmp2x)
                 {
@@ -448,7 +448,7 @@ namespace SBLogic
                         // With SBL_KOUSEISHIN_CALCTOKYO set to 1, the recorded TOTAL_7_TAZAI_INFO
                         // totals are corrected as a whole by 0.9. The range is the month or one
                         // visit, following SBL_YAKUZAI_TOTAL_MONTH.
-                        GENGAKU_TOTALREC_HOSEI(index, new uint[] { CM_KASAN, 0 }, new uint[] { TOTAL_7_TAZAI_INFO, 0 }, 0.9);
+                        GENGAKU_TOTALREC_HOSEI(index, new uint[] { (uint)CM_KASAN, 0 }, new uint[] { (uint)TOTAL_7_TAZAI_INFO, 0 }, 0.9);
                         HOKEN_END_IF();
                     }
                 }
@@ -530,8 +530,8 @@ namespace SBLogic
             // The day count is capped at 30, so the monthly cap never exceeds 30 × BI.
             SET_NUM(ref BX, Math.Min(COUNT_SHINRYOU_DAYS(), 30));
             COUNT_SUM_CODE(R_CAL_1M,
-                           new uint[] { CM_KASAN, CM_KASAN, CM_KASAN, 0 },
-                           new uint[] { TOTAL_TOYAKU_YAKU, TOTAL_CHUSHA_YAKU, TOTAL_CHUSHA_YAKU2, 0 },
+                           new uint[] { (uint)CM_KASAN, (uint)CM_KASAN, (uint)CM_KASAN, 0 },
+                           new uint[] { (uint)TOTAL_TOYAKU_YAKU, (uint)TOTAL_CHUSHA_YAKU, (uint)TOTAL_CHUSHA_YAKU2, 0 },
                            out BQ, out BZ);
 
             // Monthly cap of BI points per day over at most 30 days. With BI = 102 and BX = 30 the
@@ -571,7 +571,7 @@ namespace SBLogic
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), H2804_START_DATE, KEISAN_END_DATE)
                      && isKouseishinTazaiTouyochohyoho);
             HOKEN_ELSE();
-            GENGAKU_TOTALREC_HOSEI(ar, new uint[] { CM_KASAN, 0 }, new uint[] { TOTAL_TOYAKU_YAKU, 0 }, CZ);
+            GENGAKU_TOTALREC_HOSEI(ar, new uint[] { (uint)CM_KASAN, 0 }, new uint[] { (uint)TOTAL_TOYAKU_YAKU, 0 }, CZ);
             HOKEN_END_IF();
 
             HOKEN_ELSE();
@@ -676,8 +676,8 @@ namespace SBLogic
             SET_NUM(ref BX, Math.Min(COUNT_SHINRYOU_DAYS(), 30));
 
             COUNT_SUM_CODE(R_CAL_1M,
-                           new uint[] { CM_KASAN, CM_KASAN, CM_KASAN, 0 },
-                           new uint[] { TOTAL_TOYAKU_YAKU, TOTAL_CHUSHA_YAKU, TOTAL_CHUSHA_YAKU2, 0 },
+                           new uint[] { (uint)CM_KASAN, (uint)CM_KASAN, (uint)CM_KASAN, 0 },
+                           new uint[] { (uint)TOTAL_TOYAKU_YAKU, (uint)TOTAL_CHUSHA_YAKU, (uint)TOTAL_CHUSHA_YAKU2, 0 },
                            out BQ, out BZ);
             HOKEN_IF(BZ >= BI * BX);
             SET_NUM(ref BD, 0);

@@ -18,6 +18,11 @@ namespace SailBoatLib
 		public void MakeSentakuCommentNcode(int ph, int rec) { r.Record("MakeSentakuCommentNcode", ph, rec); }
 		public int GetSentakuCommentCount2(int ph, int rec, short id3, int ncode, short cnt) { return 0; }
 		public void GetSentakuCommentId3Ncode2(int ph, int rec, short id3, int ncode, short cnt, int i, ref short p6, ref int p7) { }
+		public int MI_MAKE_TOTAL_ORIGINAL(int ph, int rec, int logic, int ho_flag, int hani, uint[] logics, int id9, int id6, int count, double ten, double original_ten) { if (ho_flag != 0) r.Record("MI_MAKE_TOTAL_ORIGINAL", ph, rec, logic, ho_flag, hani, logics, id9, id6, count, ten, original_ten); return NotFound; }
+		public int MI_MAKE_TOTAL_LOGIC(int ph, int rec, int logic, int ho_flag, int hani, uint[] logics, uint[] with_logics, int id9, int id6, int count, double ten) { if (ho_flag != 0) r.Record("MI_MAKE_TOTAL_LOGIC", ph, rec, logic, ho_flag, hani, logics, with_logics, id9, id6, count, ten); return NotFound; }
+		/// <summary>The first receipt line of one of the logics (the zero-padded list's zeros match no line).</summary>
+		public int MI_LOCATE_LC_ID3NCODE_ARREY(int ph, int rec, int hani, uint[] logics, uint[] id3, uint[] ncode) { Array buf = new int[] { -1, -1 }; return r.Search(l => l.Logic != 0 && Array.IndexOf(logics, l.Logic) >= 0, 0, ref buf) > 0 ? (int)buf.GetValue(0) : -1; }
+		public float MI_SUM_CHUSHA_YAKU_CC_ROUJIN(int ph, int rec, int ho_flag, uint[] logics, out float psum) { psum = 0; return 0; }
 		/// <summary>Care-fee units come from the engine's unit tables: this engine holds none.</summary>
 		public int MI_GetKaigoTen(int ph, int rec, uint logic, int youkaigo_kubun) { return 0; }
 		public int MI_GetKaigoCodeTen(int ph, int rec, uint logic, int youkaigo_kubun, ref int dencd, ref int ten, ref string dencdstr) { return 0; }

@@ -1,5 +1,7 @@
 using System;
 
+using SailBoatLib;
+
 namespace SBLBase
 {
 	/// <summary>
@@ -90,6 +92,47 @@ namespace SBLBase
 		public static int TEN_CHU_TEN_NYU_ROUBYO()   { return get_ten(-1); }
 		public static int TEN_CHU_TEN_NYU_ROU1()     { return get_ten(-1); }
 		public static int TEN_CHU_TEN_NYU_ROU2()     { return get_ten(-1); }
+		#endregion
+
+		#region 向精神薬多剤投与
+		/// <summary>
+		/// 定数 (tteisuu) の位置から向精神薬多剤投与を見る時の期間 (SBLogic_KouseiChecker). 同じロジックの
+		/// 次の版 (005 SBL14895HP_JALTAZO202406) はここに SearchPeriod.CONSIDER_FIS を渡す.
+		/// </summary>
+		public const SearchPeriod R_MUKOU_MUSHI_TTEISUU = SearchPeriod.CONSIDER_FIS;
+		#endregion
+
+		#region 丸め
+		/// <summary>
+		/// 五捨五超入: 端数が 0.5 以下は切り捨て、0.5 を超えれば切り上げ (薬剤料の点数;
+		/// TOUCH_TOUYAKU_RYOU_DECIMAL と同じ丸め). 例 2.5 は 2, 2.51 は 3.
+		/// </summary>
+		public int R5SHA6NYU(decimal num)
+		{
+			return (int)Math.Ceiling(num - 0.5m);
+		}
+
+		public int R5SHA6NYU(double num)
+		{
+			return R5SHA6NYU((decimal)num);
+		}
+
+		/// <summary>
+		/// r45: 四捨五入 (R4SHA5NYU の別名).
+		/// </summary>
+		public int r45(double num)		{ return R4SHA5NYU(num); }
+		public int r45(decimal num)		{ return R4SHA5NYU(num); }
+
+		/// <summary>
+		/// 薬剤料の総点を整数に丸める (TOUCH_TOUYAKU_RYOU_DECIMAL の形: 0 より大きく 1 未満は 1).
+		/// </summary>
+		/// <summary>
+		/// SET_NUM の decimal の形.
+		/// </summary>
+		public void SET_NUM(ref int a, decimal b)	{ if (HO_FLAG()) a = (int)b; }
+
+		public decimal TOUCH_TOUYAKU_RYOU(decimal SUM)	{ return TOUCH_TOUYAKU_RYOU_DECIMAL(SUM); }
+		public double TOUCH_TOUYAKU_RYOU(double SUM)	{ return (double)TOUCH_TOUYAKU_RYOU_DECIMAL((decimal)SUM); }
 		#endregion
 	}
 }

@@ -205,5 +205,85 @@ namespace SBLBase
 			return code == 0 ? "" : code.ToString();
 		}
 		#endregion
+
+		#region 向精神薬・薬剤の合計
+		/// <summary>
+		/// KouseishinyakuTazaiTouyo の判定の指定を HokenDefined.KouseishinOption で渡す形 (初めの三つは
+		/// SBLBaseHP_JALTAZO201804.KouseishinOption と同じ値).
+		/// </summary>
+		public bool KouseishinyakuTazaiTouyo(int rec, SearchPeriod period, uint logic, KouseishinOption option, out bool bIsTazaiTouyo, out decimal tazaiTen)
+		{
+			return KouseishinyakuTazaiTouyo(rec, period, logic, (SBLBaseHP_JALTAZO201804.KouseishinOption)option, out bIsTazaiTouyo, out tazaiTen);
+		}
+
+		/// <summary>
+		/// KouseishinyakuTazaiTouyo が残した rec の来院・logic の結果 (GB_HOKENDISKOUT_SWITCH の時だけ
+		/// 残る). 無ければ null.
+		/// </summary>
+		public SBLBaseHP_JALTAZO201804.KouseishinDbgInfo2018 GetKouseishinDbgInfo(int rec, uint logic)
+		{
+			CHokenPtr hoken = new CHokenPtr();
+			uint cvisit = hoken[rec].comeh_no;
+			foreach (SBLBaseHP_JALTAZO201804.KouseishinDbgInfo2018 info in SBLBaseHP_JALTAZO201804.kouseishinDbgInfo)
+			{
+				if (info.cvisit == cvisit && info.logic == logic)
+				{
+					return info;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// COUNT_SUM_LC_YAKUZAI の合計を double で数える形 (FI_COUNT_SUM_LC_DOUBLE).
+		/// </summary>
+		public void COUNT_SUM_LC_YAKUZAI_DOUBLE(int HANI, uint[] LOGIC, uint[] REIGAI, int FLAG, ref int COUNT, ref double SUM, int SANZAI_KONGOU, uint[] TANNI, uint[] REIGAI2, uint[] REIGAI3, ref int pCount, double KIJYUNTEN, uint[] POKA_ID3, uint[] POKA_NCODE)
+		{
+			int comehnoct = 0;
+			int daysct = 0;
+			HC07.FI_COUNT_SUM_LC_DOUBLE(PHALGO_STRUCT(), REC(), HANI, FLAG, InsertZeroUint(LOGIC), InsertZeroUint(REIGAI), ref COUNT, ref SUM, (byte)SANZAI_KONGOU, InsertZeroUint(TANNI), InsertZeroUint(REIGAI2), REIGAI3, ref pCount, (float)KIJYUNTEN, InsertZeroUint(POKA_ID3), InsertZeroUint(POKA_NCODE), ref comehnoct, ref daysct, 0, 0);
+		}
+
+		/// <summary>
+		/// MAKE_TOTAL の点数を整数で渡す形.
+		/// </summary>
+		public int MAKE_TOTAL_INT(int HANI, uint[] LOGIC, int ID9, int ID6, int COUNT, int TEN)
+		{
+			return MAKE_TOTAL(HANI, LOGIC, ID9, ID6, COUNT, TEN);
+		}
+
+		/// <summary>
+		/// MAKE_TOTAL の合計レコードに、減算する前の点数 (ORIGINAL_TEN) も持たせる形.
+		/// </summary>
+		public int MAKE_TOTAL_ORIGINAL(int HANI, uint[] LOGICS, int ID9, int ID6, int COUNT, double TEN, double ORIGINAL_TEN)
+		{
+			return HC07.MI_MAKE_TOTAL_ORIGINAL(PHALGO_STRUCT(), REC(), LOGIC(), RET_HO_FLAG(), HANI, InsertZeroUint(LOGICS), ID9, ID6, COUNT, TEN, ORIGINAL_TEN);
+		}
+
+		/// <summary>
+		/// MAKE_TOTAL のうち、WITH_LOGIC の明細 (注射の手技など) と同じ日の LOGICS の明細だけをまとめる形.
+		/// </summary>
+		public int MAKE_TOTAL_LOGIC(int HANI, uint[] LOGICS, uint[] WITH_LOGIC, int ID9, int ID6, int COUNT, double TEN)
+		{
+			return HC07.MI_MAKE_TOTAL_LOGIC(PHALGO_STRUCT(), REC(), LOGIC(), RET_HO_FLAG(), HANI, InsertZeroUint(LOGICS), InsertZeroUint(WITH_LOGIC), ID9, ID6, COUNT, TEN);
+		}
+
+		/// <summary>
+		/// LOCATE_LC の LOGIC を配列で、ID3・NCODE (null は問わない) も合わせて探す形. 無ければ -1.
+		/// </summary>
+		public int LOCATE_LC_ID3NCODE_ARREY(int HANI, uint[] LOGIC, uint[] ID3, uint[] NCODE)
+		{
+			return HC07.MI_LOCATE_LC_ID3NCODE_ARREY(PHALGO_STRUCT(), REC(), HANI, InsertZeroUint(LOGIC), InsertZeroUint(ID3), InsertZeroUint(NCODE));
+		}
+
+		/// <summary>
+		/// SUM_CHUSHA_YAKU_CC_ROUJIN( LOGIC, PSUM ): 老人の注射の 1 日の薬剤量 (mL) の合計. PSUM はその
+		/// 薬剤料.
+		/// </summary>
+		public float SUM_CHUSHA_YAKU_CC_ROUJIN(uint[] LOGIC, out float PSUM)
+		{
+			return HC07.MI_SUM_CHUSHA_YAKU_CC_ROUJIN(PHALGO_STRUCT(), REC(), RET_HO_FLAG(), InsertZeroUint(LOGIC), out PSUM);
+		}
+		#endregion
 	}
 }
