@@ -44,17 +44,17 @@ namespace SBLBase
 		#endregion
 
 		#region ロジック番号 (SBL_SEARCH_1_BY_LC で探すもの; 16464-16483 の並びの次から)
-		/// <summary>入院管理 (SBL1965HP: これがあれば算定).</summary>
+		/// <summary>SBL1965HP: 同じ日にこのロジックの明細があれば算定.</summary>
 		public const int CM_COP_NYUIN_KANRI = 16484;
-		/// <summary>補助 V35 部位 (SBL4337HP).</summary>
+		/// <summary>SBL4337HP (心身医学療法): 外来でこの明細があれば 110 点 (心身の明細が 6 点の時を除く), 無ければ 80 点.</summary>
 		public const int CM_HOJO_V35BUI = 16485;
-		/// <summary>心身医学療法 (SBL4337HP: 見つかったものの点数 6 を見る).</summary>
+		/// <summary>SBL4337HP: 心身の明細 (マスター点数 6 かを見る).</summary>
 		public const int CM_CST_SHINSHIN = 16486;
-		/// <summary>療養管理開始 (SBL4337HP: 労災の透析).</summary>
+		/// <summary>SBL4337HP: 労災でこの明細があれば DENCD_GAIRAI_TOUSEKI の電算コードにする.</summary>
 		public const int CM_RYOUYOU_KANRI_KAISI = 16487;
 		#endregion
 
-		#region 労災の外来 (SBL4337HP)
+		#region 心身医学療法 (SBL4337HP)
 		/// <summary>
 		/// SBL_SEARCH_1_BY_LC の p3, p4: 古いレコードから (TH_FROM_OLDREC) / 入力1 の基準 + 種類
 		/// (TH_TO_IPT1_BASE + MG_*). 値はこの版のもの.
