@@ -44,7 +44,7 @@ namespace SBLBase
 		#endregion
 
 		#region ロジック番号 (SBL_SEARCH_1_BY_LC で探すもの; 16464-16483 の並びの次から)
-		/// <summary>SBL1965HP: 同じ日にこのロジックの明細があれば算定.</summary>
+		/// <summary>SBL1965HP: このロジックの明細があれば算定, 無ければ無効.</summary>
 		public const int CM_COP_NYUIN_KANRI = 16484;
 		/// <summary>SBL4337HP (心身医学療法): 外来でこの明細があれば 110 点 (心身の明細が 6 点の時を除く), 無ければ 80 点.</summary>
 		public const int CM_HOJO_V35BUI = 16485;
