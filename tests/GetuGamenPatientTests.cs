@@ -162,5 +162,61 @@ namespace Tests
             Assert.Equal("月送り", Row(dgv, 0)[1]);
             Assert.Equal("2027年2月", Row(dgv, 0)[7]);
         }
+
+        /// <summary>
+        /// GetuMain on its own copy of the sample DRS folder (these jobs book receipts), claim of
+        /// treatment month 2026-12, with the programs it starts beside it in win3.
+        /// </summary>
+        static GetuMain OpenScreen(DrsFolder drs, out UCYoushiList list)
+        {
+            foreach (string p in new[] { "getusb.exe", "hnmai832.exe", "pantb32.dll" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, p), Path.Combine(drs.Root, "win3", p), true);
+            GetuMain main = null;
+            Answering(d => { if (d.Modal) d.Close(); }, () => { main = new GetuMain(new string[0]); main.Show(); Application.DoEvents(); });
+            list = Get<UCYoushiList>(main, "ucFDMO");
+            Get<TextBox>(list, "tbYear").Text = "2027";
+            Get<TextBox>(list, "tbMonth").Text = "1";
+            list.ucKanjaKobetu.Init(Dec);
+            return main;
+        }
+
+        static void CloseScreen(GetuMain main)
+        {
+            Answering(d => { }, () => main.Close());
+        }
+
+        static string Win3(DrsFolder drs, string file)
+        {
+            return File.ReadAllText(Path.Combine(drs.Root, "win3", file));
+        }
+
+        [Fact]
+        public void Calculation_of_a_chosen_patient_books_the_receipt_and_an_undecided_claim_month_shows_in_seikyu_mitei()
+        {
+            using (var drs = new DrsFolder())
+            {
+                UCYoushiList list;
+                GetuMain main = OpenScreen(drs, out list);
+                UCKanjaKobetu uc = list.ucKanjaKobetu;
+                DataGridView dgv = Get<DataGridView>(uc, "dgvKanjaShitei");
+                // 101 forwarded (月送り), its claim month left open.
+                Answering(d => { Get<ComboBox>(d, "cbMethod").SelectedIndex = 1; Click(d, "btnOK_Click"); }, () => uc.PopupKanjaBatch("101\n"));
+                dgv[3, 0].Selected = true;
+                Answering(d => Click(d, "btnOK_Click"), () => Click(uc, "tsSeikyuShitei_Click"));
+                dgv[0, 0].Value = true;
+
+                Answering(d => { if (d.Modal) d.Close(); }, () => list.StartCalc(false));
+                Assert.Contains("[personno]\n101\n", Win3(drs, "getu.tmp"));
+                string[] row = Row(dgv, 0);
+                Assert.Equal(new[] { "月送り", "電算", "101", "山田 太郎", "社保単独", "2026年12月", "" }, row.Skip(1).Take(7));
+                Assert.NotEqual("", row[8]);
+
+                var mitei = new FormSeikyuMitei(Dec);
+                DataGridView m = Get<DataGridView>(mitei, "dgvKanjaShitei");
+                Assert.Equal(new[] { "", "月送り", "101", "山田 太郎", "社保単独", "2026年12月", "" }, Row(m, 0).Take(7));
+                mitei.Dispose();
+                CloseScreen(main);
+            }
+        }
     }
 }
