@@ -218,5 +218,62 @@ namespace Tests
                 CloseScreen(main);
             }
         }
+
+        [Fact]
+        public void Print_conditions_printer_and_file_output_are_kept_and_the_statements_run_with_them()
+        {
+            using (var drs = new DrsFolder())
+            {
+                UCYoushiList list;
+                GetuMain main = OpenScreen(drs, out list);
+                // Print conditions: draft receipts in the other format.
+                Answering(d => { Get<CheckBox>(d, "cbKarirece").Checked = true; Get<RadioButton>(d, "rbBeteran").Checked = true; Click(d, "btnOK_Click"); },
+                    () => Click(main, "miJouken_Click"));
+                Assert.True(GetuMain.IJ.bKarirece && GetuMain.IJ.IsBeteran);
+                Assert.Contains("KariReceiptFormat=1", Win3(drs, "position.ini"));
+                // Printer settings: the dialog's printer is written back to drs.ini.
+                Answering(d => d.DialogResult = DialogResult.OK, () => Click(main, "miPrintConfig_Click"));
+                Assert.Contains("WinAPIPrinterName=" + new System.Drawing.Printing.PrinterSettings().PrinterName + "\n", Win3(drs, "drs.ini").Replace("\r", ""));
+                // File output instead of printing.
+                List<string> msgs = Answering(d => { }, () => Click(main, "miDisablePrint_Click"));
+                Assert.StartsWith("現在、レセ電タブが選択されています。", msgs.Single());
+                Assert.Contains("GetuGamenPrintRecept=0", Win3(drs, "position.ini"));
+                Assert.Contains("ファイル出力", main.Text);
+
+                // 患者請求書: outpatients of 2026-12 with their settlement recorded.
+                UCKanjyaSeikyusho seikyusho = Get<UCKanjyaSeikyusho>(main, "ucKanjyaSeikyusho");
+                seikyusho.Start = new DateTime(2026, 12, 1);
+                seikyusho.End = new DateTime(2026, 12, 31);
+                Get<RadioButton>(seikyusho, "rbNyuinSeikyuGairai").Checked = true;
+                Get<TextBox>(seikyusho, "tbDayNyuinSeikyuEnd").Text = "";
+                msgs = Answering(d => { }, () => Click(seikyusho, "btnNyuinSeikyuOut_Click"));
+                Assert.Equal(new[] { "計算期間を入力してください。" }, msgs);
+                Get<TextBox>(seikyusho, "tbDayNyuinSeikyuEnd").Text = "31";
+                Answering(d => { if (d.Modal) d.Close(); }, () => Click(seikyusho, "btnNyuinSeikyuOut_Click"));
+                Assert.StartsWith("18\n126\n12\n", Win3(drs, "getu.tmp").TrimStart('\uFEFF'));
+                string gout = Win3(drs, "gout.txt");
+                Assert.Contains("101 山田 太郎", gout);
+                Assert.Contains("102 佐藤 花子", gout);
+
+                // 診療報酬請求書: the claim summary of a month, which must be given.
+                UCSoukatsu soukatsu = Get<UCSoukatsu>(main, "ucSoukatsu");
+                Get<TextBox>(soukatsu, "tbMonth").Text = "";
+                msgs = Answering(d => { }, () => Click(soukatsu, "btnStart_Click"));
+                Assert.Equal(new[] { "請求月に年、月を入力してください。" }, msgs);
+                Get<TextBox>(soukatsu, "tbYear").Text = "2026";
+                Get<TextBox>(soukatsu, "tbMonth").Text = "12";
+                File.Delete(Path.Combine(drs.Root, "win3", "gout.txt"));
+                Answering(d => { if (d.Modal) d.Close(); }, () => Click(soukatsu, "btnStart_Click"));
+                Assert.StartsWith("16\n126\n12\n", Win3(drs, "getu.tmp").TrimStart('\uFEFF'));
+                Assert.Contains("103 鈴木 一郎", Win3(drs, "gout.txt"));
+
+                // The settings are the process's own: put back what the sample starts with.
+                GetuMain.IJ.bKarirece = GetuMain.IJ.IsBeteran = false;
+                Answering(d => { }, () => Click(main, "miEnablePrint_Click"));
+                object settings = typeof(GetuMain).Assembly.GetType("GetuGamen.DrsIni").GetProperty("Settings").GetValue(null);
+                settings.GetType().GetProperty("WinAPIPrinterName").SetValue(settings, "");
+                CloseScreen(main);
+            }
+        }
     }
 }
