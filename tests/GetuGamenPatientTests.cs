@@ -275,5 +275,41 @@ namespace Tests
                 CloseScreen(main);
             }
         }
+
+        [Fact]
+        public void Youshiki14_address_and_visit_records_and_the_person_list_come_from_the_screen()
+        {
+            using (var drs = new DrsFolder())
+            {
+                UCYoushiList list;
+                GetuMain main = OpenScreen(drs, out list);
+                // 様式14 address, kept by HoumonShinryoLib.
+                Answering(d => { d.Controls.OfType<TextBox>().Single().Text = "東京都千代田区1-1"; d.DialogResult = DialogResult.OK; },
+                    () => Click(main, "mi14Settings_Click"));
+                Assert.Equal("東京都千代田区1-1", Win3(drs, "houmon14.txt").TrimStart('\uFEFF'));
+
+                // 訪問診療記録書: nothing chosen yet, then patient 101 as a file (file output).
+                List<string> msgs = Answering(d => { }, () => Click(list, "btnHoumonOut_Click"));
+                Assert.Equal(new[] { "印刷対象の患者が存在しません。" }, msgs);
+                UCKanjaKobetu uc = list.ucKanjaKobetu;
+                Answering(d => Click(d, "btnOK_Click"), () => uc.PopupKanjaBatch("101\n"));
+                Get<DataGridView>(uc, "dgvKanjaShitei")[0, 0].Value = true;
+                Answering(d => { }, () => Click(main, "miDisablePrint_Click"));
+                Answering(d => { }, () => Click(list, "btnHoumonOut_Click"));
+                Assert.Contains("101,202612,,東京都千代田区1-1", Win3(drs, "youshiki14_101_202612.csv"));
+                Answering(d => { }, () => Click(main, "miEnablePrint_Click"));
+
+                // Person list of the month's sorted receipts.
+                Answering(d => { if (d.Modal) d.Close(); }, () => Click(list, "btnShiwake_Click"));
+                list.ViewKanjaList();
+                FormPersonList persons = Application.OpenForms.OfType<FormPersonList>().Single();
+                DataGridView rows = Get<DataGridView>(persons, "dgvList");
+                Assert.Equal(new[] { "101", "102", "103" }, Enumerable.Range(0, rows.Rows.Count).Select(r => Row(rows, r)[0]).OrderBy(p => p));
+                Assert.Equal(new[] { "101", "社保", "山田 太郎", "2026年12月", "2027年1月", "未計算", "" },
+                    Row(rows, Enumerable.Range(0, rows.Rows.Count).First(r => Row(rows, r)[0] == "101")));
+                persons.Close();
+                CloseScreen(main);
+            }
+        }
     }
 }
