@@ -207,7 +207,8 @@ namespace Tests
 
                 Answering(d => { if (d.Modal) d.Close(); }, () => list.StartCalc(false));
                 Assert.Contains("[personno]\n101\n", Win3(drs, "getu.tmp"));
-                string[] row = Row(dgv, 0);
+                // Listed again after the calculation, beside the sample's late (月遅れ) receipt of 2026-11.
+                string[] row = Enumerable.Range(0, dgv.Rows.Count).Select(r => Row(dgv, r)).Single(r => r[1] == "月送り");
                 Assert.Equal(new[] { "月送り", "電算", "101", "山田 太郎", "社保単独", "2026年12月", "" }, row.Skip(1).Take(7));
                 Assert.NotEqual("", row[8]);
 
@@ -304,9 +305,10 @@ namespace Tests
                 list.ViewKanjaList();
                 FormPersonList persons = Application.OpenForms.OfType<FormPersonList>().Single();
                 DataGridView rows = Get<DataGridView>(persons, "dgvList");
-                Assert.Equal(new[] { "101", "102", "103" }, Enumerable.Range(0, rows.Rows.Count).Select(r => Row(rows, r)[0]).OrderBy(p => p));
+                // 101's 2026-11 receipt, sent on to this claim, is listed too.
+                Assert.Equal(new[] { "101", "101", "102", "103" }, Enumerable.Range(0, rows.Rows.Count).Select(r => Row(rows, r)[0]).OrderBy(p => p));
                 Assert.Equal(new[] { "101", "社保", "山田 太郎", "2026年12月", "2027年1月", "未計算", "" },
-                    Row(rows, Enumerable.Range(0, rows.Rows.Count).First(r => Row(rows, r)[0] == "101")));
+                    Row(rows, Enumerable.Range(0, rows.Rows.Count).First(r => Row(rows, r)[0] == "101" && Row(rows, r)[3] == "2026年12月")));
                 persons.Close();
                 CloseScreen(main);
             }
