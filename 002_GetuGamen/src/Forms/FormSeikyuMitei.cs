@@ -131,6 +131,8 @@ namespace GetuGamen.Forms
         /// 患者個別：値が変わった
         /// </summary>
         private void dgvKanjaShitei_CellValidated(object sender,DataGridViewCellEventArgs e) {
+            // Mono raises CellValidated before it stores the edited value: run once it is stored.
+            if (this.dgvKanjaShitei.IsCurrentCellInEditMode) { this.BeginInvoke(new DataGridViewCellEventHandler(dgvKanjaShitei_CellValidated), sender, e); return; }
             // Read-only state and cleared month cells must be updated before the checks below read
             // the month cells.
             if (e.ColumnIndex == COL_SHITEI_METHOD) {

@@ -29,6 +29,7 @@ namespace GetuGamen.Forms
         private static List<ReceptElement> aTsukiokuri = new List<ReceptElement>();
 
         private delegate void InsertDelegate(ReceptElement re, int rowIndex, bool useInvoke);
+        private bool editedOnMono;
 
 
         public UCKanjaKobetu()
@@ -325,6 +326,11 @@ namespace GetuGamen.Forms
 
         private void dgvKanjaShitei_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
+            // Mono raises CellValidated before it stores the edited value, and keeps no row dirty
+            // state: run once the value is stored, with the row taken as edited.
+            if (this.dgvKanjaShitei.IsCurrentCellInEditMode) { this.editedOnMono = true; this.BeginInvoke(new DataGridViewCellEventHandler(dgvKanjaShitei_CellValidated), sender, e); return; }
+            bool rowDirty = this.dgvKanjaShitei.IsCurrentRowDirty || this.editedOnMono;
+            this.editedOnMono = false;
             if (e.ColumnIndex == COL_SHITEI_SELECT)
             {
                 this.ColSelectChanged(e.RowIndex);
@@ -346,7 +352,7 @@ namespace GetuGamen.Forms
 
             // 患者番号等の内容が変更された時処理
             if (e.RowIndex != this.dgvKanjaShitei.NewRowIndex
-                    && this.dgvKanjaShitei.IsCurrentRowDirty)
+                    && rowDirty)
             {
                 // 紙/電算の更新日時をクリアする
                 this.dgvKanjaShitei[COL_SHITEI_LASTCALC, e.RowIndex].Value = null;
