@@ -149,6 +149,7 @@ namespace Tests
             Answering(d => Click(d, "btnOK_Click"), () => uc.PopupKanjaBatch("101\n"));
             dgv.ClearSelection();
             dgv[3, 0].Selected = true;
+            dgv[3, dgv.NewRowIndex].Selected = true;  // an empty row chosen too is left alone
 
             List<string> msgs = Answering(d =>
             {

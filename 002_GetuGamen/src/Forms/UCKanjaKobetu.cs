@@ -1200,10 +1200,10 @@ namespace GetuGamen.Forms
             {
             foreach (int i in indexList)
             {
-                int index = fsms.dgvList.Rows.Add();
                 ReceptElement re = GetReceptElement(i);
                 if (re != null)
                 {
+                    int index = fsms.dgvList.Rows.Add();
                     fsms.dgvList.Rows[index].Cells["Pidnum"].Value = re.Pidnum;
                     fsms.dgvList.Rows[index].Cells["Pname"].Value = re.Pname;
                     fsms.dgvList.Rows[index].Cells["ShinryoMonth"].Value = re.ShinryoTsuki.StrSeireki;
