@@ -119,22 +119,23 @@ namespace Tests
                 Assert.Equal(new[] { "請求月に年、月を入力してください。" }, Dialogs(() => list.Shiwake()));
                 month.Text = m;
 
-                // The tally: the three patients with a visit in the month, none calculated yet.
+                // The tally: the patients with a visit in the month by claim kind, none calculated yet.
                 list.Shiwake();
-                Assert.Equal(new[] { "国保・後期高齢", "3", "0", "3" }, Row(list, 0));
+                Assert.Equal(new[] { "国保・後期高齢", "1", "0", "1" }, Row(list, 0));
+                Assert.Equal(new[] { "社保", "2", "0", "2" }, Row(list, 1));
 
                 Tick(list, false);
                 Assert.Equal(new[] { "出力する用紙、患者を選択してください。" }, Dialogs(() => list.StartCalc(false)));
 
                 Tick(list, true);
                 Assert.Empty(Dialogs(() => list.StartCalc(false)));
-                Assert.Equal(new[] { "国保・後期高齢", "3", "3", "0" }, Row(list, 0));
+                Assert.Equal(new[] { "社保", "2", "2", "0" }, Row(list, 1));
 
                 // 再集計 and 件数チェック count the calculated receipts again from the tables.
                 Menu(main, "miSaiShiwake").PerformClick();
-                Assert.Equal(new[] { "国保・後期高齢", "3", "3", "0" }, Row(list, 0));
+                Assert.Equal(new[] { "国保・後期高齢", "1", "1", "0" }, Row(list, 0));
                 list.UpdateReceptKensuu();
-                Assert.Equal("3", Row(list, 0)[2]);
+                Assert.Equal("2", Row(list, 1)[2]);
 
                 // 件数照合 runs the calculation's count check over the same month.
                 Menu(main, "miKensuuShougou").PerformClick();
@@ -159,7 +160,8 @@ namespace Tests
                 Tick(list, true);
                 var said = Dialogs(() => Menu(main, "miDelete").PerformClick());
                 Assert.Equal("月末計算結果削除が完了しました。", said.Last());
-                Assert.Equal(new[] { "国保・後期高齢", "3", "0", "3" }, Row(list, 0));
+                Assert.Equal(new[] { "国保・後期高齢", "1", "0", "1" }, Row(list, 0));
+                Assert.Equal(new[] { "社保", "2", "0", "2" }, Row(list, 1));
             });
         }
 
@@ -181,7 +183,7 @@ namespace Tests
                 var said = Dialogs(() => list.StartCalc(false), reply: DialogResult.No);
                 Assert.Equal(new[] { "点数計算処理中にエラーが発生しました。エラー詳細を表示しますか？" }, said);
                 Assert.Contains("患者番号103", File.ReadAllText(Path.Combine(root, "win3", "getugamen.err")));
-                Assert.Equal(new[] { "国保・後期高齢", "2", "2", "0" }, Row(list, 0));
+                Assert.Equal(new[] { "社保", "1", "1", "0" }, Row(list, 1));
             });
         }
 
@@ -200,14 +202,16 @@ namespace Tests
                     Find<Button>(f, "btnStart").PerformClick();
                     return true;
                 };
-                Find<DataGridView>(list, "dgvInput").Rows[0].Cells[0].Value = true;
+                // Each ticked kind writes its file (国保連合会, then 支払基金, into the same folder here).
+                Tick(list, true);
                 var said = Dialogs(() => Find<Button>(list, "btnFDMOFukusha").PerformClick(), output);
-                Assert.Equal(new[] { "レセプト電算ファイルの出力が終了しました。\n3件のレセプトを出力しました。" }, said);
-                Assert.Equal(3, File.ReadAllLines(Path.Combine(uke, "RECEIPTC.UKE")).Count(l => l.StartsWith("RE,")));
+                Assert.Equal(new[] { "レセプト電算ファイルの出力が終了しました。\n1件のレセプトを出力しました。",
+                    "レセプト電算ファイルの出力が終了しました。\n2件のレセプトを出力しました。" }, said);
+                Assert.Equal(2, File.ReadAllLines(Path.Combine(uke, "RECEIPTC.UKE")).Count(l => l.StartsWith("RE,")));
 
                 File.Delete(Path.Combine(uke, "RECEIPTC.UKE"));
                 said = Dialogs(() => Menu(main, "miMakeFD").PerformClick(), output);
-                Assert.Equal(new[] { "レセプト電算ファイルの出力が終了しました。\n3件のレセプトを出力しました。" }, said);
+                Assert.Equal(new[] { "レセプト電算ファイルの出力が終了しました。\n1件のレセプトを出力しました。" }, said);
 
                 // 電算ファイルエラーチェック on the written file (its folder is the one kept), then on a broken one.
                 Func<Form, bool> check = f =>
@@ -224,7 +228,7 @@ namespace Tests
 
                 // 請求データ内容表示 shows the claim file last handled.
                 Menu(main, "miNaiyouHyouji").PerformClick();
-                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Text == "請求データ内容表示" && f.Controls[0].Text.Contains("RE,101,1,"));
+                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Text == "請求データ内容表示" && f.Controls[0].Text.Contains("RE,102,1,"));
             });
         }
 
