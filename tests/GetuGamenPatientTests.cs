@@ -149,6 +149,7 @@ namespace Tests
             Answering(d => Click(d, "btnOK_Click"), () => uc.PopupKanjaBatch("101\n"));
             dgv.ClearSelection();
             dgv[3, 0].Selected = true;
+            dgv[3, dgv.NewRowIndex].Selected = true;  // an empty row chosen too is left alone
 
             List<string> msgs = Answering(d =>
             {
@@ -161,6 +162,157 @@ namespace Tests
             Assert.Equal(new[] { "請求年月を正しく入力してください。" }, msgs);
             Assert.Equal("月送り", Row(dgv, 0)[1]);
             Assert.Equal("2027年2月", Row(dgv, 0)[7]);
+        }
+
+        /// <summary>
+        /// GetuMain on its own copy of the sample DRS folder (these jobs book receipts), claim of
+        /// treatment month 2026-12, with the programs it starts beside it in win3.
+        /// </summary>
+        static GetuMain OpenScreen(DrsFolder drs, out UCYoushiList list)
+        {
+            foreach (string p in new[] { "getusb.exe", "hnmai832.exe", "pantb32.dll" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, p), Path.Combine(drs.Root, "win3", p), true);
+            GetuMain main = null;
+            Answering(d => { if (d.Modal) d.Close(); }, () => { main = new GetuMain(new string[0]); main.Show(); Application.DoEvents(); });
+            list = Get<UCYoushiList>(main, "ucFDMO");
+            Get<TextBox>(list, "tbYear").Text = "2027";
+            Get<TextBox>(list, "tbMonth").Text = "1";
+            list.ucKanjaKobetu.Init(Dec);
+            return main;
+        }
+
+        static void CloseScreen(GetuMain main)
+        {
+            Answering(d => { }, () => main.Close());
+        }
+
+        static string Win3(DrsFolder drs, string file)
+        {
+            return File.ReadAllText(Path.Combine(drs.Root, "win3", file));
+        }
+
+        [Fact]
+        public void Calculation_of_a_chosen_patient_books_the_receipt_and_an_undecided_claim_month_shows_in_seikyu_mitei()
+        {
+            using (var drs = new DrsFolder())
+            {
+                UCYoushiList list;
+                GetuMain main = OpenScreen(drs, out list);
+                UCKanjaKobetu uc = list.ucKanjaKobetu;
+                DataGridView dgv = Get<DataGridView>(uc, "dgvKanjaShitei");
+                // 101 forwarded (月送り), its claim month left open.
+                Answering(d => { Get<ComboBox>(d, "cbMethod").SelectedIndex = 1; Click(d, "btnOK_Click"); }, () => uc.PopupKanjaBatch("101\n"));
+                dgv[3, 0].Selected = true;
+                Answering(d => Click(d, "btnOK_Click"), () => Click(uc, "tsSeikyuShitei_Click"));
+                dgv[0, 0].Value = true;
+
+                Answering(d => { if (d.Modal) d.Close(); }, () => list.StartCalc(false));
+                Assert.Contains("[personno]\n101\n", Win3(drs, "getu.tmp"));
+                // Listed again after the calculation, beside the sample's late (月遅れ) receipt of 2026-11.
+                string[] row = Enumerable.Range(0, dgv.Rows.Count).Select(r => Row(dgv, r)).Single(r => r[1] == "月送り");
+                Assert.Equal(new[] { "月送り", "電算", "101", "山田 太郎", "社保単独", "2026年12月", "" }, row.Skip(1).Take(7));
+                Assert.NotEqual("", row[8]);
+
+                var mitei = new FormSeikyuMitei(Dec);
+                DataGridView m = Get<DataGridView>(mitei, "dgvKanjaShitei");
+                Assert.Equal(new[] { "", "月送り", "101", "山田 太郎", "社保単独", "2026年12月", "" }, Row(m, 0).Take(7));
+                mitei.Dispose();
+                CloseScreen(main);
+            }
+        }
+
+        [Fact]
+        public void Print_conditions_printer_and_file_output_are_kept_and_the_statements_run_with_them()
+        {
+            using (var drs = new DrsFolder())
+            {
+                UCYoushiList list;
+                GetuMain main = OpenScreen(drs, out list);
+                // Print conditions: draft receipts in the other format.
+                Answering(d => { Get<CheckBox>(d, "cbKarirece").Checked = true; Get<RadioButton>(d, "rbBeteran").Checked = true; Click(d, "btnOK_Click"); },
+                    () => Click(main, "miJouken_Click"));
+                Assert.True(GetuMain.IJ.bKarirece && GetuMain.IJ.IsBeteran);
+                Assert.Contains("KariReceiptFormat=1", Win3(drs, "position.ini"));
+                // Printer settings: the dialog's printer is written back to drs.ini.
+                Answering(d => d.DialogResult = DialogResult.OK, () => Click(main, "miPrintConfig_Click"));
+                Assert.Contains("WinAPIPrinterName=" + new System.Drawing.Printing.PrinterSettings().PrinterName + "\n", Win3(drs, "drs.ini").Replace("\r", ""));
+                // File output instead of printing.
+                List<string> msgs = Answering(d => { }, () => Click(main, "miDisablePrint_Click"));
+                Assert.StartsWith("現在、レセ電タブが選択されています。", msgs.Single());
+                Assert.Contains("GetuGamenPrintRecept=0", Win3(drs, "position.ini"));
+                Assert.Contains("ファイル出力", main.Text);
+
+                // 患者請求書: outpatients of 2026-12 with their settlement recorded.
+                UCKanjyaSeikyusho seikyusho = Get<UCKanjyaSeikyusho>(main, "ucKanjyaSeikyusho");
+                seikyusho.Start = new DateTime(2026, 12, 1);
+                seikyusho.End = new DateTime(2026, 12, 31);
+                Get<RadioButton>(seikyusho, "rbNyuinSeikyuGairai").Checked = true;
+                Get<TextBox>(seikyusho, "tbDayNyuinSeikyuEnd").Text = "";
+                msgs = Answering(d => { }, () => Click(seikyusho, "btnNyuinSeikyuOut_Click"));
+                Assert.Equal(new[] { "計算期間を入力してください。" }, msgs);
+                Get<TextBox>(seikyusho, "tbDayNyuinSeikyuEnd").Text = "31";
+                Answering(d => { if (d.Modal) d.Close(); }, () => Click(seikyusho, "btnNyuinSeikyuOut_Click"));
+                Assert.StartsWith("18\n126\n12\n", Win3(drs, "getu.tmp").TrimStart('\uFEFF'));
+                string gout = Win3(drs, "gout.txt");
+                Assert.Contains("101 山田 太郎", gout);
+                Assert.Contains("102 佐藤 花子", gout);
+
+                // 診療報酬請求書: the claim summary of a month, which must be given.
+                UCSoukatsu soukatsu = Get<UCSoukatsu>(main, "ucSoukatsu");
+                Get<TextBox>(soukatsu, "tbMonth").Text = "";
+                msgs = Answering(d => { }, () => Click(soukatsu, "btnStart_Click"));
+                Assert.Equal(new[] { "請求月に年、月を入力してください。" }, msgs);
+                Get<TextBox>(soukatsu, "tbYear").Text = "2026";
+                Get<TextBox>(soukatsu, "tbMonth").Text = "12";
+                File.Delete(Path.Combine(drs.Root, "win3", "gout.txt"));
+                Answering(d => { if (d.Modal) d.Close(); }, () => Click(soukatsu, "btnStart_Click"));
+                Assert.StartsWith("16\n126\n12\n", Win3(drs, "getu.tmp").TrimStart('\uFEFF'));
+                Assert.Contains("103 鈴木 一郎", Win3(drs, "gout.txt"));
+
+                // The settings are the process's own: put back what the sample starts with.
+                GetuMain.IJ.bKarirece = GetuMain.IJ.IsBeteran = false;
+                Answering(d => { }, () => Click(main, "miEnablePrint_Click"));
+                object settings = typeof(GetuMain).Assembly.GetType("GetuGamen.DrsIni").GetProperty("Settings").GetValue(null);
+                settings.GetType().GetProperty("WinAPIPrinterName").SetValue(settings, "");
+                CloseScreen(main);
+            }
+        }
+
+        [Fact]
+        public void Youshiki14_address_and_visit_records_and_the_person_list_come_from_the_screen()
+        {
+            using (var drs = new DrsFolder())
+            {
+                UCYoushiList list;
+                GetuMain main = OpenScreen(drs, out list);
+                // 様式14 address, kept by HoumonShinryoLib.
+                Answering(d => { d.Controls.OfType<TextBox>().Single().Text = "東京都千代田区1-1"; d.DialogResult = DialogResult.OK; },
+                    () => Click(main, "mi14Settings_Click"));
+                Assert.Equal("東京都千代田区1-1", Win3(drs, "houmon14.txt").TrimStart('\uFEFF'));
+
+                // 訪問診療記録書: nothing chosen yet, then patient 101 as a file (file output).
+                List<string> msgs = Answering(d => { }, () => Click(list, "btnHoumonOut_Click"));
+                Assert.Equal(new[] { "印刷対象の患者が存在しません。" }, msgs);
+                UCKanjaKobetu uc = list.ucKanjaKobetu;
+                Answering(d => Click(d, "btnOK_Click"), () => uc.PopupKanjaBatch("101\n"));
+                Get<DataGridView>(uc, "dgvKanjaShitei")[0, 0].Value = true;
+                Answering(d => { }, () => Click(main, "miDisablePrint_Click"));
+                Answering(d => { }, () => Click(list, "btnHoumonOut_Click"));
+                Assert.Contains("101,202612,,東京都千代田区1-1", Win3(drs, "youshiki14_101_202612.csv"));
+                Answering(d => { }, () => Click(main, "miEnablePrint_Click"));
+
+                // Person list of the month's sorted receipts.
+                Answering(d => { if (d.Modal) d.Close(); }, () => Click(list, "btnShiwake_Click"));
+                list.ViewKanjaList();
+                FormPersonList persons = Application.OpenForms.OfType<FormPersonList>().Single();
+                DataGridView rows = Get<DataGridView>(persons, "dgvList");
+                // 101's 2026-11 receipt, sent on to this claim, is listed too.
+                Assert.Equal(new[] { "101", "101", "102", "103" }, Enumerable.Range(0, rows.Rows.Count).Select(r => Row(rows, r)[0]).OrderBy(p => p));
+                Assert.Equal(new[] { "101", "社保", "山田 太郎", "2026年12月", "2027年1月", "未計算", "" },
+                    Row(rows, Enumerable.Range(0, rows.Rows.Count).First(r => Row(rows, r)[0] == "101" && Row(rows, r)[3] == "2026年12月")));
+                persons.Close();
+                CloseScreen(main);
+            }
         }
     }
 }
