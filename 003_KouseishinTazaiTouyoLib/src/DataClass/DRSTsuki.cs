@@ -42,6 +42,8 @@ namespace KouseishinTazaiTouyoLib.DataClass
         /// </summary>
         public DRSTsuki(uint cvisit)
         {
+            // 0 は請求月未定 (MITEI_TSUKI と同じ 0年0月)。
+            if (cvisit == 0) return;
             this.year = (int)((cvisit >> 8) / 12) + 85 + 1900;
             this.month = (int)((cvisit >> 8) % 12) + 1;
         }
