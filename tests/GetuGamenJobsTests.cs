@@ -29,6 +29,12 @@ namespace Tests
                     File.Copy(Path.Combine(Bin, f), Path.Combine(win3, f));
                 var main = new GetuMain(new string[0]);
                 main.Show();
+                // The claim of 2027-01, for the sample's visits in 2026-12, whatever today is.
+                foreach (string list in new[] { "ucFDMO", "ucKami" })
+                {
+                    Find<TextBox>(Find<UCYoushiList>(main, list), "tbYear").Text = "2027";
+                    Find<TextBox>(Find<UCYoushiList>(main, list), "tbMonth").Text = "1";
+                }
                 Application.DoEvents();
                 try { body(main, drs.Root); }
                 finally
@@ -145,6 +151,45 @@ namespace Tests
                 Dialogs(() => list.ClearShiwake());
                 Assert.Empty(Find<DataGridView>(list, "dgvInput").Rows.Cast<DataGridViewRow>().Where(r => r.Cells[2].Value != null));
                 Assert.True(Find<Button>(list, "btnShiwake").Enabled);
+            });
+        }
+
+        [Fact]
+        public void A_late_receipt_ticked_in_the_patient_list_is_calculated_for_the_claim_with_the_kinds()
+        {
+            OnScreen((main, root) =>
+            {
+                var list = Find<UCYoushiList>(main, "ucFDMO");
+                list.Shiwake();
+                var patients = Find<DataGridView>(list, "dgvKanjaShitei");
+                // 101's 2026-11 receipt, booked as paper only, is listed for the claim as 月遅れ.
+                Assert.Equal(new[] { "月遅れ", "紙", "101" }, new[] { 1, 2, 3 }.Select(c => patients.Rows[0].Cells[c].Value.ToString()));
+                patients.Rows[0].Cells[0].Value = true;
+                Assert.Empty(Dialogs(() => list.StartCalc(false)));
+                Assert.Equal(new[] { "月遅れ", "電算", "101" }, new[] { 1, 2, 3 }.Select(c => patients.Rows[0].Cells[c].Value.ToString()));
+                Assert.Equal(new[] { "社保", "2", "2", "0" }, Row(list, 1));
+            });
+        }
+
+        [Fact]
+        public void The_paper_tab_prints_the_receipts_and_their_copies_booking_no_electronic_claims()
+        {
+            OnScreen((main, root) =>
+            {
+                Find<TabControl>(main, "tabMain").SelectedIndex = 2;
+                var list = Find<UCYoushiList>(main, "ucKami");
+                list.Shiwake();
+                Assert.Empty(Dialogs(() => Menu(main, "miStartCalc").PerformClick()));
+                Assert.Equal(new[] { "国保単独", "1", "1", "0" }, Row(list, 0));
+                Assert.Equal(new[] { "社保単独", "2", "2", "0" }, Row(list, 1));
+                var khhd = new GetuGamen.PantbObject();
+                khhd.OpenDB("khhd.dbf", "khhd.ndx");
+                Assert.Equal(0, khhd.Select(1));
+                khhd.CloseDB();
+
+                Tick(list, true);
+                Assert.Empty(Dialogs(() => Find<Button>(list, "btnFDMOFukusha").PerformClick()));
+                Assert.EndsWith("複写レセプト", File.ReadAllLines(Path.Combine(root, "win3", "gout.txt"))[0]);
             });
         }
 
@@ -269,6 +314,8 @@ namespace Tests
                 Menu(main, "miDeleteKhms").PerformClick();
                 var form = Application.OpenForms.OfType<FormDeleteKhms>().Single();
                 Assert.Equal(new[] { "患者番号を入力してください。" }, Dialogs(() => Find<Button>(form, "btnDelete").PerformClick()));
+                Find<TextBox>(form, "tbYear").Text = "2026";
+                Find<TextBox>(form, "tbMonth").Text = "12";
                 Find<TextBox>(form, "tbPidnum").Text = "101,999";
                 var said = Dialogs(() => Find<Button>(form, "btnDelete").PerformClick());
                 Assert.Equal(new[] { "患者番号999は見つかりません。", "khms.dbfから患者番号101のレコードを削除します。よろしいですか？", "1件のレコードを削除しました。" }, said);
