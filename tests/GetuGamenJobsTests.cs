@@ -46,9 +46,9 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs body while a timer hands every modal window it opens to answer (once each) and
-        /// records the text of the message boxes; a message box is answered with its first
-        /// button's result unless answer says otherwise.
+        /// Runs body while a timer answers every modal window it opens, once each: a message box
+        /// (Mono's keeps its text in msgbox_text) is recorded and answered with reply; any other
+        /// window goes to answer, or is closed when answer does not take it.
         /// </summary>
         static List<string> Dialogs(Action body, Func<Form, bool> answer = null, DialogResult reply = DialogResult.Yes)
         {
