@@ -149,7 +149,7 @@ namespace Tests
 
                 // クリア drops the tally and opens the month again.
                 Dialogs(() => list.ClearShiwake());
-                Assert.Empty(Find<DataGridView>(list, "dgvInput").Rows.Cast<DataGridViewRow>().Where(r => r.Cells[2].Value != null));
+                Assert.DoesNotContain(Find<DataGridView>(list, "dgvInput").Rows.Cast<DataGridViewRow>(), r => r.Cells[2].Value != null);
                 Assert.True(Find<Button>(list, "btnShiwake").Enabled);
             });
         }
