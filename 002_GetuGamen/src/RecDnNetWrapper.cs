@@ -212,7 +212,14 @@ namespace GetuGamen
 	}
 	public class RecDnNetI:RecDnNetWrapper
 	{
-		public RecDnNetI():base()
+		public RecDnNetI():this( "RECDN2KH.Recdn" )
+		{
+		}
+
+		/// <summary>
+		/// typeName: the RecDn2kh class to wrap (RecDnNetC passes the pharmacy one).
+		/// </summary>
+		protected RecDnNetI( string typeName ):base()
 		{
 			// A failed load leaves tRecdn and recdn null, so only IsValid may be used on that
 			// instance.
@@ -227,7 +234,7 @@ namespace GetuGamen
 			// If another thread or an earlier instance loaded asm, this runs without reloading;
 			// the type name must match the component exactly or tRecdn is null and CreateInstance
 			// throws.
-			tRecdn = asm.GetType( "RECDN2KH.Recdn" );
+			tRecdn = asm.GetType( typeName );
 			recdn = Activator.CreateInstance( tRecdn );
 		}
 
