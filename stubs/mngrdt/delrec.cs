@@ -17,15 +17,15 @@ namespace mngrdt
         public int DeleteKHDBFWPaperId2(int pidnum, int tuki, int paperid)
         {
             int simonth = 40000 + (tuki / 12 + 1985 - 1988) * 100 + tuki % 12 + 1;
-            return Delete("khhd.dbf", (t, r) => Num(t, r, "KANJA") == pidnum && Num(t, r, "PAPERID") == paperid
-                && Num(t, r, "SIMONTH") == simonth);
+            return Delete("khhd.dbf", (t, r) => t.Num(r, "KANJA") == pidnum && t.Num(r, "PAPERID") == paperid
+                && t.Num(r, "SIMONTH") == simonth);
         }
 
         /// <summary>seisan.dbf rows of the patient whose SE_KIND's low byte is the paper and whose SE_FROM lies in the month.</summary>
         public int DeleteSeisanDBF(int pidnum, int tuki, int paperid)
         {
-            return Delete("seisan.dbf", (t, r) => Num(t, r, "SE_PIDNUM") == pidnum && (Num(t, r, "SE_KIND") & 0xff) == paperid
-                && Num(t, r, "SE_FROM") >> 8 == tuki);
+            return Delete("seisan.dbf", (t, r) => t.Num(r, "SE_PIDNUM") == pidnum && (t.Num(r, "SE_KIND") & 0xff) == paperid
+                && t.Num(r, "SE_FROM") >> 8 == tuki);
         }
 
         /// <summary>The patient's rdt rows with a CVISIT from FromCvisit to ToCvisit.</summary>
@@ -35,19 +35,9 @@ namespace mngrdt
             {
                 string name = i == -1 ? "rdtyou40.dbf" : i == 0 ? "rdtko.dbf" : string.Format("rdtko{0:D3}.dbf", i);
                 if (!File.Exists(CPantbCtrl.FindFile(name))) continue;
-                Delete(name, (t, r) => Num(t, r, "PIDNUM") == pidnum && FromCvisit <= Num(t, r, "CVISIT") && Num(t, r, "CVISIT") <= ToCvisit);
+                Delete(name, (t, r) => t.Num(r, "PIDNUM") == pidnum && FromCvisit <= t.Num(r, "CVISIT") && t.Num(r, "CVISIT") <= ToCvisit);
             }
             return 0;
-        }
-
-        static long Num(DbfTable t, byte[] rec, string name)
-        {
-            DbfField f = t.Field(name);
-            if (f == null) return -1;
-            string v = t.Value(rec, f).Trim('"', ' ');
-            long n;
-            if (v.StartsWith("0x")) return Convert.ToInt64(v.Substring(2), 16);
-            return long.TryParse(v, out n) ? n : -1;
         }
 
         static int Delete(string name, Func<DbfTable, byte[], bool> match)

@@ -93,6 +93,18 @@ namespace pantb32
             }
         }
 
+        /// <summary>A field's value as a number (decimal or 0x hex as Value shows it); -1 when the
+        /// table has no such field or the value is not a number.</summary>
+        public long Num(byte[] rec, string name)
+        {
+            DbfField f = Field(name);
+            if (f == null) return -1;
+            string v = Value(rec, f).Trim('"', ' ');
+            long n;
+            if (v.StartsWith("0x")) return Convert.ToInt64(v.Substring(2), 16);
+            return long.TryParse(v, out n) ? n : -1;
+        }
+
         /// <summary>Leaves the header alone with a record count of 0 (dBase ZAP).</summary>
         public void Zap()
         {

@@ -73,16 +73,6 @@ namespace DrsPrograms
             return new DbfTable(CPantbCtrl.FindFile(name));
         }
 
-        public static long Num(DbfTable t, byte[] rec, string name)
-        {
-            DbfField f = t.Field(name);
-            if (f == null) return -1;
-            string v = t.Value(rec, f).Trim('"', ' ');
-            long n;
-            if (v.StartsWith("0x")) return Convert.ToInt64(v.Substring(2), 16);
-            return long.TryParse(v, out n) ? n : -1;
-        }
-
         public static string Text(DbfTable t, byte[] rec, string name)
         {
             DbfField f = t.Field(name);
@@ -108,22 +98,22 @@ namespace DrsPrograms
             foreach (byte[] rec in comeh.Records)
             {
                 if (DbfTable.IsDeleted(rec)) continue;
-                int pid = (int)Num(comeh, rec, "CIDNUM");
-                if ((Num(comeh, rec, "CVISIT") >> 8) != g.ShinryoIndex) continue;
+                int pid = (int)comeh.Num(rec, "CIDNUM");
+                if ((comeh.Num(rec, "CVISIT") >> 8) != g.ShinryoIndex) continue;
                 if (g.Persons.Count > 0 && !g.Persons.Contains(pid)) continue;
                 Receipt r;
                 if (!byPid.TryGetValue(pid, out r)) byPid[pid] = r = new Receipt { Pidnum = pid };
                 r.Visits++;
-                r.Days.Add((int)(Num(comeh, rec, "CVISIT") & 0xff) >> 3);
+                r.Days.Add((int)(comeh.Num(rec, "CVISIT") & 0xff) >> 3);
             }
             DbfTable person = Open("person.dbf");
             foreach (byte[] rec in person.Records)
             {
                 Receipt r;
-                if (!DbfTable.IsDeleted(rec) && byPid.TryGetValue((int)Num(person, rec, "PIDNUM"), out r))
+                if (!DbfTable.IsDeleted(rec) && byPid.TryGetValue((int)person.Num(rec, "PIDNUM"), out r))
                 {
                     r.Name = Text(person, rec, "PNAME");
-                    r.Sex = (int)Num(person, rec, "PSEX");
+                    r.Sex = (int)person.Num(rec, "PSEX");
                 }
             }
             // HO_KAISHI / HO_SHUURYO: 0x yy mm dd (year - 1900), 0 for none.
@@ -133,12 +123,12 @@ namespace DrsPrograms
             foreach (byte[] rec in hok.Records)
             {
                 Receipt r;
-                if (DbfTable.IsDeleted(rec) || !byPid.TryGetValue((int)Num(hok, rec, "HO_PIDNUM"), out r) || r.PaperId != 0) continue;
-                long from = Num(hok, rec, "HO_KAISHI"), to = Num(hok, rec, "HO_SHUURYO");
+                if (DbfTable.IsDeleted(rec) || !byPid.TryGetValue((int)hok.Num(rec, "HO_PIDNUM"), out r) || r.PaperId != 0) continue;
+                long from = hok.Num(rec, "HO_KAISHI"), to = hok.Num(rec, "HO_SHUURYO");
                 if (from != 0 && Ymd(from) > last) continue;
                 if (to != 0 && Ymd(to) < first) continue;
-                r.PaperId = (int)Num(hok, rec, "HO_SHURUI") / 2;
-                r.HoHdl = (int)Num(hok, rec, "HO_HDL");
+                r.PaperId = (int)hok.Num(rec, "HO_SHURUI") / 2;
+                r.HoHdl = (int)hok.Num(rec, "HO_HDL");
                 r.HoNo = Text(hok, rec, "HO_NO");
             }
             List<Receipt> ret = new List<Receipt>();

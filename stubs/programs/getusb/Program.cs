@@ -54,8 +54,8 @@ namespace DrsPrograms
             DbfTable seisan = Drs.Open("seisan.dbf");
             foreach (byte[] rec in seisan.Records)
             {
-                if (!DbfTable.IsDeleted(rec) && Drs.Num(seisan, rec, "SE_FROM") == from)
-                    booked.Add(Drs.Num(seisan, rec, "SE_PIDNUM") + "-" + (Drs.Num(seisan, rec, "SE_KIND") & 0xff));
+                if (!DbfTable.IsDeleted(rec) && seisan.Num(rec, "SE_FROM") == from)
+                    booked.Add(seisan.Num(rec, "SE_PIDNUM") + "-" + (seisan.Num(rec, "SE_KIND") & 0xff));
             }
 
             StringBuilder list = new StringBuilder();
@@ -84,8 +84,8 @@ namespace DrsPrograms
                     list.AppendFormat("{0,6} {1} 用紙{2} 保険者{3} 実日数{4} {5}点", r.Pidnum, r.Name, r.PaperId, r.HoNo, r.Visits, points).AppendLine();
                     if (copies || (keep && booked.Contains(r.Pidnum + "-" + r.PaperId))) continue;
                     Receipt c = r;
-                    Drs.Delete("seisan.dbf", (t, rec) => Drs.Num(t, rec, "SE_PIDNUM") == c.Pidnum
-                        && (Drs.Num(t, rec, "SE_KIND") & 0xff) == c.PaperId && Drs.Num(t, rec, "SE_FROM") == from);
+                    Drs.Delete("seisan.dbf", (t, rec) => t.Num(rec, "SE_PIDNUM") == c.Pidnum
+                        && (t.Num(rec, "SE_KIND") & 0xff) == c.PaperId && t.Num(rec, "SE_FROM") == from);
                     byte[] data2 = new byte[64];
                     data2[35] = (byte)kind;
                     data2[61] = (byte)r.PaperId;
@@ -96,10 +96,10 @@ namespace DrsPrograms
                         { "SE_HOTEN", points }, { "SE_TOTAL", points * 10 }, { "SE_DATA2", data2 } });
                     if (fdmo)
                     {
-                        Drs.Delete("khhd.dbf", (t, rec) => Drs.Num(t, rec, "KANJA") == c.Pidnum
-                            && Drs.Num(t, rec, "PAPERID") == c.PaperId && Drs.Num(t, rec, "SIMONTH") == simonth);
-                        Drs.Delete("khms.dbf", (t, rec) => Drs.Num(t, rec, "KANJA") == c.Pidnum
-                            && Drs.Num(t, rec, "PAPERID") == c.PaperId && Drs.Num(t, rec, "SIMONTH") == simonth);
+                        Drs.Delete("khhd.dbf", (t, rec) => t.Num(rec, "KANJA") == c.Pidnum
+                            && t.Num(rec, "PAPERID") == c.PaperId && t.Num(rec, "SIMONTH") == simonth);
+                        Drs.Delete("khms.dbf", (t, rec) => t.Num(rec, "KANJA") == c.Pidnum
+                            && t.Num(rec, "PAPERID") == c.PaperId && t.Num(rec, "SIMONTH") == simonth);
                         foreach (int day in r.Days)
                         {
                             khmsRows.Add(new Dictionary<string, object> {
