@@ -103,13 +103,13 @@ namespace KouseishinTazaiTouyoLib
             };
             for (int i = 0; i < 10; i++)
             {
-                e.Graphics.DrawString(headers[i], FONT_100, Brushes.Black, new RectangleF(cursorX + 20, cursorY, width, FONT_100.GetHeight(e.Graphics)));
+                e.Graphics.DrawStringMm(headers[i], FONT_100, Brushes.Black, new RectangleF(cursorX + 20, cursorY, width, FONT_100.GetHeight(e.Graphics)));
 
-                e.Graphics.DrawString(counts[i] + "名", FONT_100, Brushes.Black, new RectangleF(NINZUU_X, cursorY, width, FONT_100.GetHeight(e.Graphics)));
+                e.Graphics.DrawStringMm(counts[i] + "名", FONT_100, Brushes.Black, new RectangleF(NINZUU_X, cursorY, width, FONT_100.GetHeight(e.Graphics)));
                 cursorY += (float)(FONT_100.GetHeight(e.Graphics) * 2);
             }
             cursorY += (float)(FONT_100.GetHeight(e.Graphics) * 2);
-            e.Graphics.DrawString("①から⑩は様式40の①から⑩に記入する項目に相当します。", FONT_100, Brushes.Black, new RectangleF(ANNOTE_X, cursorY, width, FONT_100.GetHeight(e.Graphics)));
+            e.Graphics.DrawStringMm("①から⑩は様式40の①から⑩に記入する項目に相当します。", FONT_100, Brushes.Black, new RectangleF(ANNOTE_X, cursorY, width, FONT_100.GetHeight(e.Graphics)));
 
             // The detail question is asked at most once per instance, even after ResetPrinted.
             if (!msgOut)

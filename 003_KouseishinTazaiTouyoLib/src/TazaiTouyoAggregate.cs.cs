@@ -436,14 +436,14 @@ namespace KouseishinTazaiTouyoLib
                     titleStart = string.Format("({0}年{1}月～{2}年{3}月)", YYYYMM / 100, YYYYMM % 100, YYYYMMEnd / 100, YYYYMMEnd % 100);
                 }
 
-                e.Graphics.DrawString("向精神薬多剤投与に係る報告書" + titleStart,
+                e.Graphics.DrawStringMm("向精神薬多剤投与に係る報告書" + titleStart,
                                         FONT_130, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_130.GetHeight(e.Graphics)), sf);
 
                 cursorY = cursorY + FONT_130.GetHeight(e.Graphics) * 2;
 
-                e.Graphics.DrawString("患者番号", FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
-                e.Graphics.DrawString("患者氏名", FONT_100, Brushes.Black, new RectangleF(PNAME_X, cursorY, width - (PNAME_X - cursorX), FONT_100.GetHeight(e.Graphics)));
-                e.Graphics.DrawString("該当する来院日", FONT_100, Brushes.Black, new RectangleF(RAIINBI_X, cursorY, width - (RAIINBI_X - cursorX), FONT_100.GetHeight(e.Graphics)));
+                e.Graphics.DrawStringMm("患者番号", FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
+                e.Graphics.DrawStringMm("患者氏名", FONT_100, Brushes.Black, new RectangleF(PNAME_X, cursorY, width - (PNAME_X - cursorX), FONT_100.GetHeight(e.Graphics)));
+                e.Graphics.DrawStringMm("該当する来院日", FONT_100, Brushes.Black, new RectangleF(RAIINBI_X, cursorY, width - (RAIINBI_X - cursorX), FONT_100.GetHeight(e.Graphics)));
 
                 cursorY = cursorY + FONT_100.GetHeight(e.Graphics) * 2;
             }
@@ -470,16 +470,16 @@ namespace KouseishinTazaiTouyoLib
                     titleStart = string.Format("({0}年{1}月～{2}年{3}月)", YYYYMM / 100, YYYYMM % 100, YYYYMMEnd / 100, YYYYMMEnd % 100);
                 }
 
-                e.Graphics.DrawString("向精神薬多剤投与に係る報告書・" + title + titleStart,
+                e.Graphics.DrawStringMm("向精神薬多剤投与に係る報告書・" + title + titleStart,
                                         FONT_130, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_130.GetHeight(e.Graphics)), sf);
 
                 cursorY = cursorY + FONT_130.GetHeight(e.Graphics) * 2;
 
                 if (!isHeader)
                 {
-                    e.Graphics.DrawString("患者番号", FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
-                    e.Graphics.DrawString("患者氏名", FONT_100, Brushes.Black, new RectangleF(PNAME_X, cursorY, width - (PNAME_X - cursorX), FONT_100.GetHeight(e.Graphics)));
-                    e.Graphics.DrawString("該当する来院日", FONT_100, Brushes.Black, new RectangleF(RAIINBI_X, cursorY, width - (RAIINBI_X - cursorX), FONT_100.GetHeight(e.Graphics)));
+                    e.Graphics.DrawStringMm("患者番号", FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
+                    e.Graphics.DrawStringMm("患者氏名", FONT_100, Brushes.Black, new RectangleF(PNAME_X, cursorY, width - (PNAME_X - cursorX), FONT_100.GetHeight(e.Graphics)));
+                    e.Graphics.DrawStringMm("該当する来院日", FONT_100, Brushes.Black, new RectangleF(RAIINBI_X, cursorY, width - (RAIINBI_X - cursorX), FONT_100.GetHeight(e.Graphics)));
                 }
 
                 cursorY = cursorY + FONT_100.GetHeight(e.Graphics) * 2;

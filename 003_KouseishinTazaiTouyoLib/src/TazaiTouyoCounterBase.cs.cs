@@ -102,9 +102,9 @@ namespace KouseishinTazaiTouyoLib
                     return false;
                 }
 
-                e.Graphics.DrawString(list[itemix].Pidnum.ToString(), FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
-                e.Graphics.DrawString(list[itemix].Pname, FONT_100, Brushes.Black, new RectangleF(PNAME_X, cursorY, width - (PNAME_X - cursorX), FONT_100.GetHeight(e.Graphics)));
-                e.Graphics.DrawString(raiinbiStr, FONT_100, Brushes.Black, new RectangleF(RAIINBI_X, cursorY, width - (RAIINBI_X - cursorX), FONT_100.GetHeight(e.Graphics) * linescnt));
+                e.Graphics.DrawStringMm(list[itemix].Pidnum.ToString(), FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
+                e.Graphics.DrawStringMm(list[itemix].Pname, FONT_100, Brushes.Black, new RectangleF(PNAME_X, cursorY, width - (PNAME_X - cursorX), FONT_100.GetHeight(e.Graphics)));
+                e.Graphics.DrawStringMm(raiinbiStr, FONT_100, Brushes.Black, new RectangleF(RAIINBI_X, cursorY, width - (RAIINBI_X - cursorX), FONT_100.GetHeight(e.Graphics) * linescnt));
  	            cursorY = cursorY + FONT_100.GetHeight(e.Graphics) * linescnt;
                 // Mark only after drawing, so an item skipped for lack of space is retried on the
                 // next page.
@@ -123,7 +123,7 @@ namespace KouseishinTazaiTouyoLib
             for (int strix = 0; strix < str.Length; strix++)
             {
                 line += str[strix];
-                if (e.Graphics.MeasureString(line, font).Width > width)
+                if (e.Graphics.MeasureStringMm(line, font).Width > width)
                 {
                     line = str[strix].ToString();
                     linecnt++;
@@ -145,7 +145,7 @@ namespace KouseishinTazaiTouyoLib
             for (int strix = 0; strix < str.Length; strix++)
             {
                 line += str[strix];
-                if (e.Graphics.MeasureString(line, font).Width > width)
+                if (e.Graphics.MeasureStringMm(line, font).Width > width)
                 {
                     int pixsepchar = str.LastIndexOf(sepStr, strix);
                     str = str.Insert(pixsepchar + 1 ,"\n");
@@ -169,7 +169,7 @@ namespace KouseishinTazaiTouyoLib
 
             if (!bHeaderPrinted)
             {
-                e.Graphics.DrawString(header, FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
+                e.Graphics.DrawStringMm(header, FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
                 bHeaderPrinted = true;
             }
             // This advance runs on every call, including resumed pages where the header is not
@@ -189,12 +189,12 @@ namespace KouseishinTazaiTouyoLib
                 cursorY = cursorY + pen04.Width;
                 if (items.Count == 0)
                 {
-                    e.Graphics.DrawString("該当患者無し", FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
+                    e.Graphics.DrawStringMm("該当患者無し", FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
                 }
                 else
                 {
-                    e.Graphics.DrawString("計", FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
-                    e.Graphics.DrawString(items.Count.ToString() + "名", FONT_100, Brushes.Black, new RectangleF(PNAME_X, cursorY, width, FONT_100.GetHeight(e.Graphics)));
+                    e.Graphics.DrawStringMm("計", FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
+                    e.Graphics.DrawStringMm(items.Count.ToString() + "名", FONT_100, Brushes.Black, new RectangleF(PNAME_X, cursorY, width, FONT_100.GetHeight(e.Graphics)));
                 }
 
                 bFooterPrinted = true;

@@ -42,6 +42,7 @@ namespace GetuGamen.Forms
             }
             FormPrintKouseishinH28List f = new FormPrintKouseishinH28List(sta.YYYYMM, end.YYYYMM, bOutHokenTxt);
             f.ShowDialog();
+            f.Dispose();
             Close();
         }
     }

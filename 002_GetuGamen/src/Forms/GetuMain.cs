@@ -905,11 +905,13 @@ namespace GetuGamen.Forms
                     , this.validList.SeikyuNengetsu.Month
                     , this.HokenTxt);
                     f.ShowDialog();
+                    f.Dispose();
                 }
                 else
                 {
                     FormPrintKouseishin2 f = new FormPrintKouseishin2(this.validList.SeikyuNengetsu.Year, this.HokenTxt);
                     f.ShowDialog();
+                    f.Dispose();
                 }
             
         }
