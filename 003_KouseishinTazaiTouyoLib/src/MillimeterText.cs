@@ -12,10 +12,16 @@ namespace KouseishinTazaiTouyoLib
     static class MillimeterText
     {
         private const float POINTS_PER_MILLIMETER = 72F / 25.4F;
+        private static readonly bool ON_MONO = Type.GetType("Mono.Runtime") != null;
+
+        private static bool ThroughPoints(Graphics g)
+        {
+            return ON_MONO && g.PageUnit == GraphicsUnit.Millimeter;
+        }
 
         public static void DrawStringMm(this Graphics g, string s, Font font, Brush brush, RectangleF rect, StringFormat format = null)
         {
-            if (Type.GetType("Mono.Runtime") == null || g.PageUnit != GraphicsUnit.Millimeter)
+            if (!ThroughPoints(g))
             {
                 g.DrawString(s, font, brush, rect, format);
                 return;
@@ -33,7 +39,7 @@ namespace KouseishinTazaiTouyoLib
 
         public static SizeF MeasureStringMm(this Graphics g, string s, Font font)
         {
-            if (Type.GetType("Mono.Runtime") == null || g.PageUnit != GraphicsUnit.Millimeter)
+            if (!ThroughPoints(g))
             {
                 return g.MeasureString(s, font);
             }
