@@ -28,7 +28,7 @@ namespace SBLBase
 	}
 
 	/// <summary>
-	/// 複数のスライスが使う定数と点数.
+	/// 複数の範囲のロジックが使う定数と点数.
 	/// </summary>
 	public abstract partial class HokenDefined
 	{

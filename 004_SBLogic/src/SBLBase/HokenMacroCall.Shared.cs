@@ -6,7 +6,7 @@ using SailBoatLib;
 
 namespace SBLBase
 {
-	// レセプトロジックの機能メソッドの呼び出しをサポートするクラス: 複数のスライスが使うマクロ
+	// レセプトロジックの機能メソッドの呼び出しをサポートするクラス: 複数の範囲のロジックが使うマクロ
 
 	public abstract partial class HokenMacroCall : HokenDefined
 	{

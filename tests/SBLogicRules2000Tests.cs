@@ -8,11 +8,11 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// 004 SBLogic, rules SBL2000-SBL4999: a rule of the slice run by the host example on a receipt,
-	/// and the slice's own search macro. Creating a rule reads drs.ini, so these run in the DRS folder.
+	/// 004 SBLogic, rules SBL2000-SBL4999: a rule run by the host example on a receipt,
+	/// and their own search macro. Creating a rule reads drs.ini, so these run in the DRS folder.
 	/// </summary>
 	[Collection("DRS folder")]
-	public class SBLogicSlice13Tests
+	public class SBLogicRules2000Tests
 	{
 		private static Receipt ReadReceipt(string name)
 		{

@@ -1,6 +1,6 @@
 // Stand-in for the check engine's COM interop assembly (SailBoatLib), continued: the members of
-// IMCINF07 that the macros of SBLBase for the rules once left out of the build
-// (HokenMacroCall.Leftover.cs) forward to. Declarations only; the engine itself is a separate
+// IMCINF07 that the macros of SBLBase for the other rules
+// (HokenMacroCall.OtherRules.cs) forward to. Declarations only; the engine itself is a separate
 // stand-in.
 using System;
 

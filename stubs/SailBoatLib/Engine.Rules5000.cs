@@ -1,6 +1,6 @@
 // Stand-in for the check engine (SailBoatLib), continued: engine object MCINF07's members that the
-// macros of SBLBase for the rules SBL5000 and up (HokenMacroCall.Slice14.cs, declared in
-// SailBoatLib.Slice14.cs) call. As in Engine.cs, what only a real engine could answer (past
+// macros of SBLBase for the rules SBL5000 and up (HokenMacroCall.Rules5000.cs, declared in
+// SailBoatLib.Rules5000.cs) call. As in Engine.cs, what only a real engine could answer (past
 // receipts, the ward rules behind the surcharges) gives a plain "nothing found"; writes are
 // recorded in the receipt's log.
 using System;

@@ -1,6 +1,6 @@
 // Stand-in for the check engine (SailBoatLib), continued: engine object MCINF07's members that the
-// macros of SBLBase for the rules once left out of the build (HokenMacroCall.Leftover.cs, declared
-// in SailBoatLib.Leftover.cs) call. As in Engine.cs, what only a real engine could answer (the drug
+// macros of SBLBase for the other rules (HokenMacroCall.OtherRules.cs, declared
+// in SailBoatLib.OtherRules.cs) call. As in Engine.cs, what only a real engine could answer (the drug
 // volumes and materials of the master, the comment tables, the facility's infection-control
 // registration, the care-fee unit and service-code tables) gives a plain "nothing found"; writes are recorded in the receipt's log.
 using System;

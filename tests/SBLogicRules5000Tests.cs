@@ -9,7 +9,7 @@ namespace Tests
 {
     /// <summary>004 SBLogic, rules SBL5000 and up: a rule run by the host example on a receipt.</summary>
     [Collection("DRS folder")]
-    public class SBLogicSlice14Tests
+    public class SBLogicRules5000Tests
     {
         [Fact]
         public void SBL14107HP_bills_the_base_points_and_the_newborn_or_infant_surcharge()

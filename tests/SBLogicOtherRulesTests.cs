@@ -7,9 +7,9 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>004 SBLogic, rules once left out of the build: a rule run by the host example on a receipt.</summary>
+    /// <summary>004 SBLogic, other rules (SBL134HP, SBL4337HP, ...): a rule run by the host example on a receipt.</summary>
     [Collection("DRS folder")]
-    public class SBLogicLeftoverTests
+    public class SBLogicOtherRulesTests
     {
         [Fact]
         public void SBL4337HP_bills_the_inpatient_points_and_doubles_them_as_the_under_20_surcharge()

@@ -8,10 +8,10 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// 004 SBLogic rules SBL1000-SBL1999: a rule of the slice run by the host example on a receipt.
+	/// 004 SBLogic rules SBL1000-SBL1999: a rule run by the host example on a receipt.
 	/// </summary>
 	[Collection("DRS folder")]
-	public class SBLogicSlice12Tests
+	public class SBLogicRules1000Tests
 	{
 		[Fact]
 		public void SBL1090HP_books_each_monitoring_line_by_its_hours()

@@ -5,7 +5,7 @@ using SailBoatLib;
 namespace SBLBase
 {
 	/// <summary>
-	/// 計算業務で使用する定数（各スライスで外していたロジックで使うもの）.
+	/// 計算業務で使用する定数（SBL134HP・SBL4337HP・SBL1510HP など他の範囲に入らないロジックで使うもの）.
 	/// どのファイルにも値の無い定数は、同じ番号の並びの空きから選んだ（重ならない値）.
 	/// </summary>
 	public abstract partial class HokenDefined
@@ -83,7 +83,7 @@ namespace SBLBase
 
 		#region 点数 (マスタに無い時の既定値)
 		// 注射 (点滴注射・静脈内注射, 老人保健の表を含む): 改定ごとの点数が手元の点数表に無いので
-		// -1 (値不明: マスタの点数を使う), Slice12 の看護料と同じ扱い.
+		// -1 (値不明: マスタの点数を使う), HokenDefined.Rules1000.cs の看護料と同じ扱い.
 		public static int TEN_CHU_TEN()              { return get_ten(-1); }
 		public static int TEN_CHU_JOU()              { return get_ten(-1); }
 		public static int TEN_CHU_JOU_YOU()          { return get_ten(-1); }

@@ -1,5 +1,5 @@
 // Stand-in for the check engine's COM interop assembly (SailBoatLib), continued: the members of
-// IMCINF07 that the slice-13 macros of SBLBase (HokenMacroCall.Slice13.cs) forward to. Declarations
+// IMCINF07 that the macros of SBLBase for the rules SBL2000-SBL4999 (HokenMacroCall.Rules2000.cs) forward to. Declarations
 // only; the engine itself is a separate stand-in.
 using System;
 

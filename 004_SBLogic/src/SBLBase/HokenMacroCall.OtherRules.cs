@@ -5,7 +5,7 @@ using SailBoatLib;
 namespace SBLBase
 {
 	/// <summary>
-	/// マクロ（各スライスで外していたロジックで使うもの）. 計算エンジンの同じ名前のメンバーへ渡す.
+	/// マクロ（SBL134HP・SBL4337HP・SBL1510HP など他の範囲に入らないロジックで使うもの）. 計算エンジンの同じ名前のメンバーへ渡す.
 	/// </summary>
 	public abstract partial class HokenMacroCall : HokenDefined
 	{

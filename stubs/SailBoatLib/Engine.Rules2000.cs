@@ -1,5 +1,5 @@
 // Stand-in for the check engine (SailBoatLib), continued: engine object MCINF07's members that the
-// slice-13 macros of SBLBase (HokenMacroCall.Slice13.cs, declared in SailBoatLib.Slice13.cs) call.
+// macros of SBLBase for the rules SBL2000-SBL4999 (HokenMacroCall.Rules2000.cs, declared in SailBoatLib.Rules2000.cs) call.
 // As in Engine.cs, what only a real engine could answer (the ward rules behind the special-nursing
 // additions, the Rousai rehabilitation history) gives a plain "nothing found": 0, no addition;
 // writes are recorded in the receipt's log.

@@ -1,5 +1,5 @@
 // Stand-in for the check engine's COM interop assembly (SailBoatLib), continued: the members of
-// IMCINF07 that the macros of SBLBase for the rules SBL5000 and up (HokenMacroCall.Slice14.cs)
+// IMCINF07 that the macros of SBLBase for the rules SBL5000 and up (HokenMacroCall.Rules5000.cs)
 // forward to, and the search unit TargetArea those rules name. Declarations only; the engine
 // itself is a separate stand-in.
 using System;
