@@ -109,22 +109,39 @@ namespace Tests
             Assert.Equal("①向精神薬の投与を受けている患者,101,山田 太郎,4月5日,5月10日", detail[1]);
             Assert.Equal(",102,佐藤 花子,4月12日,5月17日", detail[2]);
 
-            // Printing: the summary page, drawn in millimetres, carries its text (a page in points,
-            // as Mono's printer pages are; it holds no lines).
-            using (var page = new Bitmap(595, 842))
+            // Printing: the summary page, then the 内訳 page, drawn in millimetres (pages in points,
+            // as Mono's printer pages are).
+            // Already asked: the summary page asks once in a message box whether to print the detail.
+            typeof(KouseishinSummary).GetField("msgOut", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(summary, true);
+            Bitmap PrintPage()
             {
+                var page = new Bitmap(595, 842);
                 page.SetResolution(72, 72);
                 using (Graphics g = Graphics.FromImage(page))
                 {
                     g.Clear(Color.White);
                     var a4 = new Rectangle(0, 0, 827, 1169);
-                    // Already asked: the page asks once in a message box whether to print the detail.
-                    typeof(KouseishinSummary).GetField("msgOut", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(summary, true);
                     typeof(TazaiTouyoAggregate).GetMethod("pd_PrintPageH2804", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(aggregate, new object[] { null, new PrintPageEventArgs(g, a4, a4, new PageSettings()) });
                 }
-                // The ten item rows lie between 60 and 300 points from the top.
+                return page;
+            }
+            using (Bitmap page = PrintPage())
+            {
+                // The ten item rows (they hold no lines) lie between 60 and 300 points from the top.
                 Assert.Contains(Enumerable.Range(60 * 595, 240 * 595), i => page.GetPixel(i % 595, i / 595).R < 128);
+            }
+            using (Bitmap page = PrintPage())
+            {
+                // The 内訳 rows stand apart: below the title no band of inked pixel rows is taller
+                // than one line of ten points (17 points).
+                int band = 0, tallest = 0;
+                for (int y = 40; y < 842; y++)
+                {
+                    band = Enumerable.Range(0, 595).Any(x => page.GetPixel(x, y).R < 128) ? band + 1 : 0;
+                    tallest = Math.Max(tallest, band);
+                }
+                Assert.InRange(tallest, 1, 16);
             }
         }
 

@@ -48,5 +48,14 @@ namespace KouseishinTazaiTouyoLib
             g.PageUnit = GraphicsUnit.Millimeter;
             return new SizeF(size.Width / POINTS_PER_MILLIMETER, size.Height / POINTS_PER_MILLIMETER);
         }
+
+        /// <summary>
+        /// The height of a text line: Font.GetHeight on Windows; under Mono the taller line it
+        /// draws, measured on digits and kanji as the report's rows hold.
+        /// </summary>
+        public static float LineHeightMm(this Graphics g, Font font)
+        {
+            return ThroughPoints(g) ? g.MeasureStringMm("1月", font).Height : font.GetHeight(g);
+        }
     }
 }

@@ -97,15 +97,15 @@ namespace KouseishinTazaiTouyoLib
                 int linescnt = CountLinesAndSepStr(e, ref raiinbiStr,',', FONT_100, width - (RAIINBI_X - cursorX));
  
                 // An item is never split across pages; its whole multi-line height must fit.
-                if (CheckNewPage(e, cursorY + FONT_100.GetHeight(e.Graphics) * linescnt))
+                if (CheckNewPage(e, cursorY + e.Graphics.LineHeightMm(FONT_100) * linescnt))
                 {
                     return false;
                 }
 
                 e.Graphics.DrawStringMm(list[itemix].Pidnum.ToString(), FONT_100, Brushes.Black, new RectangleF(cursorX, cursorY, width, FONT_100.GetHeight(e.Graphics)));
                 e.Graphics.DrawStringMm(list[itemix].Pname, FONT_100, Brushes.Black, new RectangleF(PNAME_X, cursorY, width - (PNAME_X - cursorX), FONT_100.GetHeight(e.Graphics)));
-                e.Graphics.DrawStringMm(raiinbiStr, FONT_100, Brushes.Black, new RectangleF(RAIINBI_X, cursorY, width - (RAIINBI_X - cursorX), FONT_100.GetHeight(e.Graphics) * linescnt));
- 	            cursorY = cursorY + FONT_100.GetHeight(e.Graphics) * linescnt;
+                e.Graphics.DrawStringMm(raiinbiStr, FONT_100, Brushes.Black, new RectangleF(RAIINBI_X, cursorY, width - (RAIINBI_X - cursorX), e.Graphics.LineHeightMm(FONT_100) * linescnt));
+ 	            cursorY = cursorY + e.Graphics.LineHeightMm(FONT_100) * linescnt;
                 // Mark only after drawing, so an item skipped for lack of space is retried on the
                 // next page.
                 list[itemix].Printed = true;
@@ -174,13 +174,13 @@ namespace KouseishinTazaiTouyoLib
             }
             // This advance runs on every call, including resumed pages where the header is not
             // redrawn, leaving a blank header line there.
-            cursorY = cursorY + FONT_100.GetHeight(e.Graphics);
+            cursorY = cursorY + e.Graphics.LineHeightMm(FONT_100);
 
-            if (CheckNewPage(e, cursorY + FONT_100.GetHeight(e.Graphics))) { return false; }
+            if (CheckNewPage(e, cursorY + e.Graphics.LineHeightMm(FONT_100))) { return false; }
             if (!PrintKTItem(e, ref page, ref cursorX, ref cursorY, width, items)) { return false; }
 
             // Needs room for the footer text plus the two pen-width gaps around the rule.
-            if (CheckNewPage(e, cursorY + FONT_100.GetHeight(e.Graphics) + pen04.Width * 2)) { return false; }
+            if (CheckNewPage(e, cursorY + e.Graphics.LineHeightMm(FONT_100) + pen04.Width * 2)) { return false; }
             if (!bFooterPrinted)
             {
                 cursorY = cursorY + pen04.Width;
@@ -201,8 +201,8 @@ namespace KouseishinTazaiTouyoLib
             }
             // Leaves a blank line between groups. The final check can send the next group to a new
             // page even though this group is complete.
-            cursorY = cursorY + FONT_100.GetHeight(e.Graphics) * 2;
-            if (CheckNewPage(e, cursorY + FONT_100.GetHeight(e.Graphics))) 
+            cursorY = cursorY + e.Graphics.LineHeightMm(FONT_100) * 2;
+            if (CheckNewPage(e, cursorY + e.Graphics.LineHeightMm(FONT_100))) 
             {
                 return false; 
             }
