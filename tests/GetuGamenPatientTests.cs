@@ -242,11 +242,13 @@ namespace Tests
                 Assert.Contains("GetuGamenPrintRecept=0", Win3(drs, "position.ini"));
                 Assert.Contains("ファイル出力", main.Text);
 
-                // 患者請求書: outpatients of 2026-12 with their settlement recorded.
+                // 患者請求書: outpatients 102 to 102 of 2026-12 with their settlement recorded.
                 UCKanjyaSeikyusho seikyusho = Get<UCKanjyaSeikyusho>(main, "ucKanjyaSeikyusho");
                 seikyusho.Start = new DateTime(2026, 12, 1);
                 seikyusho.End = new DateTime(2026, 12, 31);
                 Get<RadioButton>(seikyusho, "rbNyuinSeikyuGairai").Checked = true;
+                Get<RadioButton>(seikyusho, "rbNyuinSeikyuHanni").Checked = true;
+                Get<TextBox>(seikyusho, "tbNyuinSeikyuPidStart").Text = Get<TextBox>(seikyusho, "tbNyuinSeikyuPidEnd").Text = "102";
                 Get<TextBox>(seikyusho, "tbDayNyuinSeikyuEnd").Text = "";
                 msgs = Answering(d => { }, () => Click(seikyusho, "btnNyuinSeikyuOut_Click"));
                 Assert.Equal(new[] { "計算期間を入力してください。" }, msgs);
@@ -254,7 +256,7 @@ namespace Tests
                 Answering(d => { if (d.Modal) d.Close(); }, () => Click(seikyusho, "btnNyuinSeikyuOut_Click"));
                 Assert.StartsWith("18\n126\n12\n", Win3(drs, "getu.tmp").TrimStart('\uFEFF'));
                 string gout = Win3(drs, "gout.txt");
-                Assert.Contains("101 山田 太郎", gout);
+                Assert.DoesNotContain("101 山田 太郎", gout);
                 Assert.Contains("102 佐藤 花子", gout);
 
                 // 診療報酬請求書: the claim summary of a month, which must be given.

@@ -18,6 +18,7 @@ namespace DrsPrograms
         public int ShinryoYear, ShinryoMonth;   // year - 1900, month
         public int SeikyuYear, SeikyuMonth;     // 0, 0 when the claim month is undecided
         public int SeikyuMode;                  // ER: 3 this month, 2 late, 1 returned, 5/4 forwarded, 0 none given
+        public int PidnumStart, PidnumEnd;      // the patient range; an end of -1 for none
         public List<int> Persons = new List<int>();
         public List<int> PaperIds = new List<int>();
         public List<string> Lines = new List<string>();
@@ -28,6 +29,8 @@ namespace DrsPrograms
             Mode = Int(0);
             ShinryoYear = Int(1);
             ShinryoMonth = Int(2);
+            PidnumStart = Int(6);
+            PidnumEnd = Int(13);
             SeikyuYear = Int(19);
             SeikyuMonth = Int(20);
             SeikyuMode = Int(22);
@@ -86,8 +89,8 @@ namespace DrsPrograms
         }
 
         /// <summary>
-        /// The month's receipts: every patient with a visit in the month (only those of the
-        /// [personno] list when there is one), on the paper of the insurance valid in the month
+        /// The month's receipts: every patient of the range with a visit in the month (only those
+        /// of the [personno] list when there is one), on the paper of the insurance valid in the month
         /// (its kind HO_SHURUI / 2, as GetuGamen reads it). A patient without one is written to
         /// errors and gets no receipt.
         /// </summary>
@@ -100,6 +103,7 @@ namespace DrsPrograms
                 if (DbfTable.IsDeleted(rec)) continue;
                 int pid = (int)comeh.Num(rec, "CIDNUM");
                 if ((comeh.Num(rec, "CVISIT") >> 8) != g.ShinryoIndex) continue;
+                if (pid < g.PidnumStart || (g.PidnumEnd >= 0 && pid > g.PidnumEnd)) continue;
                 if (g.Persons.Count > 0 && !g.Persons.Contains(pid)) continue;
                 Receipt r;
                 if (!byPid.TryGetValue(pid, out r)) byPid[pid] = r = new Receipt { Pidnum = pid };

@@ -1,7 +1,7 @@
 // Stand-in for getusb.exe, the DRS month-end calculation (Funcs.StartGetu):
 //   getusb getu.tmp /Zz /Zq [options]
-// For each receipt of the month in getu.tmp (DrsTables.cs; narrowed by its [personno] and
-// [paperid] sections) it books the result in seisan.dbf (one monthly row: SE_KIND's low byte the
+// For each receipt of the month in getu.tmp (DrsTables.cs; narrowed by its patient range and its
+// [personno] and [paperid] sections) it books the result in seisan.dbf (one monthly row: SE_KIND's low byte the
 // paper, SE_SYUBETU 0x0A00, SE_FROM/SE_TO the month, SE_SEI9BI the claim month, SE_ORGSEI9 the
 // insurer handle, SE_TIME, points, SE_DATA2 byte 35 the claim kind and byte 61 the paper) and, with
 // /Z3 (electronic claim), in khhd.dbf (KANJA, PAPERID, SIMONTH, SEMONTH, BATCH_NO for /Z4
