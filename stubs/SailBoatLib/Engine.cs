@@ -87,7 +87,7 @@ namespace SailBoatLib
 	public class MCINF01 : EngineObject, IMCINF01
 	{
 		public MCINF01(Receipt receipt) : base(receipt) { }
-		public int MI_CHECK_LC(int ph, int rec, int hani, uint logic) { Array buf = null; return r.Search(rec, hani, l => l.Logic == logic, 0, ref buf); }
+		public int MI_CHECK_LC(int ph, int rec, int hani, uint logic) { return First(rec, hani, l => l.Logic == logic, 0); }
 		public void MI_COUNT_SUM_LC_YAKUZAI2(int ph, int rec, int ret_ho_flag, int iHani, uint[] iLogic, uint[] iReigaiLogic, int iFlag, out int iCount, out float fSum, byte bSanzaiKongou, uint[] iTanni, uint[] iReigaiLogic2, uint[] iReigaiLogic3, out int iCount2, float fKijyunten, uint[] iPokaId3, uint[] iPokaNode) { iCount = 0; fSum = 0; iCount2 = 0; }
 		public int MI_GET_KEISAN_DATE(int ph, int rec) { return r.Date(rec); }
 		public int MI_IS_TAIIN_DAY(int ph, int i) { return ((int)r.GetNumber(i, "newin_day") & 0x80) != 0 ? 1 : 0; }
