@@ -8,8 +8,9 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// 004 SBLogic: a rule run by the host example on a receipt, and the macros its result rests on.
-	/// Creating a rule reads drs.ini through cdrs_ini, so these run in the sample DRS folder.
+	/// 004/005 SBLogic: a rule run by the host example on a receipt, and the macros and engine
+	/// answers its result rests on. Creating a rule reads drs.ini through cdrs_ini, so these run in
+	/// the sample DRS folder (its [madoguchi] SHOUHIZEI_KEISAN=1 turns the consumption tax on).
 	/// </summary>
 	[Collection("DRS folder")]
 	public class SBLogicHostTests
@@ -19,12 +20,14 @@ namespace Tests
 			return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "receipts", name);
 		}
 
-		private static Receipt RunRule(string cls, string receiptFile)
+		private static Receipt RunRule(string cls, string receiptFile, System.Reflection.Assembly dll = null)
 		{
 			Receipt receipt = Receipt.Read(ReceiptFile(receiptFile));
-			RuleHost.Run(typeof(SBLBaseHP).Assembly, cls, receipt, TextWriter.Null);
+			RuleHost.Run(dll ?? typeof(SBLBaseHP).Assembly, cls, receipt, TextWriter.Null);
 			return receipt;
 		}
+
+		private static readonly System.Reflection.Assembly Dll005 = typeof(SBLBaseHP_JALTAZO202406).Assembly;
 
 		[Fact]
 		public void Host_runs_a_basic_fee_rule_and_it_books_each_line_at_its_master_points()
@@ -98,6 +101,16 @@ namespace Tests
 			rule.Init(EngineObject.InitObjects(receipt));
 			rule.CalcHP(1, 0, 14689, 1);
 			Assert.Equal(new[] { 0, 2 }, rule.found);
+		}
+
+		[Fact]
+		public void The_tax_rule_adds_a_tax_line_at_the_rate_of_each_visits_date()
+		{
+			// 1234 points of self-pay items: 8 % in 2019-09 and 10 % in 2024-11, rounded down
+			// (the tenth argument of the tax addition is its points).
+			Receipt receipt = RunRule("SBL997ShouhizeiHP_JALTAZO202410", "shouhizei.txt", Dll005);
+			var tax = receipt.Log.Where(w => w.What == "MI_KASAN_CK_AND_SETLOC").Select(w => w.Text.Split(',')[9].Trim()).ToList();
+			Assert.Equal(new[] { "98", "123" }, tax);
 		}
 
 		[Fact]

@@ -167,7 +167,7 @@ namespace SailBoatLib
 		public int MI_GET_KEISAN_DATE_ORG(int ph, int rec) { return 0; }
 		public int MI_GET_NOMIKATA_DAYS(int ph, int rec, int hani, uint logic) { return 0; }
 		public int MI_GET_SHOUGAITEIDO_KUBUN(int ph, int rec, int loc) { return 0; }
-		public int MI_GET_SHOUHIZEI_HASUU(int ph, int rec, int rec3) { return 0; }
+		public int MI_GET_SHOUHIZEI_HASUU(int ph, int rec, int rec3) { return r.Mode("shouhizei_hasuu"); }
 		public float MI_GET_SHOUHIZEI_RITU(int ph, int rec, int rec3) { return 0; }
 		public int MI_GET_YOUKAIGO_KUBUN(int ph, int rec, int loc) { return 0; }
 		public int MI_IS_SHINRYOU(int ph, int rec, int rec3) { return 0; }
@@ -290,7 +290,7 @@ namespace SailBoatLib
 		public void DeferCallNoRepeat(int ph, int p2, int p3, int p4) { r.Record("DeferCallNoRepeat", ph, p2, p3, p4); }
 		public int FI_CHECK_HISANTEI_KOTSUEN_KENSA(int ph, int rec, int rec3) { return 0; }
 		public float FI_CM_SUM_YUKETU_YAKU_CC_1SHOHOU(int ph, int rec, int rec3, int loc) { return 0; }
-		public void FI_COUNT_SUM_LC(int ph, int rec, int hani, int flag, uint[] loc, uint[] reigai_loc, ref int count, ref float sum, byte sanzai_kongou, uint[] tanni, uint[] reigai_loc2, uint[] reigai_loc3, ref int pCount, float kijyunten, uint[] poka_id3, uint[] poka_ncode, ref int pCOMEHNOCT, ref int pDAYSCT, uint sta_c, uint end_c) { }
+		public void FI_COUNT_SUM_LC(int ph, int rec, int hani, int flag, uint[] loc, uint[] reigai_loc, ref int count, ref float sum, byte sanzai_kongou, uint[] tanni, uint[] reigai_loc2, uint[] reigai_loc3, ref int pCount, float kijyunten, uint[] poka_id3, uint[] poka_ncode, ref int pCOMEHNOCT, ref int pDAYSCT, uint sta_c, uint end_c) { r.CountSum(rec, hani, loc, out count, out sum, out pCOMEHNOCT, out pDAYSCT); }
 		public void FI_COUNT_SUM_LC_DOUBLE(int ph, int rec, int hani, int flag, uint[] loc, uint[] reigai_loc, ref int count, ref double sum, byte sanzai_kongou, uint[] tanni, uint[] reigai_loc2, uint[] reigai_loc3, ref int pCount, float kijyunten, uint[] poka_id3, uint[] poka_ncode, ref int pCOMEHNOCT, ref int pDAYSCT, uint sta_c, uint end_c) { }
 		public double FI_CovDouble(int ph, int rec, double fnum) { return 0; }
 		public object FI_GET_NUM_HOKEN(int ph, int index, uint PropMember) { return r.GetField(index, (int)PropMember); }

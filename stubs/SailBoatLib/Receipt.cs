@@ -55,6 +55,8 @@ namespace SailBoatLib
 		public const int HO_MUKOU = 1;
 		/// <summary>Search option: invalid lines count too (the rules' R_MUKOU_MUSHI_REC).</summary>
 		public const int R_MUKOU_MUSHI_REC = 256;
+		/// <summary>A logic list entry that takes every line (the rules' LC_ALL_CHECK).</summary>
+		public const uint LC_ALL_CHECK = 0xFFFFFFFF;
 
 		/// <summary>
 		/// Field number, name and type of a line field, as FI_GET_NUM_HOKEN hands it back (the type
@@ -241,7 +243,10 @@ namespace SailBoatLib
 			days = (end - nyuin.AddMonths(months)).Days;
 		}
 
-		/// <summary>An engine mode of the receipt's "mode" entry (Hoken7Mode, hoken_mode); 0 when not given.</summary>
+		/// <summary>
+		/// An engine mode of the receipt's "mode" entry (Hoken7Mode, hoken_mode, shouhizei_hasuu: how
+		/// the counter rounds the consumption tax, 1-3 to the yen, 4-6 to ten yen); 0 when not given.
+		/// </summary>
 		public int Mode(string name)
 		{
 			int v;
@@ -405,6 +410,29 @@ namespace SailBoatLib
 			return lineId3 == id3 && (ncode == -1 || lineNcode == ncode) && (seq == -1 || (int)GetNumber(rec, "seq") == seq);
 		}
 
+		/// <summary>
+		/// Lines in the range hani of rec (see Search) whose logic is in logics (its zeros take no
+		/// line, LC_ALL_CHECK every line): how many, the sum of their points (id_14), and on how
+		/// many visits and days they fall.
+		/// </summary>
+		public void CountSum(int rec, int hani, uint[] logics, out int count, out float sum, out int visits, out int days)
+		{
+			Array buf = new int[Lines.Count + 1];
+			count = Search(rec, hani, l => Array.IndexOf(logics, LC_ALL_CHECK) >= 0 || (l.Logic != 0 && Array.IndexOf(logics, l.Logic) >= 0), hani, ref buf);
+			double total = 0;
+			HashSet<uint> comehs = new HashSet<uint>(), dates = new HashSet<uint>();
+			for (int k = 0; k < count; k++)
+			{
+				int i = (int)buf.GetValue(k);
+				total += GetNumber(i, "id_14");
+				comehs.Add((uint)GetNumber(i, "comeh_no"));
+				dates.Add((uint)GetNumber(i, "comeh_no") & ~7u);
+			}
+			sum = (float)total;
+			visits = comehs.Count;
+			days = dates.Count;
+		}
+
 		/// <summary>Master points of a code, or dflt when the receipt has no such master.</summary>
 		public double MasterTen(int id3, int ncode, int seq, double dflt)
 		{
@@ -505,7 +533,7 @@ namespace SailBoatLib
 		///   person k_no=1001 name=見本太郎 sex=1 bath_year=80
 		///   line logic=0-14689 date=2024-06-03 ten=105 id_11=1
 		///   master id3=1 ncode=112007410 seq=0 ten=288
-		///   mode Hoken7Mode=1 hoken_mode=1
+		///   mode Hoken7Mode=1 hoken_mode=1 shouhizei_hasuu=1
 		/// A line takes the field names of CHokenElement (or f&lt;number&gt;=); date= sets year,
 		/// month, day and comeh_no, ten= the master points (id_14). logic is "group-action" or a
 		/// number.
