@@ -114,6 +114,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void A_rule_takes_the_points_of_the_lines_code_at_the_master_position_it_asks()
+		{
+			Receipt receipt = RunRule("SBL5463HP", "SBL5463HP.txt");
+			Assert.Equal(520.0, receipt.Log.Single(w => w.What == "MI_SBL_SANTEI").Value);
+		}
+
+		[Fact]
+		public void Only_the_rousai_line_is_handed_on_to_the_recalculation()
+		{
+			Receipt receipt = RunRule("SBL18290HP", "SBL18290HP.txt");
+			Assert.Equal("(1, 18290, 18291, 3)", receipt.Log.Single(w => w.What == "DeferCall").Text);
+		}
+
+		[Fact]
 		public void HOKEN_IF_ELSE_IF_ELSE_gate_SET_NUM_by_the_engine_flag_stack()
 		{
 			Receipt receipt = Receipt.Read(ReceiptFile("kihon_nashi.txt"));

@@ -138,7 +138,7 @@ namespace SailBoatLib
 		public float MI_GETTEN(int ph, int rec, int ret_ho_flag, int rec4, int logic, byte id3, uint ncode, byte seq, float p9) { return (float)r.MasterTen(id3, (int)ncode, seq, p9); }
 		public int MI_GET_JYUSHIN_KAISUU(int ph, int rec, int logic, int ret_ho_flag, out int comehnoct, out int daysct, out int kou_flag) { comehnoct = 0; daysct = 0; kou_flag = 0; return 0; }
 		public int MI_GET_ROUSAI_JUSYIN_KAISUU(int ph, int rec, int logic, int ret_ho_flag, ref int comehnoct, ref int daysct, ref int hatsubyo_c, ref int kinkyu_c, int p9, int p10) { return 0; }
-		public int MI_HOKEN_HOUBETSU_isRousai(int ph, int ret_ho_flag, int rec) { return 0; }
+		public int MI_HOKEN_HOUBETSU_isRousai(int ph, int ret_ho_flag, int rec) { return r.GetNumber(rec, "houbetsu") == Receipt.HOUBETSU_ROUSAI ? 1 : 0; }
 		public float MI_HOKEN_KEISAN_KEKKA(int ph, int rec) { return 0; }
 		public void MI_SANTEI_LOC(int ph, int rec, int ret_ho_flag, uint logic, int loc, int ten, int prity) { if (ret_ho_flag != 0) r.Write("MI_SANTEI_LOC", loc, logic, ten, "prity=" + prity); }
 		public int MI_YAKAN_KINMU_KANGO(int ph, int rec, int rec3, int logic) { return 0; }
@@ -164,7 +164,7 @@ namespace SailBoatLib
 		public int MI_GETRONRIKEKKA(int ph, int rec, int ret_ho_flag, int loc, uint logic) { return 0; }
 		public int MI_GET_EHFLAG(int ph, int rec, int ret_ho_flag, ushort byouin) { return 0; }
 		public float MI_GET_HO_KANSAN(int ph, int rec, int rec3) { return 0; }
-		public int MI_GET_KEISAN_DATE_ORG(int ph, int rec) { return 0; }
+		public int MI_GET_KEISAN_DATE_ORG(int ph, int rec) { return r.Date(rec); }
 		public int MI_GET_NOMIKATA_DAYS(int ph, int rec, int hani, uint logic) { return 0; }
 		public int MI_GET_SHOUGAITEIDO_KUBUN(int ph, int rec, int loc) { return 0; }
 		public int MI_GET_SHOUHIZEI_HASUU(int ph, int rec, int rec3) { return r.Mode("shouhizei_hasuu"); }
@@ -236,7 +236,7 @@ namespace SailBoatLib
 		public int MI_FILM_MAISUU(int ph, int rec) { return 0; }
 		public void MI_GENGAKU_TOTALREC_HOSEI(int ph, int rec, int ret_ho_flag, int hani, uint[] id3, uint[] ncode, double ritu) { if (ret_ho_flag != 0) r.Record("MI_GENGAKU_TOTALREC_HOSEI", ph, rec, ret_ho_flag, hani, id3, ncode, ritu); }
 		public int MI_GETDENCD_CODE(int ph, int ret_ho_flag, byte id3, uint ncode, byte seq) { return 0; }
-		public double MI_GETTEN_LOC(int ph, int ret_ho_flag, int rec, byte seq, float p5) { return 0; }
+		public double MI_GETTEN_LOC(int ph, int ret_ho_flag, int rec, byte seq, float p5) { int id3, ncode; r.Code(rec, out id3, out ncode); return r.MasterTen(id3, ncode, seq, p5); }
 		public int MI_GET_OYA_ID3(int ph, int rec) { return 0; }
 		public int MI_GET_OYA_NCODE(int ph, int rec) { return 0; }
 		public void MI_HEISI_GENNGAKU(int ph, int rec, int logic, int ret_ho_flag, int hani, uint iLOGIC, double kaketitu, int prity) { if (ret_ho_flag != 0) r.Record("MI_HEISI_GENNGAKU", ph, rec, logic, ret_ho_flag, hani, iLOGIC, kaketitu, prity); }

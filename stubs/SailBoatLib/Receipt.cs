@@ -57,6 +57,8 @@ namespace SailBoatLib
 		public const int R_MUKOU_MUSHI_REC = 256;
 		/// <summary>A logic list entry that takes every line (the rules' LC_ALL_CHECK).</summary>
 		public const uint LC_ALL_CHECK = 0xFFFFFFFF;
+		/// <summary>法別番号 of 労災, as the insurer kinds of the sample DRS folder (sbfutan.dat) number it.</summary>
+		public const int HOUBETSU_ROUSAI = 31;
 
 		/// <summary>
 		/// Field number, name and type of a line field, as FI_GET_NUM_HOKEN hands it back (the type
@@ -403,11 +405,17 @@ namespace SailBoatLib
 		public bool HasCode(ReceiptLine line, int id3, int ncode, int seq)
 		{
 			int rec = Lines.IndexOf(line);
-			// A parent line holds its code in id_3 / id_3_5, a child line in id_9 / id_6.
-			bool oya = GetNumber(rec, "id_9") == 0;
-			int lineId3 = (int)GetNumber(rec, oya ? "id_3" : "id_9");
-			int lineNcode = (int)GetNumber(rec, oya ? "id_3_5" : "id_6");
+			int lineId3, lineNcode;
+			Code(rec, out lineId3, out lineNcode);
 			return lineId3 == id3 && (ncode == -1 || lineNcode == ncode) && (seq == -1 || (int)GetNumber(rec, "seq") == seq);
+		}
+
+		/// <summary>A line's code: a parent line holds it in id_3 / id_3_5, a child line in id_9 / id_6.</summary>
+		public void Code(int rec, out int id3, out int ncode)
+		{
+			bool oya = GetNumber(rec, "id_9") == 0;
+			id3 = (int)GetNumber(rec, oya ? "id_3" : "id_9");
+			ncode = (int)GetNumber(rec, oya ? "id_3_5" : "id_6");
 		}
 
 		/// <summary>
