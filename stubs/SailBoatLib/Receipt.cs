@@ -293,6 +293,12 @@ namespace SailBoatLib
 		/// </summary>
 		private int Search(Func<int, bool> match, int option, ref Array buf)
 		{
+			// The engine hands the locations back as ints whatever array the rule passed: rules
+			// read them with (int) and foreach (int ...) also from a uint[] they passed.
+			if (buf != null && buf.GetType() != typeof(int[]))
+			{
+				buf = new int[buf.Length];
+			}
 			int count = 0;
 			for (int i = 0; i < Lines.Count; i++)
 			{
