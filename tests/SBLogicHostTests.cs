@@ -137,6 +137,17 @@ namespace Tests
 		}
 
 		[Fact]
+		public void A_walk_over_the_last_prescriptions_lines_ends_at_the_receipts_end()
+		{
+			// SBL18289HP collects the body parts of rec's prescription, walking on while id_4 stays.
+			Receipt receipt = null;
+			System.Threading.Thread t = new System.Threading.Thread(() => receipt = RunRule("SBL18289HP", "SBL18289HP.txt")) { IsBackground = true };
+			t.Start();
+			Assert.True(t.Join(20000));
+			Assert.Equal(4, receipt.Log.Count(w => w.What == "MI_SBL_SET_VALIDATION"));
+		}
+
+		[Fact]
 		public void HOKEN_IF_ELSE_IF_ELSE_gate_SET_NUM_by_the_engine_flag_stack()
 		{
 			Receipt receipt = Receipt.Read(ReceiptFile("kihon_nashi.txt"));
