@@ -148,6 +148,16 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Two_stay_fee_days_in_one_receipt_each_keep_the_points_of_their_own_band()
+		{
+			// Admitted 5/5: 6/3 is day 30 (up to 30 days), 6/5 day 32; the fee is booked once a day.
+			Receipt receipt = RunRule("SBL18185HP_JALTAZO202406", "nyuin_2nichi.txt", Dll005);
+			var santei = receipt.Log.Where(w => w.What == "MI_SBL_SANTEI").ToList();
+			Assert.Equal(new[] { 0, 1 }, santei.Select(w => w.Rec));
+			Assert.Equal(new[] { 1829.0, 1521.0 }, santei.Select(w => w.Value));
+		}
+
+		[Fact]
 		public void HOKEN_IF_ELSE_IF_ELSE_gate_SET_NUM_by_the_engine_flag_stack()
 		{
 			Receipt receipt = Receipt.Read(ReceiptFile("kihon_nashi.txt"));

@@ -270,8 +270,12 @@ namespace SailBoatLib
 		#endregion
 
 		#region 検索
-		/// <summary>Search period unit of the SBL_SEARCH_* calls whose start and end count months from rec's month.</summary>
-		public const int PERIOD_MONTH = 2;
+		/// <summary>
+		/// Search period units of the SBL_SEARCH_* calls whose start and end count periods from
+		/// rec's: the year, the month, the calendar week (Sunday to Saturday) and the day (the
+		/// rules read the past by 年, 月, 週 and 日 for them).
+		/// </summary>
+		public const int PERIOD_YEAR = 1, PERIOD_MONTH = 2, PERIOD_WEEK = 3, PERIOD_DAY = 4;
 
 		/// <summary>
 		/// Lines that match, in order, within the search range hani (the rules' R_* number) of
@@ -283,13 +287,14 @@ namespace SailBoatLib
 		}
 
 		/// <summary>
-		/// Lines that match, in order, within the period of an SBL_SEARCH_* call: with the month
-		/// unit, start to end months from rec's month (-1 the month before); every other unit looks
-		/// through the whole receipt, which is one month.
+		/// Lines that match, in order, within the period of an SBL_SEARCH_* call: with the year,
+		/// month, week or day unit, start to end such periods from rec's (-1 the one before);
+		/// every other unit looks through the whole receipt, which is one month.
 		/// </summary>
 		public int Search(int rec, int period_unit, int start, int end, Predicate<ReceiptLine> match, int option, ref Array buf)
 		{
-			return Search(i => (period_unit != PERIOD_MONTH || Line(rec) == null || (MonthNo(i) - MonthNo(rec) >= start && MonthNo(i) - MonthNo(rec) <= end))
+			return Search(i => (period_unit < PERIOD_YEAR || period_unit > PERIOD_DAY || Line(rec) == null
+				|| (PeriodNo(i, period_unit) - PeriodNo(rec, period_unit) >= start && PeriodNo(i, period_unit) - PeriodNo(rec, period_unit) <= end))
 				&& match(Lines[i]), option, ref buf);
 		}
 
@@ -409,9 +414,20 @@ namespace SailBoatLib
 			return new DateTime(1900 + (int)GetNumber(rec, "year"), (int)GetNumber(rec, "month"), (int)GetNumber(rec, "day"));
 		}
 
-		private int MonthNo(int rec)
+		/// <summary>The number of the line's year, month, week or day (unit); a line without a date lies in no week or day.</summary>
+		private int PeriodNo(int rec, int unit)
 		{
-			return (int)GetNumber(rec, "year") * 12 + (int)GetNumber(rec, "month");
+			int year = (int)GetNumber(rec, "year"), month = (int)GetNumber(rec, "month");
+			if (unit == PERIOD_YEAR)
+			{
+				return year;
+			}
+			if (unit == PERIOD_MONTH || month == 0)
+			{
+				return year * 12 + month;
+			}
+			int days = (Day(rec) - DateTime.MinValue).Days;
+			return unit == PERIOD_WEEK ? (days - (int)Day(rec).DayOfWeek) / 7 : days;
 		}
 
 		public bool HasCode(ReceiptLine line, int id3, int ncode, int seq)
