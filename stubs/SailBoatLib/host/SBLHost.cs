@@ -2,7 +2,8 @@
 // SBLogic_HP202404.dll) by path, creates rule classes by name the way COM would (the public
 // class with that Guid, or that full or short name), hands each the nine engine objects over a
 // receipt read from a text file, asks GetLogicsHP / ReadPast / SBPhase / STARTDATE, calls CalcHP
-// for each receipt line whose logic the rule claims and prints what the rule wrote.
+// for each receipt line whose logic the rule claims and prints what the rule wrote, and what it
+// logged to its log file (algosvr.txt), where CalcHP puts the errors it catches.
 //   mono SBLHost.exe <rule dll> <receipt file> <class> [<class> ...]
 using System;
 using System.Collections.Generic;
@@ -86,6 +87,7 @@ namespace SBLHost
 				}
 				int rec = receipt.Lines.IndexOf(line);
 				int written = receipt.Log.Count;
+				int logged = RuleLog().Length;
 				Call(hp, rule, "CalcHP", 1, rec, (int)line.Logic, ++ifBuffer);
 				o.WriteLine("  CalcHP line {0} (logic {1}-{2}, master {3}):", rec, line.Logic >> 16, line.Logic & 0xFFFF,
 					receipt.GetNumber(receipt.Lines.IndexOf(line), "id_14"));
@@ -93,8 +95,19 @@ namespace SBLHost
 				{
 					o.WriteLine("    " + receipt.Log[i]);
 				}
+				foreach (string l in RuleLog().Substring(logged).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+				{
+					o.WriteLine("    algosvr.txt: " + l);
+				}
 			}
 			return rule;
+		}
+
+		/// <summary>The rules' log file (the AppDomain's "LogFile" that INIT sets), "" before it exists.</summary>
+		private static string RuleLog()
+		{
+			string file = AppDomain.CurrentDomain.GetData("LogFile") as string;
+			return file != null && File.Exists(file) ? File.ReadAllText(file) : "";
 		}
 
 		private static object Call(Type iface, object rule, string method, params object[] args)
