@@ -8,8 +8,9 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// 004 SBLogic: a rule run by the host example on a receipt, and the macros its result rests on.
-	/// Creating a rule reads drs.ini through cdrs_ini, so these run in the sample DRS folder.
+	/// 004/005 SBLogic: a rule run by the host example on a receipt, and the macros and engine
+	/// answers its result rests on. Creating a rule reads drs.ini through cdrs_ini, so these run in
+	/// the sample DRS folder (its [madoguchi] SHOUHIZEI_KEISAN=1 turns the consumption tax on).
 	/// </summary>
 	[Collection("DRS folder")]
 	public class SBLogicHostTests
@@ -19,12 +20,14 @@ namespace Tests
 			return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "receipts", name);
 		}
 
-		private static Receipt RunRule(string cls, string receiptFile)
+		private static Receipt RunRule(string cls, string receiptFile, System.Reflection.Assembly dll = null)
 		{
 			Receipt receipt = Receipt.Read(ReceiptFile(receiptFile));
-			RuleHost.Run(typeof(SBLBaseHP).Assembly, cls, receipt, TextWriter.Null);
+			RuleHost.Run(dll ?? typeof(SBLBaseHP).Assembly, cls, receipt, TextWriter.Null);
 			return receipt;
 		}
+
+		private static readonly System.Reflection.Assembly Dll005 = typeof(SBLBaseHP_JALTAZO202406).Assembly;
 
 		[Fact]
 		public void Host_runs_a_basic_fee_rule_and_it_books_each_line_at_its_master_points()
@@ -98,6 +101,70 @@ namespace Tests
 			rule.Init(EngineObject.InitObjects(receipt));
 			rule.CalcHP(1, 0, 14689, 1);
 			Assert.Equal(new[] { 0, 2 }, rule.found);
+		}
+
+		[Fact]
+		public void The_tax_rule_adds_a_tax_line_at_the_rate_of_each_visits_date()
+		{
+			// 1234 points of self-pay items: 8 % in 2019-09 and 10 % in 2024-11, rounded down
+			// (the tenth argument of the tax addition is its points).
+			Receipt receipt = RunRule("SBL997ShouhizeiHP_JALTAZO202410", "shouhizei.txt", Dll005);
+			var tax = receipt.Log.Where(w => w.What == "MI_KASAN_CK_AND_SETLOC").Select(w => w.Text.Split(',')[9].Trim()).ToList();
+			Assert.Equal(new[] { "98", "123" }, tax);
+		}
+
+		[Fact]
+		public void A_rule_takes_the_points_of_the_lines_code_at_the_master_position_it_asks()
+		{
+			Receipt receipt = RunRule("SBL5463HP", "SBL5463HP.txt");
+			Assert.Equal(520.0, receipt.Log.Single(w => w.What == "MI_SBL_SANTEI").Value);
+		}
+
+		[Fact]
+		public void Only_the_rousai_line_is_handed_on_to_the_recalculation()
+		{
+			Receipt receipt = RunRule("SBL18290HP", "SBL18290HP.txt");
+			Assert.Equal("(1, 18290, 18291, 3)", receipt.Log.Single(w => w.What == "DeferCall").Text);
+		}
+
+		[Fact]
+		public void A_rule_reads_the_lines_its_search_finds_from_the_uint_array_it_passed()
+		{
+			// SBL18250HP_JALTAZO201910 finds the 14699 addition with a uint[10] and reads it by foreach (int ...).
+			Receipt receipt = RunRule("SBL18250HP_JALTAZO201910", "SBL18250HP.txt");
+			Assert.Contains(receipt.Log, w => w.What == "FI_SET_NUM_HOKEN" && w.Rec == 1 && w.Text == "field 54 = 226275");
+			Assert.Contains(receipt.Log, w => w.What == "MI_SBL_SANTEI" && w.Rec == 1 && w.Value == 8);
+		}
+
+		[Fact]
+		public void A_walk_over_the_last_prescriptions_lines_ends_at_the_receipts_end()
+		{
+			// SBL18289HP collects the body parts of rec's prescription, walking on while id_4 stays.
+			Receipt receipt = null;
+			System.Threading.Thread t = new System.Threading.Thread(() => receipt = RunRule("SBL18289HP", "SBL18289HP.txt")) { IsBackground = true };
+			t.Start();
+			Assert.True(t.Join(20000));
+			Assert.Equal(4, receipt.Log.Count(w => w.What == "MI_SBL_SET_VALIDATION"));
+		}
+
+		[Fact]
+		public void Two_stay_fee_days_in_one_receipt_each_keep_the_points_of_their_own_band()
+		{
+			// Admitted 5/5: 6/3 is day 30 (up to 30 days), 6/5 day 32; the fee is booked once a day.
+			Receipt receipt = RunRule("SBL18185HP_JALTAZO202406", "nyuin_2nichi.txt", Dll005);
+			var santei = receipt.Log.Where(w => w.What == "MI_SBL_SANTEI").ToList();
+			Assert.Equal(new[] { 0, 1 }, santei.Select(w => w.Rec));
+			Assert.Equal(new[] { 1829.0, 1521.0 }, santei.Select(w => w.Value));
+		}
+
+		[Fact]
+		public void Host_prints_the_error_the_rule_logged_to_algosvr()
+		{
+			// SBL18118HP divides by the master points of 173/7202, which this receipt lacks.
+			StringWriter o = new StringWriter();
+			RuleHost.Run(typeof(SBLBaseHP).Assembly, "SBL18118HP", Receipt.Read(ReceiptFile("SBL18118HP.txt")), o);
+			Assert.Contains("algosvr.txt: ", o.ToString());
+			Assert.Contains("SBL18118HPAttempted to divide by zero.", o.ToString());
 		}
 
 		[Fact]

@@ -87,7 +87,7 @@ namespace SailBoatLib
 	public class MCINF01 : EngineObject, IMCINF01
 	{
 		public MCINF01(Receipt receipt) : base(receipt) { }
-		public int MI_CHECK_LC(int ph, int rec, int hani, uint logic) { Array buf = null; return r.Search(rec, hani, l => l.Logic == logic, 0, ref buf); }
+		public int MI_CHECK_LC(int ph, int rec, int hani, uint logic) { return First(rec, hani, l => l.Logic == logic, 0); }
 		public void MI_COUNT_SUM_LC_YAKUZAI2(int ph, int rec, int ret_ho_flag, int iHani, uint[] iLogic, uint[] iReigaiLogic, int iFlag, out int iCount, out float fSum, byte bSanzaiKongou, uint[] iTanni, uint[] iReigaiLogic2, uint[] iReigaiLogic3, out int iCount2, float fKijyunten, uint[] iPokaId3, uint[] iPokaNode) { iCount = 0; fSum = 0; iCount2 = 0; }
 		public int MI_GET_KEISAN_DATE(int ph, int rec) { return r.Date(rec); }
 		public int MI_IS_TAIIN_DAY(int ph, int i) { return ((int)r.GetNumber(i, "newin_day") & 0x80) != 0 ? 1 : 0; }
@@ -138,7 +138,7 @@ namespace SailBoatLib
 		public float MI_GETTEN(int ph, int rec, int ret_ho_flag, int rec4, int logic, byte id3, uint ncode, byte seq, float p9) { return (float)r.MasterTen(id3, (int)ncode, seq, p9); }
 		public int MI_GET_JYUSHIN_KAISUU(int ph, int rec, int logic, int ret_ho_flag, out int comehnoct, out int daysct, out int kou_flag) { comehnoct = 0; daysct = 0; kou_flag = 0; return 0; }
 		public int MI_GET_ROUSAI_JUSYIN_KAISUU(int ph, int rec, int logic, int ret_ho_flag, ref int comehnoct, ref int daysct, ref int hatsubyo_c, ref int kinkyu_c, int p9, int p10) { return 0; }
-		public int MI_HOKEN_HOUBETSU_isRousai(int ph, int ret_ho_flag, int rec) { return 0; }
+		public int MI_HOKEN_HOUBETSU_isRousai(int ph, int ret_ho_flag, int rec) { return r.GetNumber(rec, "houbetsu") == Receipt.HOUBETSU_ROUSAI ? 1 : 0; }
 		public float MI_HOKEN_KEISAN_KEKKA(int ph, int rec) { return 0; }
 		public void MI_SANTEI_LOC(int ph, int rec, int ret_ho_flag, uint logic, int loc, int ten, int prity) { if (ret_ho_flag != 0) r.Write("MI_SANTEI_LOC", loc, logic, ten, "prity=" + prity); }
 		public int MI_YAKAN_KINMU_KANGO(int ph, int rec, int rec3, int logic) { return 0; }
@@ -164,10 +164,10 @@ namespace SailBoatLib
 		public int MI_GETRONRIKEKKA(int ph, int rec, int ret_ho_flag, int loc, uint logic) { return 0; }
 		public int MI_GET_EHFLAG(int ph, int rec, int ret_ho_flag, ushort byouin) { return 0; }
 		public float MI_GET_HO_KANSAN(int ph, int rec, int rec3) { return 0; }
-		public int MI_GET_KEISAN_DATE_ORG(int ph, int rec) { return 0; }
+		public int MI_GET_KEISAN_DATE_ORG(int ph, int rec) { return r.Date(rec); }
 		public int MI_GET_NOMIKATA_DAYS(int ph, int rec, int hani, uint logic) { return 0; }
 		public int MI_GET_SHOUGAITEIDO_KUBUN(int ph, int rec, int loc) { return 0; }
-		public int MI_GET_SHOUHIZEI_HASUU(int ph, int rec, int rec3) { return 0; }
+		public int MI_GET_SHOUHIZEI_HASUU(int ph, int rec, int rec3) { return r.Mode("shouhizei_hasuu"); }
 		public float MI_GET_SHOUHIZEI_RITU(int ph, int rec, int rec3) { return 0; }
 		public int MI_GET_YOUKAIGO_KUBUN(int ph, int rec, int loc) { return 0; }
 		public int MI_IS_SHINRYOU(int ph, int rec, int rec3) { return 0; }
@@ -236,7 +236,7 @@ namespace SailBoatLib
 		public int MI_FILM_MAISUU(int ph, int rec) { return 0; }
 		public void MI_GENGAKU_TOTALREC_HOSEI(int ph, int rec, int ret_ho_flag, int hani, uint[] id3, uint[] ncode, double ritu) { if (ret_ho_flag != 0) r.Record("MI_GENGAKU_TOTALREC_HOSEI", ph, rec, ret_ho_flag, hani, id3, ncode, ritu); }
 		public int MI_GETDENCD_CODE(int ph, int ret_ho_flag, byte id3, uint ncode, byte seq) { return 0; }
-		public double MI_GETTEN_LOC(int ph, int ret_ho_flag, int rec, byte seq, float p5) { return 0; }
+		public double MI_GETTEN_LOC(int ph, int ret_ho_flag, int rec, byte seq, float p5) { int id3, ncode; r.Code(rec, out id3, out ncode); return r.MasterTen(id3, ncode, seq, p5); }
 		public int MI_GET_OYA_ID3(int ph, int rec) { return 0; }
 		public int MI_GET_OYA_NCODE(int ph, int rec) { return 0; }
 		public void MI_HEISI_GENNGAKU(int ph, int rec, int logic, int ret_ho_flag, int hani, uint iLOGIC, double kaketitu, int prity) { if (ret_ho_flag != 0) r.Record("MI_HEISI_GENNGAKU", ph, rec, logic, ret_ho_flag, hani, iLOGIC, kaketitu, prity); }
@@ -290,7 +290,7 @@ namespace SailBoatLib
 		public void DeferCallNoRepeat(int ph, int p2, int p3, int p4) { r.Record("DeferCallNoRepeat", ph, p2, p3, p4); }
 		public int FI_CHECK_HISANTEI_KOTSUEN_KENSA(int ph, int rec, int rec3) { return 0; }
 		public float FI_CM_SUM_YUKETU_YAKU_CC_1SHOHOU(int ph, int rec, int rec3, int loc) { return 0; }
-		public void FI_COUNT_SUM_LC(int ph, int rec, int hani, int flag, uint[] loc, uint[] reigai_loc, ref int count, ref float sum, byte sanzai_kongou, uint[] tanni, uint[] reigai_loc2, uint[] reigai_loc3, ref int pCount, float kijyunten, uint[] poka_id3, uint[] poka_ncode, ref int pCOMEHNOCT, ref int pDAYSCT, uint sta_c, uint end_c) { }
+		public void FI_COUNT_SUM_LC(int ph, int rec, int hani, int flag, uint[] loc, uint[] reigai_loc, ref int count, ref float sum, byte sanzai_kongou, uint[] tanni, uint[] reigai_loc2, uint[] reigai_loc3, ref int pCount, float kijyunten, uint[] poka_id3, uint[] poka_ncode, ref int pCOMEHNOCT, ref int pDAYSCT, uint sta_c, uint end_c) { r.CountSum(rec, hani, loc, out count, out sum, out pCOMEHNOCT, out pDAYSCT); }
 		public void FI_COUNT_SUM_LC_DOUBLE(int ph, int rec, int hani, int flag, uint[] loc, uint[] reigai_loc, ref int count, ref double sum, byte sanzai_kongou, uint[] tanni, uint[] reigai_loc2, uint[] reigai_loc3, ref int pCount, float kijyunten, uint[] poka_id3, uint[] poka_ncode, ref int pCOMEHNOCT, ref int pDAYSCT, uint sta_c, uint end_c) { }
 		public double FI_CovDouble(int ph, int rec, double fnum) { return 0; }
 		public object FI_GET_NUM_HOKEN(int ph, int index, uint PropMember) { return r.GetField(index, (int)PropMember); }

@@ -55,6 +55,10 @@ namespace SailBoatLib
 		public const int HO_MUKOU = 1;
 		/// <summary>Search option: invalid lines count too (the rules' R_MUKOU_MUSHI_REC).</summary>
 		public const int R_MUKOU_MUSHI_REC = 256;
+		/// <summary>A logic list entry that takes every line (the rules' LC_ALL_CHECK).</summary>
+		public const uint LC_ALL_CHECK = 0xFFFFFFFF;
+		/// <summary>法別番号 of 労災, as the insurer kinds of the sample DRS folder (sbfutan.dat) number it.</summary>
+		public const int HOUBETSU_ROUSAI = 31;
 
 		/// <summary>
 		/// Field number, name and type of a line field, as FI_GET_NUM_HOKEN hands it back (the type
@@ -145,6 +149,12 @@ namespace SailBoatLib
 			if (line != null && line.Fields.TryGetValue(field, out v))
 			{
 				return v;
+			}
+			// Past the last line lies no prescription of the receipt: its number (id_4) is not the
+			// last line's, so a walk over a prescription's lines (HokenDefined.5.cs) ends there.
+			if (rec >= Lines.Count && Lines.Count > 0 && field == lineNames["id_4"])
+			{
+				return (byte)((byte)GetField(Lines.Count - 1, field) + 1);
 			}
 			return Zero(LineType(field));
 		}
@@ -241,7 +251,10 @@ namespace SailBoatLib
 			days = (end - nyuin.AddMonths(months)).Days;
 		}
 
-		/// <summary>An engine mode of the receipt's "mode" entry (Hoken7Mode, hoken_mode); 0 when not given.</summary>
+		/// <summary>
+		/// An engine mode of the receipt's "mode" entry (Hoken7Mode, hoken_mode, shouhizei_hasuu: how
+		/// the counter rounds the consumption tax, 1-3 to the yen, 4-6 to ten yen); 0 when not given.
+		/// </summary>
 		public int Mode(string name)
 		{
 			int v;
@@ -257,8 +270,12 @@ namespace SailBoatLib
 		#endregion
 
 		#region 検索
-		/// <summary>Search period unit of the SBL_SEARCH_* calls whose start and end count months from rec's month.</summary>
-		public const int PERIOD_MONTH = 2;
+		/// <summary>
+		/// Search period units of the SBL_SEARCH_* calls whose start and end count periods from
+		/// rec's: the year, the month, the calendar week (Sunday to Saturday) and the day (the
+		/// rules read the past by 年, 月, 週 and 日 for them).
+		/// </summary>
+		public const int PERIOD_YEAR = 1, PERIOD_MONTH = 2, PERIOD_WEEK = 3, PERIOD_DAY = 4;
 
 		/// <summary>
 		/// Lines that match, in order, within the search range hani (the rules' R_* number) of
@@ -270,13 +287,14 @@ namespace SailBoatLib
 		}
 
 		/// <summary>
-		/// Lines that match, in order, within the period of an SBL_SEARCH_* call: with the month
-		/// unit, start to end months from rec's month (-1 the month before); every other unit looks
-		/// through the whole receipt, which is one month.
+		/// Lines that match, in order, within the period of an SBL_SEARCH_* call: with the year,
+		/// month, week or day unit, start to end such periods from rec's (-1 the one before);
+		/// every other unit looks through the whole receipt, which is one month.
 		/// </summary>
 		public int Search(int rec, int period_unit, int start, int end, Predicate<ReceiptLine> match, int option, ref Array buf)
 		{
-			return Search(i => (period_unit != PERIOD_MONTH || Line(rec) == null || (MonthNo(i) - MonthNo(rec) >= start && MonthNo(i) - MonthNo(rec) <= end))
+			return Search(i => (period_unit < PERIOD_YEAR || period_unit > PERIOD_DAY || Line(rec) == null
+				|| (PeriodNo(i, period_unit) - PeriodNo(rec, period_unit) >= start && PeriodNo(i, period_unit) - PeriodNo(rec, period_unit) <= end))
 				&& match(Lines[i]), option, ref buf);
 		}
 
@@ -286,6 +304,12 @@ namespace SailBoatLib
 		/// </summary>
 		private int Search(Func<int, bool> match, int option, ref Array buf)
 		{
+			// The engine hands the locations back as ints whatever array the rule passed: rules
+			// read them with (int) and foreach (int ...) also from a uint[] they passed.
+			if (buf != null && buf.GetType() != typeof(int[]))
+			{
+				buf = new int[buf.Length];
+			}
 			int count = 0;
 			for (int i = 0; i < Lines.Count; i++)
 			{
@@ -390,19 +414,59 @@ namespace SailBoatLib
 			return new DateTime(1900 + (int)GetNumber(rec, "year"), (int)GetNumber(rec, "month"), (int)GetNumber(rec, "day"));
 		}
 
-		private int MonthNo(int rec)
+		/// <summary>The number of the line's year, month, week or day (unit); a line without a date lies in no week or day.</summary>
+		private int PeriodNo(int rec, int unit)
 		{
-			return (int)GetNumber(rec, "year") * 12 + (int)GetNumber(rec, "month");
+			int year = (int)GetNumber(rec, "year"), month = (int)GetNumber(rec, "month");
+			if (unit == PERIOD_YEAR)
+			{
+				return year;
+			}
+			if (unit == PERIOD_MONTH || month == 0)
+			{
+				return year * 12 + month;
+			}
+			int days = (Day(rec) - DateTime.MinValue).Days;
+			return unit == PERIOD_WEEK ? (days - (int)Day(rec).DayOfWeek) / 7 : days;
 		}
 
 		public bool HasCode(ReceiptLine line, int id3, int ncode, int seq)
 		{
 			int rec = Lines.IndexOf(line);
-			// A parent line holds its code in id_3 / id_3_5, a child line in id_9 / id_6.
-			bool oya = GetNumber(rec, "id_9") == 0;
-			int lineId3 = (int)GetNumber(rec, oya ? "id_3" : "id_9");
-			int lineNcode = (int)GetNumber(rec, oya ? "id_3_5" : "id_6");
+			int lineId3, lineNcode;
+			Code(rec, out lineId3, out lineNcode);
 			return lineId3 == id3 && (ncode == -1 || lineNcode == ncode) && (seq == -1 || (int)GetNumber(rec, "seq") == seq);
+		}
+
+		/// <summary>A line's code: a parent line holds it in id_3 / id_3_5, a child line in id_9 / id_6.</summary>
+		public void Code(int rec, out int id3, out int ncode)
+		{
+			bool oya = GetNumber(rec, "id_9") == 0;
+			id3 = (int)GetNumber(rec, oya ? "id_3" : "id_9");
+			ncode = (int)GetNumber(rec, oya ? "id_3_5" : "id_6");
+		}
+
+		/// <summary>
+		/// Lines in the range hani of rec (see Search) whose logic is in logics (its zeros take no
+		/// line, LC_ALL_CHECK every line): how many, the sum of their points (id_14), and on how
+		/// many visits and days they fall.
+		/// </summary>
+		public void CountSum(int rec, int hani, uint[] logics, out int count, out float sum, out int visits, out int days)
+		{
+			Array buf = new int[Lines.Count + 1];
+			count = Search(rec, hani, l => Array.IndexOf(logics, LC_ALL_CHECK) >= 0 || (l.Logic != 0 && Array.IndexOf(logics, l.Logic) >= 0), hani, ref buf);
+			double total = 0;
+			HashSet<uint> comehs = new HashSet<uint>(), dates = new HashSet<uint>();
+			for (int k = 0; k < count; k++)
+			{
+				int i = (int)buf.GetValue(k);
+				total += GetNumber(i, "id_14");
+				comehs.Add((uint)GetNumber(i, "comeh_no"));
+				dates.Add((uint)GetNumber(i, "comeh_no") & ~7u);
+			}
+			sum = (float)total;
+			visits = comehs.Count;
+			days = dates.Count;
 		}
 
 		/// <summary>Master points of a code, or dflt when the receipt has no such master.</summary>
@@ -505,7 +569,7 @@ namespace SailBoatLib
 		///   person k_no=1001 name=見本太郎 sex=1 bath_year=80
 		///   line logic=0-14689 date=2024-06-03 ten=105 id_11=1
 		///   master id3=1 ncode=112007410 seq=0 ten=288
-		///   mode Hoken7Mode=1 hoken_mode=1
+		///   mode Hoken7Mode=1 hoken_mode=1 shouhizei_hasuu=1
 		/// A line takes the field names of CHokenElement (or f&lt;number&gt;=); date= sets year,
 		/// month, day and comeh_no, ten= the master points (id_14). logic is "group-action" or a
 		/// number.
