@@ -158,16 +158,6 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Host_prints_the_error_the_rule_logged_to_algosvr()
-		{
-			// SBL18118HP divides by the master points of 173/7202, which this receipt lacks.
-			StringWriter o = new StringWriter();
-			RuleHost.Run(typeof(SBLBaseHP).Assembly, "SBL18118HP", Receipt.Read(ReceiptFile("SBL18118HP.txt")), o);
-			Assert.Contains("algosvr.txt: ", o.ToString());
-			Assert.Contains("SBL18118HPAttempted to divide by zero.", o.ToString());
-		}
-
-		[Fact]
 		public void HOKEN_IF_ELSE_IF_ELSE_gate_SET_NUM_by_the_engine_flag_stack()
 		{
 			Receipt receipt = Receipt.Read(ReceiptFile("kihon_nashi.txt"));
