@@ -28,6 +28,17 @@ namespace Tests
         }
 
         [Fact]
+        public void The_care_rules_whose_MyLogic_holds_no_logic_numbers_load_and_claim_none()
+        {
+            // Their entries are field descriptions, flag patterns and "", or the list is null.
+            foreach (string name in new[] { "SBL18300HP_JALTAZO201910", "SBL18300HP_JALTAZO202104", "SBL18300HP_JALTAZO202210" })
+            {
+                var rule = (SBLBase.ISBLogicHP)RuleHost.CreateRule(typeof(SBLogic.SBL4337HP).Assembly, name);
+                Assert.Empty(rule.GetLogicsHP());
+            }
+        }
+
+        [Fact]
         public void SBL14929HP_takes_the_checkup_prices_from_the_DRS_tables_and_deducts_them()
         {
             // KenshinYen reads the insurer of patient 101's insurance 1 from hokname.dbf (06130011)

@@ -77,12 +77,15 @@ namespace SBLBase
 
 		#region ロジック番号
 		/// <summary>
-		/// "グループLC-アクションLC" (e.g. "0-18185") をロジック番号にする.
+		/// "グループLC-アクションLC" (e.g. "0-18185") をロジック番号にする. その形でない項目 (説明や
+		/// フラグの並び、"") はロジックを名指さない: 0.
 		/// </summary>
 		public static uint MLC(string mylogic)
 		{
 			string[] parts = mylogic.Split('-');
-			return LogicPair.GetLogic(uint.Parse(parts[0].Trim()), uint.Parse(parts[1].Trim()));
+			uint group, action;
+			return parts.Length == 2 && uint.TryParse(parts[0], out group) && uint.TryParse(parts[1], out action)
+				? LogicPair.GetLogic(group, action) : 0;
 		}
 
 		/// <summary>

@@ -444,14 +444,17 @@ namespace SBLBase
         /// <param name="mylogic">irai.</param>
         public uint[] ParseMyLogic(string[] mylogic)
         {
-            // The output has the same length and order as the input, one MLC result per string. An
-            // empty array gives an empty result, and a null array throws.
-            uint[] aMylogic = new uint[mylogic.Length];
-            for (int i = 0; i < mylogic.Length; i++)
+            // One logic number per "group-action" entry, in order. Entries that name no logic
+            // (MLC gives 0) add none, and a null array is no list: the rule claims no logic.
+            List<uint> aMylogic = new List<uint>();
+            foreach (string s in mylogic ?? new string[0])
             {
-                aMylogic[i] = MLC(mylogic[i]);
+                if (MLC(s) != 0)
+                {
+                    aMylogic.Add(MLC(s));
+                }
             }
-            return aMylogic;
+            return aMylogic.ToArray();
         }
 
         /// <summary>
