@@ -24,5 +24,18 @@ namespace Tests
             Assert.Single(kasan);
             Assert.EndsWith(", 300)", kasan[0]);
         }
+
+        [Fact]
+        public void SBL134HP_books_the_drug_total_of_a_drug_line_in_each_version()
+        {
+            // An injection's drug of 57.4 points -> 57 on the prescription's injection drug total.
+            foreach (string name in new[] { "SBL134HP", "SBL134HP_JALTAZO201804", "SBL134HP_JALTAZO202204" })
+            {
+                Receipt receipt = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL134HP.txt"));
+                RuleHost.Run(typeof(SBLogic.SBL4337HP).Assembly, name, receipt, TextWriter.Null);
+                Written total = receipt.Log.Single(w => w.What == "MI_MAKE_TOTAL");
+                Assert.EndsWith(", 255, " + SBLBase.HokenDefined.TOTAL_CHUSHA_YAKU + ", 1, 57)", total.Text);
+            }
+        }
     }
 }

@@ -112,9 +112,13 @@ namespace SBLBase
 			return (int)Math.Ceiling(num - 0.5m);
 		}
 
+		/// <summary>
+		/// int に入らない値 (0 で割った NaN や無限大: 取られない分岐でも引数は計算される) は丸めず、
+		/// エンジンのマクロ (C) と同じく (int) で変換する.
+		/// </summary>
 		public int R5SHA6NYU(double num)
 		{
-			return R5SHA6NYU((decimal)num);
+			return Math.Abs(num) <= int.MaxValue ? R5SHA6NYU((decimal)num) : (int)num;
 		}
 
 		/// <summary>
@@ -132,7 +136,7 @@ namespace SBLBase
 		public void SET_NUM(ref int a, decimal b)	{ if (HO_FLAG()) a = (int)b; }
 
 		public decimal TOUCH_TOUYAKU_RYOU(decimal SUM)	{ return TOUCH_TOUYAKU_RYOU_DECIMAL(SUM); }
-		public double TOUCH_TOUYAKU_RYOU(double SUM)	{ return (double)TOUCH_TOUYAKU_RYOU_DECIMAL((decimal)SUM); }
+		public double TOUCH_TOUYAKU_RYOU(double SUM)	{ return Math.Abs(SUM) <= int.MaxValue ? (double)TOUCH_TOUYAKU_RYOU_DECIMAL((decimal)SUM) : (int)SUM; }
 		#endregion
 	}
 }
