@@ -39,6 +39,23 @@ namespace Tests
         }
 
         [Fact]
+        public void SBL5529HP_books_its_line_with_a_16704_line_and_marks_it_invalid_without_one()
+        {
+            foreach (string name in new[] { "SBL5529HP", "SBL5529HP_JALTAZO202004" })
+            {
+                Receipt with = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL5529HP.txt"));
+                RuleHost.Run(typeof(SBLogic.SBL4337HP).Assembly, name, with, TextWriter.Null);
+                Assert.Contains(with.Log, w => w.What == "MI_SBL_SANTEI" && w.Rec == 0);
+                Assert.True(with.IsValid(0));
+
+                Receipt without = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL5529HP_nashi.txt"));
+                RuleHost.Run(typeof(SBLogic.SBL4337HP).Assembly, name, without, TextWriter.Null);
+                Assert.DoesNotContain(without.Log, w => w.What == "MI_SBL_SANTEI");
+                Assert.False(without.IsValid(0));
+            }
+        }
+
+        [Fact]
         public void SBL14929HP_takes_the_checkup_prices_from_the_DRS_tables_and_deducts_them()
         {
             // KenshinYen reads the insurer of patient 101's insurance 1 from hokname.dbf (06130011)

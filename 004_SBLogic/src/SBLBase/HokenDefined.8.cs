@@ -528,9 +528,14 @@ namespace SBLBase
 
 		/// <summary>
 		/// loc の日が rec の日から days 日以内（rec の日を含む）か. bEqual が false なら days 日目は含めない.
+		/// 見つからなかった loc (NOT_EXIST) はどの期間にも無い.
 		/// </summary>
 		public bool IsKikannaiDay(int rec, int loc, int days, bool bEqual)
 		{
+			if (loc == NOT_EXIST)
+			{
+				return false;
+			}
 			CHokenPtr h = new CHokenPtr();
 			DateTime recDate = new DateTime(h[rec].year + 1900, h[rec].month, h[rec].day);
 			DateTime locDate = new DateTime(h[loc].year + 1900, h[loc].month, h[loc].day);
