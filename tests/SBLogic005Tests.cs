@@ -46,6 +46,28 @@ namespace Tests
 			}
 		}
 
+		/// <summary>A rule body that totals its test line with the rounding of SBLBaseHP_JALTAZO202406.</summary>
+		public class MarumeRule : SBLBaseHP_JALTAZO202406
+		{
+			protected override void CalcHP_Core()
+			{
+				MAKE_TOTAL_MARUME(HokenDefined.R_1RAIIN, new uint[] { logic, 0 }, HokenDefined.CM_KASAN, HokenDefined.TOTAL_KENSA1_BASE, 1, 11);
+			}
+		}
+
+		[Fact]
+		public void A_prescription_with_the_test_rounding_comment_is_totalled_alone()
+		{
+			// Prescription 1 carries the comment: its total stays its own, and the other
+			// prescription's test line is not taken into it.
+			Receipt receipt = ReadReceipt("kensa_marume.txt");
+			MarumeRule rule = new MarumeRule();
+			rule.Init(EngineObject.InitObjects(receipt));
+			rule.CalcHP(1, 0, 1660, 1);
+			Assert.Contains(receipt.Log, w => w.What == "MI_MAKE_TOTAL");
+			Assert.DoesNotContain(receipt.Log, w => w.What == "MI_SETRONRIKEKKA" && w.Rec == 2);
+		}
+
 		/// <summary>A rule body that runs the base's selected-therapy pass, as a 2024 rule would.</summary>
 		public class SenteiRule : SBLBaseHP_JALTAZO202406
 		{

@@ -144,11 +144,13 @@ namespace SBLBase
 		}
 
 		/// <summary>
-		/// 検査まるめモード 2: 検査のまるめを処方単位で行う (KENSA_MARUME).
+		/// 検査まるめモード 2: rec の処方に検査まるめのコメント (単位構成の加算 ACTION_LC_KASAN_TANIKOUSEI,
+		/// 回数 LC_COUNT_M33-M29) があれば、その処方の検査のまるめは処方単位で行う. レコードごとに決まり、
+		/// 同じ来院の別の処方は別の答えになりうる (SBLBaseHP_JALTAZO202406.MAKE_TOTAL_MARUME).
 		/// </summary>
 		public bool KENSA_MARUME2(int rec)
 		{
-			return KENSA_MARUME;
+			return SBL_SEARCH_1_BY_LC(rec, (uint)ACTION_LC_KASAN_TANIKOUSEI, 6, 0, 0, 0, 0, 0, 0, 0, LC_COUNT_M33, LC_COUNT_M29) != -1;
 		}
 
 		/// <summary>

@@ -738,8 +738,7 @@ namespace SBLBase
             for (j = 0; j < kasan_count; j++)
             {
                 i = (int)kasan_loc.GetValue(j);
-                if (SBL_SEARCH_1_BY_LC(i, HokenDefined.ACTION_LC_KASAN_TANIKOUSEI, 6, 0, 0, 0, 0, 0, 0, 0,
-                        HokenDefined.LC_COUNT_M33, HokenDefined.LC_COUNT_M29) != -1)
+                if (KENSA_MARUME2(i))
                 {
                     return true;
                 }
