@@ -23,5 +23,36 @@ namespace Tests
 			Assert.Equal(new[] { 0, 1, 2, 3 }, santei.Select(w => w.Rec));
 			Assert.Equal(new[] { 890.0, 700.0, 510.0, 510.0 }, santei.Select(w => w.Value));
 		}
+
+		[Fact]
+		public void SBL1007HP_checks_its_monthly_count_together_with_the_drug_lines()
+		{
+			// No 特定薬剤 line in 3 months: half the points (470 -> 235), once a month (R_CAL_1M) with the drug lines.
+			Receipt receipt = Receipt.Read(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL1007HP.txt"));
+			RuleHost.Run(typeof(SBLBaseHP).Assembly, "SBL1007HP", receipt, TextWriter.Null);
+			Written check = receipt.Log.Single(w => w.What == "MI_SANTEI_CK_WITH_KUSURI");
+			Assert.EndsWith(", " + HokenDefined.R_CAL_1M + ", 1, [0,1007,0], 235)", check.Text);
+		}
+
+		/// <summary>A rule body that asks the engine to evaluate the parent again and to rank its lines with a priority.</summary>
+		public class SaiHyoukaRule : SBLBaseHP
+		{
+			protected override void CalcHP_Core()
+			{
+				cm_SaiHyoukaHokenRec(hoken[rec].OYA_REC(), 2303u, 1, 2);
+				YUKOU_HI_TEN_LC_PRITY(HokenDefined.R_1SHOHOU, logic, 1, 5);
+			}
+		}
+
+		[Fact]
+		public void The_re_evaluation_and_the_ranking_hand_the_engine_the_logic_and_priority_they_are_given()
+		{
+			Receipt receipt = Receipt.Read(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL1007HP.txt"));
+			SaiHyoukaRule rule = new SaiHyoukaRule();
+			rule.Init(EngineObject.InitObjects(receipt));
+			rule.CalcHP(1, 0, 1007, 1);
+			Assert.EndsWith(", 0, 2303, 1, 1, 2)", receipt.Log.Single(w => w.What == "FI_cm_SaiHyoukaHokenRec").Text);
+			Assert.EndsWith(", " + HokenDefined.R_1SHOHOU + ", 1007, 1, 5)", receipt.Log.Single(w => w.What == "MI_YUKOU_HI_TEN_LC").Text);
+		}
 	}
 }

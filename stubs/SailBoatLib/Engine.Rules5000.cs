@@ -11,7 +11,6 @@ namespace SailBoatLib
 	{
 		/// <summary>This engine holds one month's receipt and reads no past receipts.</summary>
 		public int MI_IS_ReadPast(int ph) { return 0; }
-		public void MI_YUKOU_HI_TEN_LC(int ph, int rec, int ho_flag, int hani, uint logic, int count) { if (ho_flag != 0) r.Record("MI_YUKOU_HI_TEN_LC", ph, rec, ho_flag, hani, logic, count); }
 		public int FI_cm_RyouyouByoutou_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
 		public int FI_cm_ZaitakuJyushou_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
 	}

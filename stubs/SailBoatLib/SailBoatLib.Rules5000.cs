@@ -18,7 +18,6 @@ namespace SailBoatLib
 	public partial interface IMCINF07
 	{
 		int MI_IS_ReadPast(int ph);
-		void MI_YUKOU_HI_TEN_LC(int ph, int rec, int ho_flag, int hani, uint logic, int count);
 		int FI_cm_RyouyouByoutou_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
 		int FI_cm_ZaitakuJyushou_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
 	}

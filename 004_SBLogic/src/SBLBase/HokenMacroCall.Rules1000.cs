@@ -17,12 +17,12 @@ namespace SBLBase
         }
 
         /// <summary>
-        /// 薬剤を含めた算定回数チェック: the engine counts LOGIC over HANI together with its drug lines, as
-        /// SANTEI_CK does.
+        /// 薬剤を含めた算定回数チェック: the engine counts LOGIC over HANI together with its drug lines
+        /// (SANTEI_CK counts LOGIC alone). LOGIC goes to the engine as SANTEI_CK passes it.
         /// </summary>
         public int SANTEI_CK_WITH_KUSURI(int HANI, int COUNT, uint[] LOGIC, int TEN)
         {
-            return SANTEI_CK(HANI, COUNT, LOGIC, TEN);
+            return HC07.MI_SANTEI_CK_WITH_KUSURI(PHALGO_STRUCT(), REC(), RET_HO_FLAG(), HANI, COUNT, InsertZeroUint(LOGIC), TEN);
         }
 
         /// <summary>
@@ -42,12 +42,12 @@ namespace SBLBase
         }
 
         /// <summary>
-        /// 保険レコードの再評価を促す (振り分け補正用): the record is evaluated again by the engine, as
-        /// SAIHYOUKA_LOC does.
+        /// 保険レコードの再評価を促す (振り分け補正用): the engine evaluates LOGIC on record iREC again,
+        /// with the caller's P1 and P2.
         /// </summary>
         public void cm_SaiHyoukaHokenRec(int iREC, uint LOGIC, int P1, int P2)
         {
-            SAIHYOUKA_LOC(iREC);
+            HC07.FI_cm_SaiHyoukaHokenRec(PHALGO_STRUCT(), REC(), iREC, (int)LOGIC, RET_HO_FLAG(), P1, P2);
         }
 
         /// <summary>
@@ -72,12 +72,16 @@ namespace SBLBase
         }
 
         /// <summary>
-        /// 有効・非有効判定 (点数の高いものを有効): SBL_YUKOU_HI_TEN_LC over HANI for the current record; a
-        /// PRITY of 0 keeps the priority the check itself sets.
+        /// 有効・非有効判定 (点数の高いものを有効): the engine's YUKOU_HI_TEN_LC over HANI for the current
+        /// record, with PRITY; a PRITY of 0 keeps the priority the check itself sets.
         /// </summary>
         public void YUKOU_HI_TEN_LC_PRITY(int HANI, uint LOGIC, int COUNT, int PRITY)
         {
-            SBL_YUKOU_HI_TEN_LC_CORE(REC(), HANI, 0, 0, 0, 0, 0, LOGIC, COUNT);
+            if (!HO_FLAG())
+            {
+                return;
+            }
+            HC07.MI_YUKOU_HI_TEN_LC(PHALGO_STRUCT(), REC(), RET_HO_FLAG(), HANI, LOGIC, COUNT, PRITY);
         }
 
         /// <summary>

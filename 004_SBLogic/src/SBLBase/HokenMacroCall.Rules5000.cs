@@ -125,11 +125,7 @@ namespace SBLBase
 		/// </summary>
 		public void YUKOU_HI_TEN_LC(int HANI, uint LOGIC, int COUNT)
 		{
-			if (!HO_FLAG())
-			{
-				return;
-			}
-			HC07.MI_YUKOU_HI_TEN_LC(PHALGO_STRUCT(), REC(), RET_HO_FLAG(), HANI, LOGIC, COUNT);
+			YUKOU_HI_TEN_LC_PRITY(HANI, LOGIC, COUNT, 0);
 		}
 		#endregion
 
