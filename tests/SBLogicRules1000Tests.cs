@@ -54,5 +54,14 @@ namespace Tests
 			Assert.EndsWith(", 0, 2303, 1, 1, 2)", receipt.Log.Single(w => w.What == "FI_cm_SaiHyoukaHokenRec").Text);
 			Assert.EndsWith(", " + HokenDefined.R_1SHOHOU + ", 1007, 1, 5)", receipt.Log.Single(w => w.What == "MI_YUKOU_HI_TEN_LC").Text);
 		}
+
+		[Fact]
+		public void SUM_SATUEI_TEN_DOUBLE_takes_every_diagnosis_and_half_of_each_shot_after_the_first()
+		{
+			// SBL1688HP: 3 shots with a diagnosis of 100 give 300; shots of 100 give 100 + 50 + 50.
+			SBLogic.SBL1688HP rule = new SBLogic.SBL1688HP();
+			Assert.Equal(300.0, rule.SUM_SATUEI_TEN_DOUBLE(100, 0, 3));
+			Assert.Equal(200.0, rule.SUM_SATUEI_TEN_DOUBLE(0, 100, 3));
+		}
 	}
 }

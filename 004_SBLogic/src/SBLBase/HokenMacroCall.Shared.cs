@@ -97,13 +97,13 @@ namespace SBLBase
 		}
 
 		/// <summary>
-		/// 撮影・診断の点数を撮影回数で合計する: 1回目は SATUEI + SINDAN, 2回目以降は
-		/// SATUEI の半分ずつ (E001 / E002 注: 2回目以降は100分の50).
+		/// 撮影・診断の点数を撮影回数で合計する: 1回目は SATUEI + SINDAN, 2回目以降は SINDAN と
+		/// SATUEI の半分ずつ (撮影は2回目以降100分の50; SBL1688HP: 診断 100 点 3 回で 300).
 		/// </summary>
 		public double SUM_SATUEI_TEN_DOUBLE(double SINDAN, double SATUEI, int KAISU)
 		{
 			if (KAISU <= 0) return 0;
-			return SINDAN + SATUEI + (SATUEI + SINDAN) / 2.0 * (KAISU - 1);
+			return SINDAN + SATUEI + (SINDAN + SATUEI / 2.0) * (KAISU - 1);
 		}
 		#endregion
 
