@@ -55,6 +55,27 @@ namespace Tests
             }
         }
 
+        /// <summary>A rule body that asks for the 14956 line of the same child insurance as its own.</summary>
+        public class SameIdKoRule : SBLBase.SBLBaseHP
+        {
+            public int found;
+
+            protected override void CalcHP_Core()
+            {
+                found = SBL_SEARCH_1_BY_LC_4B_SAME_ID_KO(rec, new SBLBase.LogicPair(0, 14956), 2, 0, 80, 0, 96, 0, 0, 0, 0, 0);
+            }
+        }
+
+        [Fact]
+        public void The_same_child_insurance_search_finds_a_line_after_ten_others()
+        {
+            Receipt receipt = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "same_id_ko.txt"));
+            SameIdKoRule rule = new SameIdKoRule();
+            rule.Init(EngineObject.InitObjects(receipt));
+            rule.CalcHP(1, 12, 14957, 1);
+            Assert.Equal(11, rule.found);
+        }
+
         [Fact]
         public void SBL14929HP_takes_the_checkup_prices_from_the_DRS_tables_and_deducts_them()
         {

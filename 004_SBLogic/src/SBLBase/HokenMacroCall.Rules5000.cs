@@ -23,7 +23,8 @@ namespace SBLBase
 		/// </summary>
 		public int SBL_SEARCH_1_BY_LC_4B_SAME_ID_KO(int rec, LogicPair logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4)
 		{
-			Array buf = Array.CreateInstance(typeof(int), H1604_TEN);
+			// Room for every line of the receipt: the search may find the logic on any of them.
+			Array buf = Array.CreateInstance(typeof(int), SBLF.MI_SBL_GET_RANGE(PHALGO_STRUCT()));
 			int count = SBL_SEARCH_BY_LC(rec, logic.LogicNum, period_unit, start, start_edge, end, end_edge, option, p1, p2, p3, p4, ref buf);
 			CHokenPtr hoken = new CHokenPtr();
 			for (int i = 0; i < count && i < buf.Length; i++)
