@@ -33,6 +33,15 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void SBL4579HP_subtracts_the_5377_line_from_the_basic_fee_it_books()
+		{
+			// The 2024-06-03 basic fee (1413) less the 5377 line of that day (55), which is booked at 0.
+			Receipt receipt = ReadReceipt("nyuin.txt");
+			RuleHost.Run(typeof(SBLBaseHP).Assembly, "SBL4579HP", receipt, TextWriter.Null);
+			Assert.Equal(1358.0, receipt.Log.First(w => w.What == "MI_SBL_SANTEI" && w.Logic == 4579).Value);
+		}
+
 		/// <summary>A rule body that only asks for the 1510 line of its prescription with 28 days or more.</summary>
 		public class SameShohouRule : SBLBaseHP
 		{

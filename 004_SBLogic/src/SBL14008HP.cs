@@ -234,9 +234,9 @@ namespace SBLogic
             }
             HOKEN_END_IF();
 
-            // rec and point are out parameters, so both are overwritten here. SANTEI records the
-            // point value this call returns, not the one built up above.
-            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out point, gairaku);
+            // rec is overwritten here; point goes in as built up above, and SANTEI records it with
+            // the 180-day reduction applied.
+            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref point, gairaku);
             SANTEI(point);
 
             ikansanteisu_1 = SBL_SEARCH_1_BY_LC(rec, 6327, 5, 0, 0, 0, 0, 0, 0, 0, 0 , 0);

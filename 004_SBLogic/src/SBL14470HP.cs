@@ -153,7 +153,7 @@ namespace SBLogic {
             SET_ALGO_HOKEN_LOC(GET_HOKEN_REC(rec));
             // This call may move rec to the per-insurance receipt record, so the algorithm
             // location is set before it and re-checked right after.
-            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out nSanteiTen, nSanteiten2);//減算後の点数は入院料７で戻るのでrecはcm関数内でレセプト単位（医保）
+            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref nSanteiTen, nSanteiten2);//減算後の点数は入院料７で戻るのでrecはcm関数内でレセプト単位（医保）
             // If the insurance location no longer matches rec, the algorithm record is re-synced
             // and rec is taken back from REC().
             if (HOKEN_LOC() != GET_HOKEN_REC(rec)) { /*hokenが変わる市あるので必ずセット*/SET_ALGO_REC(SRCH_HOKEN_LOC(rec));/*recを補正*/rec = REC(); }

@@ -136,7 +136,7 @@ namespace SBLogic {
 
             SET_ALGO_HOKEN_LOC(GET_HOKEN_REC(rec));
             // This call may move rec to the per-insurance record, so rec is re-synced right after.
-            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out nSanteiTen, nSanteiten2);
+            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref nSanteiTen, nSanteiten2);
             if (HOKEN_LOC() != GET_HOKEN_REC(rec)) {
                 SET_ALGO_REC(SRCH_HOKEN_LOC(rec));
                 rec = REC();

@@ -507,10 +507,9 @@ namespace SBLogic
 				strSetKamok += "\r\n特定曜日入退院減算";
 			}
 
-			// This call receives both rec and sankaiTen as out parameters, so it overwrites every
-			// value computed above. Anything meant to reach the recorded fee must be settled in
-			// lonTmp2 or inside this call, not only in sankaiTen.
-			cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out sankaiTen, lonTmp2);
+			// This call overwrites rec through an out parameter; sankaiTen goes in as computed
+			// above and comes back with the 180-day reduction (from lonTmp2) applied.
+			cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref sankaiTen, lonTmp2);
 
 			// From 20021001, the DENCD position chosen depends on whether entries 5472 and 5378
 			// exist and whether the record is age 70 or over before H1804.

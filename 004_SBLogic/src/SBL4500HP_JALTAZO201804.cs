@@ -477,7 +477,7 @@ namespace SBLogic
             }
 
             //入院料の180日超を判定
-            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out TensuuSetKubun, iNum);
+            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref TensuuSetKubun, iNum);
 
             /*
             == 2006/07/20 週末帰省の手入力(ﾏｽﾀ値使用)の判定修正 ==

@@ -508,9 +508,9 @@ namespace SBLogic
 			}
 
 
-			// rec and tensu are out parameters here, so their values from this call replace
-			// everything computed above.
-			cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out tensu, koumokumei_flag);
+			// rec is an out parameter here; tensu goes in as computed above and comes back with
+			// the 180-day reduction applied.
+			cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref tensu, koumokumei_flag);
 
 			//20070401 " 救急あり、夜間休日かかりつけ連携推進加算１・２あり →　夜間～加算を算定不可　
 			HOKEN_IF(

@@ -319,7 +319,7 @@ namespace SBLogic
 			}
 
 			// 入院180超過時の減算						
-			cm_H14_Over180DaysNyuinGengaku( out rec, logic, HO_FLAG(), out rec1, ten );
+			cm_H14_Over180DaysNyuinGengaku( out rec, logic, HO_FLAG(), ref rec1, ten );
 
 			// From 2002-10-01 onward, when 5472 is present the marker on rec depends on 5378: 6
 			// when it exists, 4 otherwise.

@@ -264,9 +264,9 @@ namespace SBLogic
             {
                 kikanStr = kikanStr + "\r\n特定曜日入退院減算";
             }
-            // This call overwrites both ten and this.rec through out parameters. Anything computed
-            // earlier survives only if the helper carries it forward.
-            this.cm_H14_Over180DaysNyuinGengaku(out this.rec, this.logic, HO_FLAG(), out ten, baseTen);
+            // This call overwrites this.rec through an out parameter; ten goes in as computed
+            // earlier and comes back with the 180-day reduction applied.
+            this.cm_H14_Over180DaysNyuinGengaku(out this.rec, this.logic, HO_FLAG(), ref ten, baseTen);
             // From 2002-10, when 5472 and 5378 are both present, record sequence 6 is marked; when
             // 5472 is present without 5378, sequence 4 is marked.
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 20021001L, (long)HokenDefined.KEISAN_END_DATE));

@@ -377,10 +377,9 @@ namespace SBLogic
             x += HasTokuteiJikan ? "\r\n特定時間入退院減算" : "";
             x += HasTokuteiYouJitsu ? "\r\n特定曜日入退院減算" : "";
 
-            // o and rec are out parameters here, so every point value built up in o so far is
-            // replaced by what this call produces. Only x, y and the flags carry over past this
-            // line.
-            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out o, y);
+            // rec is an out parameter here; o goes in with the points built up so far and comes
+            // back with the 180-day reduction applied.
+            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref o, y);
 
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 20021001L, (long)HokenDefined.KEISAN_END_DATE));
             ct = LOCATE_LC(HokenDefined.R_1SHOHOU, 5472u);

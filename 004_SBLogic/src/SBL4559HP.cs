@@ -365,7 +365,7 @@ namespace SBLogic
 
 			/*新様式加算180日以上の点数変更対応。 10/01/2012--------------*/
 
-			cm_H14_Over180DaysNyuinGengaku(out	rec, logic, HO_FLAG(), out	sos, dn_nyu);
+			cm_H14_Over180DaysNyuinGengaku(out	rec, logic, HO_FLAG(), ref	sos, dn_nyu);
 			/*----------------------------------------------------------*/
 
 			HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 20021001L, HokenDefined.KEISAN_END_DATE));

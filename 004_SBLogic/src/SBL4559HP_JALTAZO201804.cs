@@ -247,9 +247,9 @@ namespace SBLogic
             if (bSetumei2) o += "\r\n特定時間入退院減算";
             if (bSetumei4) o += "\r\n特定曜日入退院減算";
 
-            // This call overwrites rec and n through out parameters, using x as the reference. It
-            // must stay before SANTEI.
-            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out n, x); // 平成１４年診療報酬改定　１８０日超入院減算
+            // This call overwrites rec through an out parameter and reduces n, using x as the
+            // reference. It must stay before SANTEI.
+            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref n, x); // 平成１４年診療報酬改定　１８０日超入院減算
             // From 2002-10-01, when record 5472 exists, the location moves to 6 if record 5378
             // exists, otherwise to 4. This happens only when the value there is nonzero.
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 20021001L, (long)SBLBase.HokenDefined.KEISAN_END_DATE));

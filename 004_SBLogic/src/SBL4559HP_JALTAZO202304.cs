@@ -250,9 +250,9 @@ namespace SBLogic
             if (bSetumei2) o += "\r\n特定時間入退院減算";
             if (bSetumei4) o += "\r\n特定曜日入退院減算";
 
-            // This call overwrites both rec and n through out parameters, using x as its
+            // This call overwrites rec through an out parameter and reduces n, using x as its
             // reference. Anything that reads rec or n must come after it.
-            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out n, x); // 平成１４年診療報酬改定　１８０日超入院減算
+            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref n, x); // 平成１４年診療報酬改定　１８０日超入院減算
             // From 2002-10-01, when record 5472 exists, the line location moves to 6 if record
             // 5378 also exists, otherwise to 4. In each case this happens only when the current
             // value there is nonzero.

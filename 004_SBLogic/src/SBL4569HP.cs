@@ -387,13 +387,13 @@ namespace SBLogic
             SETDENCD_CODE2(rec, 113, 1478, 8);
             HOKEN_END_IF();
 
-            // rec and ten are both out parameters here, so this call overwrites the values set
-            // just above.
+            // rec is an out parameter here; ten goes in as set just above and comes back with the
+            // 180-day reduction applied.
             cm_H14_Over180DaysNyuinGengaku(
                 out rec,
                 logic,
                 HO_FLAG(),
-                out ten,
+                ref ten,
                 ten_hyoujyunshokan);
 
             if (f_kasangenzan == false)

@@ -251,7 +251,7 @@ namespace SBLogic
                 }
                 HOKEN_END_IF();
                 // 180日超入院の減額の計算
-                cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out santeiTen, santeiTen_before);
+                cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref santeiTen, santeiTen_before);
 
                 // The night-shift excess deduction is repeated only on the code-1478 path. The
                 // code-1479 path skips it.

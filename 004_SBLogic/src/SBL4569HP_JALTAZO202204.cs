@@ -374,9 +374,8 @@ namespace SBLogic
             this.SETDENCD_CODE2(rec, 113, 1478, 8); //点数記載中の電子ｺｰﾄﾞセット
 
             HOKEN_END_IF();                    
-            // n_tensu is an out argument here, so whatever the 180-day routine writes fully
-            // replaces the value set above.
-            cm_H14_Over180DaysNyuinGengaku(out this.rec, this.logic, this.HO_FLAG(), out n_tensu, HokenjaTensu);//180日超
+            // n_tensu goes in as set above and comes back with the 180-day reduction applied.
+            cm_H14_Over180DaysNyuinGengaku(out this.rec, this.logic, this.HO_FLAG(), ref n_tensu, HokenjaTensu);//180日超
             
             if (!gimuka_180)//フラグが立っていなければ夜勤時間超過減算を行う
             {

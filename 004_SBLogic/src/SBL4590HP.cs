@@ -255,12 +255,12 @@ namespace SBLogic
             // The helpers below can move the current insurance location, so it is set to this
             // record's insurance first and rec is looked up again afterwards if it changed.
             SET_ALGO_HOKEN_LOC(GET_HOKEN_REC(rec)); //呼び出しの保険
-            // rec and Nyuin are out parameters here, so both values are replaced by whatever the
-            // 180-day reduction returns.
+            // rec is an out parameter here; Nyuin goes in as worked out above and comes back with
+            // the 180-day reduction applied.
             cm_H14_Over180DaysNyuinGengaku(rec: out rec,
                 logic: logic,
                 renewFlagOn: HO_FLAG(),
-                Nyuin: out Nyuin,
+                Nyuin: ref Nyuin,
                 basisOfNyuin: Ten);
             if (HOKEN_LOC() != GET_HOKEN_REC(rec))
             {

@@ -72,7 +72,7 @@ namespace SBLogic
             // 特定入院料等の減算
             cm_H14TokuteiNyuinRyouTouGensan(rec, HO_FLAG(), ref iten, MASTER_TEN(rec));
             // 180日超入院の減算
-            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out iten, MASTER_TEN(rec)); //20070301
+            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref iten, MASTER_TEN(rec)); //20070301
 
             // ●レセプトの算定日(診療年月日)が平14年10月01日以降の場合
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 20021001, HokenDefined.KEISAN_END_DATE));

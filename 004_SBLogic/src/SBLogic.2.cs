@@ -391,7 +391,7 @@ namespace SBLogic
 
             // This call overwrites both rec and len, so anything using them afterwards sees the
             // values after the over-180-day reduction.
-            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out len, nyuin_ten);
+            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref len, nyuin_ten);
             SANTEI(len);
             cm_AppendNyuinKikanStrToKoumokuMei(rec, strTmp);
 

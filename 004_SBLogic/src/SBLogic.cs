@@ -173,9 +173,9 @@ namespace SBLogic
             this.HOKEN_END_IF();
             this.HOKEN_END_IF();
 
-            // santei and rec are out parameters here, so this call replaces the points and record
-            // worked out above.
-            this.cm_H14_Over180DaysNyuinGengaku(out rec, this.logic, this.HO_FLAG(), out santei, opt);
+            // rec is an out parameter here; santei goes in as worked out above (the 5376/5377 lines
+            // subtracted) and comes back with the 180-day reduction from opt applied.
+            this.cm_H14_Over180DaysNyuinGengaku(out rec, this.logic, this.HO_FLAG(), ref santei, opt);
 
             this.HOKEN_IF(this.CHECK_KEISAN_HANNI(this.GET_KEISAN_DATE(), 20021001, HokenDefined.KEISAN_END_DATE));
             loc = this.SBL_SEARCH_1_BY_LC(rec, 5472u, 6);

@@ -311,9 +311,9 @@ namespace SBLogic
 				addComment += "\r\n特定曜日入退院減算";
 			}
 
-			// TEN and rec are out parameters here, so whatever this call writes replaces the TEN
-			// built up above. The earlier result reaches it only through yoteido.
-			cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out TEN, yoteido);
+			// rec is an out parameter here; TEN goes in as built up above and comes back with the
+			// 180-day reduction (from yoteido) applied.
+			cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref TEN, yoteido);
 
 			HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 20021001, HokenDefined.KEISAN_END_DATE));
 			recold1 = LOCATE_LC(HokenDefined.R_1SHOHOU, 5472);

@@ -345,9 +345,9 @@ namespace SBLogic
             SETDENCD_CODE2(rec, 113, 1478, 8);
 
             HOKEN_END_IF();
-            // This call writes both rec and byouin_tensuu through out parameters. Any value set
-            // above for either is replaced here.
-            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), out byouin_tensuu, yakanTen);
+            // This call writes rec through an out parameter; byouin_tensuu goes in as set above
+            // and comes back with the 180-day reduction applied.
+            cm_H14_Over180DaysNyuinGengaku(out rec, logic, HO_FLAG(), ref byouin_tensuu, yakanTen);
 
             // The overtime night-shift reduction is not applied again to the 1479 rate chosen
             // under 6333.

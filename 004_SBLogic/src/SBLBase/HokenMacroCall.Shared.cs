@@ -662,12 +662,12 @@ namespace SBLBase
 		}
 
 		/// <summary>
-		/// 平成14年改定 180日超入院の減算: rec は算定するレコード、Nyuin は減算後の点数.
+		/// 平成14年改定 180日超入院の減算: rec は算定するレコード. Nyuin はそこまでの点数 (他の減算の後) で、
+		/// basisOfNyuin から決まる減算をされて返る.
 		/// </summary>
-		public int cm_H14_Over180DaysNyuinGengaku(out int rec, uint logic, bool renewFlagOn, out int Nyuin, int basisOfNyuin)
+		public int cm_H14_Over180DaysNyuinGengaku(out int rec, uint logic, bool renewFlagOn, ref int Nyuin, int basisOfNyuin)
 		{
 			rec = REC();
-			Nyuin = basisOfNyuin;
 			return HC07.FI_cm_H14_Over180DaysNyuinGengaku(PHALGO_STRUCT(), REC(), ref rec, (int)logic, (renewFlagOn ? 1 : 0), ref Nyuin, basisOfNyuin);
 		}
 
