@@ -28,6 +28,55 @@ namespace Tests
         }
 
         [Fact]
+        public void The_care_rules_whose_MyLogic_holds_no_logic_numbers_load_and_claim_none()
+        {
+            // Their entries are field descriptions, flag patterns and "", or the list is null.
+            foreach (string name in new[] { "SBL18300HP_JALTAZO201910", "SBL18300HP_JALTAZO202104", "SBL18300HP_JALTAZO202210" })
+            {
+                var rule = (SBLBase.ISBLogicHP)RuleHost.CreateRule(typeof(SBLogic.SBL4337HP).Assembly, name);
+                Assert.Empty(rule.GetLogicsHP());
+            }
+        }
+
+        [Fact]
+        public void SBL5529HP_books_its_line_with_a_16704_line_and_marks_it_invalid_without_one()
+        {
+            foreach (string name in new[] { "SBL5529HP", "SBL5529HP_JALTAZO202004" })
+            {
+                Receipt with = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL5529HP.txt"));
+                RuleHost.Run(typeof(SBLogic.SBL4337HP).Assembly, name, with, TextWriter.Null);
+                Assert.Contains(with.Log, w => w.What == "MI_SBL_SANTEI" && w.Rec == 0);
+                Assert.True(with.IsValid(0));
+
+                Receipt without = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "SBL5529HP_nashi.txt"));
+                RuleHost.Run(typeof(SBLogic.SBL4337HP).Assembly, name, without, TextWriter.Null);
+                Assert.DoesNotContain(without.Log, w => w.What == "MI_SBL_SANTEI");
+                Assert.False(without.IsValid(0));
+            }
+        }
+
+        /// <summary>A rule body that asks for the 14956 line of the same child insurance as its own.</summary>
+        public class SameIdKoRule : SBLBase.SBLBaseHP
+        {
+            public int found;
+
+            protected override void CalcHP_Core()
+            {
+                found = SBL_SEARCH_1_BY_LC_4B_SAME_ID_KO(rec, new SBLBase.LogicPair(0, 14956), 2, 0, 80, 0, 96, 0, 0, 0, 0, 0);
+            }
+        }
+
+        [Fact]
+        public void The_same_child_insurance_search_finds_a_line_after_ten_others()
+        {
+            Receipt receipt = Receipt.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "receipts", "same_id_ko.txt"));
+            SameIdKoRule rule = new SameIdKoRule();
+            rule.Init(EngineObject.InitObjects(receipt));
+            rule.CalcHP(1, 12, 14957, 1);
+            Assert.Equal(11, rule.found);
+        }
+
+        [Fact]
         public void SBL14929HP_takes_the_checkup_prices_from_the_DRS_tables_and_deducts_them()
         {
             // KenshinYen reads the insurer of patient 101's insurance 1 from hokname.dbf (06130011)

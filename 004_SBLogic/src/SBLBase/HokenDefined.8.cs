@@ -77,12 +77,15 @@ namespace SBLBase
 
 		#region ロジック番号
 		/// <summary>
-		/// "グループLC-アクションLC" (e.g. "0-18185") をロジック番号にする.
+		/// "グループLC-アクションLC" (e.g. "0-18185") をロジック番号にする. その形でない項目 (説明や
+		/// フラグの並び、"") はロジックを名指さない: 0.
 		/// </summary>
 		public static uint MLC(string mylogic)
 		{
 			string[] parts = mylogic.Split('-');
-			return LogicPair.GetLogic(uint.Parse(parts[0].Trim()), uint.Parse(parts[1].Trim()));
+			uint group, action;
+			return parts.Length == 2 && uint.TryParse(parts[0], out group) && uint.TryParse(parts[1], out action)
+				? LogicPair.GetLogic(group, action) : 0;
 		}
 
 		/// <summary>
@@ -525,9 +528,14 @@ namespace SBLBase
 
 		/// <summary>
 		/// loc の日が rec の日から days 日以内（rec の日を含む）か. bEqual が false なら days 日目は含めない.
+		/// 見つからなかった loc (NOT_EXIST) はどの期間にも無い.
 		/// </summary>
 		public bool IsKikannaiDay(int rec, int loc, int days, bool bEqual)
 		{
+			if (loc == NOT_EXIST)
+			{
+				return false;
+			}
 			CHokenPtr h = new CHokenPtr();
 			DateTime recDate = new DateTime(h[rec].year + 1900, h[rec].month, h[rec].day);
 			DateTime locDate = new DateTime(h[loc].year + 1900, h[loc].month, h[loc].day);

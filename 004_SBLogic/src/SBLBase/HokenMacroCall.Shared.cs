@@ -97,13 +97,13 @@ namespace SBLBase
 		}
 
 		/// <summary>
-		/// 撮影・診断の点数を撮影回数で合計する: 1回目は SATUEI + SINDAN, 2回目以降は
-		/// SATUEI の半分ずつ (E001 / E002 注: 2回目以降は100分の50).
+		/// 撮影・診断の点数を撮影回数で合計する: 1回目は SATUEI + SINDAN, 2回目以降は SINDAN と
+		/// SATUEI の半分ずつ (撮影は2回目以降100分の50; SBL1688HP: 診断 100 点 3 回で 300).
 		/// </summary>
 		public double SUM_SATUEI_TEN_DOUBLE(double SINDAN, double SATUEI, int KAISU)
 		{
 			if (KAISU <= 0) return 0;
-			return SINDAN + SATUEI + (SATUEI + SINDAN) / 2.0 * (KAISU - 1);
+			return SINDAN + SATUEI + (SINDAN + SATUEI / 2.0) * (KAISU - 1);
 		}
 		#endregion
 
@@ -144,11 +144,13 @@ namespace SBLBase
 		}
 
 		/// <summary>
-		/// 検査まるめモード 2: 検査のまるめを処方単位で行う (KENSA_MARUME).
+		/// 検査まるめモード 2: rec の処方に検査まるめのコメント (単位構成の加算 ACTION_LC_KASAN_TANIKOUSEI,
+		/// 回数 LC_COUNT_M33-M29) があれば、その処方の検査のまるめは処方単位で行う. レコードごとに決まり、
+		/// 同じ来院の別の処方は別の答えになりうる (SBLBaseHP_JALTAZO202406.MAKE_TOTAL_MARUME).
 		/// </summary>
 		public bool KENSA_MARUME2(int rec)
 		{
-			return KENSA_MARUME;
+			return SBL_SEARCH_1_BY_LC(rec, (uint)ACTION_LC_KASAN_TANIKOUSEI, 6, 0, 0, 0, 0, 0, 0, 0, LC_COUNT_M33, LC_COUNT_M29) != -1;
 		}
 
 		/// <summary>
@@ -660,12 +662,12 @@ namespace SBLBase
 		}
 
 		/// <summary>
-		/// 平成14年改定 180日超入院の減算: rec は算定するレコード、Nyuin は減算後の点数.
+		/// 平成14年改定 180日超入院の減算: rec は算定するレコード. Nyuin はそこまでの点数 (他の減算の後) で、
+		/// basisOfNyuin から決まる減算をされて返る.
 		/// </summary>
-		public int cm_H14_Over180DaysNyuinGengaku(out int rec, uint logic, bool renewFlagOn, out int Nyuin, int basisOfNyuin)
+		public int cm_H14_Over180DaysNyuinGengaku(out int rec, uint logic, bool renewFlagOn, ref int Nyuin, int basisOfNyuin)
 		{
 			rec = REC();
-			Nyuin = basisOfNyuin;
 			return HC07.FI_cm_H14_Over180DaysNyuinGengaku(PHALGO_STRUCT(), REC(), ref rec, (int)logic, (renewFlagOn ? 1 : 0), ref Nyuin, basisOfNyuin);
 		}
 
