@@ -75,7 +75,7 @@ namespace SBLHost
 			uint[] logics = (uint[])Call(hp, rule, "GetLogicsHP");
 			string[] past = (string[])Call(hp, rule, "ReadPast");
 			o.WriteLine("{0}: GetLogicsHP [{1}], ReadPast {2} entries, SBPhase {3}, STARTDATE {4}", type.FullName,
-				string.Join(",", Array.ConvertAll(logics, l => (l >> 16) + "-" + (l & 0xFFFF))), past.Length,
+				string.Join(",", Array.ConvertAll(logics, l => (l >> 16) + "-" + (l & 0xFFFF))), past == null ? 0 : past.Length,
 				Call(hp, rule, "SBPhase"), Call(hp, rule, "STARTDATE"));
 
 			// Lines inserted by a rule are not run again; the list is taken before the first CalcHP.
