@@ -113,6 +113,41 @@ namespace Tests
             foreach (DataGridViewRow r in Find<DataGridView>(list, "dgvInput").Rows) r.Cells[0].Value = on;
         }
 
+        /// <summary>Answers FormMakeFD with 次へ and each FormOutRecdn with 出力 into the folder uke.</summary>
+        static Func<Form, bool> Output(string uke)
+        {
+            return f =>
+            {
+                if (f is FormMakeFD) { Find<Button>(f, "btnStart").PerformClick(); return true; }
+                if (!(f is FormOutRecdn)) return false;
+                Find<TextBox>(f, "tbDrive").Text = uke;
+                Find<Button>(f, "btnStart").PerformClick();
+                return true;
+            };
+        }
+
+        /// <summary>Answers FormErrorCheck with チェック開始, then closes it.</summary>
+        static bool Check(Form f)
+        {
+            if (!(f is FormErrorCheck)) return false;
+            Find<Button>(f, "btnCheck").PerformClick();
+            f.Close();
+            return true;
+        }
+
+        /// <summary>Answers FormDPCData with 作成開始 into folder, then closes it.</summary>
+        static Func<Form, bool> Dpc(string folder)
+        {
+            return f =>
+            {
+                if (!(f is FormDPCData)) return false;
+                Find<TextBox>(f, "tbFolder").Text = folder;
+                Find<Button>(f, "btnStart").PerformClick();
+                f.Close();
+                return true;
+            };
+        }
+
         [Fact]
         public void Tally_calc_recount_check_and_clear_show_the_months_receipts_and_their_state()
         {
@@ -239,14 +274,7 @@ namespace Tests
             {
                 var list = TallyAndCalc(main);
                 string uke = Path.Combine(root, "uke");
-                Func<Form, bool> output = f =>
-                {
-                    if (f is FormMakeFD) { Find<Button>(f, "btnStart").PerformClick(); return true; }
-                    if (!(f is FormOutRecdn)) return false;
-                    Find<TextBox>(f, "tbDrive").Text = uke;
-                    Find<Button>(f, "btnStart").PerformClick();
-                    return true;
-                };
+                var output = Output(uke);
                 // Each ticked kind writes its file (国保連合会, then 支払基金, into the same folder here).
                 Tick(list, true);
                 var said = Dialogs(() => Find<Button>(list, "btnFDMOFukusha").PerformClick(), output);
@@ -259,16 +287,9 @@ namespace Tests
                 Assert.Equal(new[] { "レセプト電算ファイルの出力が終了しました。\n1件のレセプトを出力しました。" }, said);
 
                 // 電算ファイルエラーチェック on the written file (its folder is the one kept), then on a broken one.
-                Func<Form, bool> check = f =>
-                {
-                    if (!(f is FormErrorCheck)) return false;
-                    Find<Button>(f, "btnCheck").PerformClick();
-                    f.Close();
-                    return true;
-                };
-                Assert.Equal(new[] { "エラーはありませんでした。" }, Dialogs(() => Menu(main, "miErrorCheck").PerformClick(), check));
+                Assert.Equal(new[] { "エラーはありませんでした。" }, Dialogs(() => Menu(main, "miErrorCheck").PerformClick(), Check));
                 File.AppendAllText(Path.Combine(uke, "RECEIPTC.UKE"), "RE,x\r\n");
-                Assert.Empty(Dialogs(() => Menu(main, "miErrorCheck").PerformClick(), check));
+                Assert.Empty(Dialogs(() => Menu(main, "miErrorCheck").PerformClick(), Check));
                 Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Text == "電算ファイルエラーチェック" && f.Controls[0].Text.Contains("RE,x"));
 
                 // 請求データ内容表示 shows the claim file last handled.
@@ -329,21 +350,47 @@ namespace Tests
         {
             OnScreen((main, root) =>
             {
-                string folder = "";
-                Func<Form, bool> start = f =>
-                {
-                    if (!(f is FormDPCData)) return false;
-                    Find<TextBox>(f, "tbFolder").Text = folder;
-                    Find<Button>(f, "btnStart").PerformClick();
-                    f.Close();
-                    return true;
-                };
-                Assert.Equal(new[] { "出力先を入力してください。" }, Dialogs(() => Menu(main, "miDPCData").PerformClick(), start));
-                folder = Path.Combine(root, "dpc");
-                var said = Dialogs(() => Menu(main, "miDPCData").PerformClick(), start);
+                Assert.Equal(new[] { "出力先を入力してください。" }, Dialogs(() => Menu(main, "miDPCData").PerformClick(), Dpc("")));
+                string folder = Path.Combine(root, "dpc");
+                var said = Dialogs(() => Menu(main, "miDPCData").PerformClick(), Dpc(folder));
                 Assert.Single(said);
                 Assert.Contains("3件のデータを出力しました。", said[0]);
                 Assert.Equal(3, File.ReadAllLines(Path.Combine(folder, said[0].Substring(said[0].IndexOf('(') + 1, said[0].IndexOf(')') - said[0].IndexOf('(') - 1))).Length);
+            });
+        }
+
+        [Fact]
+        public void The_output_and_check_dialogs_used_again_and_again_are_disposed_and_the_screen_lives_on()
+        {
+            OnScreen((main, root) =>
+            {
+                var list = TallyAndCalc(main);
+                string uke = Path.Combine(root, "uke"), hen = Path.Combine(root, "RECEIPTC.HEN");
+                File.WriteAllLines(hen, new[] { "IR,2,202701,0", "RE,101,1,43812,資格喪失", "GO,2" });
+                Find<TextBox>(main, "tbHenrei").Text = hen;
+                var opened = new List<Form>();
+                Func<Func<Form, bool>, Func<Form, bool>> kept = answer => f => { opened.Add(f); return answer(f); };
+                var said = new List<List<string>>();
+                for (int i = 0; i < 3; i++)
+                {
+                    Tick(list, true);
+                    var round = Dialogs(() => Find<Button>(list, "btnFDMOFukusha").PerformClick(), kept(Output(uke)));
+                    round.AddRange(Dialogs(() => Menu(main, "miMakeFD").PerformClick(), kept(Output(uke))));
+                    round.AddRange(Dialogs(() => Menu(main, "miErrorCheck").PerformClick(), kept(Check)));
+                    Menu(main, "miNaiyouHyouji").PerformClick();
+                    Find<Button>(main, "bthHenrei").PerformClick();
+                    round.AddRange(Dialogs(() => Menu(main, "miDPCData").PerformClick(), kept(Dpc(Path.Combine(root, "dpc")))));
+                    said.Add(round);
+                }
+                Assert.Equal(said[0], said[2]);
+                // Under Mono a dialog left to the collector ends the program from the finalizer
+                // thread: its Dispose(false) lays out the form again for the message box it owns.
+                Assert.Equal(3 * 6, opened.Count);
+                Assert.All(opened, f => Assert.True(f.IsDisposed, f.Text));
+                opened.Clear();
+                for (int i = 0; i < 2; i++) { GC.Collect(); GC.WaitForPendingFinalizers(); }
+                main.Close();
+                Assert.True(main.IsDisposed);
             });
         }
 

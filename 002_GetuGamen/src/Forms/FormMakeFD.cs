@@ -64,6 +64,7 @@ namespace GetuGamen.Forms
             FormOutRecdn f = new FormOutRecdn(aShinryoTsuki, seikyuNengetsu.NextMonth(), null, kind, null, false);
             f.SetParentForm(gm);
             f.ShowDialog();
+            f.Dispose();
             Close();
         }
     }

@@ -718,6 +718,7 @@ namespace GetuGamen.Forms
         {
             FormMakeFD fm = new FormMakeFD(this, this.validList.SeikyuNengetsu);
             fm.ShowDialog();
+            fm.Dispose();
         }
 
         private void miViewEachYoushi_Click(object sender, EventArgs e)
@@ -826,6 +827,7 @@ namespace GetuGamen.Forms
         {
             FormErrorCheck f = new FormErrorCheck();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void miDeleteKhms_Click(object sender, EventArgs e)
@@ -920,6 +922,7 @@ namespace GetuGamen.Forms
         {
             FormDPCData fd = new FormDPCData(this.validList.SeikyuNengetsu, this.HokenTxt);
             fd.ShowDialog();
+            fd.Dispose();
         }
 
         /// <summary>

@@ -1441,6 +1441,7 @@ namespace GetuGamen.Forms
 					{
 						FormRenkiMsg f = new FormRenkiMsg();
 						f.ShowDialog();
+						f.Dispose();
 						break;
 					}
 				}
@@ -2023,12 +2024,14 @@ namespace GetuGamen.Forms
 					FormOutRecdn f = new FormOutRecdn(aShinryoTsuki, this.SeikyuNengetsu.NextMonth(), null, youshiSet.Kind, null, false);
 					f.SetParentForm(mainWindow);
 					f.ShowDialog();
+					f.Dispose();
 				}
 				else
 				{
 					FormOutRecdn f = new FormOutRecdn(null, this.SeikyuNengetsu.NextMonth(), null, youshiSet.Kind, null, false);
 					f.SetParentForm(mainWindow);
 					f.ShowDialog();
+					f.Dispose();
 				}
 			}
 			// A difference file is written only when the set itself has no electronic results.
@@ -2037,6 +2040,7 @@ namespace GetuGamen.Forms
 				FormOutRecdn fSabun = new FormOutRecdn(null, this.SeikyuNengetsu.NextMonth(), aSabun, youshiSet.Kind, null, true);
 				fSabun.SetParentForm(mainWindow);
 				fSabun.ShowDialog();
+				fSabun.Dispose();
 			}
 		}
 
@@ -2313,6 +2317,7 @@ namespace GetuGamen.Forms
 			FormJoukenShitei f = new FormJoukenShitei(this.SeikyuNengetsu.YYYYMM, this.jouken);
 			f.ShowDialog();
 			this.jouken = f.Jouken;
+			f.Dispose();
 		}
 
         private void btnHoumonOut_Click(object sender, EventArgs e)
