@@ -327,21 +327,52 @@ namespace Tests
         }
 
         [Fact]
-        public void Khms_record_delete_removes_the_named_patients_rows_of_the_intermediate_file()
+        public void Khms_record_delete_removes_the_named_patients_rows_of_the_typed_month_from_the_intermediate_file()
+        {
+            OnScreen((main, root) =>
+            {
+                // 101's late receipt of 2026-11 is calculated with the month's: khms.dbf holds both months.
+                var list = Find<UCYoushiList>(main, "ucFDMO");
+                list.Shiwake();
+                Find<DataGridView>(list, "dgvKanjaShitei").Rows[0].Cells[0].Value = true;
+                Dialogs(() => list.StartCalc(false));
+                Menu(main, "miDeleteKhms").PerformClick();
+                var form = Application.OpenForms.OfType<FormDeleteKhms>().Single();
+                Action delete = () => Find<Button>(form, "btnDelete").PerformClick();
+                Assert.Equal(new[] { "患者番号を入力してください。" }, Dialogs(delete));
+                Find<TextBox>(form, "tbYear").Text = "2026";
+                Find<TextBox>(form, "tbMonth").Text = "12";
+                Find<TextBox>(form, "tbPidnum").Text = "101,999";
+                Assert.Equal(new[] { "患者番号999は見つかりません。", "khms.dbfから患者番号101のレコードを削除します。よろしいですか？", "1件のレコードを削除しました。" }, Dialogs(delete));
+                Find<TextBox>(form, "tbPidnum").Text = "101";
+                Assert.Equal("0件のレコードを削除しました。", Dialogs(delete).Last());
+                Find<TextBox>(form, "tbMonth").Text = "11";
+                Assert.Equal("1件のレコードを削除しました。", Dialogs(delete).Last());
+            });
+        }
+
+        [Fact]
+        public void Khms_record_delete_takes_the_months_own_file_from_the_tables_folder()
         {
             OnScreen((main, root) =>
             {
                 TallyAndCalc(main);
+                // The month's file khms2612 beside khms in data, where file.tbl puts the tables.
+                string data = Path.Combine(root, "data");
+                foreach (string ext in new[] { ".dbf", ".ndx" })
+                    File.Copy(Path.Combine(data, "khms" + ext), Path.Combine(data, "khms2612" + ext));
                 Menu(main, "miDeleteKhms").PerformClick();
                 var form = Application.OpenForms.OfType<FormDeleteKhms>().Single();
-                Assert.Equal(new[] { "患者番号を入力してください。" }, Dialogs(() => Find<Button>(form, "btnDelete").PerformClick()));
+                Action delete = () => Find<Button>(form, "btnDelete").PerformClick();
                 Find<TextBox>(form, "tbYear").Text = "2026";
                 Find<TextBox>(form, "tbMonth").Text = "12";
-                Find<TextBox>(form, "tbPidnum").Text = "101,999";
-                var said = Dialogs(() => Find<Button>(form, "btnDelete").PerformClick());
-                Assert.Equal(new[] { "患者番号999は見つかりません。", "khms.dbfから患者番号101のレコードを削除します。よろしいですか？", "1件のレコードを削除しました。" }, said);
                 Find<TextBox>(form, "tbPidnum").Text = "101";
-                Assert.Equal("0件のレコードを削除しました。", Dialogs(() => Find<Button>(form, "btnDelete").PerformClick()).Last());
+                Assert.Equal(new[] { "khms2612.dbfから患者番号101のレコードを削除します。よろしいですか？", "1件のレコードを削除しました。" }, Dialogs(delete));
+                Assert.Equal("0件のレコードを削除しました。", Dialogs(delete).Last());
+                // khms.dbf kept 101's row: without the month's file it is deleted from there.
+                foreach (string ext in new[] { ".dbf", ".ndx" })
+                    File.Delete(Path.Combine(data, "khms2612" + ext));
+                Assert.Equal(new[] { "khms.dbfから患者番号101のレコードを削除します。よろしいですか？", "1件のレコードを削除しました。" }, Dialogs(delete));
             });
         }
 

@@ -1,12 +1,11 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 
 namespace GetuGamen.Forms
 {
     /// <summary>
     /// レセプト電算中間ファイル(khmsYYMM.dbf、なければkhms.dbf)から、指定した月に来院のある
-    /// 指定患者のレコードを削除します。索引(.ndx)の患者番号キーはkhhdと同じ形式です。
+    /// 指定患者のその月(SIMONTH)のレコードを削除します。索引(.ndx)の患者番号キーはkhhdと同じ形式です。
     /// </summary>
     public partial class FormDeleteKhms : Form
     {
@@ -37,17 +36,19 @@ namespace GetuGamen.Forms
                 return;
             }
             string basename = String.Format("khms{0:D2}{1:D2}", tuki.Year % 100, tuki.Month);
-            if (!File.Exists(basename + ".dbf"))
+            PantbObject pantb = Funcs.GetPantb();
+            // 月のファイルはテーブル制御がfile.tblの置き場所から探す(GetuMain.NotExistPastKhmsと同じ)
+            if (pantb.OpenDB(basename + ".dbf", "") != 0)
             {
                 basename = "khms";
             }
+            pantb.CloseDB();
             if (MessageBox.Show(basename + ".dbfから患者番号" + string.Join(",", Array.ConvertAll(aPidnum, p => p.ToString())) + "のレコードを削除します。よろしいですか？",
                 "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
                 return;
             }
             bool bIsDbase3 = Funcs.IsDbase3DBF(basename + ".dbf");
-            PantbObject pantb = Funcs.GetPantb();
             if (pantb.OpenDB(basename + ".dbf", basename + ".ndx") != 0)
             {
                 MessageBox.Show(basename + ".dbfを開けません。");
@@ -82,9 +83,15 @@ namespace GetuGamen.Forms
                     pantb.MoveTop();
                     for (int i = 0; i < cnt; i++)
                     {
-                        pantb.DeleteObject();
+                        // khms.dbfは全月を持つので、月はFuncs._CheckKeisanzumiInDensanDbfと同じくSIMONTHで見る
+                        int simonth;
+                        int.TryParse(PantbObject.GetFieldValue("SIMONTH", pantb.GetFields()), out simonth);
+                        if (simonth == tuki.KHHDMonth)
+                        {
+                            pantb.DeleteObject();
+                            nDeleted++;
+                        }
                         pantb.MoveNext();
-                        nDeleted++;
                     }
                 }
             }
