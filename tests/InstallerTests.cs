@@ -132,6 +132,37 @@ namespace Tests
             Directory.Delete(root, true);
         }
 
+        [Fact]
+        public void RunningProgramChecks_SeeAndEndAProgramThatMonoRuns()
+        {
+            // A windowed program run as "mono GetuGamen.exe" (Mono lists it as mono-sgen), as the
+            // checks before an update look for it and the server update ends DBMAN32.
+            string root = NewRun(out string drs, out string cd, null);
+            File.Copy(Path.Combine(BinDir, "Notepad.exe"), Path.Combine(root, "GetuGamen.exe"));
+            using (var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "GetuGamen.exe running.log") { WorkingDirectory = root, UseShellExecute = false }))
+            {
+                WaitForWindow("^running.log", 30);
+                System.Diagnostics.Process found = null;
+
+                Assert.True(mdlCom.clsSystemDiagnostics.GetProcessesByName("GetuGamen.exe", ref found));
+                Assert.Equal(p.Id, found.Id);
+                Assert.True(mdlCom.clsSystemDiagnostics.ProcessEnd("GetuGamen.exe"));
+                Assert.True(p.WaitForExit(10000));
+            }
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void CdFolderFromTheExeFolder_KeepsTheCaseOfItsPath()
+        {
+            // No drive holds the check file: the CD is the folder above the exe's "tool".
+            string root = NewRun(out string drs, out string cd, null);
+            mdlCom.gstrAppPath = Path.Combine(root, "Run", "CD", "tool");
+
+            Assert.Equal(Path.Combine(root, "Run", "CD") + "/", mdlCom.clsSystemIO.CheckCdDrive());
+            Directory.Delete(root, true);
+        }
+
         /// <summary>
         /// The program's log starts at the file system's root (/Installer.log), one for the whole
         /// machine: test runs that start the program wait their turn.

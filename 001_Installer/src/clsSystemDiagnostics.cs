@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
@@ -44,6 +46,8 @@ namespace Installer
 	            }
                 
                 Process[] ProcessArray = System.Diagnostics.Process.GetProcessesByName(strProcessName);
+                // Mono lists a program that it runs as mono-sgen: there the process whose command line runs <name>.exe counts too.
+                if (ProcessArray.Length == 0 && Path.DirectorySeparatorChar == '/') { ProcessArray = Array.FindAll(System.Diagnostics.Process.GetProcesses(), h => File.Exists("/proc/" + h.Id + "/cmdline") && File.ReadAllText("/proc/" + h.Id + "/cmdline").Split('\0').Any(a => Path.GetFileName(a).Equals(strProcessName + ".exe", StringComparison.OrdinalIgnoreCase))); }
 	            string processIDStr_Renamed = string.Empty;
 	            foreach (Process hProcess in ProcessArray)
 	            {

@@ -175,8 +175,8 @@ namespace Installer
 
                     case 0: // ドライブが見つからない (システムにCDドライブ以外が接続されていない)
                         // When no drive holds the check file, the result is the lower-cased
-                        // application path with every "tool" removed.
-                        fncCheckCdDrive = Microsoft.VisualBasic.Strings.LCase(mdlCom.gstrAppPath).Replace("tool", "");
+                        // application path with every "tool" removed. Mono: the file system keeps case, so the path keeps it and only its trailing "tool" goes.
+                        fncCheckCdDrive = Path.DirectorySeparatorChar == '/' ? System.Text.RegularExpressions.Regex.Replace(mdlCom.gstrAppPath, "tool$", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase) : Microsoft.VisualBasic.Strings.LCase(mdlCom.gstrAppPath).Replace("tool", "");
                         break;
                     case 1: // ドライブが見つかった
                         break;
