@@ -449,9 +449,10 @@ namespace SBLBase
             List<uint> aMylogic = new List<uint>();
             foreach (string s in mylogic ?? new string[0])
             {
-                if (MLC(s) != 0)
+                uint lc = MLC(s);
+                if (lc != 0)
                 {
-                    aMylogic.Add(MLC(s));
+                    aMylogic.Add(lc);
                 }
             }
             return aMylogic.ToArray();
