@@ -1,9 +1,14 @@
 // Stand-in for the check engine (SailBoatLib): the nine engine objects that the host hands to a
 // rule's Init, implementing the interop interfaces over one in-memory Receipt. Reads answer from
 // the receipt's lines, patient and master points; writes go to the receipt and its log; the
-// HOKEN_IF flag stack is kept per buffer. What only a real engine could answer (insurance
-// tables, past receipts, the master file beyond the receipt's own master lines) gives a plain
-// "nothing found": 0, -1 for a location, null for text; other writes are recorded in the log.
+// HOKEN_IF flag stack is kept per buffer. What only a real engine could answer (insurance and
+// drug tables, past receipts, the master file beyond the receipt's own master lines and its drug
+// volumes and materials, the ward rules behind the inpatient surcharges, additions and
+// reductions, the Rousai rehabilitation history, the comment tables, the facility's
+// infection-control registration, the care-fee unit and service-code tables) gives a plain
+// "nothing found": 0, -1 for a location, null for text, the points or total unchanged. What only
+// it could work out (the counts with the drug lines, the re-evaluation of a record, the ranking by
+// points) is not done: those calls, like the other writes, are recorded in the log.
 using System;
 
 namespace SailBoatLib
@@ -280,7 +285,7 @@ namespace SailBoatLib
 	}
 
 	/// <summary>Engine object MCINF07 (IMCINF07) over the in-memory receipt.</summary>
-	public partial class MCINF07 : EngineObject, IMCINF07
+	public class MCINF07 : EngineObject, IMCINF07
 	{
 		public MCINF07(Receipt receipt) : base(receipt) { }
 		public void Assign_If_Inherited_Handle(int ph, int rec, int p3) { r.Record("Assign_If_Inherited_Handle", ph, rec, p3); }
@@ -332,6 +337,9 @@ namespace SailBoatLib
 		public int GetKusuriPropId3NcodeSeq(int ph, int id3, int ncode, int seq, int id) { return 0; }
 		public int GetSentakuCommentCount(int ph, int rec, short id3, int ncode) { return 0; }
 		public void GetSentakuCommentId3Ncode(int ph, int rec, short id3, int ncode, int i, ref short p6, ref int p7) { }
+		public void MakeSentakuCommentNcode(int ph, int rec) { r.Record("MakeSentakuCommentNcode", ph, rec); }
+		public int GetSentakuCommentCount2(int ph, int rec, short id3, int ncode, short cnt) { return 0; }
+		public void GetSentakuCommentId3Ncode2(int ph, int rec, short id3, int ncode, short cnt, int i, ref short p6, ref int p7) { }
 		public void InsertKo(int ph, int rec, int p3, uint p4, int p5, int p6, int p7) { r.Record("InsertKo", ph, rec, p3, p4, p5, p6, p7); }
 		public void InsertKo2(int ph, ref int oyarec, ref int orgSentakuCommentRec, uint logic, int id3, int ncode, int p7) { r.Record("InsertKo2", ph, oyarec, orgSentakuCommentRec, logic, id3, ncode, p7); }
 		public void InsertOya(int ph, ref int rec, ref int oya_rec, uint logic, int p5, int p6, int p7) { r.Record("InsertOya", ph, rec, oya_rec, logic, p5, p6, p7); }
@@ -349,6 +357,10 @@ namespace SailBoatLib
 		public int MI_HOK_COMEH_NO(int ph, int rec) { return (int)r.GetNumber(rec, "comeh_no"); }
 		public int MI_HOK_LOGIC(int ph, int rec, int off) { ReceiptLine line = r.Line(rec); return line == null ? 0 : (int)line.Logic; }
 		public int MI_KAIGO_TEN(int ph, int rec, int h1204_ten, int h1504_ten) { return 0; }
+		/// <summary>Care-fee units come from the engine's unit tables: this engine holds none.</summary>
+		public int MI_GetKaigoTen(int ph, int rec, uint logic, int youkaigo_kubun) { return 0; }
+		public int MI_GetKaigoCodeTen(int ph, int rec, uint logic, int youkaigo_kubun, ref int dencd, ref int ten, ref string dencdstr) { return 0; }
+		public int MI_GetServiceCode(int ph, string table, int no, int youkaigo_kubun, int sub, int flags) { return 0; }
 		public void MI_KASAN_AND_SETLOC_STR(int p, ref int tmp, int logic, int okFlag, int holoc, byte id3, uint ncode, int ten, ref int loc, string str) { if (okFlag != 0) loc = Kasan(tmp, (uint)logic, id3, ncode, ten, "MI_KASAN_AND_SETLOC_STR"); }
 		public void MI_KASAN_CK(int p, ref int tmp, int logic, int okFlag, int holoc, int hani, byte ct, byte id3, uint ncode, int ten) { if (okFlag != 0) r.Record("MI_KASAN_CK", p, tmp, logic, okFlag, holoc, hani, ct, id3, ncode, ten); }
 		public void MI_KASAN_CK_STR_AND_SETLOC(int p, ref int tmp, int logic, int okFlag, int holoc, int hani, byte ct, byte id3, uint ncode, string str, int ten, ref int loc) { if (okFlag != 0) r.Record("MI_KASAN_CK_STR_AND_SETLOC", p, tmp, logic, okFlag, holoc, hani, ct, id3, ncode, str, ten, loc); }
@@ -356,6 +368,7 @@ namespace SailBoatLib
 		public double MI_R4SHA5NYUshosuu(int ph, int rec, double dnum, int loc) { return 0; }
 		public void MI_SAKUJYO_KASANTOTAL_REC(int ph, int rec, int logic, int ret_ho_flag, int kasan_loc) { if (ret_ho_flag != 0) r.Record("MI_SAKUJYO_KASANTOTAL_REC", ph, rec, logic, ret_ho_flag, kasan_loc); }
 		public void MI_SANTEI_CK_DENCD(int ph, int rec, int ho_flag, int hani, int count, uint[] loc, int ten, int dencd) { if (ho_flag != 0) r.Record("MI_SANTEI_CK_DENCD", ph, rec, ho_flag, hani, count, loc, ten, dencd); }
+		public int MI_SANTEI_CK_WITH_KUSURI(int ph, int rec, int ret_ho_flag, int hani, int count, uint[] logic, int ten) { if (ret_ho_flag != 0) r.Record("MI_SANTEI_CK_WITH_KUSURI", ph, rec, ret_ho_flag, hani, count, logic, ten); return 0; }
 		public int MI_SBL_JIDOU_DENSHIKATSUYO(int ph, int rec) { return 0; }
 		public int MI_SBL_JIDOU_GAIRAIKANSEN(int ph, int rec) { return 0; }
 		public int MI_SBL_JIDOU_RENKEIKYOUKA(int ph, int rec) { return 0; }
@@ -365,6 +378,9 @@ namespace SailBoatLib
 		public void MI_SET_HOKEN_TEN_GA_KINGAKU(int ph, int rec, int loc, int val) { r.Record("MI_SET_HOKEN_TEN_GA_KINGAKU", ph, rec, loc, val); }
 		public void MI_SET_TEIGENFLAG(int ph, int rec, uint[] iLOGIC, int iF_TEIGEN, int rec5) { r.Record("MI_SET_TEIGENFLAG", ph, rec, iLOGIC, iF_TEIGEN, rec5); }
 		public void MI_YUKOU_KO_LC_REIS(int ph, int rec, int ret_ho_flag, int hani, uint iOYA_LOGIC, uint ko_logic, uint[] rei_sho) { if (ret_ho_flag != 0) r.Record("MI_YUKOU_KO_LC_REIS", ph, rec, ret_ho_flag, hani, iOYA_LOGIC, ko_logic, rei_sho); }
+		public void MI_YUKOU_HI_TEN_LC(int ph, int rec, int ho_flag, int hani, uint logic, int count, int prity) { if (ho_flag != 0) r.Record("MI_YUKOU_HI_TEN_LC", ph, rec, ho_flag, hani, logic, count, prity); }
+		public void MI_YUKOU_HI_TEN_LC_WITH_BUI(int ph, int rec, int ho_flag, int hani, uint logic, int count) { if (ho_flag != 0) r.Record("MI_YUKOU_HI_TEN_LC_WITH_BUI", ph, rec, ho_flag, hani, logic, count); }
+		public void MI_YUKOU_HI_TEN_LC_BY_ID_SUM_WITHOUT_ID(int ph, int rec, int ho_flag, int hani, uint logic, int count) { if (ho_flag != 0) r.Record("MI_YUKOU_HI_TEN_LC_BY_ID_SUM_WITHOUT_ID", ph, rec, ho_flag, hani, logic, count); }
 		public int MI_cm_CountNaifukuTouyakuryouDays(int ph, int voh, uint slogic, uint[] p4, int p5) { return 0; }
 		public int MI_cm_check_id3ncode(int ph, int rec, int hani, uint id3, uint ncode, int flag) { return First(rec, hani, l => r.HasCode(l, (int)id3, (int)ncode, -1), flag); }
 		public int MI_cm_locate_lc(int ph, int rec, int hani, int s_normal_algo, uint logic, int minid14, int maxid14, int minid13, int maxid13) { return First(rec, hani, l => l.Logic == logic, 0); }
@@ -389,6 +405,99 @@ namespace SailBoatLib
 		public void MI_MUKOU_KO_LC_REIGAI(int ph, int rec, int ret_ho_flag, int hani, uint oya_logic, uint ko_logic, uint[] rei) { if (ret_ho_flag != 0) r.Record("MI_MUKOU_KO_LC_REIGAI", ph, rec, ret_ho_flag, hani, oya_logic, ko_logic, rei); }
 		public void MI_MUKOU_KO_LC_SHOHOU_ID1(int ph, int rec, int ret_ho_flag, int hani, uint oya_logic, uint ko_logic, uint[] shohou, uint[] id1) { if (ret_ho_flag != 0) r.Record("MI_MUKOU_KO_LC_SHOHOU_ID1", ph, rec, ret_ho_flag, hani, oya_logic, ko_logic, shohou, id1); }
 		public void MI_MUKOU_KO_LC_ID1_REI_REIS(int ph, int rec, int ret_ho_flag, int hani, uint oya_logic, uint ko_logic, uint[] id1, uint[] rei, uint[] rei_sho) { if (ret_ho_flag != 0) r.Record("MI_MUKOU_KO_LC_ID1_REI_REIS", ph, rec, ret_ho_flag, hani, oya_logic, ko_logic, id1, rei, rei_sho); }
+		// Validity of the child lines and the re-evaluation of a record.
+		public void MI_MUKOU_KO_LC(int ph, int rec, int ho_flag, int hani, uint oya_logic, uint ko_logic) { if (ho_flag != 0) r.Record("MI_MUKOU_KO_LC", ph, rec, ho_flag, hani, oya_logic, ko_logic); }
+		public void MI_MUKOU_KO_LC_ID3_REI_REIS(int ph, int rec, int ho_flag, int hani, uint oya_logic, uint ko_logic, uint[] id3, uint[] rei, uint[] rei_sho) { if (ho_flag != 0) r.Record("MI_MUKOU_KO_LC_ID3_REI_REIS", ph, rec, ho_flag, hani, oya_logic, ko_logic, id3, rei, rei_sho); }
+		public void FI_cm_SaiHyoukaHokenRec(int ph, int rec, int loc, int logic, int ho_flag, int p1, int p2) { if (ho_flag != 0) r.Record("FI_cm_SaiHyoukaHokenRec", ph, rec, loc, logic, ho_flag, p1, p2); }
+		// Past receipts and periods.
+		/// <summary>This engine holds one month's receipt and reads no past receipts.</summary>
+		public int MI_IS_ReadPast(int ph) { return 0; }
+		public int MI_GET_KISANBI(int ph, int rec, uint logic) { return 0; }
+		public int MI_CHECK_KIKANNAI_GETKIKAN(int ph, int rec, int hani, int loc, int[] kikan) { if (!r.InRange(rec, loc, hani)) return 0; if (r.GetNumber(loc, "month") != 0) { kikan[0] = r.Day(loc).Year; kikan[1] = r.Day(loc).Month; kikan[2] = r.Day(loc).Day; } return 1; }
+		public int MI_CK_INAI(int ph, int rec, int hani, int cvisit) { return r.CvisitInRange(rec, cvisit, hani) ? 1 : 0; }
+		// Searches, counts and totals.
+		public int MI_LOCATE_KUSURI(int ph, int rec, int hani, uint[] id3, int kind, uint[] reigai) { return NotFound; }
+		/// <summary>The first receipt line in the range hani of rec with one of the logics (the zero-padded list's zeros match no line).</summary>
+		public int MI_LOCATE_LC_ID3NCODE_ARREY(int ph, int rec, int hani, uint[] logics, uint[] id3, uint[] ncode) { return First(rec, hani, l => l.Logic != 0 && Array.IndexOf(logics, l.Logic) >= 0, 0); }
+		public void MI_COUNT_SUM_CODE_REIGAI(int ph, int rec, int ho_flag, int hani, uint[] id3, uint[] ncode, uint[] reigai, out int pcount, out int psum) { pcount = 0; psum = 0; }
+		public float MI_SUM_CHUSHA_YAKU_CC_IN_1DAY(int ph, int rec, int ho_flag, uint[] logic) { return 0; }
+		public float MI_SUM_CHUSHA_YAKU_CC_ROUJIN(int ph, int rec, int ho_flag, uint[] logics, out float psum) { psum = 0; return 0; }
+		/// <summary>The materials total stays as the rule computed it.</summary>
+		public double MI_TouchTenteki(int ph, int rec, int ho_flag, double total, uint[] logic) { return total; }
+		public int MI_MAKE_TOTAL(int ph, int rec, int logic, int ho_flag, int hani, uint[] logics, int id9, int id6, int count, double ten) { if (ho_flag != 0) r.Record("MI_MAKE_TOTAL", ph, rec, logic, ho_flag, hani, logics, id9, id6, count, ten); return NotFound; }
+		public int MI_MAKE_TOTAL_ORIGINAL(int ph, int rec, int logic, int ho_flag, int hani, uint[] logics, int id9, int id6, int count, double ten, double original_ten) { if (ho_flag != 0) r.Record("MI_MAKE_TOTAL_ORIGINAL", ph, rec, logic, ho_flag, hani, logics, id9, id6, count, ten, original_ten); return NotFound; }
+		public int MI_MAKE_TOTAL_LOGIC(int ph, int rec, int logic, int ho_flag, int hani, uint[] logics, uint[] with_logics, int id9, int id6, int count, double ten) { if (ho_flag != 0) r.Record("MI_MAKE_TOTAL_LOGIC", ph, rec, logic, ho_flag, hani, logics, with_logics, id9, id6, count, ten); return NotFound; }
+		public void MI_GENNGAKU(int ph, int rec, int logic, int ho_flag, double ritu, int marume) { if (ho_flag != 0) r.Record("MI_GENNGAKU", ph, rec, logic, ho_flag, ritu, marume); }
+		// Checks, warnings and automatic additions.
+		public int MI_IsDigitalSatsuei(int ph, int rec) { return 0; }
+		public int MI_IsShippu70Over_CalcOverTen(int ph, int rec, out double overTen) { overTen = 0; return 0; }
+		public void MI_ShowEkizaiWarning(int ph, int rec, uint logic) { r.Record("MI_ShowEkizaiWarning", ph, rec, logic); }
+		public void MI_CheckKouseishinChoukiTouyaku(int ph, int rec, int flag) { r.Record("MI_CheckKouseishinChoukiTouyaku", ph, rec, flag); }
+		public void MI_JidouSanteiKansensho2(int ph, int rec, int ho_flag, int mode, short id3, int ncode, int santei) { if (ho_flag != 0) r.Record("MI_JidouSanteiKansensho2", ph, rec, ho_flag, mode, id3, ncode, santei); }
+		public void MI_JidouSanteiNyuyoujiKansensho2(int ph, int rec, int ho_flag, int mode, short id3, int ncode) { if (ho_flag != 0) r.Record("MI_JidouSanteiNyuyoujiKansensho2", ph, rec, ho_flag, mode, id3, ncode); }
+		// Inpatient reductions and the stay period: no reduction, the points unchanged.
+		public int FI_cm_Gaihaku(int ph, int rec, int loc, int logic, int ho_flag, int ten, int tokurei) { return 0; }
+		public int FI_cm_H14NyuinGensan(int ph, int rec, int loc, int ho_flag, ref int ten) { return 0; }
+		public int FI_cm_H14TokuteiNyuinGensan(int ph, int rec, int loc, int ho_flag, ref int ten) { return 0; }
+		public int FI_cm_H14TokuteiNyuinRyouTouGensan(int ph, int rec, int loc, int ho_flag, ref int ten, int basis) { return 0; }
+		public int FI_cm_H14_Over180DaysNyuinGengaku(int ph, int rec, ref int loc, int logic, int ho_flag, ref int ten, int basis) { return 0; }
+		public int FI_H22_KIHON_NYUUIN_GENSAN(int ph, int rec, int loc, int ho_flag, ref int ten, int basis) { return 0; }
+		public int FI_H26_YAKIN_CHOUKA_GENZAN(int ph, int rec, int loc, int ho_flag, int tokurei, ref int ten) { return 0; }
+		public int FI_H30_NYUUIN_GENSAN(int ph, int rec, int loc, int ho_flag, ref int ten, int basis) { return 0; }
+		public int FI_SBL_2018_NYUIN_TOKUTEIBIGENZAN(int ph, int rec, int loc, int ho_flag, ref int ten, int logic) { return 0; }
+		public int FI_SBL_H24_NYUIN_GENGAKU(int ph, int rec, int loc, int ho_flag, ref int ten, int logic, out int tokuteiJikan, out int tokuteiYoubi) { tokuteiJikan = 0; tokuteiYoubi = 0; return 0; }
+		public void FI_cm_AppendNyuinKikanStrToKoumokuMei(int ph, int rec, int loc, int ho_flag, string str) { if (ho_flag != 0) r.Record("FI_cm_AppendNyuinKikanStrToKoumokuMei", ph, rec, loc, ho_flag, str); }
+		public int FI_cm_CheckManseiToutsuShokaiTuki(int ph, int rec, int loc) { return 0; }
+		// Rehabilitation (Rousai and early rehabilitation).
+		public int FI_cm_CkRihaKouRoukanjya(int ph, int rec, int loc, int logic, int ho_flag, out int tai) { tai = 0; return 0; }
+		public int FI_cm_CheckOverHatsuByouIn3Month(int ph, int rec, int loc, int logic, int ho_flag, int kaisu, int e, ref int ki_tai) { return 0; }
+		public int FI_cm_CkSoukiRihabiriKasan(int ph, int rec, int loc, int logic, int ho_flag, ref int ki_tai) { return 0; }
+		// Additions of the ward and the stay: no addition.
+		public int FI_cm_Chiiki_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_ZaitakuKanjyaOukyu_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_ShinRyouroku_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_HIVKansenSha_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_KyukyuHansouShoukai_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_KyukyuHansouUkeire_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_RyouyouKankyo_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_KyoudoKoudouShougai_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_KinkyuIryouKanri_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_SesshokuShougai_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_JyuudoAlcholIzonshou_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_ShouniRyouyouKankyoTokubetu_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_JyuuShouSha_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_MukinChiryouShitsu_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_HouShaSenChiryouByoushitsu_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_KyuseikiTaiinChousei_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_ChiikiIryouSienByouin_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_SeiShinKaSoChi_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_NyuinJiIgakuKanri_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_KanwakeaShinryou_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_KokyuuCareTeam_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_TokushuShittukan_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_ShoukaiGairai_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_KyuseiKiByouin_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_KyuseiKiTokuteiByouin_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_KyuseikiKangoHojyo_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_EiyouSupportTeam_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_JyuuShouHifuKaiyou_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_SeiShinKaOukyu_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_JidouShisyunkiSeisinka_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_ShinseijiNyuinIryouKanri_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_RyouyouNyuin_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_SeiShinKaKakuri_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_SeiShinByoutouNyuin_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_ShinryouJyoRyouyou_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_NyuYouji_Youji_Kasan(int ph, int rec, int loc, int logic, int ho_flag, int logic2) { return 0; }
+		public int FI_cm_ShinseiJi_NyuuJi_Kasan(int ph, int rec, int loc, int logic, int ho_flag, int Loc) { return 0; }
+		public int FI_cm_KangoHojyo_Kasan(int ph, int rec, int loc, int logic, int ho_flag, int mode) { return 0; }
+		public int FI_cm_KangoHaichi_Kasan(int ph, int rec, int loc, int logic, int ho_flag, int mode) { return 0; }
+		public int FI_cm_NanByou_NiruiKansen_Kasan(int ph, int rec, int loc, int logic, int ho_flag, int santeino) { return 0; }
+		public int FI_cm_ChouJyuushou_JyunChouJyushou_Kasan(int ph, int rec, int loc, int logic, int ho_flag, int mode) { return 0; }
+		public int FI_cm_TokubetuKango_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_TokubetuKangoHojyo_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_RyouyouByoutou_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
+		public int FI_cm_ZaitakuJyushou_Kasan(int ph, int rec, int loc, int logic, int ho_flag) { return 0; }
 	}
 
 	/// <summary>Engine object GBINF01 (IGBINF01) over the in-memory receipt.</summary>

@@ -19,6 +19,15 @@ namespace SailBoatLib
 		SP_RECEIPT = 8,
 	}
 
+	/// <summary>
+	/// Search unit of a whole year (SBL14885HP: once a year). Its number is this stand-in's own,
+	/// after the eight units of SearchPeriod.
+	/// </summary>
+	public enum TargetArea
+	{
+		SBAREA_YEAR = 9,
+	}
+
 	/// <summary>What CheckHokenChigai answers: which part of the insurance may differ.</summary>
 	public enum HOKEN_UNIT
 	{
@@ -293,7 +302,7 @@ namespace SailBoatLib
 
 	/// <summary>Engine interface IMCINF07: the members the rule classes call.</summary>
 	[ComVisible(true)]
-	public partial interface IMCINF07
+	public interface IMCINF07
 	{
 		void Assign_If_Inherited_Handle(int ph, int rec, int p3);
 		int CheckUserListBox(int phstp, int executeRec, int[] id3, int[] ncode, int[] seq, string title, string msg, int defIdx);
@@ -344,6 +353,9 @@ namespace SailBoatLib
 		int GetKusuriPropId3NcodeSeq(int ph, int id3, int ncode, int seq, int id);
 		int GetSentakuCommentCount(int ph, int rec, short id3, int ncode);
 		void GetSentakuCommentId3Ncode(int ph, int rec, short id3, int ncode, int i, ref short p6, ref int p7);
+		void MakeSentakuCommentNcode(int ph, int rec);
+		int GetSentakuCommentCount2(int ph, int rec, short id3, int ncode, short cnt);
+		void GetSentakuCommentId3Ncode2(int ph, int rec, short id3, int ncode, short cnt, int i, ref short p6, ref int p7);
 		void InsertKo(int ph, int rec, int p3, uint p4, int p5, int p6, int p7);
 		void InsertKo2(int ph, ref int oyarec, ref int orgSentakuCommentRec, uint logic, int id3, int ncode, int p7);
 		void InsertOya(int ph, ref int rec, ref int oya_rec, uint logic, int p5, int p6, int p7);
@@ -361,6 +373,9 @@ namespace SailBoatLib
 		int MI_HOK_COMEH_NO(int ph, int rec);
 		int MI_HOK_LOGIC(int ph, int rec, int off);
 		int MI_KAIGO_TEN(int ph, int rec, int h1204_ten, int h1504_ten);
+		int MI_GetKaigoTen(int ph, int rec, uint logic, int youkaigo_kubun);
+		int MI_GetKaigoCodeTen(int ph, int rec, uint logic, int youkaigo_kubun, ref int dencd, ref int ten, ref string dencdstr);
+		int MI_GetServiceCode(int ph, string table, int no, int youkaigo_kubun, int sub, int flags);
 		void MI_KASAN_AND_SETLOC_STR(int p, ref int tmp, int logic, int okFlag, int holoc, byte id3, uint ncode, int ten, ref int loc, string str);
 		void MI_KASAN_CK(int p, ref int tmp, int logic, int okFlag, int holoc, int hani, byte ct, byte id3, uint ncode, int ten);
 		void MI_KASAN_CK_STR_AND_SETLOC(int p, ref int tmp, int logic, int okFlag, int holoc, int hani, byte ct, byte id3, uint ncode, string str, int ten, ref int loc);
@@ -368,6 +383,7 @@ namespace SailBoatLib
 		double MI_R4SHA5NYUshosuu(int ph, int rec, double dnum, int loc);
 		void MI_SAKUJYO_KASANTOTAL_REC(int ph, int rec, int logic, int ret_ho_flag, int kasan_loc);
 		void MI_SANTEI_CK_DENCD(int ph, int rec, int ho_flag, int hani, int count, uint[] loc, int ten, int dencd);
+		int MI_SANTEI_CK_WITH_KUSURI(int ph, int rec, int ret_ho_flag, int hani, int count, uint[] logic, int ten);
 		int MI_SBL_JIDOU_DENSHIKATSUYO(int ph, int rec);
 		int MI_SBL_JIDOU_GAIRAIKANSEN(int ph, int rec);
 		int MI_SBL_JIDOU_RENKEIKYOUKA(int ph, int rec);
@@ -377,6 +393,9 @@ namespace SailBoatLib
 		void MI_SET_HOKEN_TEN_GA_KINGAKU(int ph, int rec, int loc, int val);
 		void MI_SET_TEIGENFLAG(int ph, int rec, uint[] iLOGIC, int iF_TEIGEN, int rec5);
 		void MI_YUKOU_KO_LC_REIS(int ph, int rec, int ret_ho_flag, int hani, uint iOYA_LOGIC, uint ko_logic, uint[] rei_sho);
+		void MI_YUKOU_HI_TEN_LC(int ph, int rec, int ho_flag, int hani, uint logic, int count, int prity);
+		void MI_YUKOU_HI_TEN_LC_WITH_BUI(int ph, int rec, int ho_flag, int hani, uint logic, int count);
+		void MI_YUKOU_HI_TEN_LC_BY_ID_SUM_WITHOUT_ID(int ph, int rec, int ho_flag, int hani, uint logic, int count);
 		int MI_cm_CountNaifukuTouyakuryouDays(int ph, int voh, uint slogic, uint[] p4, int p5);
 		int MI_cm_check_id3ncode(int ph, int rec, int hani, uint id3, uint ncode, int flag);
 		int MI_cm_locate_lc(int ph, int rec, int hani, int s_normal_algo, uint logic, int minid14, int maxid14, int minid13, int maxid13);
@@ -402,6 +421,96 @@ namespace SailBoatLib
 		void MI_MUKOU_KO_LC_REIGAI(int ph, int rec, int ret_ho_flag, int hani, uint oya_logic, uint ko_logic, uint[] rei);
 		void MI_MUKOU_KO_LC_SHOHOU_ID1(int ph, int rec, int ret_ho_flag, int hani, uint oya_logic, uint ko_logic, uint[] shohou, uint[] id1);
 		void MI_MUKOU_KO_LC_ID1_REI_REIS(int ph, int rec, int ret_ho_flag, int hani, uint oya_logic, uint ko_logic, uint[] id1, uint[] rei, uint[] rei_sho);
+		// Called by the SBLBase macros (HokenMacroCall): validity of the child lines and the re-evaluation of a record.
+		void MI_MUKOU_KO_LC(int ph, int rec, int ho_flag, int hani, uint oya_logic, uint ko_logic);
+		void MI_MUKOU_KO_LC_ID3_REI_REIS(int ph, int rec, int ho_flag, int hani, uint oya_logic, uint ko_logic, uint[] id3, uint[] rei, uint[] rei_sho);
+		void FI_cm_SaiHyoukaHokenRec(int ph, int rec, int loc, int logic, int ho_flag, int p1, int p2);
+		// Past receipts and periods.
+		int MI_IS_ReadPast(int ph);
+		int MI_GET_KISANBI(int ph, int rec, uint logic);
+		int MI_CHECK_KIKANNAI_GETKIKAN(int ph, int rec, int hani, int loc, int[] kikan);
+		int MI_CK_INAI(int ph, int rec, int hani, int cvisit);
+		// Searches, counts and totals.
+		int MI_LOCATE_KUSURI(int ph, int rec, int hani, uint[] id3, int kind, uint[] reigai);
+		int MI_LOCATE_LC_ID3NCODE_ARREY(int ph, int rec, int hani, uint[] logics, uint[] id3, uint[] ncode);
+		void MI_COUNT_SUM_CODE_REIGAI(int ph, int rec, int ho_flag, int hani, uint[] id3, uint[] ncode, uint[] reigai, out int pcount, out int psum);
+		float MI_SUM_CHUSHA_YAKU_CC_IN_1DAY(int ph, int rec, int ho_flag, uint[] logic);
+		float MI_SUM_CHUSHA_YAKU_CC_ROUJIN(int ph, int rec, int ho_flag, uint[] logics, out float psum);
+		double MI_TouchTenteki(int ph, int rec, int ho_flag, double total, uint[] logic);
+		int MI_MAKE_TOTAL(int ph, int rec, int logic, int ho_flag, int hani, uint[] logics, int id9, int id6, int count, double ten);
+		int MI_MAKE_TOTAL_ORIGINAL(int ph, int rec, int logic, int ho_flag, int hani, uint[] logics, int id9, int id6, int count, double ten, double original_ten);
+		int MI_MAKE_TOTAL_LOGIC(int ph, int rec, int logic, int ho_flag, int hani, uint[] logics, uint[] with_logics, int id9, int id6, int count, double ten);
+		void MI_GENNGAKU(int ph, int rec, int logic, int ho_flag, double ritu, int marume);
+		// Checks, warnings and automatic additions.
+		int MI_IsDigitalSatsuei(int ph, int rec);
+		int MI_IsShippu70Over_CalcOverTen(int ph, int rec, out double overTen);
+		void MI_ShowEkizaiWarning(int ph, int rec, uint logic);
+		void MI_CheckKouseishinChoukiTouyaku(int ph, int rec, int flag);
+		void MI_JidouSanteiKansensho2(int ph, int rec, int ho_flag, int mode, short id3, int ncode, int santei);
+		void MI_JidouSanteiNyuyoujiKansensho2(int ph, int rec, int ho_flag, int mode, short id3, int ncode);
+		// Inpatient reductions and the stay period.
+		int FI_cm_Gaihaku(int ph, int rec, int loc, int logic, int ho_flag, int ten, int tokurei);
+		int FI_cm_H14NyuinGensan(int ph, int rec, int loc, int ho_flag, ref int ten);
+		int FI_cm_H14TokuteiNyuinGensan(int ph, int rec, int loc, int ho_flag, ref int ten);
+		int FI_cm_H14TokuteiNyuinRyouTouGensan(int ph, int rec, int loc, int ho_flag, ref int ten, int basis);
+		int FI_cm_H14_Over180DaysNyuinGengaku(int ph, int rec, ref int loc, int logic, int ho_flag, ref int ten, int basis);
+		int FI_H22_KIHON_NYUUIN_GENSAN(int ph, int rec, int loc, int ho_flag, ref int ten, int basis);
+		int FI_H26_YAKIN_CHOUKA_GENZAN(int ph, int rec, int loc, int ho_flag, int tokurei, ref int ten);
+		int FI_H30_NYUUIN_GENSAN(int ph, int rec, int loc, int ho_flag, ref int ten, int basis);
+		int FI_SBL_2018_NYUIN_TOKUTEIBIGENZAN(int ph, int rec, int loc, int ho_flag, ref int ten, int logic);
+		int FI_SBL_H24_NYUIN_GENGAKU(int ph, int rec, int loc, int ho_flag, ref int ten, int logic, out int tokuteiJikan, out int tokuteiYoubi);
+		void FI_cm_AppendNyuinKikanStrToKoumokuMei(int ph, int rec, int loc, int ho_flag, string str);
+		int FI_cm_CheckManseiToutsuShokaiTuki(int ph, int rec, int loc);
+		// Rehabilitation (Rousai and early rehabilitation).
+		int FI_cm_CkRihaKouRoukanjya(int ph, int rec, int loc, int logic, int ho_flag, out int tai);
+		int FI_cm_CheckOverHatsuByouIn3Month(int ph, int rec, int loc, int logic, int ho_flag, int kaisu, int e, ref int ki_tai);
+		int FI_cm_CkSoukiRihabiriKasan(int ph, int rec, int loc, int logic, int ho_flag, ref int ki_tai);
+		// Additions of the ward and the stay.
+		int FI_cm_Chiiki_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_ZaitakuKanjyaOukyu_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_ShinRyouroku_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_HIVKansenSha_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_KyukyuHansouShoukai_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_KyukyuHansouUkeire_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_RyouyouKankyo_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_KyoudoKoudouShougai_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_KinkyuIryouKanri_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_SesshokuShougai_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_JyuudoAlcholIzonshou_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_ShouniRyouyouKankyoTokubetu_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_JyuuShouSha_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_MukinChiryouShitsu_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_HouShaSenChiryouByoushitsu_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_KyuseikiTaiinChousei_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_ChiikiIryouSienByouin_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_SeiShinKaSoChi_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_NyuinJiIgakuKanri_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_KanwakeaShinryou_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_KokyuuCareTeam_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_TokushuShittukan_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_ShoukaiGairai_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_KyuseiKiByouin_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_KyuseiKiTokuteiByouin_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_KyuseikiKangoHojyo_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_EiyouSupportTeam_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_JyuuShouHifuKaiyou_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_SeiShinKaOukyu_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_JidouShisyunkiSeisinka_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_ShinseijiNyuinIryouKanri_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_RyouyouNyuin_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_SeiShinKaKakuri_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_SeiShinByoutouNyuin_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_ShinryouJyoRyouyou_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_NyuYouji_Youji_Kasan(int ph, int rec, int loc, int logic, int ho_flag, int logic2);
+		int FI_cm_ShinseiJi_NyuuJi_Kasan(int ph, int rec, int loc, int logic, int ho_flag, int Loc);
+		int FI_cm_KangoHojyo_Kasan(int ph, int rec, int loc, int logic, int ho_flag, int mode);
+		int FI_cm_KangoHaichi_Kasan(int ph, int rec, int loc, int logic, int ho_flag, int mode);
+		int FI_cm_NanByou_NiruiKansen_Kasan(int ph, int rec, int loc, int logic, int ho_flag, int santeino);
+		int FI_cm_ChouJyuushou_JyunChouJyushou_Kasan(int ph, int rec, int loc, int logic, int ho_flag, int mode);
+		int FI_cm_TokubetuKango_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_TokubetuKangoHojyo_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_RyouyouByoutou_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
+		int FI_cm_ZaitakuJyushou_Kasan(int ph, int rec, int loc, int logic, int ho_flag);
 	}
 
 	/// <summary>Engine interface ISBLFunction: the members the rule classes call.</summary>
