@@ -15,14 +15,16 @@ namespace Tests
 	[Collection("DRS folder")]
 	public class SBLogicHostTests
 	{
-		private static string ReceiptFile(string name)
+		/// <summary>A receipt file of the host example (copied next to the tests as receipts\).</summary>
+		internal static Receipt ReadReceipt(string name)
 		{
-			return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "receipts", name);
+			return Receipt.Read(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "receipts", name));
 		}
 
-		private static Receipt RunRule(string cls, string receiptFile, System.Reflection.Assembly dll = null)
+		/// <summary>Runs the rule cls of dll (004 SBLogic.dll unless given) on the receipt file as the host does.</summary>
+		internal static Receipt RunRule(string cls, string receiptFile, System.Reflection.Assembly dll = null)
 		{
-			Receipt receipt = Receipt.Read(ReceiptFile(receiptFile));
+			Receipt receipt = ReadReceipt(receiptFile);
 			RuleHost.Run(dll ?? typeof(SBLBaseHP).Assembly, cls, receipt, TextWriter.Null);
 			return receipt;
 		}
@@ -46,61 +48,6 @@ namespace Tests
 			Receipt receipt = RunRule("SBL14689HP", "kihon_nashi.txt");
 			Assert.DoesNotContain(receipt.Log, w => w.What == "MI_SBL_SANTEI");
 			Assert.False(receipt.IsValid(0));
-		}
-
-		/// <summary>A rule body made of the branching macros alone.</summary>
-		public class BranchRule : SBLBaseHP
-		{
-			public int a, b, c, d, e, f;
-
-			protected override void CalcHP_Core()
-			{
-				HOKEN_IF(false);
-				SET_NUM(ref a, 1);
-				HOKEN_IF(true);
-				SET_NUM(ref b, 1);			// inside a false branch: still false
-				HOKEN_END_IF();
-				HOKEN_ELSE();
-				SET_NUM(ref c, 1);
-				HOKEN_END_IF();
-
-				HOKEN_IF(0);
-				HOKEN_ELSE_IF(1);
-				SET_NUM(ref d, 1);
-				HOKEN_ELSE();
-				SET_NUM(ref e, 1);			// a branch was taken already
-				HOKEN_END_IF();
-				SET_NUM(ref f, 1);			// after END_IF the outer flag is back
-			}
-		}
-
-		/// <summary>
-		/// A rule body that walks the lines of a logic as the tax-line and same-act rules do: the
-		/// first one, then each next one after the last found (R_AFTER).
-		/// </summary>
-		public class WalkRule : SBLBaseHP
-		{
-			public System.Collections.Generic.List<int> found = new System.Collections.Generic.List<int>();
-
-			protected override void CalcHP_Core()
-			{
-				int i = LOCATE_LC(R_ALL, 14689u);
-				while (HOKEN_EXIST(i) && found.Count < 10)
-				{
-					found.Add(i);
-					i = LOCATE_LC_FROM_LOC(R_AFTER, i, 14689u);
-				}
-			}
-		}
-
-		[Fact]
-		public void A_search_from_a_found_line_finds_the_next_one_and_the_walk_ends()
-		{
-			Receipt receipt = Receipt.Read(ReceiptFile("kihon.txt"));
-			WalkRule rule = new WalkRule();
-			rule.Init(EngineObject.InitObjects(receipt));
-			rule.CalcHP(1, 0, 14689, 1);
-			Assert.Equal(new[] { 0, 2 }, rule.found);
 		}
 
 		[Fact]
@@ -155,16 +102,6 @@ namespace Tests
 			var santei = receipt.Log.Where(w => w.What == "MI_SBL_SANTEI").ToList();
 			Assert.Equal(new[] { 0, 1 }, santei.Select(w => w.Rec));
 			Assert.Equal(new[] { 1829.0, 1521.0 }, santei.Select(w => w.Value));
-		}
-
-		[Fact]
-		public void HOKEN_IF_ELSE_IF_ELSE_gate_SET_NUM_by_the_engine_flag_stack()
-		{
-			Receipt receipt = Receipt.Read(ReceiptFile("kihon_nashi.txt"));
-			BranchRule rule = new BranchRule();
-			rule.Init(EngineObject.InitObjects(receipt));
-			rule.CalcHP(1, 0, 14689, 1);
-			Assert.Equal(new[] { 0, 0, 1, 1, 0, 1 }, new[] { rule.a, rule.b, rule.c, rule.d, rule.e, rule.f });
 		}
 	}
 }
