@@ -126,6 +126,13 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void SBL4347HP_counts_28_days_through_a_long_1510_line_of_the_drugs_own_prescription()
+		{
+			Assert.True(RunRule("SBL4347HP", "SBL4347HP.txt").IsValid(0));
+			Assert.False(RunRule("SBL4347HP", "SBL4347HP_nashi.txt").IsValid(0));
+		}
+
 		/// <summary>A rule body that asks for the 14956 line of the same child insurance as its own.</summary>
 		public class SameIdKoRule : SBLBaseHP
 		{
