@@ -103,7 +103,7 @@ namespace RECDN2KH
             {
                 string name = Path.GetFileName(file).ToLower();
                 if (!name.StartsWith("khhd") || !name.EndsWith(".dbf")) continue;
-                foreach (Dictionary<string, string> row in DbfTable.Read(file))
+                foreach (Dictionary<string, string> row in pantb32.DbfTable.Read(file))
                 {
                     if (Int(row, "SEMONTH") != KhhdMonth(seikyuYear, seikyuMonth)) continue;
                     if (kokuhoShaho != 0 && Int(row, "KIKAN") != kokuhoShaho) continue;

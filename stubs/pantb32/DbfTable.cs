@@ -28,7 +28,10 @@ namespace pantb32
         int recordLength;
 
         /// <summary>Reads the whole table; throws when the file is missing.</summary>
-        public DbfTable(string path)
+        public DbfTable(string path) : this(path, false) { }
+
+        // wholeRecordsOnly: the records are read up to the first one that the file cuts short.
+        DbfTable(string path, bool wholeRecordsOnly)
         {
             Path = path;
             byte[] b = File.ReadAllBytes(path);
@@ -48,10 +51,30 @@ namespace pantb32
             }
             for (int i = 0; i < count; i++)
             {
+                if (wholeRecordsOnly && headerLength + (i + 1) * recordLength > b.Length) break;
                 byte[] rec = new byte[recordLength];
                 Array.Copy(b, headerLength + i * recordLength, rec, 0, recordLength);
                 Records.Add(rec);
             }
+        }
+
+        /// <summary>
+        /// Live (not deleted) records of the table as field name -> text (in the system encoding,
+        /// trimmed); an empty list when the file is missing.
+        /// </summary>
+        public static List<Dictionary<string, string>> Read(string file)
+        {
+            List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+            if (!File.Exists(file)) return rows;
+            DbfTable t = new DbfTable(file, true);
+            foreach (byte[] rec in t.Records)
+            {
+                if (IsDeleted(rec)) continue;
+                Dictionary<string, string> row = new Dictionary<string, string>();
+                foreach (DbfField f in t.Fields) row[f.Name] = Encoding.Default.GetString(rec, f.Offset, f.Length).Trim();
+                rows.Add(row);
+            }
+            return rows;
         }
 
         public static bool IsDeleted(byte[] rec) { return rec[0] == (byte)'*'; }
