@@ -19,8 +19,8 @@ namespace KouseishinTazaiTouyoLib
             // instance creates its own COM object.
             if (pantb == null)
             {
-                // GetTypeFromProgID returns null if the ProgID is not registered, and then
-                // CreateInstance throws.
+                // CreateObject makes the class registered under the ProgID, and throws when
+                // none is registered.
                 pantb = Microsoft.VisualBasic.Interaction.CreateObject("pantb32.CPantbCtrl");
                 tPantb = pantb.GetType();
             }

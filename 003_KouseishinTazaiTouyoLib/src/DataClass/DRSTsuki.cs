@@ -44,8 +44,10 @@ namespace KouseishinTazaiTouyoLib.DataClass
         {
             // 0 は請求月未定 (MITEI_TSUKI と同じ 0年0月)。
             if (cvisit == 0) return;
-            this.year = (int)((cvisit >> 8) / 12) + 85 + 1900;
-            this.month = (int)((cvisit >> 8) % 12) + 1;
+            // re_cvisit は1900年からの年数を返します。
+            int yearFrom1900, day;
+            KTItem.re_cvisit(cvisit, out yearFrom1900, out this.month, out day);
+            this.year = yearFrom1900 + 1900;
         }
 
         public int Year { get { return year; } }
@@ -76,7 +78,8 @@ namespace KouseishinTazaiTouyoLib.DataClass
 
         private int MakeCvisit(int day)
         {
-            return ((YearFrom1900 - 85) * 12 + (month - 1)) * 256 + day * 8;
+            // make_cvisit は1900年より後の4桁の年をそのまま、ほかは1900年からの年数で受け取ります。
+            return TazaiTouyoAggregate.make_cvisit(year > 1900 ? year : YearFrom1900, month, day);
         }
 
         public bool IsMitei()
