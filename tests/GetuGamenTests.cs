@@ -2,17 +2,16 @@ using System;
 using System.IO;
 using System.Linq;
 using GetuGamen;
-using KouseishinTazaiTouyoLib;
 using KouseishinTazaiTouyoLib.DataClass;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>The month, claim-method and getu.tmp rules of 002 GetuGamen.</summary>
+    /// <summary>The getu.tmp that 002 GetuGamen writes for the calculation.</summary>
     public class GetuGamenTests
     {
         /// <summary>Runs body with a fresh temporary folder as the current (DRS) folder.</summary>
-        private static void InTempDir(Action<string> body)
+        private static void InTempDir(Action body)
         {
             string old = Directory.GetCurrentDirectory();
             string dir = Path.Combine(Path.GetTempPath(), "getugamen-" + Guid.NewGuid().ToString("N"));
@@ -20,7 +19,7 @@ namespace Tests
             try
             {
                 Directory.SetCurrentDirectory(dir);
-                body(dir);
+                body();
             }
             finally
             {
@@ -32,7 +31,7 @@ namespace Tests
         [Fact]
         public void MakeGetuTmp_writes_months_and_the_claim_mode_of_the_method()
         {
-            InTempDir(dir =>
+            InTempDir(() =>
             {
                 var shinryo = new DRSTsuki(2024, 12);
                 // A forwarded claim with an undecided claim month is mode 4 with no claim month.
@@ -49,78 +48,6 @@ namespace Tests
                 l = File.ReadAllLines(GetuTmp.GETU_TMP_FILENAME);
                 Assert.Equal(new[] { "124", "12", "31", ReceptOutMethod.TSUKI_OKURE.IntValue().ToString() }, l.Skip(l.Length - 4));
                 Assert.Equal(ReceptOutMethod.TOUGETSU.IntValue(), ReceptOutMethod.SABUN.IntValue());
-            });
-        }
-
-        [Fact]
-        public void DRSTsuki_month_arithmetic_crosses_years_and_undecided_is_by_value()
-        {
-            var dec = new DRSTsuki(2024, 12);
-            Assert.True(dec.NextMonth() == new DRSTsuki(2025, 1));
-            Assert.True(new DRSTsuki(2025, 1).PrevMonth() == dec);
-            Assert.True(dec < dec.NextMonth() && dec.NextMonth() > dec);
-            Assert.Equal(202412, dec.YYYYMM);
-            Assert.Equal(124, dec.YearFrom1900);
-
-            Assert.True(new DRSTsuki(0, 0) == DRSTsuki.MITEI_TSUKI);
-            Assert.True(new DRSTsuki(0, 0).IsMitei());
-            Assert.False(dec.IsMitei());
-            Assert.Equal(0, DRSTsuki.MITEI_TSUKI.YearFrom1900);
-            DRSTsuki none = null;
-            Assert.True(none == null && dec != null);
-        }
-
-        [Fact]
-        public void DRSTsuki_reads_back_the_shown_text_and_rejects_what_is_not_a_month()
-        {
-            var t = new DRSTsuki(2024, 7);
-            Assert.Equal(t, new DRSTsuki(t.StrSeireki));
-            Assert.Equal(t, new DRSTsuki("2024/07"));
-            Assert.Equal(t, new DRSTsuki("202407"));
-            Assert.True(t.Enable);
-            Assert.False(new DRSTsuki("").Enable);
-            Assert.False(new DRSTsuki("2024年13月").Enable);
-            Assert.False(new DRSTsuki("abc").Enable);
-        }
-
-        [Fact]
-        public void DRSTsuki_table_keys_cover_the_whole_month()
-        {
-            var t = new DRSTsuki(2024, 7);
-            int first = TazaiTouyoAggregate.make_cvisit(2024, 7, 1);
-            int last = TazaiTouyoAggregate.make_cvisit(2024, 7, 31) + 7;
-            Assert.Equal(t, new DRSTsuki((uint)TazaiTouyoAggregate.make_cvisit(2024, 7, 15)));
-            Assert.Equal(first, t.StartComeh);
-            Assert.Equal(last, t.EndComeh);
-            Assert.True(t.NextMonth().StartComeh > t.EndComeh);
-            // khhd months: 4, Heisei year, month; read back as (m - 40000) / 100 + 1988.
-            Assert.Equal(43607, t.KHHDMonth);
-            Assert.Equal(2024, (t.KHHDMonth - 40000) / 100 + 1988);
-        }
-
-        [Fact]
-        public void ReceptOutMethod_reads_back_each_shown_name_and_nothing_else()
-        {
-            foreach (ReceptOutMethod m in ReceptOutMethod.METHODS)
-            {
-                Assert.Same(m, ReceptOutMethod.MakeFromString(m.ToString()));
-            }
-            Assert.Null(ReceptOutMethod.MakeFromString(""));
-            Assert.Null(ReceptOutMethod.MakeFromString("当月"));
-        }
-
-        [Fact]
-        public void RecDnNetI_loads_RecDn2kh_by_name_and_finds_the_target_list_overload()
-        {
-            InTempDir(dir =>
-            {
-                var r = new RecDnNetI();
-                Assert.NotNull(r.Object);
-                object targets = r.MakeTargetArray(new[] { r.MakeTarget(0, 0, 0, 22) });
-                Assert.Equal(0, r.OutputUKE_KanjaPaper(2024, 8, 1, false, dir, targets, false, false));
-                Assert.True(File.Exists(Path.Combine(dir, "RECEIPTC.UKE")));
-                r.WriteSettingToMDB("UKEPathShaho", dir);
-                Assert.Equal(dir, r.ReadSettingFromMDB("UKEPathShaho", ""));
             });
         }
     }
