@@ -455,39 +455,6 @@ namespace SBLBase
 		}
 
 		/// <summary>
-		/// サービスコードの単位数を点数にする (令和元年10月から). 見つからなければ orgten のまま.
-		/// SBLBaseHP_JALTAZO202104 / 202404 はそれぞれの改定の分を加えた版を持つ.
-		/// </summary>
-		public int SetTanisuuFromServiceCode(int rec, int orgten)
-		{
-			return SetTanisuuFromServiceCode(rec, orgten, true);
-		}
-
-		public int SetTanisuuFromServiceCode(int rec, int orgten, bool uwanoseTaisho)
-		{
-			if (CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 0, 20191001))
-			{
-				return orgten;
-			}
-			if (!HO_FLAG())
-			{
-				return orgten;
-			}
-			CHokenPtr hoken = new CHokenPtr();
-			int tensuu = HC07.SetTanisuuFromServiceCode(PHALGO_STRUCT(), rec);
-			if (tensuu != 0)
-			{
-				int ret = (int)hoken[rec].id_sum;
-				if (ret > 0)
-				{
-					hoken[rec].status.tensuu_ga_keisansareta = 1;
-				}
-				return ret;
-			}
-			return orgten;
-		}
-
-		/// <summary>
 		/// 撮影回数 (フィルム枚数).
 		/// </summary>
 		public int COUNT_SATUEI_KAISU(int rec)
