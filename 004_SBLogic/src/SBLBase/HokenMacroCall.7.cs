@@ -415,7 +415,9 @@ namespace SBLBase
 			{
 				return 0;
 			}
-			DateTime start = new DateTime((int)((ryouyou >> 8) / 12) + 1985, (int)((ryouyou >> 8) % 12) + 1, (int)((ryouyou & 0xff) >> 3));
+			int y, m, d;
+			re_cvisit(ryouyou, out y, out m, out d);
+			DateTime start = new DateTime(y + 1900, m, d);
 			CHokenPtr hoken = new CHokenPtr();
 			DateTime day = new DateTime(hoken[rec].year + 1900, hoken[rec].month, hoken[rec].day);
 			return (day - start).Days;
