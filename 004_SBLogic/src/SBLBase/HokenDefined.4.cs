@@ -176,15 +176,15 @@ namespace SBLBase
 
 
 		/// <summary>保険ロジック定義３②で使用する５ビット対応ロジック評価共通関数</summary>
-		/// <param name="rec">対応をとるレセプト番号</param>
-		/// <param name="unit">レセプト年月度区分</param>
-		/// <param name="start">レセプト年月（相対期間指定：期間の始まり、レセ年月または、レセ年度にも対応する）</param>
-		/// <param name="start_edge">（将来の拡張用）相対期間の始まりの境界が開いているか閉じているか指定する。( 0:閉じている 1:開いている)</param>
-		/// <param name="end">レセプト年月（相対期間指定：期間の終り、レセ年月）</param>
-		/// <param name="end_edge">（将来の拡張用）相対期間の終りの境界が開いているか閉じているか指定する。( 0:閉じている 1:開いている)</param>
-		/// <param name="count">許容回数 複数指定する場合は | で指定する</param>
-		/// <param name="logic">ロジックナンバー(構造体)</param>
-		/// <param name="point">評価番号(日数、一部負担区分他指定時に評価)</param>
+		/// <param name="Rec">対応をとるレセプト番号</param>
+		/// <param name="logic_ct">レセプト年月度区分</param>
+		/// <param name="mask1">レセプト年月（相対期間指定：期間の始まり、レセ年月または、レセ年度にも対応する）</param>
+		/// <param name="mask2">（将来の拡張用）相対期間の始まりの境界が開いているか閉じているか指定する。( 0:閉じている 1:開いている)</param>
+		/// <param name="mask3">レセプト年月（相対期間指定：期間の終り、レセ年月）</param>
+		/// <param name="mask4">（将来の拡張用）相対期間の終りの境界が開いているか閉じているか指定する。( 0:閉じている 1:開いている)</param>
+		/// <param name="hogosha">許容回数 複数指定する場合は | で指定する</param>
+		/// <param name="logics">ロジックナンバー(構造体)</param>
+		/// <param name="Santei_Ten">評価番号(日数、一部負担区分他指定時に評価)</param>
 		protected void SBL_SANTEI_CK(int Rec, int logic_ct, int mask1, int mask2, int mask3, int mask4, int hogosha, uint logics, int Santei_Ten)
 		{
 			SBL_SANTEI_CK_Core(Rec, logic_ct, mask1, mask2, mask3, mask4, hogosha, logics, Santei_Ten, 0,0);

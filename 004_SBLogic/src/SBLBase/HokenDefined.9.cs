@@ -490,13 +490,13 @@ namespace SBLBase
 		public int r45(decimal num)		{ return R4SHA5NYU(num); }
 
 		/// <summary>
-		/// 薬剤料の総点を整数に丸める (TOUCH_TOUYAKU_RYOU_DECIMAL の形: 0 より大きく 1 未満は 1).
-		/// </summary>
-		/// <summary>
 		/// SET_NUM の decimal の形.
 		/// </summary>
 		public void SET_NUM(ref int a, decimal b)	{ if (HO_FLAG()) a = (int)b; }
 
+		/// <summary>
+		/// 薬剤料の総点を整数に丸める (TOUCH_TOUYAKU_RYOU_DECIMAL の形: 0 より大きく 1 未満は 1).
+		/// </summary>
 		public decimal TOUCH_TOUYAKU_RYOU(decimal SUM)	{ return TOUCH_TOUYAKU_RYOU_DECIMAL(SUM); }
 		public double TOUCH_TOUYAKU_RYOU(double SUM)	{ return Math.Abs(SUM) <= int.MaxValue ? (double)TOUCH_TOUYAKU_RYOU_DECIMAL((decimal)SUM) : (int)SUM; }
 		#endregion
