@@ -8,6 +8,7 @@ using static SBLBase.HokenDefined;
 
 /****************************
 この医療保険用ロジックで使用可能なメソッドを使う場合、
+using static SBLBase.HokenFunctions;
 を追記した上で、
 ToLower()
 を省略して使用してください。
