@@ -293,8 +293,9 @@ namespace SailBoatLib
 		/// </summary>
 		public int Search(int rec, int period_unit, int start, int end, Predicate<ReceiptLine> match, int option, ref Array buf)
 		{
-			return Search(i => (period_unit < PERIOD_YEAR || period_unit > PERIOD_DAY || Line(rec) == null
-				|| (PeriodNo(i, period_unit) - PeriodNo(rec, period_unit) >= start && PeriodNo(i, period_unit) - PeriodNo(rec, period_unit) <= end))
+			bool byPeriod = period_unit >= PERIOD_YEAR && period_unit <= PERIOD_DAY && Line(rec) != null;
+			int recPeriod = byPeriod ? PeriodNo(rec, period_unit) : 0;
+			return Search(i => (!byPeriod || (PeriodNo(i, period_unit) - recPeriod >= start && PeriodNo(i, period_unit) - recPeriod <= end))
 				&& match(Lines[i]), option, ref buf);
 		}
 
@@ -454,7 +455,8 @@ namespace SailBoatLib
 		public void CountSum(int rec, int hani, uint[] logics, out int count, out float sum, out int visits, out int days)
 		{
 			Array buf = new int[Lines.Count + 1];
-			count = Search(rec, hani, l => Array.IndexOf(logics, LC_ALL_CHECK) >= 0 || (l.Logic != 0 && Array.IndexOf(logics, l.Logic) >= 0), hani, ref buf);
+			bool all = Array.IndexOf(logics, LC_ALL_CHECK) >= 0;
+			count = Search(rec, hani, l => all || (l.Logic != 0 && Array.IndexOf(logics, l.Logic) >= 0), hani, ref buf);
 			double total = 0;
 			HashSet<uint> comehs = new HashSet<uint>(), dates = new HashSet<uint>();
 			for (int k = 0; k < count; k++)
