@@ -4,6 +4,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Installer
 {
@@ -269,7 +270,7 @@ namespace Installer
 
 								if ((strDataListArray[1] ?? "") != "")
 								{
-									intSuccess = Strings.InStr(strFullText, strDataListArray[1]) + Strings.Len(strDataListArray[1]);
+									intSuccess = Strings.InStr(strFullText, strDataListArray[1]) == 0 ? 0 : Strings.InStr(strFullText, strDataListArray[1]) + Strings.Len(strDataListArray[1]);
 								}
 
 								if (intFailed != -1)
@@ -364,9 +365,9 @@ namespace Installer
 									}
 
 									strInterimKey = strKey + "=";
-									// Every "KEY=" in the whole file gets a semicolon, in every
+									// Every line starting with "KEY=" in the whole file gets a semicolon, in every
 									// section. "KEY = v" written with spaces is not matched.
-									strTextFull = strTextFull.Replace(strInterimKey, ";" + strInterimKey);
+									strTextFull = Regex.Replace(strTextFull, "(?m)^[ \\t]*" + Regex.Escape(strInterimKey), m => ";" + m.Value);
 
 									using (var objFileWrite = new System.IO.StreamWriter(strFileNameFull, false, Encoding.GetEncoding("shift_jis")))
 									{
