@@ -107,9 +107,9 @@ namespace Installer
             bool blnRet = false;
             try
             {
-                // Does not wait, and blnRet is never set to true, so the result is false even when
-                // the start works.
+                // Does not wait for the started process to exit.
                 Process.Start(hPsInfo);
+                blnRet = true;
             }
             catch (Exception ex)
             {
