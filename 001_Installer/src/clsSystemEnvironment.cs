@@ -87,15 +87,26 @@ namespace Installer
 					                break;
 			                }
                             break;
-                        // Major 6 names only Vista (6.0); 6.1 and later give an empty name here,
-                        // leaving just the service pack text.
+                        // Major 6 names Vista (6.0), 7 (6.1), 8 (6.2) and 8.1 (6.3).
                         case 6:
                              switch (os.Version.Minor)
                             {
                                 case 0:
                                     osName = "Windows Vista";
                                     break;
+                                case 1:
+                                    osName = "Windows 7";
+                                    break;
+                                case 2:
+                                    osName = "Windows 8";
+                                    break;
+                                case 3:
+                                    osName = "Windows 8.1";
+                                    break;
                             }
+                            break;
+                        case 10:
+                            osName = "Windows 10";
                             break;
                         // NT versions do not report major 7, so this branch does not match a
                         // Windows release.
@@ -135,12 +146,12 @@ namespace Installer
     public bool AddRegistryKey()
         {
             bool blnRet;
-            // CreateSubKey opens the key if it already exists. It runs outside the try block, so
-            // an access error here is not reported through clsMsg.
-            RegistryKey regKey = Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer");
             blnRet = false;
             try
             {
+                // CreateSubKey opens the key if it already exists. It runs inside the try block, so
+                // an access error here is reported through clsMsg.
+                RegistryKey regKey = Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer");
                 regKey.SetValue("UseSystemForSystemFolders", 1);
                     
                 if (regKey != null)
