@@ -489,9 +489,12 @@ namespace Installer
                     if ((Microsoft.VisualBasic.Strings.InStr(Microsoft.VisualBasic.Strings.UCase(sourceDirName), "SBP2", Microsoft.VisualBasic.CompareMethod.Binary) != 0))
                     {
                         strSbpDirName = sourceDirName;
-                        // For a new folder under SBP2, the last character of the target path is
+                        // For a new folder under SBP2, a trailing separator on the target path is
                         // dropped before the folder is created.
-                        destDirName = Microsoft.VisualBasic.Strings.Left(destDirName, Microsoft.VisualBasic.Strings.Len(destDirName) - 1);
+                        if (destDirName[destDirName.Length - 1] == Path.DirectorySeparatorChar)
+                        {
+                            destDirName = Microsoft.VisualBasic.Strings.Left(destDirName, Microsoft.VisualBasic.Strings.Len(destDirName) - 1);
+                        }
                     }
                     Directory.CreateDirectory(destDirName);
                     // コピー先のディレクトリがなければ作成する
@@ -810,7 +813,7 @@ namespace Installer
                         psInfo.FileName = strBatFileName;
                         // Mono: a .bat does not run by itself outside Windows; the cmd stand-in beside the exe runs it.
                         if (Path.DirectorySeparatorChar == '/') { psInfo.Arguments = "/c \"" + strBatFileName.Replace('\\', '/') + "\""; psInfo.FileName = mdlCom.gstrAppPath + "\\cmd.exe"; }
-                        psInfo.RedirectStandardError = true;
+                        psInfo.RedirectStandardError = false;
                         psInfo.RedirectStandardInput = false;
                         psInfo.RedirectStandardOutput = true;
                         psInfo.UseShellExecute = false;
@@ -1080,7 +1083,7 @@ namespace Installer
                                 if (lin.IndexOf(strFiletbl_CommonName, 0, StringComparison.Ordinal) == -1)
                                 {
                                     //共通フォルダパスが含まれていない行の場合は置換する
-                                    strText = strText + lin.ToLower().Replace("\\drs", strFiletbl_CommonName);
+                                    strText = strText + lin.Replace("\\drs", strFiletbl_CommonName);
                                 }
                                 else
                                 {
@@ -1575,6 +1578,7 @@ namespace Installer
                                 strRemark = strFolderName;
                                 break;
                             }
+                            strRemark = "";
                         }
                     }
                     sr.Close();
