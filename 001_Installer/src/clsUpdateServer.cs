@@ -486,13 +486,14 @@ namespace Installer
                         }
                         
                         String sBuildBatFile = "";
-                        // Only ku_mast and logic have an index build batch here. For "kusuri"
-                        // sBuildBatFile stays empty, so the copy and run below work on a name
-                        // built from an empty path.
+                        // Each target has its own index build batch on the media.
                         switch (strTarget)
                         {
                             case "ku_mast":
                                 sBuildBatFile = mdlCom.gstrCdDrive + "\\" + mdlCom.clsXml.ReadInstallerXml("YNDXMAK_KUMASTE");
+                                break;
+                            case "kusuri":
+                                sBuildBatFile = mdlCom.gstrCdDrive + "\\" + mdlCom.clsXml.ReadInstallerXml("YNDXMAK_KUSURI");
                                 break;
                             case "logic":
                                 sBuildBatFile = mdlCom.gstrCdDrive + "\\" + mdlCom.clsXml.ReadInstallerXml("YNDXMAK_LOGIC");
@@ -923,10 +924,20 @@ namespace Installer
                     Array.Sort(mudtKusuriOld);
                     Array.Sort(mudtKusuriNew);
                     
-                    // Rows are compared position by position, not by searching for keys. A row
-                    // inserted or removed in one list shifts every later pair, and those rows no
-                    // longer match by key. The loop indexes the new array with the old array's
-                    // index, so the new array must be at least as long.
+                    // The new array is rebuilt to line up with the old one by key. An old row
+                    // with no new counterpart gets an empty entry whose key never matches.
+                    CompanyStaff[] udtAligned = new CompanyStaff[mudtKusuriOld.Length];
+                    for (int intIdx = 0; intIdx < udtAligned.Length; intIdx++)
+                    {
+                        int intFound = Array.BinarySearch(mudtKusuriNew, mudtKusuriOld[intIdx]);
+                        if (intFound >= 0)
+                        {
+                            udtAligned[intIdx] = mudtKusuriNew[intFound];
+                        }
+                    }
+                    mudtKusuriNew = udtAligned;
+
+                    // Rows are compared position by position over the aligned arrays.
                     for (lngCount = 0; lngCount <= Information.UBound(mudtKusuriOld, 1); lngCount++)
                     {
                         if (mudtKusuriOld[(int)lngCount].strKey == mudtKusuriNew[(int)lngCount].strKey)
@@ -1362,39 +1373,39 @@ namespace Installer
                 {
                     case "kusuri":
                         strSql = "";
-                        // The generation digit is the single character after the base name, for
-                        // example KUSURI3_DBF. LENGTH = 11 allows only one digit, so generations
-                        // above 9 are not seen, and the live KUSURI_DBF is excluded by name.
-                        strSql = strSql + " select TO_NUMBER(max(substr(table_name,7,1))) MAXNO";
+                        // The generation number is the one or two digits after the base name,
+                        // for example KUSURI3_DBF or KUSURI12_DBF. The live KUSURI_DBF is
+                        // excluded by name.
+                        strSql = strSql + " select max(TO_NUMBER(substr(table_name,7,LENGTH(table_name)-10))) MAXNO";
                         strSql = strSql + "   from user_tables";
                         strSql = strSql + "  where UPPER(table_name) like 'KUSURI%'";
                         strSql = strSql + "    and UPPER(table_name) like '%_DBF'";
                         strSql = strSql + "    and UPPER(table_name)  <>  'KUSURI_DBF'";
-                        strSql = strSql + "    and LENGTH(table_name) =   11";
+                        strSql = strSql + "    and LENGTH(table_name) in (11, 12)";
                         break;
 
                     case "ku_mast":
                         strSql = "";
-                        // The same rule for KU_MAST: the digit is at position 8, in names like
-                        // KU_MAST3_DBF (12 characters).
-                        strSql = strSql + " select TO_NUMBER(max(substr(table_name,8,1))) MAXNO";
+                        // The same rule for KU_MAST: the number starts at position 8, in names
+                        // like KU_MAST3_DBF or KU_MAST12_DBF.
+                        strSql = strSql + " select max(TO_NUMBER(substr(table_name,8,LENGTH(table_name)-11))) MAXNO";
                         strSql = strSql + "   from user_tables";
                         strSql = strSql + "  where UPPER(table_name) like 'KU_MAST%'";
                         strSql = strSql + "    and UPPER(table_name) like '%_DBF'";
                         strSql = strSql + "    and UPPER(table_name)  <>  'KU_MASTE_DBF'";
-                        strSql = strSql + "    and LENGTH(table_name) =   12";
+                        strSql = strSql + "    and LENGTH(table_name) in (12, 13)";
                         break;
 
                     case "logic":
                         strSql = "";
-                        // The same rule for LOGIC: the digit is at position 6, in names like
-                        // LOGIC3_DBF (10 characters).
-                        strSql = strSql + " select TO_NUMBER(max(substr(table_name,6,1))) MAXNO";
+                        // The same rule for LOGIC: the number starts at position 6, in names
+                        // like LOGIC3_DBF or LOGIC12_DBF.
+                        strSql = strSql + " select max(TO_NUMBER(substr(table_name,6,LENGTH(table_name)-9))) MAXNO";
                         strSql = strSql + "   from user_tables";
                         strSql = strSql + "  where UPPER(table_name) like 'LOGIC%'";
                         strSql = strSql + "    and UPPER(table_name) like '%_DBF'";
                         strSql = strSql + "    and UPPER(table_name)  <>  'LOGIC_DBF'";
-                        strSql = strSql + "    and LENGTH(table_name) =   10";
+                        strSql = strSql + "    and LENGTH(table_name) in (10, 11)";
                         break;
                 }
 
@@ -1406,9 +1417,9 @@ namespace Installer
                 OleDbDataReader dr = cmd.ExecuteReader();
                 
                 dr.Read();
-                // MAX over no rows returns NULL. Conversions.ToInteger turns a DBNull into 0, so
-                // the first generation becomes 1.
-                lngNum = Conversions.ToInteger(dr["MAXNO"]);
+                // MAX over no rows returns NULL, which is taken as 0, so the first generation
+                // becomes 1.
+                lngNum = Convert.IsDBNull(dr["MAXNO"]) ? 0 : Conversions.ToInteger(dr["MAXNO"]);
 
                 // 利用後はただちに close しなければならない
                 dr.Close();
@@ -2391,7 +2402,7 @@ namespace Installer
                         else if (Strings.InStr(strSqlTmpTmp, ";", CompareMethod.Binary) != 0)
                         {
                             varTemp = (string[])Utils.CopyArray(varTemp, new string[checked(lngLineCount + 1)]);
-                            varTemp[lngLineCount] = strSqlTmpTmp.Replace(";", "");
+                            varTemp[lngLineCount] = strTmp + strSqlTmpTmp.Replace(";", "");
                             strTmp = "";
                             lngLineCount++;
                         }
