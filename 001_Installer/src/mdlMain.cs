@@ -389,9 +389,9 @@ namespace Installer
 								Directory.CreateDirectory(mdlCom.gstrBackupDir + "\\win3");
 							}
 
-							// File.tbl is copied to the backup folder before it is rewritten, so a
-							// failed rewrite can be restored from the backup.
-							File.Copy(mdlCom.gstrDrsDir + "\\win3\\File.tbl", mdlCom.gstrBackupDir + "\\win3\\File.tbl", true);
+							// File.tbl is copied to the backup folder before it is rewritten, unless
+							// an earlier copy is already there, so the original can be restored.
+							if (!File.Exists(mdlCom.gstrBackupDir + "\\win3\\File.tbl")) File.Copy(mdlCom.gstrDrsDir + "\\win3\\File.tbl", mdlCom.gstrBackupDir + "\\win3\\File.tbl", true);
 							mdlCom.clsLog.Write("  退避： " + mdlCom.gstrDrsDir + "\\win3\\File.tbl → " + mdlCom.gstrBackupDir + "\\win3\\File.tbl " + mdlCom.NowDateTime());
 
 									isSkip = false;
@@ -1878,6 +1878,9 @@ namespace Installer
 
                         //マスタ共通パスが存在する場合は共通を優先
                         strbuf = Strings.Trim(mdlCom.clsSystemIO.GetFiletblCommonName());
+                        // An unreachable share is taken as none, so the marker and the questions
+                        // below use the drs folder.
+                        if (String.CompareOrdinal(strbuf, "") != 0 && !Directory.Exists(strbuf)) strbuf = "";
                         strfilepath = constworkinfo + mdlCom.clsXml.ReadInstallerXml("INSTALLER_VERSION") + ".log";
 
                         //参照先がない場合は\drsを優先
