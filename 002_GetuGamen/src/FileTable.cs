@@ -269,7 +269,7 @@ namespace GetuGamen
 						string value = sLine.Substring(sLine.IndexOf("=") + 1);
 						int.TryParse(value, out dbhndl);
 					}
-					else if (sLine.StartsWith("home_str1"))
+					else if (sLine.StartsWith("home_str1") && !sLine.StartsWith("home_str10") && !sLine.StartsWith("home_str11"))
 					{
 						iryouKikan = sLine.Substring(sLine.IndexOf("=") + 1);
 					}
