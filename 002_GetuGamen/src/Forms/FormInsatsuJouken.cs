@@ -50,6 +50,12 @@ namespace GetuGamen.Forms
 
 		private void btnOK_Click(object sender, EventArgs e)
 		{
+			int tensuu;
+			if (!int.TryParse(tbTensuu.Text, out tensuu))
+			{
+				tbTensuu.Focus();
+				return;
+			}
 			OutPut();
 			Close();
 		}
