@@ -130,6 +130,8 @@ namespace GetuGamen.Forms
 				}
 			}
 
+			pantb.CloseDB();
+
 			pidList.Clear();
 			for (int z = 0; z < lPi.Count; z++)
 			{
