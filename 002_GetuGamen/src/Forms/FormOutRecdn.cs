@@ -217,7 +217,16 @@ namespace GetuGamen.Forms
             // yet is still accepted.
             if (!System.IO.Directory.Exists(dirname))
             {
-                System.IO.Directory.CreateDirectory(dirname);
+                try
+                {
+                    System.IO.Directory.CreateDirectory(dirname);
+                }
+                catch (System.Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    btnStart.Enabled = true;
+                    return;
+                }
             }
             // Kinds not listed here keep 0. TOKUTEI_KENSHIN and KAIGO never pass iMode to the
             // wrapper.
@@ -269,7 +278,8 @@ namespace GetuGamen.Forms
                         shinryoTsukiList.Add(a1);
                     }
                     object BumonValues = r.MakeTargetArray(shinryoTsukiList.ToArray());
-                    r.OutputUKE_KanjaPaper(seikyuTsuki.Year, seikyuTsuki.Month, iMode, rbErrCheckYes.Checked, dirname, BumonValues, false);
+                    r.OutputUKE_KanjaPaper(seikyuTsuki.Year, seikyuTsuki.Month, iMode, rbErrCheckYes.Checked, dirname, BumonValues, false,
+                        kind == YoushiKind.KOKUHO_KOUKI_DPC || kind == YoushiKind.SHAHO_DPC);
                     if (cbFukuhon.Checked)
                     {
                         r.OutputFukuhon(dirname);
