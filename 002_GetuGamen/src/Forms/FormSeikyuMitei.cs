@@ -245,8 +245,10 @@ namespace GetuGamen.Forms
                         }
                     } else if (recMethod == ReceptOutMethod.TSUKI_OKURE || recMethod == ReceptOutMethod.SABUN ||
                         recMethod == ReceptOutMethod.HENREI_SABUN || recMethod == ReceptOutMethod.HENREI) {
-                        MessageBox.Show("患者番号" + pidnum.ToString() + "は指定した月にデータ入力がありません。");
-                        enablechg = false;
+                        if (!Funcs.CheckRaiinInMonth(pidnum, shinryoTsuki)) {
+                            MessageBox.Show("患者番号" + pidnum.ToString() + "は指定した月にデータ入力がありません。");
+                            enablechg = false;
+                        }
                     }
                 }
                 // 重複チェック
