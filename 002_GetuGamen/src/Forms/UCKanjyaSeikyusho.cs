@@ -46,7 +46,7 @@ namespace GetuGamen.Forms
                 tbMonthNyuinSeikyuStart.Text = value.Value.Month.ToString();
                 tbDayNyuinSeikyuStart.Text = value.Value.Day.ToString();
             }
-            // Null when any of the three boxes is not a number.
+            // Null when any of the three boxes is not a number, or the month is outside 1 to 12.
             get
             {
                 int iYear;
@@ -54,13 +54,14 @@ namespace GetuGamen.Forms
                 int iDay;
                 if (!int.TryParse(tbYearNyuinSeikyuStart.Text, out iYear) ||
                     !int.TryParse(tbMonthNyuinSeikyuStart.Text, out iMonth) ||
-                    !int.TryParse(tbDayNyuinSeikyuStart.Text, out iDay))
+                    !int.TryParse(tbDayNyuinSeikyuStart.Text, out iDay) ||
+                    iMonth < 1 || iMonth > 12)
                 {
                     return null;
                 }
                 // An over-long day is clamped to the month's last day, so a day of 31 in a 30-day
                 // month still gives a valid date. Example: 2023-04-31 becomes 2023-04-30. A month
-                // outside 1 to 12 makes DaysInMonth throw.
+                // outside 1 to 12 has already returned null above.
                 if (DateTime.DaysInMonth(iYear, iMonth) < iDay) iDay = DateTime.DaysInMonth(iYear, iMonth);
                 return new DateTime(iYear, iMonth, iDay);
             }
@@ -84,7 +85,8 @@ namespace GetuGamen.Forms
                 int iDay;
                 if (!int.TryParse(tbYearNyuinSeikyuEnd.Text, out iYear) ||
                     !int.TryParse(tbMonthNyuinSeikyuEnd.Text, out iMonth) ||
-                    !int.TryParse(tbDayNyuinSeikyuEnd.Text, out iDay))
+                    !int.TryParse(tbDayNyuinSeikyuEnd.Text, out iDay) ||
+                    iMonth < 1 || iMonth > 12)
                 {
                     return null;
                 }
@@ -131,7 +133,8 @@ namespace GetuGamen.Forms
                 !int.TryParse(tbDayNyuinSeikyuStart.Text, out iInputStartDay) ||
                 !int.TryParse(tbYearNyuinSeikyuEnd.Text, out iInputEndYear) ||
                 !int.TryParse(tbMonthNyuinSeikyuEnd.Text, out iInputEndMonth) ||
-                !int.TryParse(tbDayNyuinSeikyuEnd.Text, out iInputEndDay))
+                !int.TryParse(tbDayNyuinSeikyuEnd.Text, out iInputEndDay) ||
+                iInputEndMonth < 1 || iInputEndMonth > 12)
             {
                 MessageBox.Show("計算期間を入力してください。");
                 return;
