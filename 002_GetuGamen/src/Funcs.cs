@@ -1079,9 +1079,9 @@ namespace GetuGamen
 				for (int j = i + 1; j < ret.Count; ++j)
 				{
 					ReceptElement other = ret[j];
-					// Paper id is not part of this duplicate test, so two papers for the same
-					// patient and months collapse into one entry.
-					if (element.Pidnum == other.Pidnum && element.Method == other.Method && element.SeikyuTsuki.Equals(other.SeikyuTsuki) && element.ShinryoTsuki.Equals(other.ShinryoTsuki))
+					// Paper id is part of this duplicate test, so two papers for the same
+					// patient and months stay as separate entries.
+					if (element.Pidnum == other.Pidnum && element.Method == other.Method && element.SeikyuTsuki.Equals(other.SeikyuTsuki) && element.ShinryoTsuki.Equals(other.ShinryoTsuki) && element.PaperId == other.PaperId)
 					{
 						ret.RemoveAt(j);
 						--j;
@@ -1341,7 +1341,7 @@ namespace GetuGamen
 					if (basename != "kghdr" && status != DB_STATUS.NOT_EXIST_TABLE)
 					{
 						// The warning is shown at most once per run, guarded by bViewDbase3Msg.
-						if (!bViewDbase3Msg && DrsIni.Settings.ReceDN_format_dbase3 == 1 && DrsIni.Settings.YAKKYOKU != 1)
+						if (!bViewDbase3Msg && DrsIni.Settings.ReceDN_format_dbase3 == 1 && DrsIni.Settings.YAKKYOKU != 1 && status != DB_STATUS.IS_DBASE3)
 						{
 							strMsg = string.Format("drs.iniの[getu]セクションにrecedn_format_dbase3=1が設定されていますが、{0}.dbfがM16形式になっています。月末計算プログラムが正しく動作しないおそれがあります。\ndrs.ini設定をrecedn_format_dbase3=0に変更してインデックスを再作成するか、{0}を削除してください。", currentBasename);
 							MessageBox.Show(strMsg);
