@@ -20,9 +20,17 @@ namespace GetuGamen
 			this.odbcDrv = odbcDrv;
 			this.odbcUID = odbcUID;
 			this.odbcPass = odbcPass;
-			// Only the DSN goes into the connection string; the stored user ID and password are
-			// never used here.
-			this.oc = new System.Data.Odbc.OdbcConnection("DSN=" + odbcDrv);
+			// The DSN goes into the connection string, followed by the user ID and password when given.
+			string connStr = "DSN=" + odbcDrv;
+			if (!string.IsNullOrEmpty(odbcUID))
+			{
+				connStr += ";UID={" + odbcUID.Replace("}", "}}") + "}";
+			}
+			if (!string.IsNullOrEmpty(odbcPass))
+			{
+				connStr += ";PWD={" + odbcPass.Replace("}", "}}") + "}";
+			}
+			this.oc = new System.Data.Odbc.OdbcConnection(connStr);
 		}
 
 		/// <summary>
