@@ -18,9 +18,9 @@ namespace GetuGamen {
                     str = str.TrimStart(new char[] { '■' });
                     int esc2Pos = str.IndexOf("■\u001b[37m");
                     // The colour-escape prefix is only dropped when it comes after the first
-                    // space; the cut always takes the prefix's length from the start of the line.
+                    // space; the cut removes the prefix where it stands in the line.
                     if (esc2Pos != -1 && esc2Pos > str.IndexOf(" ")) {
-                        str = str.Substring("■\u001b[37m".Length);
+                        str = str.Remove(esc2Pos, "■\u001b[37m".Length);
                     }
                     if (PaperNameTable.GetPaperNameTable(str, shinryoTsuki) != null) {
                         pnt = PaperNameTable.GetPaperNameTable(str, shinryoTsuki);
