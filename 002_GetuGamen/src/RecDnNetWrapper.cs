@@ -236,6 +236,7 @@ namespace GetuGamen
 			// throws.
 			tRecdn = asm.GetType( typeName );
 			recdn = Activator.CreateInstance( tRecdn );
+			bValid = true;
 		}
 
 		public override object MakeTarget( int syear, int smonth, int pid, int paper )
