@@ -37,7 +37,7 @@ namespace KouseishinTazaiTouyoLib
             {
                 if (_Youshiki40CountRousai == null)
                 {
-                    _Youshiki40CountRousai = GetProfileInt("drs.ini", "getu", "Youshiki40CountRousai", 0);
+                    _Youshiki40CountRousai = DRSGetProfileInt("drs.ini", "getu", "Youshiki40CountRousai", 0);
                 }
 
                 return (int)_Youshiki40CountRousai;
