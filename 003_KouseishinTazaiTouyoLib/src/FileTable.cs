@@ -180,9 +180,8 @@ namespace KouseishinTazaiTouyoLib
             {
                 if (line.StartsWith("home_str9"))
                 {
-                    // int.Parse throws on a bad value, unlike the TryParse used for DRS_DBHNDL,
-                    // which leaves dbhndl at 0.
-                    kenBango = int.Parse(line.Substring(line.IndexOf("=") + 1));
+                    // Like DRS_DBHNDL, a bad value leaves kenBango at 0.
+                    int.TryParse(line.Substring(line.IndexOf("=") + 1), out kenBango);
                 }
                 else if (line.StartsWith("DRS_DBHNDL"))
                 {
