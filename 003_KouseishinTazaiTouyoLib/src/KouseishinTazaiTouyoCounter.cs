@@ -98,6 +98,10 @@ namespace KouseishinTazaiTouyoLib
             {
                 item.Printed = false;
             }
+            foreach (KTItem item in tazaitouyo)
+            {
+                item.Printed = false;
+            }
             bHeaderPrinted = false;
             bFooterPrinted = false;
             for (int i = 0; i < bShoukeiHeaderPrinted.Length; i++)
