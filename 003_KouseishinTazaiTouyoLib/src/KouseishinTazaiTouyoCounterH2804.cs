@@ -145,6 +145,14 @@ namespace KouseishinTazaiTouyoLib
             {
                 item.Printed = false;
             }
+            foreach (KTItem item in kouutsuorkouseishinbyou)
+            {
+                item.Printed = false;
+            }
+            foreach (KTItem item in tazaitouyo)
+            {
+                item.Printed = false;
+            }
             bHeaderPrinted = false;
             bFooterPrinted = false;
             for (int i = 0; i < bShoukeiHeaderPrinted.Length; i++)
