@@ -163,7 +163,7 @@ namespace KouseishinTazaiTouyoLib
         /// </summary>
         public static string GetFieldValue(string fieldName, ref string fields)
         {
-            string[] arr = fields.Split(',');
+            string[] arr = SplitOutsideQuotes(fields);
             foreach (string f in arr)
             {
                 // The check for a following space keeps a field name from matching a longer name
@@ -180,6 +180,25 @@ namespace KouseishinTazaiTouyoLib
                 }
             }
             return null;
+        }
+
+        private static string[] SplitOutsideQuotes(string s)
+        {
+            System.Collections.Generic.List<string> parts = new System.Collections.Generic.List<string>();
+            bool inQuote = false;
+            int start = 0;
+            for (int i = 0; i < s.Length; i++)
+            {
+                if (s[i] == '\"')
+                    inQuote = !inQuote;
+                else if (s[i] == ',' && !inQuote)
+                {
+                    parts.Add(s.Substring(start, i - start));
+                    start = i + 1;
+                }
+            }
+            parts.Add(s.Substring(start));
+            return parts.ToArray();
         }
 
         public static string MakeStringForSetFields_old(ref string fields)
@@ -252,8 +271,8 @@ namespace KouseishinTazaiTouyoLib
                 {
                     // An empty quoted pair right before the comma is redirected to the quote that
                     // opens the value, so the search for the closing quote starts there.
-                    if (dquIdx + 1 == p && dquIdx != commaIdx + 1)
-                        dquIdx = commaIdx + 1;
+                    if (dquIdx + 1 == p && dquIdx != spc2Idx + 1)
+                        dquIdx = spc2Idx + 1;
                     int endDquIdx = fields.IndexOf('\"', dquIdx + 1);
                         p = fields.IndexOf(',', endDquIdx + 1);
 
@@ -294,7 +313,8 @@ namespace KouseishinTazaiTouyoLib
                     fmt = 5;
                 else if (d == "3")
                     fmt = 8;
-                int nIdx = retFields.IndexOf(fName + " ");
+                int nIdx = retFields.StartsWith(fName + " ") ? 0 : retFields.IndexOf("," + fName + " ");
+                if (nIdx > 0) nIdx++;
                 int valIdx = nIdx + fName.Length + 1;
                 int lastComma = retFields.IndexOf(',', nIdx);
                 if (lastComma == -1)
