@@ -209,10 +209,12 @@ namespace SBLogic
                         }
                         try
                         {
-                            // End is rounded up to the last value of its block of 8: 20240105
-                            // becomes 20240103 / 8 * 8 + 7 = 20240111, so the low three bits act
-                            // as a within-block slot.
-                            end = uint.Parse(GetFieldValue(fEnd, retField)) / 8 * 8 + 7;
+                            // End is rounded up to the last visit of its day (the low three
+                            // bits of a visit number count the visits of a day); 0 means the
+                            // price has no end date.
+                            end = uint.Parse(GetFieldValue(fEnd, retField));
+                            if (end != 0)
+                                end = end / 8 * 8 + 7;
                         }
                         catch
                         {
@@ -235,10 +237,11 @@ namespace SBLogic
                                     try
                                     {
                                         double yval = double.Parse(GetFieldValue(fYen, retField));
-                                        yenlist.Add(yval);
                                         // DT_DPCCD "0x" plus hex: the first 2 digits are ID3, the
                                         // next 4 the ncode. Rows without a code add 0 and 0 so the
                                         // lists stay aligned.
+                                        int val_id3 = 0;
+                                        int val_ncode = 0;
                                         string dpccd = GetFieldValue(fDpccd, retField);
                                         if (!string.IsNullOrEmpty(dpccd))
                                         {
@@ -248,23 +251,18 @@ namespace SBLogic
                                             {
                                                 dpccd = dpccd.Substring(2);
                                                 string _id3 = dpccd.Substring(0, 2);
-                                                int val_id3 = int.Parse(_id3, System.Globalization.NumberStyles.AllowHexSpecifier);
+                                                val_id3 = int.Parse(_id3, System.Globalization.NumberStyles.AllowHexSpecifier);
                                                 string _ncode = dpccd.Substring(2, 4);
-                                                int val_ncode = int.Parse(_ncode, System.Globalization.NumberStyles.AllowHexSpecifier);
-                                                id3list.Add(val_id3);
-                                                ncodelist.Add(val_ncode);
+                                                val_ncode = int.Parse(_ncode, System.Globalization.NumberStyles.AllowHexSpecifier);
                                             }
                                         }
-                                        else
-                                        {
-                                            id3list.Add(0);
-                                            ncodelist.Add(0);
-                                        }
+                                        yenlist.Add(yval);
+                                        id3list.Add(val_id3);
+                                        ncodelist.Add(val_ncode);
                                         ret = true;
                                     }
                                     catch
                                     {
-                                        ret = false;
                                         continue;
                                     }
                                 }
@@ -303,7 +301,7 @@ namespace SBLogic
                     string str = null;
                     string[] ar = f.Split(' ');
                     for (int j = 3; j < ar.Length; j++) str += ar[j] + ' ';
-                    str = str.Substring(0, str.Length - 1);
+                    if (str != null) str = str.Substring(0, str.Length - 1);
                     return str;
                 }
             }
@@ -379,7 +377,9 @@ namespace SBLogic
                         }
                         try
                         {
-                            end = uint.Parse(GetFieldValue(fEnd, retField))/8 * 8 + 7;
+                            end = uint.Parse(GetFieldValue(fEnd, retField));
+                            if (end != 0)
+                                end = end / 8 * 8 + 7;
                         }
                         catch
                         {
