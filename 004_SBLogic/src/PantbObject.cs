@@ -119,9 +119,9 @@ namespace SBLogic
 					for(int j=3;j<sp.Length;j++){
 						ret+=sp[j]+' ';
 					}
-					// Drops the trailing space; with fewer than four words ret stays null and this
-					// throws.
-					ret=ret.Substring(0,ret.Length-1);
+					// Drops the trailing space; with fewer than four words ret stays null and is
+					// left as it is.
+					if(ret!=null) ret=ret.Substring(0,ret.Length-1);
 					// An STR value may itself contain commas, so the following entries up to one
 					// starting with COMMENT are joined back on.
 					if(fieldName=="STR"){
