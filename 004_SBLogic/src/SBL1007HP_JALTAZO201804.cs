@@ -176,7 +176,7 @@ namespace SBLogic
 
             // If the date found equals the date already stored, nothing is asked and nothing is
             // changed.
-            if (year == orgyear && month == orgmonth && day == orgday)
+            if (year != 0 && year == orgyear && month == orgmonth && day == orgday)
             {
                 return true;
             }
