@@ -271,6 +271,7 @@ namespace SBLogic
 					}
 					wHoken_Status = 0;
 					beforkijyunTen = nextkijyunTen2;
+					beforTotalTensu = nextTotalTensu2;
 
 				}
 			}
