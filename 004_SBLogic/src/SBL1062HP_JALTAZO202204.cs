@@ -245,6 +245,7 @@ namespace SBLogic
                 }
                 T_Flg = 0;
                 B_HokenT = rcs;
+                B_Tten = Ttenrcs;
             }
             /*--------------------------------------------*/
             Boolean t3 = true;
