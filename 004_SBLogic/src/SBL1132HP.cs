@@ -240,10 +240,6 @@ namespace SBLogic {
             }
             HOKEN_END_IF();
           }
-          HOKEN_ELSE();
-          {
-            this.SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, 1, this.logic, (int)this.GETTEN((int)rec, 1132, 49, 1, iNyuGai, (int)HokenDefined.TEN_CHU_TEN()));
-          }
           HOKEN_END_IF();
         }
         HOKEN_ELSE();
