@@ -122,6 +122,11 @@ namespace SBLogic
                             // example, 0x1A08 gives 26 months, which is March 1987, and day 1.
                             SET_NUM(ref year2[1], (double)(((ryouyou >> 8) % 12) + 1));
                             SET_NUM(ref year2[2], (double)((ryouyou & 0xff) >> 3));
+                            if (year2[2] < 1 || year2[2] > DateTime.DaysInMonth(year2[0], year2[1]))
+                            {
+                                HOKEN_END_IF();
+                                break;
+                            }
                             // DateTime throws if either decoded date is invalid, for instance a
                             // day of 0.
                             DateTime start = new DateTime(year[0], year[1], year[2]);
@@ -261,9 +266,9 @@ namespace SBLogic
                                     // Insertion is skipped if the add-on row found already has the
                                     // target code, or if its id_6 is non-zero, which avoids
                                     // duplicate add-ons.
-                                    if ((long)hoken[i].id_3_5 != CHANGE_1170)
+                                    if (!HOKEN_EXIST(i) || (long)hoken[i].id_3_5 != CHANGE_1170)
                                     {
-                                        if (hoken[i].id_6 == 0x00)
+                                        if (!HOKEN_EXIST(i) || hoken[i].id_6 == 0x00)
                                         {
                                             // rec and k are passed by ref, so the insert may move
                                             // the current record; SET_ALGO_REC then syncs the
