@@ -64,8 +64,8 @@ namespace SBLogic
             int ZOUSAN = 0;
             // The fee is the base plus half the base for each operation after the first, up to
             // four more. For example, base 100 with 3 operations gives 100 + 50*2 = 200. A count
-            // below 1 makes the increase negative.
-            PLUS_ALGO(ref ZOUSAN, hoken[rec].MASTER_TEN(), (int)(hoken[rec].MASTER_TEN() / 2 * Math.Min(SHUJYUTU_SUIKAN(rec) - 1d, 4d)));
+            // below 1 adds no increase.
+            PLUS_ALGO(ref ZOUSAN, hoken[rec].MASTER_TEN(), (int)(hoken[rec].MASTER_TEN() / 2 * Math.Max(Math.Min(SHUJYUTU_SUIKAN(rec) - 1d, 4d), 0d)));
             // The total never exceeds three times the base. Four extra halves reach exactly that
             // amount, so any larger count is held at 3x.
             HOKEN_IF(ZOUSAN > (int)(hoken[rec].MASTER_TEN() * 3d));
