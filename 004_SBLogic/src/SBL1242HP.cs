@@ -68,7 +68,7 @@ namespace SBLogic
 				// Example: ten 25 gives half, 12.5, rounded to 13.
 				SBL_SANTEI(otherlogic,rec,5106,R4SHA5NYU(ten*0.5),1);
 			HOKEN_ELSE();
-				HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(),HokenDefined.H8_START_DATE,HokenDefined.KEISAN_END_DATE));
+				HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(),HokenDefined.H8_START_DATE,HokenDefined.H14_START_DATE));
 					// ２．１ｇ以下　注　８　２歳未満の乳児又は体重が２.１ｇ以下の新生児に対して療養を行い、在宅医療が実施されている場合に加算  2002年4月から削除
 					otherlogic = SBL_SEARCH_1_BY_LC(rec,5359,6,0,0,0,0,0,0,0,0,0);
 					HOKEN_IF(HOKEN_EXIST(otherlogic));
