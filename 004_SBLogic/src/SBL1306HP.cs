@@ -161,7 +161,8 @@ namespace SBLogic
 
 
             //室料加算
-            HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5014, 4)));
+            wRecNo = SBL_SEARCH_1_BY_LC(rec, 5014, 4);
+            HOKEN_IF(HOKEN_EXIST(wRecNo));
             ADD(ref TEN, (int)GETTEN(wRecNo, 5014, 113, 1008, 0, HokenDefined.TEN_SITURYO_BYOIKASAN()));
             HOKEN_END_IF();
 
@@ -177,7 +178,8 @@ namespace SBLogic
             HOKEN_END_IF();
 
             //rRecBuf1->santei_kasan.kyusho_kijun_kasan
-            HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5015, 4)));
+            wRecNo = SBL_SEARCH_1_BY_LC(rec, 5015, 4);
+            HOKEN_IF(HOKEN_EXIST(wRecNo));
             ADD(ref TEN, (int)GETTEN(wRecNo, 5015, 113, 1009, 0, HokenDefined.TEN_KYUSHOKU_KIJUNKASAN()));
             HOKEN_END_IF();
 
