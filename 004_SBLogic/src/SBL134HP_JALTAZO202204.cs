@@ -163,6 +163,7 @@ namespace SBLogic
             HOKEN_IF(cm_CheckHisanteiKotsuenKensa(rec) == TRUE);
             {
                 SET_NUM(ref d_tmp, 0);
+                SET_NUM(ref buf_sum, 0);
                 SET_NUM(ref sum7, 0);
                 SET_NUM(ref p_yakuzaitakyoku, 0);
             }
