@@ -133,10 +133,10 @@ namespace SBLogic
             // 特定疾患検査用の算定出力100分の83
 
             old_ken = SBL_SEARCH_1_BY_CODE(rec, HokenDefined.KENTAIHANDAN, 1005, -1, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-            // The first two HOBETU checks look at old_ken and the last two look at rec. There is
+            // All four HOBETU checks look at old_ken. There is
             // no date condition here, unlike the 20230508 rule.
             HOKEN_IF(HOKEN_EXIST(old_ken) && HOKEN_EXIST(SBL_SEARCH_1_BY_LC(old_ken, 16756U, 8, 0, 0, 0, 0, 0, 0, 0, 0, 0)) && // 保険横断 診療行為コード+院内コロナワクチン
-                (GET_HOBETU(old_ken) == 28 || GET_HOBETU(old_ken) == 528 || GET_HOBETU(rec) == 628 || GET_HOBETU(rec) == 728));
+                (GET_HOBETU(old_ken) == 28 || GET_HOBETU(old_ken) == 528 || GET_HOBETU(old_ken) == 628 || GET_HOBETU(old_ken) == 728));
 
             // HO_FLAG reflects the HOKEN_IF just evaluated, so this block must stay inside that
             // HOKEN_IF and its HOKEN_END_IF.
