@@ -165,11 +165,11 @@ namespace SBLogic
                     // back when the setting is not 1.
                     HOKEN_IF(HokenDefined.GS.SBL_NICOTINE_SHOKAI_1YEAR == 1);
                     {
-                        cnt = SBL_SEARCH_BY_LC_WO_CHILD(rec, logic, 1, -1, 48, 0, 192, 0, 0, 0, 0, 0, ref result);
+                        SET_NUM(ref cnt, SBL_SEARCH_BY_LC_WO_CHILD(rec, logic, 1, -1, 48, 0, 192, 0, 0, 0, 0, 0, ref result));
                     }
                     HOKEN_ELSE();
                     {
-                        cnt = SBL_SEARCH_BY_LC_WO_CHILD(rec, logic, 2, -3, 80, 0, 192, 0, 0, 0, 0, 0, ref result);
+                        SET_NUM(ref cnt, SBL_SEARCH_BY_LC_WO_CHILD(rec, logic, 2, -3, 80, 0, 192, 0, 0, 0, 0, 0, ref result));
                     }
                     HOKEN_END_IF();
 
