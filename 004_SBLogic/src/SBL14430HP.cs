@@ -91,7 +91,7 @@ namespace SBLogic
 					// A start date on or before the day two years back ends eligibility.
 					if(kaisisyodt<=sairanst2)
 					{	gai_flag=false;			}	
-					SBL_SEARCH_BY_LC(rec, logic, 1,-2,0, 0, 208, 0,0,0,0,0,ref ykarray);
+					num += SBL_SEARCH_BY_LC(rec, logic, 1,-2,0, 0, 208, 0,0,0,0,0,ref ykarray);
 				}
 				else
 				{
