@@ -160,9 +160,10 @@ namespace SBLogic
             {
                 //後精検査の検索
                 loc = SBL_SEARCH_1_BY_LC(rec, 1833, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-                // This is a plain if rather than HOKEN_IF, and it reads hoken[loc] without
-                // checking that 1833 was found. Only a TANNI of exactly 20 brings the 6.0
+                // This is a plain if rather than HOKEN_IF, and it reads hoken[loc] only when
+                // 1833 was found. Only a TANNI of exactly 20 brings the 6.0
                 // threshold into play.
+                if (HOKEN_EXIST(loc))
                 if (hoken[loc].TANNI() == 20)
                 {
                     HOKEN_IF(hoken[loc].SHOCHI_JIKAN() >= 6.0);
