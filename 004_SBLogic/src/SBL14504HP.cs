@@ -193,8 +193,8 @@ namespace SBLogic
 			recKazan = SBL_SEARCH_1_BY_LC( rec, 5475, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0 );
 
 			// The extension applies only in the 6-to-8-hour band and only when a 5475 record
-			// exists.
-			HOKEN_IF(HOKEN_EXIST(recKazan) && hoken[rec].SHOCHI_JIKAN() >= 6 && hoken[rec].SHOCHI_JIKAN() < 8);
+			// exists and a care level matched.
+			HOKEN_IF(HOKEN_EXIST(recKazan) && ycode != 0 && hoken[rec].SHOCHI_JIKAN() >= 6 && hoken[rec].SHOCHI_JIKAN() < 8);
 				// Combined hours of 9 or more add 100 points and 200 to dencd; 8 up to 9 adds 50
 				// and 100; below 8 adds nothing, so snum stays 0.
 				HOKEN_IF((hoken[rec].SHOCHI_JIKAN() + hoken[recKazan].SHOCHI_JIKAN()) >= 9);
