@@ -139,7 +139,7 @@ namespace SBLogic
             SET_NUM(ref iJyouken, R4SHA5NYU(iJyouken * 0.7));                              //Ⅱ維持円数
             // Here Level_Kubun / 10 * 10 is used, while the combined code below uses Level_Kubun /
             // 10, so the two codes move by different steps.
-            SET_NUM(ref iHantei, 0x2203 + (Level_Kubun / 10 * 10));                        //Ⅱ処遇（Ⅱ状態）の算定根拠
+            SET_NUM(ref iHantei, 0x1BA0 + (Level_Kubun / 10 * 10));                        //Ⅱ処遇（Ⅱ状態）の算定根拠
             // When the 6206 flag is also found, a record is inserted only if the 5688 search found
             // nothing. After that, the units are reduced again and the code is replaced. For
             // example, 1111 × 0.7 is rounded, and that result is then multiplied by 0.97 and
