@@ -134,7 +134,7 @@ namespace SBLogic
                 //2016/07/01 入時食：調査の日のみ算定可：レセ加算作成完了
                 if ((ct = SBL_SEARCH_BY_LC(rec, logic, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0, ref arrShokusaRec)) >= 2)
                 {
-                    for (int i = 0; i < ct; i++)
+                    for (int i = 0, total = ct; i < total; i++)
                     {
                         nyu_rec = (int)arrShokusaRec.GetValue(i);
                         if (hoken[nyu_rec].SHOCHI_ID3() == HokenDefined.CM_KASAN
