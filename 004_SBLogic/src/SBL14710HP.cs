@@ -12,7 +12,7 @@ namespace SBLogic
 	public class SBL14710HP:SBLBaseHP,ISBLogicHP
 	{
 		private string[] MyLogic={"0-14710","0-14711"};	
-		private string[] MyReadPast={"14710,月,0,1,14703,0,0,0,1",	};
+		private string[] MyReadPast={"14710,月,0,1,14703,0,0,0,1","14711,月,0,1,14703,0,0,0,1",	};
 
 		short MySBPhase=HokenDefined.SBPHASE_DEFAULT;
 		public override uint [] GetLogicsHP() 
