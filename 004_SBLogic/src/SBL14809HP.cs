@@ -214,7 +214,6 @@ namespace SBLogic
 
                     }
                 }
-                HOKEN_END_IF();
                 // 臨床研修医等救急医療加算
                 cm_RinShouKenshuu_Kasan(rec, logic, HO_FLAG());
                 // 離島加算
