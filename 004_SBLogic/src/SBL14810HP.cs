@@ -182,7 +182,7 @@ namespace SBLogic
             {
                 if (HO_FLAG())
                 {
-                    SBL_MUKOU_KO_LC_ID1_REI_REIS(loc, 14810, 992, new uint[] { 14801, 14811, 1761, 1762, 0 }, new uint[] { 5985, logic, 0 },
+                    SBL_MUKOU_KO_LC_ID1_REI_REIS(loc, 14810, 992, new uint[] { 14801, 14811, 1761, 1762, 0 }, new uint[] { 5895, logic, 0 },
                         new uint[] { (uint)HokenDefined.SHIDOU, (uint)HokenDefined.KENSA, (uint)HokenDefined.GAZOU, (uint)HokenDefined.NAIHUKU, (uint)HokenDefined.TONHUKU, (uint)HokenDefined.GAIYOU, (uint)HokenDefined.CHUYAKU, (uint)HokenDefined.CHUSHA, 0 },
                         4, 0, 0, 4, 0, 0);
                     if (HOKEN_LOC() != GET_HOKEN_REC(rec))
