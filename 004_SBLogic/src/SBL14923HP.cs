@@ -79,7 +79,7 @@ namespace SBLogic
                     // checked, and the loop breaks either way.
                     if ((hoken[i].comeh_no == SBLBase.HokenDefined.TAIIN_RAIIN_NO) && (hoken[i].newin_day != 0))
                     {
-                        if (hoken[i].nyuin_year != hoken[rec].year || hoken[i].nyuin_month != hoken[rec].month)
+                        if (hoken[i].nyuin_year == hoken[rec].year && hoken[i].nyuin_month == hoken[rec].month)
                         {
                             break;
                         }
