@@ -228,9 +228,9 @@ namespace SBLogic
                             {
                                 if ( hoken[i].id_12 == 1 )
                                 {
-                                    // The total is cumulative. With hits of 100 and then 200, the
-                                    // second record is booked with 300.
-                                    TotalYen += hoken[i].id_14;
+                                    // Each record is booked with its own amount. With hits of 100
+                                    // and then 200, the second record is booked with 200.
+                                    TotalYen = hoken[i].id_14;
 
                                     // 新たに作る減算値レコードを無効にしておく
                                     Array pl = new int[10];
