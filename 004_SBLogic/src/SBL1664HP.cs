@@ -76,7 +76,7 @@ namespace SBLogic
             	hspRyou = SBL_SEARCH_1_BY_LC(rec, 5907, 5, 0, 0, 0, 0, 0, 0, 0, 57, 57);
             	
             	var hokenKuId = 0;
-            	var hokenKuCode = 0;
+            	var hokenKuCode = 1009;
             	
             	// The 6393 search ignores invalidated records, so an invalid 6393 item does not
             	// select code 1026.
@@ -121,11 +121,11 @@ namespace SBLogic
 			    
 			    HOKEN_END_IF();
 
-            	// When hspRyou exists the already calculated 1009 item is made invalid instead of
+            	// When hspRyou exists the already calculated item is made invalid instead of
             	// adding a new one.
             	HOKEN_ELSE_IF(HOKEN_EXIST(hspRyou)); //３回以降無料とした場合
             	
-            	hokenKuId = SBL_SEARCH_1_BY_CODE(rec, HokenDefined.KENTAIHANDAN, 1009, -1, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+            	hokenKuId = SBL_SEARCH_1_BY_CODE(rec, HokenDefined.KENTAIHANDAN, hokenKuCode, -1, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0);
             	HOKEN_IF(HOKEN_EXIST(hokenKuId));
             	
             	// 算定した保険で無料にする
