@@ -16,7 +16,7 @@ namespace SBLogic
 		/// Past data covers the last 14 days for logics 18025 and 4592, which the 14-day visit
 		/// search relies on.
 		/// </summary>
-		string[] MyReadPast = { "18205,日,14,1,18025,0,0,0,1", "18205,日,14,1,4592,0,0,0,1" };
+		string[] MyReadPast = { "18025,日,14,1,18025,0,0,0,1", "18025,日,14,1,4592,0,0,0,1" };
 		short MySBPhase = HokenDefined.SBPHASE_DEFAULT;
 
 		public SBL18025HP()
