@@ -14,7 +14,7 @@ namespace SBLogic
 		/// <summary>
 		/// The window is 21 days here to match the longest search span in IsTentouIn21Days.
 		/// </summary>
-		string[] MyReadPast = { "18205,日,21,1,18025,0,0,0,1", "18205,日,21,1,4592,0,0,0,1" };
+		string[] MyReadPast = { "18025,日,21,1,18025,0,0,0,1", "18025,日,21,1,4592,0,0,0,1" };
 		short MySBPhase = HokenDefined.SBPHASE_DEFAULT;
 
 		public SBL18025HP_JALTAZO202204()
