@@ -72,9 +72,10 @@ namespace SBLogic
             // surcharge points.
             setRec = hoken[rec].MASTER_TEN();
 
-            HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5014u, 4)));
-                // wRec still holds 0 at this point because the 5014 search result is never stored,
-                // so GETTEN gets 0 for the record.
+            wRec = SBL_SEARCH_1_BY_LC(rec, 5014u, 4);
+            HOKEN_IF(HOKEN_EXIST(wRec));
+                // wRec holds the 5014 record found by the search above,
+                // so GETTEN reads that record.
                 ADD(ref setRec,
                     (int)GETTEN(wRec, 5014, 113,
                         1008, 0, TEN_SITURYO_BYOIKASAN()));
@@ -99,8 +100,9 @@ namespace SBLogic
             HOKEN_END_IF();
 
             //----------------
-            HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5015u, 4)));
-            // wRec here is left over from the 5207 search, not a 5015 record.
+            wRec = SBL_SEARCH_1_BY_LC(rec, 5015u, 4);
+            HOKEN_IF(HOKEN_EXIST(wRec));
+            // wRec here is the 5015 record found by the search above.
             ADD(ref setRec,
                 (int)GETTEN(wRec, 5015, 113,
                         1009, 0, TEN_KYUSHOKU_KIJUNKASAN()));
