@@ -2718,7 +2718,7 @@ namespace SBLogic
                     HOKEN_END_IF();
                 HOKEN_ELSE();
                     HOKEN_IF(bChusei);
-                        SET_HOKEN_KU_DENCD(sakan7, 216121);
+                        SET_HOKEN_KU_DENCD(sakan7, 226121);
                     HOKEN_ELSE_IF(bhaisi);
                         SET_HOKEN_KU_DENCD(sakan7, 232706);
                     HOKEN_ELSE_IF(bshochi);
@@ -2746,7 +2746,7 @@ namespace SBLogic
                 ADD(ref totalTen, tensku2);
             HOKEN_END_IF();
 
-            Array tmp1array = new uint[10];
+            Array tmp1array = new int[10];
             // The search fills up to 10 record indexes. A -1 ends the list, and each entry found
             // adds 8 points.
             int cnt3 = SBL_SEARCH_BY_LC(rec, 14699, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0, ref tmp1array);
@@ -2848,13 +2848,13 @@ namespace SBLogic
                     HOKEN_END_IF();
                 HOKEN_END_IF();
                 SET_NUM(ref tensku2, hoken[ColSakan3].MASTER_TEN());
-                SBL_SANTEI_CK(ColSakan3, 4, 0, 0, 0, 0, 1, 14730, tensku2);
+                SBL_SANTEI_CK(ColSakan3, 4, 0, 0, 0, 0, 1, 18436, tensku2);
                 ADD(ref totalTen, tensku2);
             HOKEN_END_IF();
             ColSakan4 = SBL_SEARCH_1_BY_LC(rec, 14726, 6);
             HOKEN_IF(HOKEN_EXIST(ColSakan4));
                 //'サービス提供体制強化加算（Ⅰイ）
-                SET_NUM(ref dencd, 6276);
+                SET_HOKEN_KU_DENCD(ColSakan4, (int)hoken[ColSakan4].HOKEN_KU_DENCD());
                 SET_NUM(ref tensku2, 50);
                 SBL_SANTEI_CK(ColSakan4, 4, 0, 0, 0, 0, 1, 14726, tensku2);
                 ADD(ref totalTen, tensku2);
