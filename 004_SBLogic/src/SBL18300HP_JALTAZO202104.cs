@@ -900,7 +900,7 @@ namespace SBLogic
 			if (HOKEN_EXIST(ryouyou_kankyou))
 			{
 				SET_NUM(ref tmpTen531, this.R4SHA5NYU((ten + ttl_id_sum)*0.1));
-				SET_HOKEN_KU_DENCD(kanigoSonota, (int)hoken[ryouyou_kankyou].HOKEN_KU_DENCD());
+				SET_HOKEN_KU_DENCD(ryouyou_kankyou, (int)hoken[ryouyou_kankyou].HOKEN_KU_DENCD());
 				SBL_SANTEI(ryouyou_kankyou, rec, (uint)18487, tmpTen531, 1);
 				hoken[ryouyou_kankyou].id_sum = -tmpTen531;
 				if (SBLBaseHP_JALTAZO202004.GS202004.SBL_KAIGO_RYOUYOUKANKYOU_PERMONTH == 1)
@@ -1191,10 +1191,9 @@ namespace SBLogic
 			yakuin_nanB_fukushi_3g = SBL_SEARCH_1_BY_LC(rec, (uint)6423, 5, 0, 0, 0, 0, 0, (uint)0, (uint)0, (uint)0, (uint)0);
 			CM14589 = SBL_SEARCH_1_BY_LC(rec, (uint)16514, 5, 0, 0, 0, 0, 0, (uint)0, (uint)0, (uint)0, (uint)0);
 			bool CM14589_success = false;
-			// The record is inserted only in Hoken7Mode and only when absent. With the current
-			// precedence the last term stands alone, so a 6423 record triggers the insert even
-			// when CM14589 already exists.
-			HOKEN_IF((HOKEN_EXIST(yakuin_Ryboukei_Hukuzatuka) || HOKEN_EXIST(yakuin_Ryboukei_Hukuzatuka_3g) || HOKEN_EXIST(yakuin_bouka_chu_shijyou_Hukuzatuka) || HOKEN_EXIST(yakuin_Rvistit)) && HOKEN_NOT_EXIST(CM14589) || HOKEN_EXIST(yakuin_nanB_fukushi_3g));
+			// The record is inserted only in Hoken7Mode and only when absent. Any one of the
+			// 6316, 6317, 6318, 6385 or 6423 records triggers the insert.
+			HOKEN_IF((HOKEN_EXIST(yakuin_Ryboukei_Hukuzatuka) || HOKEN_EXIST(yakuin_Ryboukei_Hukuzatuka_3g) || HOKEN_EXIST(yakuin_bouka_chu_shijyou_Hukuzatuka) || HOKEN_EXIST(yakuin_Rvistit) || HOKEN_EXIST(yakuin_nanB_fukushi_3g)) && HOKEN_NOT_EXIST(CM14589));
 			if (HO_FLAG() && HokenDefined.Hoken7Mode)
 			{
 				CM14589 = rec+1;
