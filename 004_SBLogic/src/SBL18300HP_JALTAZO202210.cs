@@ -1079,11 +1079,10 @@ namespace SBLogic
             bool sav_ck_ok = false;
             int temp_id14 = 0;
 
-            // && binds tighter than ||, so record 6423 on its own triggers the insert, even when
-            // 16514 already exists. The other four conditions need 16514 to be missing.
+            // Any of the five records triggers the insert, but only when 16514 is missing.
             if ((HOKEN_EXIST(lc_seika) || HOKEN_EXIST(lc_shirukon) || HOKEN_EXIST(lc_denture) ||
-                 HOKEN_EXIST(SEARCH_LC_7114)) &&
-                HOKEN_NOT_EXIST(SEARCH_LC_7116) || HOKEN_EXIST(SEARCH_LC_7115))
+                 HOKEN_EXIST(SEARCH_LC_7114) || HOKEN_EXIST(SEARCH_LC_7115)) &&
+                HOKEN_NOT_EXIST(SEARCH_LC_7116))
             {
                 // The insert happens only in Hoken7Mode. Otherwise 16514 has to exist already for
                 // the pricing below to run.
