@@ -74,7 +74,7 @@ namespace SBLogic
             // For a calculation date outside the H14_START_DATE to KEISAN_END_DATE range, the
             // master points are charged unchanged. Only dates inside the range reach the
             // time-based branch.
-            HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H14_START_DATE, HokenDefined.KEISAN_END_DATE));
+            HOKEN_IF(!CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H14_START_DATE, HokenDefined.KEISAN_END_DATE));
             SBL_SANTEI(rec, rec, logic, hoken[rec].MASTER_TEN(), 1);
             HOKEN_ELSE();
             // A null range here marks "no range text", and the check further down relies on that.
