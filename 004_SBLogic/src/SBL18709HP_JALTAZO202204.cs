@@ -92,9 +92,9 @@ namespace SBLogic
                         (int)this.hoken[targRec].month,
                         (int)this.hoken[targRec].day);
 
-                    // Despite its name, within6D stays true only when the check date is on or
-                    // before the start date itself.
-                    if (checkDate > shoriDate)
+                    // within6D stays true when the check date is on or before the sixth day
+                    // after the start date.
+                    if (checkDate > shinryoStartPlus6D)
                     {
                         within6D = false;
                     }
