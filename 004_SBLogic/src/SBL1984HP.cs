@@ -85,9 +85,8 @@ namespace SBLogic
 				SET_NUM(ref HosoekiResult, (int)GETTEN(rec, 1984, 108, 0, 0, HokenDefined.TEN_NYU_SITURYO()));
 				// 113-1008-Ù»ÜÔÛÔËʼ½-±ÆÝÀ¼Þİ
 				HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5014, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
-					// UseResult is still 0 here, so the 5014 points are read through record 0, not
-					// through rec.
-					ADD(ref HosoekiResult, (int)GETTEN(UseResult, 5014, 113, 1008, 0, HokenDefined.TEN_SITURYO_BYOIKASAN()) );
+					// The 5014 points are read through rec.
+					ADD(ref HosoekiResult, (int)GETTEN(rec, 5014, 113, 1008, 0, HokenDefined.TEN_SITURYO_BYOIKASAN()) );
 				HOKEN_END_IF();
 
 				// ²Ã¯ÄÝ¸îë²Ï½¼ÞÝþ¶È²(ÏħèÊÞܽâøÏħèÔ§Ñ··ÔÊÖÔÊÐç×Ç©½
