@@ -119,9 +119,9 @@ namespace SBLogic{
 			HOKEN_IF(logic==2802);
 			
 			// 介護保除対象
-			SET_NUM(ref Look_num, SBL_SEARCH_1_BY_LC(Ma_num , 5520, 6 , 0, 0, 0, 0, 0, 0, 0, 0, 0));
+			SET_NUM(ref Look_num, SBL_SEARCH_1_BY_LC(rec , 5520, 6 , 0, 0, 0, 0, 0, 0, 0, 0, 0));
 
-			// Look_num comes from a search that starts at Ma_num while Ma_num is still -1.
+			// Look_num comes from a search that starts at rec.
 			HOKEN_IF(HOKEN_EXIST(Look_num));
 
 			///////////////////////////////////////
