@@ -104,7 +104,7 @@ namespace SBLogic
             // takes the seven-day path.
             HOKEN_IF(logic == 2802);
                 // 指導管理レコードを取得
-                SET_NUM(ref ipkAto,SBL_SEARCH_1_BY_LC(ipkMae, 5520, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0));
+                SET_NUM(ref ipkAto,SBL_SEARCH_1_BY_LC(rec, 5520, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0));
                 HOKEN_IF(HOKEN_EXIST(ipkAto));
                     if(HO_FLAG()) ((IMCINF07)HC07).MI_SETRONRIKEKKA(PHALGO_STRUCT(), rec, RET_HO_FLAG(), rec, (int)logic, HO_MUKOU);
                     if(HO_FLAG()) ((IMCINF07)HC07).MI_SETRONRIKEKKA(PHALGO_STRUCT(), rec, RET_HO_FLAG(), rec, 5520, HO_MUKOU);
