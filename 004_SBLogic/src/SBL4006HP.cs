@@ -74,7 +74,7 @@ namespace SBLogic
             rec_14679 = SBL_SEARCH_1_BY_LC(rec, 14679, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0);
             // Priority order is 14679, 5340, 18100, 5391, and only the first one found is billed.
             HOKEN_IF(HOKEN_EXIST(rec_14679));
-            SBL_SANTEI(rec_5340, rec, 14679, hoken[rec_5340].MASTER_TEN(), 1);
+            SBL_SANTEI(rec_14679, rec, 14679, hoken[rec_14679].MASTER_TEN(), 1);
             HOKEN_ELSE_IF(HOKEN_EXIST(rec_5340));
             SBL_SANTEI(rec_5340, rec, 5340, hoken[rec_5340].MASTER_TEN(), 1);
             HOKEN_ELSE_IF(HOKEN_EXIST(rec_18100));
