@@ -364,7 +364,7 @@ namespace SBLogic
 			this.HOKEN_IF(INYU_PERIOD1 <= INYU_PERIOD0 && this.HOKEN_NOT_EXIST(this.SBL_SEARCH_1_BY_LC(this.rec, 7001, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
 			this.SBL_SANTEI(SANTEI_REC, this.rec, 5021, (int)this.GETTEN_LOC(SANTEI_REC, 1, HokenDefined.TEN_KANGO_TOKU1RUI11()), 1);
 			this.HOKEN_ELSE();
-			this.SBL_SANTEI(SANTEI_REC, this.rec, 5021, (int)this.GETTEN_LOC(SANTEI_REC, 1, HokenDefined.TEN_KANGO_TOKU1RUI12()), 1);
+			this.SBL_SANTEI(SANTEI_REC, this.rec, 5021, (int)this.GETTEN_LOC(SANTEI_REC, 2, HokenDefined.TEN_KANGO_TOKU1RUI12()), 1);
 			this.HOKEN_END_IF();
 			this.HOKEN_END_IF();
 			this.HOKEN_ELSE_IF(this.HOKEN_EXIST(this.SBL_SEARCH_1_BY_LC(this.rec, 7038, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
