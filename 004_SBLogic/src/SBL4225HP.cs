@@ -17,10 +17,9 @@ namespace SBLogic
     {
         private string[] MyLogic = { "0-4225" };        // Standard Logical(Able to use the same processing rules ) 
         /// <summary>
-        /// Reload entry on a weekly (週) period; unlike the monthly rule, its fifth field names a
-        /// different logic, 1133.
+        /// Reload entry on a weekly (週) period; its fifth field names this same logic, 4225.
         /// </summary>
-        private string[] MyReadPast = { "4225,週,0,1,1133,0,0,0,1" }; // Loading(ロジック読込)
+        private string[] MyReadPast = { "4225,週,0,1,4225,0,0,0,1" }; // Loading(ロジック読込)
         private Int16 MySBPhase = HokenDefined.SBPHASE_DEFAULT;
 
          public SBL4225HP()
