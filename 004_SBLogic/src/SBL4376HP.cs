@@ -132,7 +132,6 @@ namespace SBLogic
 
 				SET_HOKEN_KU_DENCD(nCdL2, nKakuchoJuzen); // 特別地域訪問看護加算の加算業務として算定する
 				HOKEN_END_IF();
-				HOKEN_END_IF();
 			}
 			HOKEN_END_IF();
 
