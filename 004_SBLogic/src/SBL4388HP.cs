@@ -202,7 +202,7 @@ namespace SBLogic
 
 			HOKEN_END_IF();
 
-			ADD(ref lc_kasanCd, lc_wariCd);      //あて点を加算
+			ADD(ref lc_kasanCd, lc_kasanCd == 0 ? 0 : lc_wariCd);      //あて点を加算
 			HOKEN_END_IF();
 
 
