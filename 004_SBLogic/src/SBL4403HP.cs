@@ -136,7 +136,7 @@ namespace SBLogic {
             SET_HOKEN_KU_DENCD(hknNo, t_hken_ku_dencd);
             SBL_SANTEI(hknNo, rec, 18400, henTen, 1);
             HOKEN_END_IF();
-            ricLogic = SBL_SEARCH_1_BY_LC(rec, 18400, 6);
+            ricLogic = SBL_SEARCH_1_BY_LC(rec, 18401, 6);
             HOKEN_IF((HOKEN_EXIST(ricLogic) && ReadTen != 0));
             SET_NUM(ref henTen, R4SHA5NYU(ReadTen * 2 / 3.0));
             SET_NUM(ref t_hken_ku_dencd, hoken[rec].HOKEN_KU_DENCD());
