@@ -360,9 +360,9 @@ namespace SBLogic
             //広域・野田・松戸・市川・成田はここで特別点を加算する
             ADD(ref ten_buf, jyu_tensu);
 
-            // A zero total means nothing is billed: the optional full-amount warning goes out and
-            // the record is marked invalid with HO_MUKOU.
-            HOKEN_IF(ten_buf != 0);
+            // A total of zero or less means nothing is billed: the optional full-amount warning goes
+            // out and the record is marked invalid with HO_MUKOU.
+            HOKEN_IF(ten_buf > 0);
             // Adding 530000 turns the four-digit code into the six-digit service code, for example
             // 8056 becomes 538056.
             ADD(ref now_ten, 530000);
