@@ -95,14 +95,17 @@ namespace SBLogic
 			{
 				case 4553:
 				case 4556:
+				case 14019:
 					i = HokenDefined.NYUINKIHONRYO_1;
 					break;
 				case 4554:
 				case 4557:
+				case 14020:
 					i = HokenDefined.NYUINKIHONRYO_2;
 					break;
 				case 4555:
 				case 4558:
+				case 14021:
 					i = HokenDefined.NYUINKIHONRYO_3;
 					break;
 			}
