@@ -273,10 +273,9 @@ namespace SBLogic
                 Hamichi_Table = SBL_SEARCH_1_BY_LC(rec, 5472, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0);
                 HOKEN_IF(HOKEN_EXIST(Hamichi_Table));
                     Hamichi_Table = SBL_SEARCH_1_BY_LC(rec, 5378, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-                    // && binds tighter than ||, so the date check limits only the age-70 welfare
-                    // case; any late-stage elderly record takes the line code 5 branch whatever
-                    // the date.
-                    HOKEN_IF(ROUJIN_HOKEN_REC(rec) || SEIHO_AGE70OVER_REC(rec) && CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 0, HokenDefined.H1804_START_DATE));
+                    // The date check limits both the late-stage elderly and the age-70 welfare
+                    // cases; either takes the line code 5 branch only within that date range.
+                    HOKEN_IF((ROUJIN_HOKEN_REC(rec) || SEIHO_AGE70OVER_REC(rec)) && CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 0, HokenDefined.H1804_START_DATE));
                         HOKEN_IF(GETDENCD_LOC(rec, 5) != 0); //加算押下フラグが見れない
                             SETDENCD_LOC(rec, 5);
                         HOKEN_END_IF();
