@@ -89,10 +89,10 @@ namespace SBLogic
 			/* 精神科疾患患者加算 */
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6306, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
 			// Point position 1 is used when logic 6306 is present and position 0 otherwise; the
-			// master points are passed as the count argument.
-			SBL_SANTEI(rec, rec, logic, (int)GETTEN_LOC(rec, 1, (float)0.0), MASTER_TEN(rec));
+			// priority is 1.
+			SBL_SANTEI(rec, rec, logic, (int)GETTEN_LOC(rec, 1, (float)0.0), 1);
 			HOKEN_ELSE();
-			SBL_SANTEI(rec, rec, logic, (int)GETTEN_LOC(rec, 0, (float)0.0), MASTER_TEN(rec));
+			SBL_SANTEI(rec, rec, logic, (int)GETTEN_LOC(rec, 0, (float)0.0), 1);
 			HOKEN_END_IF();
 			/* 算定区分を変更します */
 			HOKEN_IF(NENREI(rec) < 15);
