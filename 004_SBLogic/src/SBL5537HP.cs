@@ -180,7 +180,7 @@ namespace SBLogic
 				if (CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H2604_START_DATE,
 				    HokenDefined.KEISAN_END_DATE))
 				{
-					if (HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6306, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0)))
+					if (target > 0 && HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6306, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0)))
 					{
 						target += 7;
 					}
