@@ -86,8 +86,13 @@ namespace SBLogic
 
             //１ヶ月後
             int[] result_1 = { yyyy, mm, dd };
-            // Adds one to the month without carrying into the year, so month 12 gives 13 here.
+            // Adds one to the month, carrying into the year when month 12 is passed.
             result_1[1] = result_1[1] + 1;
+            if (result_1[1] > 12)
+            {
+                result_1[0] = result_1[0] + 1;
+                result_1[1] = 1;
+            }
 
             // Looks up the record for item 1941 on this claim. The result gates billing below.
             int kanri_rec = SBL_SEARCH_1_BY_LC(rec, 1941, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0);
