@@ -114,6 +114,8 @@ namespace SBLogic
                 // the same records may be corrected again when other groups run.
                 for (int j = 0; j < HokenDefined.SBLF.MI_SBL_GET_RANGE(PHALGO_STRUCT()); j++)
                 {
+                    //自費は除外
+                    if (hoken[j].id_hogai == 1) { continue; }
                     //介護請求モードかつサービスコードの長さが6
                     if (HOKEN_HOUBETSU_IsKaigo(j) != 0 && getStrDencd((int)hoken[j].ku_dencd).Length == 6)
                     {
