@@ -93,7 +93,7 @@ namespace SBLBase
 			if (end_cvisit == 0)
 			{
 				// 日付による検索で(start, end の範囲)なら
-				if (logic_location > (int)HaniLocation.GetValue(HaniCount -1))
+				if (HaniCount == 0 || logic_location > (int)HaniLocation.GetValue(HaniCount -1))
 					return false;
 			}
 			else
