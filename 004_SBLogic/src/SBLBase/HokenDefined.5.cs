@@ -307,7 +307,7 @@ namespace SBLBase
                                 oyaLogicKinsakuList.Add(oyaLogic);
                             }
                         }
-                        else
+                        else if (!counted)
                         {
                             ++n;
                         }
