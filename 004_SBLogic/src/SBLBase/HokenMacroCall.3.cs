@@ -27,8 +27,8 @@ namespace SBLBase
             CM_LION_HOGOSHA_HANI(iREC, HANI, OYA_LOC, KO_LOC, REIGAI_LOC, JOUKEN_SHOHOU_LOC, JOUKEN_ID3, JOUKEN_ID1, RONRI, MAX, REIGAI_SHOHOU_LOC);
         }
         /// <summary>
-        /// The Int64 overload pads the arrays and then calls the int overload, which pads them
-        /// again. Each array therefore reaches the component with two leading zeros. HANI is
+        /// The Int64 overload pads the arrays and then calls the component directly, so each
+        /// array reaches the component with one leading zero. HANI is
         /// narrowed with an unchecked cast, so values above int.MaxValue wrap.
         /// </summary>
         public void cm_lion_hogosha_hani(int iREC, Int64 HANI, UInt32 OYA_LOC, UInt32 KO_LOC, UInt32[] REIGAI_LOC,
@@ -41,7 +41,7 @@ namespace SBLBase
             JOUKEN_ID1 = InsertZeroUint(JOUKEN_ID1);
             REIGAI_SHOHOU_LOC = InsertZeroUint(REIGAI_SHOHOU_LOC);
 
-            cm_lion_hogosha_hani(iREC, (int)HANI, OYA_LOC, KO_LOC, REIGAI_LOC, JOUKEN_SHOHOU_LOC, JOUKEN_ID3, JOUKEN_ID1, RONRI, MAX, REIGAI_SHOHOU_LOC);
+            CM_LION_HOGOSHA_HANI(iREC, (int)HANI, OYA_LOC, KO_LOC, REIGAI_LOC, JOUKEN_SHOHOU_LOC, JOUKEN_ID3, JOUKEN_ID1, RONRI, MAX, REIGAI_SHOHOU_LOC);
         }
         public void SET_NUM_HOKEN(int iREC, int PropMember, object val)
         {
@@ -296,8 +296,7 @@ namespace SBLBase
             ref int pDAYSCT, int STA_C, int END_C)
         {
             // COUNT and SUM are by-value here, so their results are discarded. The arrays are
-            // padded here and again inside COUNT_SUM_LC_1, so each reaches the component with two
-            // leading zeros.
+            // padded here once, so each reaches the component with one leading zero.
             LOC = InsertZeroUint(LOC);
             REIGAI_LOC = InsertZeroUint(REIGAI_LOC);
             TANNI = InsertZeroUint(TANNI);
@@ -305,11 +304,11 @@ namespace SBLBase
             POKA_ID3 = InsertZeroUint(POKA_ID3);
             POKA_NCODE = InsertZeroUint(POKA_NCODE);
 
-            COUNT_SUM_LC_1(REC, HANI, FLAG, LOC,
-                REIGAI_LOC, ref COUNT, ref SUM, SANZAI_KONGOU,
-                TANNI, REIGAI_LOC2, REIGAI_LOC3, ref pCount,
-                KIJYUNTEN, POKA_ID3, POKA_NCODE, ref pCOMEHNOCT,
-                ref pDAYSCT, STA_C, END_C);
+            HC07.FI_COUNT_SUM_LC(PHALGO_STRUCT(), REC, HANI, FLAG, LOC,
+                REIGAI_LOC, ref COUNT, ref SUM, (byte)SANZAI_KONGOU, TANNI,
+                REIGAI_LOC2, REIGAI_LOC3, ref pCount, KIJYUNTEN,
+                POKA_ID3, POKA_NCODE, ref pCOMEHNOCT, ref pDAYSCT,
+                (uint)STA_C, (uint)END_C);
         }
 
         public void SET_HOKEN_TEN_GA_KINGAKU(int loc, int val)
