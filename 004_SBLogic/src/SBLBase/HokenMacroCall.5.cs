@@ -907,7 +907,8 @@ namespace SBLBase
 					//切り替わったタイミングで成立
 					if (bSameNaiyou && count2 > 0 && count2 == syohoSyosuu)
 					{
-						OutYakujoDouitsuShohouWarning(rec, uma, targetSyohoSyoNames);
+						if (bOutWarning)
+							OutYakujoDouitsuShohouWarning(rec, uma, targetSyohoSyoNames);
 						return true;
 					}
 
