@@ -223,22 +223,30 @@ namespace SBLBase
                 // the first '<'. If there are fewer than four parts, the default date is used.
                 string[] sa = msg.Split('<');
 
-                if (sa.GetLength(0) >= 4)
+                if (sa.GetLength(0) >= 4 && sa[1].IndexOf(">") != -1 && sa[2].IndexOf(">") != -1 && sa[3].IndexOf(">") != -1)
                 {
                     string strYear = sa[1].Substring(0, sa[1].IndexOf(">"));
                     string strMonth = sa[2].Substring(0, sa[2].IndexOf(">"));
                     string strDay = sa[3].Substring(0, sa[3].IndexOf(">"));
 
                     int dateYear;
-                    // Any part that fails to parse becomes 0. The DateTime constructor then throws
-                    // for a month or day of 0.
+                    // Any part that fails to parse becomes 0. A date that does not exist gives the
+                    // default date.
                     int.TryParse(strYear, out dateYear);
                     int dateMonth;
                     int.TryParse(strMonth, out dateMonth);
                     int dateDay;
                     int.TryParse(strDay, out dateDay);
 
-                    startDate = new DateTime(dateYear, dateMonth, dateDay);
+                    if (dateYear >= 1 && dateYear <= 9999 && dateMonth >= 1 && dateMonth <= 12 &&
+                        dateDay >= 1 && dateDay <= DateTime.DaysInMonth(dateYear, dateMonth))
+                    {
+                        startDate = new DateTime(dateYear, dateMonth, dateDay);
+                    }
+                    else
+                    {
+                        startDate = new DateTime();
+                    }
                 }
                 else
                 {
