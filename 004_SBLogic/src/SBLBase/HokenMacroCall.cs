@@ -570,8 +570,6 @@ namespace SBLBase
         /// </summary>
         public int SANTEI_CK( int HANI, int COUNT, uint[] LOGIC, double TEN )
         {
-            // LOGIC goes through InsertZeroUint here, and then again inside the int overload.
-            LOGIC = InsertZeroUint(LOGIC);
             return SANTEI_CK(HANI, COUNT, LOGIC, (int)TEN);
         }
 
@@ -590,8 +588,6 @@ namespace SBLBase
         /// </summary>
         public int SANTEI_CK_STAEND(int HANI, int COUNT, uint[] LOGIC, int TEN, UInt64 STA_C, UInt64 END_C)
         {
-            // LOGIC goes through InsertZeroUint here, and then again inside the int overload.
-            LOGIC = InsertZeroUint(LOGIC);
             return SANTEI_CK_STAEND(HANI, COUNT, LOGIC, TEN, (int)STA_C, (int)END_C);
         }
         public int SANTEI_CK_WITH_BYOUINNO( int HANI, int COUNT, uint[] LOGIC, int TEN, int BYOUIN_NO )
