@@ -42,9 +42,8 @@ namespace SBLBase
         public uint GroupLC
         {
             get { return (RawLCNum & GROUP_MASK) >> 16; }
-            // value is masked with GROUP_MASK without shifting, so only its upper 16 bits are kept
-            // in place.
-            set { RawLCNum = (value & GROUP_MASK) + (RawLCNum & ACTION_MASK); }
+            // value is shifted into the upper 16 bits. Bits of value above 16 are dropped.
+            set { RawLCNum = ((value << 16) & GROUP_MASK) + (RawLCNum & ACTION_MASK); }
         }
 
         //グループLCとアクションLCからロジック番号を作る
