@@ -224,7 +224,7 @@ namespace SBLogic
 							{
 								// This is the same rebasing as the search1 branch, but on a 9100
 								// series, at 5 per ten and 25 per hundred above 2200.
-								SET_NUM(ref tmaxii, (tmaxii - Roundii - 10) / 10 * 5 + 9100);
+								SET_NUM(ref tmaxii, (tmaxii - (Int32)Roundii - 10) / 10 * 5 + 9100);
 								ADD(ref tmaxii, (Roundii - 2200) / 100 * 25);
 								ADD(ref tmaxii, Roundhyakuc);
 							}
@@ -300,7 +300,7 @@ namespace SBLogic
 						{
 							HOKEN_IF(((logic == 4431) || (logic == 4432) || (logic == 4433)));
 							{
-								SET_NUM(ref tmaxii, (tmaxii - Roundii - 10) / 10 * 5 + 9300);
+								SET_NUM(ref tmaxii, (tmaxii - (Int32)Roundii - 10) / 10 * 5 + 9300);
 								ADD(ref tmaxii, (Roundii - 2200) / 100 * 25);
 								ADD(ref tmaxii, Roundhyakuc);
 							}
@@ -420,9 +420,9 @@ namespace SBLogic
 			// The add-on units are added only after the reductions above, so the 0.7, 0.9 and
 			// minus-12 adjustments never scale them.
 			ADD(ref tmaxii_mlt, tkenosshori1_mlt);
-			// When the units are zero, no code is booked and the record is marked invalid instead.
-			// Negative totals are still booked.
-			HOKEN_IF((tmaxii_mlt != 0));
+			// When the units are zero or less, no code is booked and the record is marked invalid
+			// instead.
+			HOKEN_IF((tmaxii_mlt > 0));
 			{
 				// The final service code is 530000 plus tmaxii, for example 532432, or 539012
 				// after a rebase.
