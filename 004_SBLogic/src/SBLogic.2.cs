@@ -87,12 +87,12 @@ namespace SBLogic
 
             SBL_NYUIN_GENGAKU(rec, ref len, HokenDefined.TRUE, HokenDefined.TRUE, HokenDefined.FALSE, HokenDefined.FALSE);
             // long_len tracks len only on leave days where the reduction changed it. Later steps
-            // get len itself, not long_len.
+            // get len itself, except the ryou-tou reduction, which takes long_len as its base.
             HOKEN_IF(HokenDefined.GS.SBL_NYUIN_GAIHAKU == Convert.ToInt32(HokenDefined.TRUE) && len != long_len);
             SET_NUM(ref long_len, len);
             HOKEN_END_IF();
             cm_H14TokuteiNyuinGensan(rec, ref len);
-            cm_H14TokuteiNyuinRyouTouGensan(rec, HO_FLAG(), ref len, len);
+            cm_H14TokuteiNyuinRyouTouGensan(rec, HO_FLAG(), ref len, long_len);
 
             SET_ALGO_HOKEN_LOC(GET_HOKEN_REC(rec));
 
