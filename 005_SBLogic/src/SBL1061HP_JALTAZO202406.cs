@@ -149,7 +149,7 @@ namespace SBLogic
             // When the merged count differs from the R_SAME_HOKEN2 count, scoring may have to wait
             // until the other insurance has been scored; DeferCall queues logic 18141 for a later
             // phase.
-            if (HokenDefined.GS.SBL_KENSA_BUNTEN_LATEPHASE == 1 && KENSA_MARUME2(rec) == false && Maru_Kensakoumoku != Maru_Kensakoumoku2)
+            if ((HokenDefined.GS.SBL_KENSA_BUNTEN_LATEPHASE == 1 || HokenDefined.GS.SBL_KENSA_BUNTEN_LATEPHASE == 2) && KENSA_MARUME2(rec) == false && Maru_Kensakoumoku != Maru_Kensakoumoku2)
             {
                 if ((CheckHokenChigai(rec) != 0 && CheckHokenChigai(rec) != 2) || Maru_Kensakoumoku == Maru_Kensakoumoku3)
                 {
