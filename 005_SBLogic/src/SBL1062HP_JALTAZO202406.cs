@@ -251,6 +251,7 @@ namespace SBLogic
                 }
                 hokenkumiawaseChigai = 0;
                 outTCount = outTMergeCount;
+                outTTen = outTMergeTen;
             }
 
             // bNormal is false only for a public-expense split that has not been settled by the
