@@ -101,10 +101,10 @@ namespace SBLogic
                     ii = (int)list.GetValue(max_num - 1);//処方の同一保険での内品行番号
                     j2 = Convert.ToInt32(ii);
 
-                    // A break, not a continue: when this line is not the last of the group, every
-                    // remaining target logic is skipped too.
+                    // A continue, not a break: when this line is not the last of the group, only
+                    // this target logic is skipped and the remaining ones are still checked.
                     if (j2 != rec) //同一保険での最終行でなければ
-                        break;
+                        continue;
 
                     genka1 = 0;//同一保険での記載薬価点数合計
                     for (i = 0; i < max_num; i++)
