@@ -10,7 +10,7 @@ namespace SBLogic
         /// <summary>
         /// Logic number list that GetLogicsHP parses and returns.
         /// </summary>
-        private string[] MyLogic = { "0-18528" };
+        private string[] MyLogic = { "0-18530" };
         private string[] MyReadPast = { "" };
         private short MySBPhase = HokenDefined.SBPHASE_DEFAULT;
 
