@@ -128,7 +128,8 @@ namespace SBLogic
             if (is_rsn_ssis)
             {
                 // Cleared only for paper codes 107 and 108 so that MAKE_TOTAL creates the total
-                // with no co-payment. The saved value is put back after MAKE_TOTAL.
+                // with no co-payment. The saved value is put back after MAKE_TOTAL or before an
+                // earlier exit.
                 hoken[SENTEI_BEF_REC].id_hogai = 0; // 一部負担金が乗らないようにする
             }
             // 長期加算シャドーの加算金額を足すか
@@ -158,9 +159,10 @@ namespace SBLogic
                 logic_rec = SBL_SEARCH_1_BY_LC(SENTEI_BEF_REC, logic, 5, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0);
                 // The parent-record check uses the level-5 search for this logic. The long-term
                 // amount is used only when both items share a parent.
-                if (hoken[logic_rec].OYA_REC() != hoken[SENTEI_BEF_REC].OYA_REC())
+                if (hoken[logic_rec].OYA_REC() != hoken[oya_id].OYA_REC())
                 {
                     // 長期と当該加算が別科目の場合は加算しない
+                    if (is_rsn_ssis) hoken[SENTEI_BEF_REC].id_hogai = not_hogai;
                     return;
                 }
                 //　すでに長期の加算金額が算定されているので取得して利用する
@@ -168,7 +170,7 @@ namespace SBLogic
             }
 
             // 加算算定なしは加算なしのため、メソッド抜ける
-            if (kasan_tanka == 0) { return; }
+            if (kasan_tanka == 0) { if (is_rsn_ssis) hoken[SENTEI_BEF_REC].id_hogai = not_hogai; return; }
 
             // A single total record with quantity 1, priced at the whole amount, under the
             // selected-care self-pay total code.
