@@ -99,7 +99,7 @@ namespace SBLogic
           DateTime LimitDate = new DateTime(hoken[iRec].year + 1900, (int)hoken[iRec].month, (int)hoken[iRec].day);
           // Valid only while the billing date is before the start date plus one year; a start of
           // 2023-06-10 keeps it valid up to 2024-06-09.
-          if (LimitDate < TargetDate)
+          if (LimitDate >= TargetDate)
           {
             // 期間外
             bFlag = true;
