@@ -359,7 +359,7 @@ namespace SBLogic
                             loc3 = HokenDefined.HC01.MI_cm_search_abs(PHALGO_STRUCT(), loc4, HokenDefined.SBLF.MI_SBL_GET_RANGE(PHALGO_STRUCT()), ref loc2, HokenDefined.SHIDOU_SONOTA, 1071, hoken[loc4].comeh_no, (int)hoken[loc4].id_4, HokenDefined.COME, hoken[loc4].id_ko);
                             if (loc2 == 0)
                             {
-                                HokenDefined.HC07.InsertOya(PHALGO_STRUCT(), ref rec, ref loc3, logic, HokenDefined.SHIDOU_SONOTA, 1071, 0);
+                                HokenDefined.HC07.InsertOya(PHALGO_STRUCT(), ref loc4, ref loc3, logic, HokenDefined.SHIDOU_SONOTA, 1071, 0);
                             }
                         }
                     }
