@@ -66,6 +66,7 @@ namespace SBLBase
             int rt = SBL_SEARCH_1_BY_CODE(rec, id3, ncode, -1, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0);
             if (HOKEN_EXIST(rt))
             {
+                loc = rt;
                 // The addition logic is attached only if it is not already present, so repeated
                 // calls do not stack duplicates.
                 if (HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(loc, HokenDefined.ACTION_LC_KASAN, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)))
