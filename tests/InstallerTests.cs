@@ -86,6 +86,46 @@ namespace Tests
         }
 
         [Fact]
+        public void UpdateRun_OnAnOdbcInstall_BackupKeepsTheFileTblAsItWas()
+        {
+            // UseODBC=1: ExecFiletbl adds its defines before the rdtyou40 step adds its own. The
+            // share that File.tbl names is this run's drs folder.
+            string root = NewRun(out string drs, out string cd, new Dictionary<string, string> { { "CHECK_PROCESS", "0" } });
+            string ini = Path.Combine(drs, "win3", "drs.ini");
+            File.WriteAllText(ini, File.ReadAllText(ini, Sjis).Replace("UseODBC=0", "UseODBC=1"), Sjis);
+            string share = "\\" + drs.Replace('/', '\\');
+            File.WriteAllText(Path.Combine(drs, "win3", "file.tbl"), "#define " + share + "\\dbf\\kusuri.dbf\r\n#define \\odbc\\*.dbf\r\n#define \\drs\\dbf\\*.dbf\r\n", Sjis);
+            Directory.CreateDirectory(Path.Combine(cd, "tool", "dbf"));
+            byte[] tbl = File.ReadAllBytes(Path.Combine(drs, "win3", "file.tbl"));
+
+            Assert.True(AnsweringDialogs(new List<string>(), () => mdlMain.MainCheck()));
+
+            string now = File.ReadAllText(Path.Combine(drs, "win3", "file.tbl"), Sjis);
+            Assert.Contains("#define " + share + "\\dbf\\kum_exya.dbf", now);
+            Assert.Contains("#define " + share + "\\dbf\\rdtyou40.dbf", now);
+            Assert.Equal(tbl, File.ReadAllBytes(Path.Combine(drs + DateTime.Now.ToString("yyyyMMdd"), "win3", "File.tbl")));
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void CopyFromCd_NewSbp2FolderKeepsItsNameWithItsSubfolders()
+        {
+            string root = NewRun(out string drs, out string cd, null);
+            mdlCom.gstrBackupDir = drs + "_bak";
+            Directory.CreateDirectory(Path.Combine(cd, "Files", "sbp2", "rules"));
+            File.WriteAllText(Path.Combine(cd, "Files", "sbp2", "sbp.ini"), "[sbp]");
+            File.WriteAllText(Path.Combine(cd, "Files", "sbp2", "rules", "rule1.dat"), "1");
+            var dialogs = new List<string>();
+
+            AnsweringDialogs(dialogs, () => { mdlCom.clsSystemIO.ExecCopyFile(mdlCom.gstrCdDrive + "Files"); return 0; });
+
+            Assert.Empty(dialogs);
+            Assert.True(File.Exists(Path.Combine(drs, "sbp2", "sbp.ini")));
+            Assert.True(File.Exists(Path.Combine(drs, "sbp2", "rules", "rule1.dat")));
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
         public void FailedRun_StopsThroughRecoveryWithItsMessageAndAReadOnlyLog()
         {
             // Run as a user runs it: Installer.exe from the CD's tool folder, its buttons and
@@ -197,6 +237,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ServerUpdate_NewKusuriIsIndexedByItsCdBatch()
+        {
+            string root = NewRun(out string drs, out string cd, null);
+            Directory.CreateDirectory(Path.Combine(cd, "master", "new"));
+            File.Copy(Path.Combine(drs, "dbf", "KUSURI.DBF"), Path.Combine(cd, "master", "new", "KUSURI.DBF"));
+            File.Copy(Path.Combine(drs, "dbf", "KUTABA.NDX"), Path.Combine(cd, "master", "new", "KUTABA.NDX"));
+            XDocument xml = XDocument.Load(mdlCom.gstrInstallerIniPath);
+            xml.Root.Add(new XElement("BUILD_NEW_KUSURI_DBF", "master\\new\\KUSURI.DBF"), new XElement("BUILD_NEW_KUSURI_NDX", "master\\new\\KUTABA.NDX"));
+            xml.Save(mdlCom.gstrInstallerIniPath);
+            var dialogs = new List<string>();
+
+            AnsweringDialogs(dialogs, () => { mdlCom.clsUpdateServer.M16CreateNewDbf("kusuri"); return 0; });
+
+            Assert.Empty(dialogs);
+            // yndxmak_kusuri.bat from the CD, "%" replaced by the dbf folder, run through cmd.
+            Assert.Contains("yndxmak " + drs + "\\dbf\\kusuri.dbf", File.ReadAllText(mdlCom.clsLog.gstrInstallerLogFileName, Sjis));
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
         public void MenuUpdate_ShortcutsPointAtTheDrsFolder()
         {
             string root = NewRun(out string drs, out string cd, null);
@@ -209,6 +269,27 @@ namespace Tests
             var link = (IWshRuntimeLibrary.WshShortcut)new IWshRuntimeLibrary.WshShellClass().CreateShortcut(Path.Combine(menu, "月末計算.lnk"));
             Assert.Equal(drs + "\\win3\\getumatu.exe", link.TargetPath);
             Assert.Equal(drs + "\\win3", link.WorkingDirectory);
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void RecednCheckerXml_GetsOnlyItsDrsPathTurnedToTheDrsShare()
+        {
+            string root = NewRun(out string drs, out string cd, null);
+            mdlCom.gstrBackupDir = drs + "_bak";
+            string xml = Path.Combine(drs, "win3", "RecednChecker.xml");
+            string tbl = Path.Combine(drs, "win3", "file.tbl");
+            string text = File.ReadAllText(xml, Sjis);
+            string shares = File.ReadAllText(tbl, Sjis);
+
+            // Only a share without a drs folder: nothing to point at.
+            File.WriteAllText(tbl, "#define \\\\SV01\\data\\*.dbf\r\n#define \\drs\\dbf\\*.ndx\r\n", Sjis);
+            mdlCom.clsSystemIO.ExexUpdateRecednCheckerxml();
+            Assert.Equal(text, File.ReadAllText(xml, Sjis));
+
+            File.WriteAllText(tbl, shares, Sjis);
+            mdlCom.clsSystemIO.ExexUpdateRecednCheckerxml();
+            Assert.Equal(text.TrimEnd('\r', '\n').Replace("\\drs", "\\\\SV01\\drs1"), File.ReadAllText(xml, Sjis));
             Directory.Delete(root, true);
         }
 
@@ -260,6 +341,25 @@ namespace Tests
 
             Assert.Equal("[A]\r\nk0=new\r\nk1=前後\r\nk2=x\r\nk5=残す\r\nk21=y\r\n[C]\r\nstay=2\r\n\r\n\r\n\r\n\r\n[追加]\r\nins=1\r\n\r\n[D]\r\n;cm=1\r\n",
                 File.ReadAllText(Path.Combine(drs, "edit.ini"), Sjis));
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void IniEdits_RemovalWithoutItsEndMarkerAndCommentingOutTouchNoOtherLine()
+        {
+            string root = NewRun(out string drs, out string cd, null);
+            File.WriteAllText(Path.Combine(drs, "edit.ini"), "[D]\r\ncm=1\r\nxcm=2\r\n;cm=0\r\n;S\r\njunk\r\n", Sjis);
+            new XElement("Installer", new XElement("INI_LOOP_COUNT", 2),
+                new XElement("INI_FILE_NAME_01", "edit.ini"), new XElement("INI_ACTION_01", "8"),
+                new XElement("INI_SECTION_01", "D"), new XElement("INI_KEY_01", "cm"), new XElement("INI_VALUE_01", ""),
+                new XElement("INI_FILE_NAME_02", "edit.ini"), new XElement("INI_ACTION_02", "6"),
+                new XElement("INI_SECTION_02", ""), new XElement("INI_KEY_02", ""), new XElement("INI_VALUE_02", ";S|;E"))
+                .Save(mdlCom.gstrInstallerIniPath);
+
+            mdlCom.clsIniFile.ExecIniFile();
+
+            // No ";E": the removal runs to the end of the file.
+            Assert.Equal("[D]\r\n;cm=1\r\nxcm=2\r\n;cm=0\r\n\r\n\r\n", File.ReadAllText(Path.Combine(drs, "edit.ini"), Sjis));
             Directory.Delete(root, true);
         }
 
