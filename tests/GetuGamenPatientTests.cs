@@ -222,6 +222,34 @@ namespace Tests
         }
 
         [Fact]
+        public void Seikyu_mitei_takes_a_late_claim_of_a_month_the_patient_came()
+        {
+            var mitei = new FormSeikyuMitei(Dec);
+            DataGridView m = Get<DataGridView>(mitei, "dgvKanjaShitei");
+            int r = m.Rows.Add();
+            m[1, r].Value = "月遅れ";
+            m[2, r].Value = "101";
+            Answering(d => { }, () => Call(mitei, "dgvKanjaShitei_CellValidated", null, new DataGridViewCellEventArgs(1, r)));
+            m[5, r].Value = "2026/11";
+            List<string> msgs = Answering(d => { }, () => Call(mitei, "dgvKanjaShitei_CellValidated", null, new DataGridViewCellEventArgs(5, r)));
+            Assert.Empty(msgs);
+            Assert.Equal(ReceptOutMethod.TSUKI_OKURE, ((ReceptElement)m.Rows[r].Tag).Method);
+            mitei.Dispose();
+        }
+
+        [Fact]
+        public void Statements_and_their_patient_search_ask_again_for_a_month_past_12()
+        {
+            var seikyusho = new UCKanjyaSeikyusho();
+            seikyusho.Start = new DateTime(2026, 12, 1);
+            seikyusho.End = new DateTime(2026, 12, 31);
+            Get<TextBox>(seikyusho, "tbMonthNyuinSeikyuEnd").Text = "13";
+            Assert.Equal(new[] { "計算期間を入力してください。" }, Answering(d => { }, () => Click(seikyusho, "btnNyuinSeikyuOut_Click")));
+            Assert.Equal(new[] { "終了日の入力が正しくないです。" }, Answering(d => { }, () => Click(seikyusho, "btnSearch_Click")));
+            seikyusho.Dispose();
+        }
+
+        [Fact]
         public void Print_conditions_printer_and_file_output_are_kept_and_the_statements_run_with_them()
         {
             using (var drs = new DrsFolder())
