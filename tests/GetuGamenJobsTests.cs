@@ -299,6 +299,24 @@ namespace Tests
         }
 
         [Fact]
+        public void A_difference_claim_of_a_DPC_kind_is_written_as_DPC()
+        {
+            OnScreen((main, root) =>
+            {
+                string uke = Path.Combine(root, "uke");
+                var dec = new KouseishinTazaiTouyoLib.DataClass.DRSTsuki(2026, 12);
+                var re = new GetuGamen.ReceptElement(101, "", 3, 0, 0, dec, dec.NextMonth(), GetuGamen.ReceptOutMethod.SABUN);
+                using (var f = new FormOutRecdn(null, dec.NextMonth().NextMonth(), new[] { re }, GetuGamen.YoushiKind.SHAHO_DPC, null, true))
+                {
+                    f.Show();
+                    Find<TextBox>(f, "tbDrive").Text = uke;
+                    Dialogs(() => Find<Button>(f, "btnStart").PerformClick());
+                }
+                Assert.Equal("IR,1,202702,1", File.ReadLines(Path.Combine(uke, "RECEIPTC.UKE")).First());
+            });
+        }
+
+        [Fact]
         public void Henrei_file_import_lists_the_returned_claims_of_the_month_and_deletes_the_chosen_row()
         {
             OnScreen((main, root) =>
