@@ -146,6 +146,15 @@ namespace Tests
         }
 
         [Fact]
+        public void A_quoted_field_value_keeps_its_commas()
+        {
+            // A record as the table control gives it (GetFields): a name holding a comma.
+            string fields = "PNAME C 20 \"Smith, John\",CIDNUM I 4 101";
+            Assert.Equal("\"Smith, John\"", PantbObject.GetFieldValue("PNAME", ref fields));
+            Assert.Equal("101", PantbObject.GetFieldValue("CIDNUM", ref fields));
+        }
+
+        [Fact]
         public void Before_201604_patients_are_sorted_by_their_diagnoses_from_both_disease_masters()
         {
             var kCounter = new KouseishinCounter();
