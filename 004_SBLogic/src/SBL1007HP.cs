@@ -400,7 +400,7 @@ namespace SBLogic
             usedArray = null;
 
             // Returns true unchanged when the found date equals the one already on the note.
-            if (year == orgyear && month == orgmonth && day == orgday)
+            if (year != 0 && year == orgyear && month == orgmonth && day == orgday)
             {
                 // 変化なしということで処理を抜ける（何もしない）
                 return true;
