@@ -78,7 +78,7 @@ namespace SBLogic
                 // i is the multiplier for the inpatient points. Starting at 1 leaves the points
                 // unchanged unless COUNT_KUSURI_KAISUU replaces it.
                 i = 1;
-                HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5907, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 66, 66))); //人工腎臓
+                HOKEN_IF(HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(rec, 5907, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 66, 66))); //人工腎臓
                     //透析以外の場合
                     SET_NUM(ref i, COUNT_KUSURI_KAISUU());
                 HOKEN_END_IF();
