@@ -134,6 +134,7 @@ namespace SBLogic {
             // cleared before any total is made.
             HOKEN_IF(cm_CheckHisanteiKotsuenKensa(rec) == HokenDefined.TRUE);
             SET_NUM(ref dsumSub, 0);
+            SET_NUM(ref dadd, 0);
             SET_NUM(ref dsum, 0);
             SET_NUM(ref gwGlgFD, 0);
             HOKEN_END_IF();

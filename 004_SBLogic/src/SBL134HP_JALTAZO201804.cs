@@ -131,6 +131,7 @@ namespace SBLogic
             // record.
             HOKEN_IF(cm_CheckHisanteiKotsuenKensa(rec) == TRUE);
             SET_NUM(ref CR, 0);
+            SET_NUM(ref CT, 0);
             SET_NUM(ref BW, 0);
             SET_NUM(ref BH, 0);
             HOKEN_END_IF();
