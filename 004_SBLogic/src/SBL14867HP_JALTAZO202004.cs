@@ -89,11 +89,14 @@ namespace SBLogic
                 int[] second_kansou = new int[3];
                 CHECK_KIKANNAI_GETKIKAN(HokenDefined.R_2MONTH, idxSyokujyu, ref second_kansou);
 
+                if (second_kansou[1] != 0 && second_kansou[2] != 0)
+                {
                 DateTime wTekiyobi = new DateTime(hoken[rec].year + 1900, (int)hoken[rec].month, (int)hoken[rec].day);
                 DateTime wkansounyuùbi = new DateTime(second_kansou[0], second_kansou[1], second_kansou[2]);
 
                 TimeSpan wts = wTekiyobi - wkansounyuùbi;
                 m_nis = wts.Days + 1;
+                }
             }
 
             // The final HOKEN_ELSE belongs to this condition. Failing it marks the item invalid

@@ -97,6 +97,8 @@ namespace SBLogic
                 int[] second_kansou = new int[3];
                 CHECK_KIKANNAI_GETKIKAN(HokenDefined.R_2MONTH, idxSyokujyu, ref second_kansou);
 
+                if (second_kansou[1] != 0 && second_kansou[2] != 0)
+                {
                 DateTime wTekiyobi = new DateTime(hoken[rec].year + 1900, (int)hoken[rec].month, (int)hoken[rec].day);
                 // second_kansou must hold a valid year, month and day after the call, or DateTime
                 // throws.
@@ -104,6 +106,7 @@ namespace SBLogic
 
                 TimeSpan wts = wTekiyobi - wkansounyuùbi;
                 m_nis = wts.Days + 1;
+                }
             }
 
             // The HOKEN_ELSE near the end pairs with this condition. When the count is over 60 or
