@@ -193,5 +193,32 @@ namespace Tests
 				Assert.EndsWith(", 255, " + HokenDefined.TOTAL_CHUSHA_YAKU + ", 1, 57)", total.Text);
 			}
 		}
+
+		[Fact]
+		public void SBL1211HP_bills_a_line_without_an_operation_count_at_its_master_points()
+		{
+			// No count: no increase on the 100 points, and no decrease either.
+			Receipt receipt = RunRule("SBL1211HP", "SBL1211HP.txt");
+			Assert.Equal(100.0, receipt.Log.Single(w => w.What == "MI_SBL_SANTEI").Value);
+		}
+
+		[Fact]
+		public void SBL14809HP_bills_an_early_admission_day_of_2024_and_leaves_it_valid()
+		{
+			Receipt receipt = RunRule("SBL14809HP", "SBL14809HP.txt");
+			Assert.Equal(10.0, receipt.Log.Single(w => w.What == "MI_SBL_SANTEI").Value);
+			Assert.True(receipt.IsValid(0));
+		}
+
+		[Fact]
+		public void SBL14929HP_books_each_5963_line_at_its_own_amount_when_the_DRS_tables_give_none()
+		{
+			// Patient 102 has no prices in the DRS tables: the visit total is 0, then 100 and 200.
+			Receipt receipt = RunRule("SBL14929HP", "SBL14929HP_kobetu_nashi.txt");
+			string[] totals = receipt.Log.Where(w => w.What == "MI_MAKE_TOTAL").Select(w => w.Text).ToArray();
+			Assert.Equal(3, totals.Length);
+			Assert.EndsWith(", 255, 30131, 1, -100)", totals[1]);
+			Assert.EndsWith(", 255, 30131, 1, -200)", totals[2]);
+		}
 	}
 }
