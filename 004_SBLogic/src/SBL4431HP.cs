@@ -355,7 +355,7 @@ namespace SBLogic
             this.ADD(ref santei_ten, kasan_ten);
 
             /* 結果を判定し成功か失敗か決定 */
-            this.HOKEN_IF(santei_ten != 0);
+            this.HOKEN_IF(santei_ten > 0);
                 // For example, 8023 becomes 538023.
                 this.ADD(ref tst_wk_hoken_ten, 530000);
                 /* 保険区分転換コード仮付け */
