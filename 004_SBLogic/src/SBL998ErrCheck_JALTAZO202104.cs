@@ -59,6 +59,8 @@ namespace SBLogic
                 // corrected points.
                 for (int j = 0; j < HokenDefined.SBLF.MI_SBL_GET_RANGE(PHALGO_STRUCT()); j++)
                 {
+                    //自費は除外
+                    if (hoken[j].id_hogai == 1) { continue; }
                     //介護請求モードかつサービスコードの長さが6
                     if (HOKEN_HOUBETSU_IsKaigo(j) != 0 && getStrDencd((int)hoken[j].ku_dencd).Length == 6)
                     {
