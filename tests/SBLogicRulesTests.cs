@@ -220,5 +220,38 @@ namespace Tests
 			Assert.EndsWith(", 255, 30131, 1, -100)", totals[1]);
 			Assert.EndsWith(", 255, 30131, 1, -200)", totals[2]);
 		}
+
+		[Fact]
+		public void SBL4006HP_books_the_14679_line_at_its_own_points()
+		{
+			// An inpatient line with 6081, a 14679 line of 300 and no 5340 line: 14679 comes first.
+			Receipt receipt = RunRule("SBL4006HP", "SBL4006HP.txt");
+			Written santei = receipt.Log.Single(w => w.What == "MI_SBL_SANTEI" && w.Logic == 14679);
+			Assert.Equal(300.0, santei.Value);
+			Assert.StartsWith("h_loc=2 ", santei.Text);
+		}
+
+		[Fact]
+		public void SBL4403HP_books_the_18400_and_18401_lines_each_under_its_own_logic_and_code()
+		{
+			// Two thirds of the 300 units on each line, the service code 131111 plus 7100 or 7200.
+			Receipt receipt = RunRule("SBL4403HP", "SBL4403HP.txt");
+			var santei = receipt.Log.Where(w => w.What == "MI_SBL_SANTEI" && w.Logic != 4403).ToList();
+			Assert.Equal(new uint[] { 18400, 18401 }, santei.Select(w => w.Logic));
+			Assert.Equal(new[] { 200.0, 200.0 }, santei.Select(w => w.Value));
+			Assert.Contains(receipt.Log, w => w.What == "FI_SET_NUM_HOKEN" && w.Rec == 2 && w.Text == "field 54 = 138311");
+		}
+
+		[Fact]
+		public void The_care_home_rules_void_a_line_whose_units_come_to_less_than_zero()
+		{
+			// No care level 1-5 (0 units) and the Narita line 7121 (-25): nothing is booked.
+			foreach (var c in new[] { new { Name = "SBL4431HP", Rec = 0 }, new { Name = "SBL4432HP", Rec = 1 }, new { Name = "SBL4433HP", Rec = 2 } })
+			{
+				Receipt receipt = RunRule(c.Name, "kaigo_narita.txt");
+				Assert.DoesNotContain(receipt.Log, w => w.What == "MI_SBL_SANTEI");
+				Assert.False(receipt.IsValid(c.Rec));
+			}
+		}
 	}
 }
