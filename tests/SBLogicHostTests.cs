@@ -103,5 +103,48 @@ namespace Tests
 			Assert.Equal(new[] { 0, 1 }, santei.Select(w => w.Rec));
 			Assert.Equal(new[] { 1829.0, 1521.0 }, santei.Select(w => w.Value));
 		}
+
+		[Fact]
+		public void A_per_item_checkup_price_without_an_end_date_is_deducted()
+		{
+			// The kind 2 price (1500 for code 10/12345) of dpcten.dbf with its end date taken out.
+			using (DrsFolder drs = new DrsFolder())
+			{
+				string dbf = Path.Combine(drs.Root, "data", "dpcten.dbf");
+				byte[] table = File.ReadAllBytes(dbf);
+				int row = System.BitConverter.ToUInt16(table, 8) + System.BitConverter.ToUInt16(table, 10);
+				System.Array.Clear(table, row + 13, 3);   // DT_END of the second row: 0, no end date
+				File.WriteAllBytes(dbf, table);
+
+				Receipt receipt = RunRule("SBL14929HP", "SBL14929HP.txt");
+				Assert.Contains(receipt.Log, w => w.What == "MI_MAKE_TOTAL" && w.Text.EndsWith(", 255, 30131, 1, -1500)"));
+			}
+		}
+
+		/// <summary>A rule body that counts the 1234 lines of rec's day from visit 1 on, with no end visit.</summary>
+		public class CountFromVisitRule : SBLBaseHP
+		{
+			public int Count = -1;
+
+			protected override void CalcHP_Core()
+			{
+				int count;
+				float sum;
+				int visits;
+				int days;
+				SBL_COUNT_SUM_LC_COMEH_DAYS(rec, new uint[] { 1234, 0 }, 7, 4, 0, 0, 0, 0, 0, 1, 0, out count, out sum, out visits, out days);
+				Count = count;
+			}
+		}
+
+		[Fact]
+		public void A_count_from_a_visit_on_a_day_without_such_lines_counts_none()
+		{
+			Receipt receipt = ReadReceipt("kaisuu_raiin.txt");
+			CountFromVisitRule rule = new CountFromVisitRule();
+			rule.Init(EngineObject.InitObjects(receipt));
+			rule.CalcHP(1, 2, 100, 1);
+			Assert.Equal(0, rule.Count);
+		}
 	}
 }
