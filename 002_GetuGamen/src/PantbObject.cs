@@ -170,7 +170,7 @@ namespace GetuGamen
                     }
                     // Removes the trailing space left by joining the parts; null is returned when
                     // the field is not found.
-                    retStr = retStr.Substring(0, retStr.Length - 1);
+                    if (retStr != null) retStr = retStr.Substring(0, retStr.Length - 1);
 
                     // For STR, the following pieces up to the next COMMENT field are joined back
                     // with commas.
