@@ -154,6 +154,10 @@ namespace SBLogic
                         0);
                     ADD_LOGIC_TO_HOKEN_STRUCT(reckey, 6495);     // ロジック追加
                 }
+                else
+                {
+                    reckey = rec;
+                }
 
                 if (SBL_JIDOU_RENKEIKYOUKA == 1 && id3NcodeTbl.ContainsKey(id3) && IsSanteiKanou(1))
                 {
