@@ -81,13 +81,17 @@ namespace SBLogic
                 && id3NcodeTbl.ContainsKey(objId3) && HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(index1, 5924U, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0)))
             {
                 // Basic, coordination and surveillance go in one after another: each later insert
-                // increments index2 past the one before, whether or not the basic item was
-                // inserted.
+                // increments index2 past the one before; without the basic item the next goes
+                // right after the parent.
                 index2 = index1 + 1;
                 if(IsSanteiKanou(0))
                 {
                     HokenDefined.SBLF.MI_SBL_INSERT_NOREDO(PHALGO_STRUCT(), ref index1, childLogic, ref index2, OYA_ID3(index1), OYA_NCODE(index1), objId3, kaisuus[0], 0);
                     ADD_LOGIC_TO_HOKEN_STRUCT(index2, 6495);
+                }
+                else
+                {
+                    index2 = index1;
                 }
 
                 if (SBL_JIDOU_RENKEIKYOUKA == 1 
