@@ -46,6 +46,17 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void The_periodic_stay_item_is_valid_for_a_year_from_its_start()
+		{
+			// Start 2024-01-10: valid on 2024-06-10, invalid on 2025-02-10.
+			Receipt receipt = ReadReceipt("SBL18708HP.txt");
+			RuleHost.Run(Dll005, "SBL18708HP_JALTAZO202406", receipt, TextWriter.Null);
+			var checks = receipt.Log.Where(w => w.What == "MI_SBL_SET_VALIDATION").ToList();
+			Assert.Equal(new[] { 1, 2 }, checks.Select(w => w.Rec));
+			Assert.Equal(new[] { "valid", "invalid" }, checks.Select(w => w.Text));
+		}
+
 		/// <summary>A rule body that totals its test line with the rounding of SBLBaseHP_JALTAZO202406.</summary>
 		public class MarumeRule : SBLBaseHP_JALTAZO202406
 		{
