@@ -57,6 +57,14 @@ namespace Tests
 			Assert.Equal(new[] { "valid", "invalid" }, checks.Select(w => w.Text));
 		}
 
+		[Fact]
+		public void The_JBT_rule_runs_on_the_line_of_its_own_logic()
+		{
+			Receipt receipt = ReadReceipt("SBL18530HP.txt");
+			RuleHost.Run(Dll005, "SBL18530HP_JALTAZO202404", receipt, TextWriter.Null);
+			Assert.Contains(receipt.Log, w => w.What == "MI_MUKOU_KO_LC_ID1_REI_REIS" && w.Text.Contains(", 18530, 992, "));
+		}
+
 		/// <summary>A rule body that totals its test line with the rounding of SBLBaseHP_JALTAZO202406.</summary>
 		public class MarumeRule : SBLBaseHP_JALTAZO202406
 		{
