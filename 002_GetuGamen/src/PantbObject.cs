@@ -153,7 +153,8 @@ namespace GetuGamen
         {
             // GetFields returns comma-separated fields whose parts are space-separated, and the
             // value starts at the fourth part.
-            string[] splitFields = fields.Split(',');
+            // A comma inside a quoted value (a name such as "Smith, John") does not split it.
+            string[] splitFields = System.Text.RegularExpressions.Regex.Split(fields, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
             for(int i=0; i<splitFields.GetLength(0); i++)
             {
                 string field = splitFields[i];
