@@ -222,9 +222,8 @@ namespace GetuGamen
 				{
 					if (sLine.StartsWith("home_str9"))
 					{
-						// int.Parse throws on a non-numeric value, and that exception leaves the
-						// constructor.
-						kenBango = int.Parse(sLine.Substring(sLine.IndexOf("=") + 1));
+						// Like DRS_DBHNDL, a bad value leaves kenBango at 0.
+						int.TryParse(sLine.Substring(sLine.IndexOf("=") + 1), out kenBango);
 					}
 					else if (sLine.StartsWith("DRS_DBHNDL"))
 					{
@@ -262,7 +261,7 @@ namespace GetuGamen
 					
 					if (sLine.StartsWith("home_str5"))
 					{
-						kenBango = int.Parse(sLine.Substring(sLine.IndexOf("=") + 1));
+						int.TryParse(sLine.Substring(sLine.IndexOf("=") + 1), out kenBango);
 					}
 					else if (sLine.StartsWith("DRS_DBHNDL"))
 					{
