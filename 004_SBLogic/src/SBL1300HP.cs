@@ -83,7 +83,7 @@ namespace SBLogic
             HOKEN_END_IF();
 
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 5014, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
-            ADD(ref TMP, (int)GETTEN(HOU, 5014, 113, 1008, 0, HokenDefined.TEN_SITURYO_BYOIKASAN()));
+            ADD(ref TMP, (int)GETTEN(this.rec, 5014, 113, 1008, 0, HokenDefined.TEN_SITURYO_BYOIKASAN()));
             HOKEN_END_IF();
             // HOU is reassigned before each item that is billed separately, so SBL_SANTEI credits
             // the record actually found. 5214 gets its own entry rather than being added to TMP.
@@ -99,30 +99,30 @@ namespace SBLogic
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 5016, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
             HOKEN_IF(hoken[this.rec].NYUIN_NICHI() <= 30
                 && HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 7001, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-            ADD(ref TMP, (int)GETTEN(HOU, 5016, 113, 1000, 1, HokenDefined.TEN_KANGO_TOKU3RUI1()));
+            ADD(ref TMP, (int)GETTEN(this.rec, 5016, 113, 1000, 1, HokenDefined.TEN_KANGO_TOKU3RUI1()));
             HOKEN_ELSE();
-            ADD(ref TMP, (int)GETTEN(HOU, 5016, 113, 1000, 2, HokenDefined.TEN_KANGO_TOKU3RUI2()));
+            ADD(ref TMP, (int)GETTEN(this.rec, 5016, 113, 1000, 2, HokenDefined.TEN_KANGO_TOKU3RUI2()));
             HOKEN_END_IF();
             HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 5017, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
             HOKEN_IF(hoken[this.rec].NYUIN_NICHI() <= 30
                 && HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 7001, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-            ADD(ref TMP, (int)GETTEN(HOU, 5017, 113, 1001, 1, HokenDefined.TEN_KANGO_TOKU2RUI1()));
+            ADD(ref TMP, (int)GETTEN(this.rec, 5017, 113, 1001, 1, HokenDefined.TEN_KANGO_TOKU2RUI1()));
             HOKEN_ELSE();
-            ADD(ref TMP, (int)GETTEN(HOU, 5017, 113, 1001, 2, HokenDefined.TEN_KANGO_TOKU2RUI2()));
+            ADD(ref TMP, (int)GETTEN(this.rec, 5017, 113, 1001, 2, HokenDefined.TEN_KANGO_TOKU2RUI2()));
             HOKEN_END_IF();
             HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 5021, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
             HOKEN_IF(hoken[this.rec].NYUIN_NICHI() <= 40
                 && HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 7001, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-            ADD(ref TMP, (int)GETTEN(HOU, 5021, 113, 1005, 1, HokenDefined.TEN_KANGO_TOKU1RUI11()));
+            ADD(ref TMP, (int)GETTEN(this.rec, 5021, 113, 1005, 1, HokenDefined.TEN_KANGO_TOKU1RUI11()));
             HOKEN_ELSE();
-            ADD(ref TMP, (int)GETTEN(HOU, 5021, 113, 1005, 2, HokenDefined.TEN_KANGO_TOKU1RUI12()));
+            ADD(ref TMP, (int)GETTEN(this.rec, 5021, 113, 1005, 2, HokenDefined.TEN_KANGO_TOKU1RUI12()));
             HOKEN_END_IF();
             HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 5220, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
             HOKEN_IF(hoken[this.rec].NYUIN_NICHI() <= 40
                 && HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 7001, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-            ADD(ref TMP, (int)GETTEN(HOU, 5220, 113, 1052, 3, HokenDefined.TEN_KANGO_TOKU1RUI21()));
+            ADD(ref TMP, (int)GETTEN(this.rec, 5220, 113, 1052, 3, HokenDefined.TEN_KANGO_TOKU1RUI21()));
             HOKEN_ELSE();
-            ADD(ref TMP, (int)GETTEN(HOU, 5220, 113, 1052, 4, HokenDefined.TEN_KANGO_TOKU1RUI22()));
+            ADD(ref TMP, (int)GETTEN(this.rec, 5220, 113, 1052, 4, HokenDefined.TEN_KANGO_TOKU1RUI22()));
             HOKEN_END_IF();
             HOKEN_END_IF();
 
@@ -146,14 +146,14 @@ namespace SBLogic
             // 5250 adds nothing unless 6063 or 6064 is found. When both exist, 6063 wins.
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 5250, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 6063, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-            ADD(ref TMP, (int)GETTEN(HOU, 5250, 113, 1081, 1, HokenDefined.TEN_KANGO_YAKAN1()));
+            ADD(ref TMP, (int)GETTEN(this.rec, 5250, 113, 1081, 1, HokenDefined.TEN_KANGO_YAKAN1()));
             HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 6064, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-            ADD(ref TMP, (int)GETTEN(HOU, 5250, 113, 1081, 2, HokenDefined.TEN_KANGO_YAKAN2()));
+            ADD(ref TMP, (int)GETTEN(this.rec, 5250, 113, 1081, 2, HokenDefined.TEN_KANGO_YAKAN2()));
             HOKEN_END_IF();
             HOKEN_END_IF();
 
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 5015, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
-            ADD(ref TMP, (int)GETTEN(HOU, 5015, 113, 1009, 0, HokenDefined.TEN_KYUSHOKU_KIJUNKASAN()));
+            ADD(ref TMP, (int)GETTEN(this.rec, 5015, 113, 1009, 0, HokenDefined.TEN_KYUSHOKU_KIJUNKASAN()));
             HOKEN_END_IF();
             // 5029 and 5028 are billed at their own master points and are not added to TMP.
             HOU = SBL_SEARCH_1_BY_LC(this.rec, 5029, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);
