@@ -73,7 +73,7 @@ namespace SBLogic
 			Ten = hoken[rec].MASTER_TEN();
 
 			HOKEN_IF(HOKEN_EXIST((SBL_SEARCH_1_BY_LC(rec, 5014, 4))));
-			ADD(ref Ten, (int)GETTEN(nridx, 5014, 113, 1008, 0, SBLBase.HokenDefined.TEN_SITURYO_BYOIKASAN()));
+			ADD(ref Ten, (int)GETTEN(rec, 5014, 113, 1008, 0, SBLBase.HokenDefined.TEN_SITURYO_BYOIKASAN()));
 			HOKEN_END_IF();
 
 			nridx = SBL_SEARCH_1_BY_LC(rec, 5214, 4);
@@ -94,61 +94,61 @@ namespace SBLogic
 			// The first-tier rate needs both a day count under 6 and no valid 7001 item. With day
 			// = 5 and no 7001, tier 3 applies. With day = 6, tier 4 applies.
 			HOKEN_IF(day < 6 && HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(rec, 7001, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref Ten, (int)GETTEN(nridx,5017,113,1001,3,SBLBase.HokenDefined.TEN_KANGO_KS_TOKU2RUI1()));
+			ADD(ref Ten, (int)GETTEN(rec,5017,113,1001,3,SBLBase.HokenDefined.TEN_KANGO_KS_TOKU2RUI1()));
 			HOKEN_ELSE();
-			ADD(ref Ten, (int)GETTEN(nridx, 5017, 113, 1001, 4, SBLBase.HokenDefined.TEN_KANGO_KS_TOKU2RUI2()));
+			ADD(ref Ten, (int)GETTEN(rec, 5017, 113, 1001, 4, SBLBase.HokenDefined.TEN_KANGO_KS_TOKU2RUI2()));
 			HOKEN_END_IF();
 
 			// Night add-on 5250 is nested under the ward branch. Only one rate is added: 6063 wins
 			// over 6064, and it adds nothing when neither exists.
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5250, 4)));
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6063, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5250, 113, 1081, 1, SBLBase.HokenDefined.TEN_KANGO_YAKAN1()));
+			ADD(ref Ten, (int)GETTEN(rec, 5250, 113, 1081, 1, SBLBase.HokenDefined.TEN_KANGO_YAKAN1()));
 			HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6064, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5250, 113, 1081, 2, SBLBase.HokenDefined.TEN_KANGO_YAKAN2()));
+			ADD(ref Ten, (int)GETTEN(rec, 5250, 113, 1081, 2, SBLBase.HokenDefined.TEN_KANGO_YAKAN2()));
 			HOKEN_END_IF();
 			HOKEN_END_IF();
 			HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5021, 4)));
 			HOKEN_IF(day < 6 && HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(rec, 7001, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5021, 113, 1005, 3, SBLBase.HokenDefined.TEN_KANGO_KS_TOKU1RUI11()));
+			ADD(ref Ten, (int)GETTEN(rec, 5021, 113, 1005, 3, SBLBase.HokenDefined.TEN_KANGO_KS_TOKU1RUI11()));
 			HOKEN_ELSE();
-			ADD(ref Ten, (int)GETTEN(nridx, 5021, 113, 1005, 4, SBLBase.HokenDefined.TEN_KANGO_KS_TOKU1RUI12()));
+			ADD(ref Ten, (int)GETTEN(rec, 5021, 113, 1005, 4, SBLBase.HokenDefined.TEN_KANGO_KS_TOKU1RUI12()));
 			HOKEN_END_IF();
 
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5250, 4)));
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6063, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5250, 113, 1081, 1, SBLBase.HokenDefined.TEN_KANGO_YAKAN1()));
+			ADD(ref Ten, (int)GETTEN(rec, 5250, 113, 1081, 1, SBLBase.HokenDefined.TEN_KANGO_YAKAN1()));
 			HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6064, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5250, 113, 1081, 2, SBLBase.HokenDefined.TEN_KANGO_YAKAN2()));
+			ADD(ref Ten, (int)GETTEN(rec, 5250, 113, 1081, 2, SBLBase.HokenDefined.TEN_KANGO_YAKAN2()));
 			HOKEN_END_IF();
 			HOKEN_END_IF();
 			HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5220, 4)));
 			HOKEN_IF(day < 6 && HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(rec, 7001, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5220, 113, 1052, 1, SBLBase.HokenDefined.TEN_KANGO_KS_TOKU1RUI21()));
+			ADD(ref Ten, (int)GETTEN(rec, 5220, 113, 1052, 1, SBLBase.HokenDefined.TEN_KANGO_KS_TOKU1RUI21()));
 			HOKEN_ELSE();
-			ADD(ref Ten, (int)GETTEN(nridx, 5220, 113, 1052, 2, SBLBase.HokenDefined.TEN_KANGO_KS_TOKU1RUI22()));
+			ADD(ref Ten, (int)GETTEN(rec, 5220, 113, 1052, 2, SBLBase.HokenDefined.TEN_KANGO_KS_TOKU1RUI22()));
 			HOKEN_END_IF();
 
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5250, 4)));
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6063, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5250, 113, 1081, 1, SBLBase.HokenDefined.TEN_KANGO_YAKAN1()));
+			ADD(ref Ten, (int)GETTEN(rec, 5250, 113, 1081, 1, SBLBase.HokenDefined.TEN_KANGO_YAKAN1()));
 			HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6064, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5250, 113, 1081, 2, SBLBase.HokenDefined.TEN_KANGO_YAKAN2()));
+			ADD(ref Ten, (int)GETTEN(rec, 5250, 113, 1081, 2, SBLBase.HokenDefined.TEN_KANGO_YAKAN2()));
 			HOKEN_END_IF();
 			HOKEN_END_IF();
 			// Code 5018 adds its own points before the night add-on check. Code 5019 gets no night
 			// add-on at all.
 			HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5018, 4)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5018, 113, 1004, 0, SBLBase.HokenDefined.TEN_KANGO_KS_KIHON1RUI()));
+			ADD(ref Ten, (int)GETTEN(rec, 5018, 113, 1004, 0, SBLBase.HokenDefined.TEN_KANGO_KS_KIHON1RUI()));
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5250, 4)));
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6063, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5250, 113, 1081, 1, SBLBase.HokenDefined.TEN_KANGO_YAKAN1()));
+			ADD(ref Ten, (int)GETTEN(rec, 5250, 113, 1081, 1, SBLBase.HokenDefined.TEN_KANGO_YAKAN1()));
 			HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6064, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5250, 113, 1081, 2, SBLBase.HokenDefined.TEN_KANGO_YAKAN2()));
+			ADD(ref Ten, (int)GETTEN(rec, 5250, 113, 1081, 2, SBLBase.HokenDefined.TEN_KANGO_YAKAN2()));
 			HOKEN_END_IF();
 			HOKEN_END_IF();
 			HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5019, 4)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5019, 113, 1003, 0, SBLBase.HokenDefined.TEN_KANGO_KS_KIHON2RUI()));
+			ADD(ref Ten, (int)GETTEN(rec, 5019, 113, 1003, 0, SBLBase.HokenDefined.TEN_KANGO_KS_KIHON2RUI()));
 
 			HOKEN_END_IF();
 
@@ -168,7 +168,7 @@ namespace SBLogic
 			HOKEN_END_IF();
 
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5015, 4)));
-			ADD(ref Ten, (int)GETTEN(nridx, 5015, 113, 1009, 0, SBLBase.HokenDefined.TEN_KYUSHOKU_KIJUNKASAN()));
+			ADD(ref Ten, (int)GETTEN(rec, 5015, 113, 1009, 0, SBLBase.HokenDefined.TEN_KYUSHOKU_KIJUNKASAN()));
 			HOKEN_END_IF();
 
 			// Codes 5029 and 5028 are billed at their own master points, not through GETTEN.
