@@ -58,9 +58,7 @@ namespace SBLogic
             int HiRec = 0;
             Ten = hoken[rec].MASTER_TEN();
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5014, 4)));
-            // At this point HiRec is still 0, so GETTEN reads from record 0 and not from the 5014
-            // item.
-            ADD(ref Ten, (int) GETTEN(HiRec, 5014, 113, 1008, 0, HokenDefined.TEN_SITURYO_BYOIKASAN()));
+            ADD(ref Ten, (int) GETTEN(rec, 5014, 113, 1008, 0, HokenDefined.TEN_SITURYO_BYOIKASAN()));
             HOKEN_END_IF();
             HiRec = SBL_SEARCH_1_BY_LC(rec, 5213, 4);
             HOKEN_IF(HOKEN_EXIST(HiRec));
@@ -82,9 +80,7 @@ namespace SBLogic
             SBL_SANTEI(HiRec, rec, 5224, hoken[HiRec].MASTER_TEN(), 1);
             HOKEN_END_IF();
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5015, 4)));
-            // HiRec here is whatever the 5224 search last returned, whether or not that item was
-            // found.
-            ADD(ref Ten, (int) GETTEN(HiRec, 5015, 113, 1009, 0, HokenDefined.TEN_KYUSHOKU_KIJUNKASAN()));
+            ADD(ref Ten, (int) GETTEN(rec, 5015, 113, 1009, 0, HokenDefined.TEN_KYUSHOKU_KIJUNKASAN()));
             HOKEN_END_IF();
 
             HiRec = SBL_SEARCH_1_BY_LC(rec, 5029, 4);
@@ -100,10 +96,10 @@ namespace SBLogic
             // Night nursing under 5250 adds tier 1 when 6063 is present and tier 2 when only 6064
             // is present; items already marked invalid are still counted by these searches.
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6063, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC)));
-            ADD(ref Ten, (int) GETTEN(HiRec, 5250, 113, 1081, 1, HokenDefined.TEN_KANGO_YAKAN1()));
+            ADD(ref Ten, (int) GETTEN(rec, 5250, 113, 1081, 1, HokenDefined.TEN_KANGO_YAKAN1()));
 
             HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6064, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC)));
-            ADD(ref Ten, (int) GETTEN(HiRec, 5250, 113, 1081, 2, HokenDefined.TEN_KANGO_YAKAN2()));
+            ADD(ref Ten, (int) GETTEN(rec, 5250, 113, 1081, 2, HokenDefined.TEN_KANGO_YAKAN2()));
             HOKEN_END_IF();
 
             HOKEN_END_IF();
