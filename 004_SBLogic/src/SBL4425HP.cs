@@ -105,7 +105,7 @@ namespace SBLogic
 			hokenjya_ku_dencd = 6100;
 
 			// An unmatched care level leaves 0 points. The add-ons below can still make the total
-			// non-zero.
+			// positive.
 			hohei = 0;
 			HOKEN_IF(youkaigo_kubun == HokenDefined.YOUKAIGO_SHIEN);
 				ADD(ref hokenjya_ku_dencd, 0);
@@ -265,7 +265,7 @@ namespace SBLogic
 
 			// The late add-on points are combined only here, after every reduction.
 			ADD(ref hohei, hohei_2);
-			HOKEN_IF(hohei != 0);
+			HOKEN_IF(hohei > 0);
 				// Adds the fixed prefix 230000, e.g. 6132 becomes 236132.
 				ADD(ref hokenjya_ku_dencd, 230000);
 				SET_HOKEN_KU_DENCD(rec, hokenjya_ku_dencd);
