@@ -332,9 +332,9 @@ namespace SBLogic
 		// 90% rates.
 		ADD(ref i2352, i5475);
                 
-		HOKEN_IF(!(i2352 == 0));
+		HOKEN_IF(i2352 > 0);
 
-			// The service code is 230000 plus the computed code, set only when points are not
+			// The service code is 230000 plus the computed code, set only when points are above
 			// zero.
 			ADD(ref i2452, 230000);
 			SET_HOKEN_KU_DENCD(rec, i2452);
@@ -352,7 +352,8 @@ namespace SBLogic
 
 			}
 
-			// With zero points the claim is always marked invalid, after the optional warning.
+			// With zero or fewer points the claim is always marked invalid, after the optional
+			// warning.
 			SBL_JYOUTAI_KETUSTEI(rec, logic, HokenDefined.HO_MUKOU);
 
 		HOKEN_END_IF();
