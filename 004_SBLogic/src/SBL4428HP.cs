@@ -345,7 +345,7 @@ namespace SBLogic
             HOKEN_END_IF();
             // The staffing add-on is applied only after every adjustment, so it is never scaled.
             ADD(ref ten, s_ten_add);
-            HOKEN_IF(ten != 0);
+            HOKEN_IF(ten > 0);
             {
                 // This completes the service code. For example, 6411 becomes 236411.
                 ADD(ref ichi, 230000);
@@ -365,7 +365,8 @@ namespace SBLogic
                     }
                     HOKEN_END_IF();
                 }
-                // Zero points always invalidate the record, whether or not the warning was raised.
+                // Zero or fewer points always invalidate the record, whether or not the warning was
+                // raised.
                 SBL_JYOUTAI_KETUSTEI(rec, logic, HokenDefined.HO_MUKOU);
             }
             HOKEN_END_IF();
