@@ -460,9 +460,9 @@ namespace SBLogic
             // The staffing add-on is applied only here, after every percentage and flat
             // adjustment.
             ADD(ref ten, s_ten_add);
-            // A record is coded and recorded only when its points are not zero. Otherwise it is
+            // A record is coded and recorded only when its points are above zero. Otherwise it is
             // invalidated below.
-            HOKEN_IF(ten != 0);
+            HOKEN_IF(ten > 0);
             {
                 // This completes the six-digit service code. For example, 2462 becomes 532462.
                 ADD(ref ichi, 530000);
