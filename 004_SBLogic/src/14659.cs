@@ -8,7 +8,7 @@ namespace SBLogic
     /// <summary>
     /// Units and service code for logics 14659, 14660, 18216 and 18217 by care level, with add-ons
     /// from related records and area and date-dependent reductions. A claim whose units come to
-    /// zero is marked invalid.
+    /// zero or less is marked invalid.
     /// </summary>
     [Guid("8021A035-3839-4c68-873F-2E8C79924768")]
     [ClassInterface(ClassInterfaceType.None)]
@@ -277,9 +277,9 @@ namespace SBLogic
 
             // YoukaigoKasan is folded in only now, so the area reductions above never scale it.
             ADD(ref YotenKasan, YoukaigoKasan);
-            // A total of zero means no unit value exists for this care level or date. The claim is
-            // then marked invalid instead of billed.
-            HOKEN_IF(YotenKasan != 0);
+            // A total of zero or less means no unit value exists for this care level or date. The
+            // claim is then marked invalid instead of billed.
+            HOKEN_IF(YotenKasan > 0);
             ADD(ref Tempten, 530000);
             SET_HOKEN_KU_DENCD(rec, Tempten);
             SBL_SANTEI_CK(rec, 5, 0, 0, 0, 0, 1, logic, YotenKasan);
