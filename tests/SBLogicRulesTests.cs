@@ -246,7 +246,8 @@ namespace Tests
 		public void The_care_home_rules_void_a_line_whose_units_come_to_less_than_zero()
 		{
 			// No care level 1-5 (0 units) and the Narita line 7121 (-25): nothing is booked.
-			foreach (var c in new[] { new { Name = "SBL4431HP", Rec = 0 }, new { Name = "SBL4432HP", Rec = 1 }, new { Name = "SBL4433HP", Rec = 2 } })
+			foreach (var c in new[] { new { Name = "SBL4431HP", Rec = 0 }, new { Name = "SBL4432HP", Rec = 1 }, new { Name = "SBL4433HP", Rec = 2 },
+				new { Name = "SBL4425HP", Rec = 4 }, new { Name = "SBL4427HP", Rec = 5 }, new { Name = "SBL4428HP", Rec = 6 }, new { Name = "SBL4602HP", Rec = 7 }, new { Name = "SBL14659HP", Rec = 8 } })
 			{
 				Receipt receipt = RunRule(c.Name, "kaigo_narita.txt");
 				Assert.DoesNotContain(receipt.Log, w => w.What == "MI_SBL_SANTEI");
