@@ -151,7 +151,7 @@ namespace SailBoatLib
 				return v;
 			}
 			// Past the last line lies no prescription of the receipt: its number (id_4) is not the
-			// last line's, so a walk over a prescription's lines (HokenDefined.5.cs) ends there.
+			// last line's, so a walk over a prescription's lines (HokenDefined.Kasan.cs) ends there.
 			if (rec >= Lines.Count && Lines.Count > 0 && field == lineNames["id_4"])
 			{
 				return (byte)((byte)GetField(Lines.Count - 1, field) + 1);

@@ -407,7 +407,7 @@ namespace SailBoatLib
 		int SearchLogicById3Ncode(int ph, int rec, short id3, int ncode, int p5);
 		void SetDate(int ph, int orgSentakuCommentRec, int tmpyear, int tmpmonth, int tmpday, int p6);
 		short SetTanisuuFromServiceCode(int ph, int rec);
-		// Called by the SBLBase macros (HokenDefined.8.cs).
+		// Called by the SBLBase macros (HokenDefined.Macros.cs).
 		int MI_CheckHokenChigai(int ph, int rec);
 		int MI_IsSameHokenHokenshaBango(int ph, int rec1, int rec2);
 		int MI_ROUJIN_HOKEN_REC(int ph, int rec);
@@ -530,7 +530,7 @@ namespace SailBoatLib
 		int MI_SBL_SEARCH_BY_CODE_ARRAY(int ph, int rec, int[] id3, int[] ncode, int[] seq, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf);
 		int MI_SBL_SEARCH_BY_LC(int ph, int rec, uint logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf);
 		void MI_SBL_SET_VALIDATION(int ph, int rec, uint thisLogic, int nSet);
-		// Called by the SBLBase macros (HokenDefined.8.cs, HokenMacroCall.7.cs).
+		// Called by the SBLBase macros (HokenDefined.Macros.cs, HokenMacroCall.RuleMacros.cs).
 		int MI_SBL_SEARCH_BY_LC_ARRAY(int ph, int rec, uint[] logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, int p1, int p2, int p3, int p4, ref Array buf);
 		int MI_SBL_COUNT_YAKUZAI_DKMY_KOUHATSU(int ph, int rec, uint oya_logic, uint[] logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, out int count);
 		int MI_SBL_NYUIN_GENGAKU(int ph, int rec, ref int ten, int oyado, int renewFlagOn, int nekiri, int mibirai);
