@@ -549,7 +549,7 @@ namespace SailBoatLib
 		public int MI_SBL_GET_RONRI_KEKKA(int ph, int index, uint logic) { ReceiptLine line = r.Line(index); int result; return line != null && line.Results.TryGetValue(logic, out result) ? result : -1; }
 		public int MI_SBL_HAS_DISEASE(int ph, uint p2, int p3) { return 0; }
 		public bool MI_SBL_HAS_HOKENSHURUI(int ph, int p2) { return false; }
-		public void MI_SBL_INSERT(int ph, ref int rec, uint logic, ref int iDelOld_Flg, int p5, int p6, int p7, int SBL_INSERT_shincd, int p9) { r.Record("MI_SBL_INSERT", ph, rec, logic, iDelOld_Flg, p5, p6, p7, SBL_INSERT_shincd, p9); }
+		public void MI_SBL_INSERT(int ph, ref int rec, uint logic, ref int loc, int p5, int p6, int id3, int nCode, int p9) { r.Record("MI_SBL_INSERT", ph, rec, logic, loc, p5, p6, id3, nCode, p9); }
 		public void MI_SBL_INSERT_NOREDO(int ph, ref int i, uint logic, ref int loc, int p5, int p6, int id3, int nCode, int ShochiSeq) { loc = Insert(i, logic, id3, nCode, ShochiSeq, "MI_SBL_INSERT_NOREDO"); }
 		public bool MI_SBL_IS_VALID(int ph, int kRec) { return r.IsValid(kRec); }
 		public void MI_SBL_SANTEI(int ph, int h_loc, int rec, uint logic, int point, int prity) { r.Write("MI_SBL_SANTEI", rec, logic, point, "h_loc=" + h_loc + " prity=" + prity); }

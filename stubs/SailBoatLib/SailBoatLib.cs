@@ -517,12 +517,12 @@ namespace SailBoatLib
 	[ComVisible(true)]
 	public interface ISBLFunction
 	{
-		void MI_SBL_GET_NYUIN_PERIOD(int ph, int rec, out int kaishibi, out int shuryobi, out int nyuinkubun);
+		void MI_SBL_GET_NYUIN_PERIOD(int ph, int rec, out int months, out int days, out int nissuu);
 		int MI_SBL_GET_RANGE(int ph);
 		int MI_SBL_GET_RONRI_KEKKA(int ph, int index, uint logic);
 		int MI_SBL_HAS_DISEASE(int ph, uint p2, int p3);
 		bool MI_SBL_HAS_HOKENSHURUI(int ph, int p2);
-		void MI_SBL_INSERT(int ph, ref int rec, uint logic, ref int iDelOld_Flg, int p5, int p6, int p7, int SBL_INSERT_shincd, int p9);
+		void MI_SBL_INSERT(int ph, ref int rec, uint logic, ref int loc, int p5, int p6, int id3, int nCode, int p9);
 		void MI_SBL_INSERT_NOREDO(int ph, ref int i, uint logic, ref int loc, int p5, int p6, int id3, int nCode, int ShochiSeq);
 		bool MI_SBL_IS_VALID(int ph, int kRec);
 		void MI_SBL_SANTEI(int ph, int h_loc, int rec, uint logic, int point, int prity);
