@@ -17,9 +17,7 @@ namespace SBLBase
         protected void SBL_MUKOU_KO_LC_Core(int classification, int rec, uint oya_logic, uint ko_logic, uint[] reigai_logic, uint[] shohou_logic, uint[] reigai_shohou_logic, uint[] id1, uint[] id3, int period_unit, int start, int start_edge, int end, int end_edge, int option, int LowerBound)
         {
             int phalgo = this.PHALGO_STRUCT();
-            int C_S_KUSURI_OVERNAI = 32;
             int T_C_REIGAI_SYUGAKU_NASIYOURO = 64;
-            int H1604_TEN = 10;
             if (this.HO_FLAG())
             {
                 Array ko_reigai = Array.CreateInstance(typeof(int), H1604_TEN);
@@ -287,9 +285,7 @@ namespace SBLBase
         protected void SBL_MUKOU_KO_LC_LOGIC4B_Core(int classification, int rec, LogicPair oya_logic, LogicPair ko_logic, uint[] reigai_logic, uint[] shohou_logic, uint[] reigai_shohou_logic, uint[] id1, uint[] id3, int period_unit, int start, int start_edge, int end, int end_edge, int option, int LowerBound)
         {
             int phalgo = this.PHALGO_STRUCT();
-            int C_S_KUSURI_OVERNAI = 32;
             int T_C_REIGAI_SYUGAKU_NASIYOURO = 64;
-            int H1604_TEN = 10;
             if (this.HO_FLAG())
             {
                 Array ko_reigai = Array.CreateInstance(typeof(int), H1604_TEN);
@@ -714,7 +710,6 @@ namespace SBLBase
         {
             int classification = 2;
             int classification2 = 4;
-            int C_S_KUSURI_OVERNAI = 32;
             if (this.SBL_SEARCH_1_BY_LC(rec, ko_logic, 6, 0, 0, 0, 0, R_MUKOU_MUSHI_REC, 0, 0, 0, 0) != -1)
             {
                 uint[] shohou_logic = new uint[1];
@@ -756,7 +751,6 @@ namespace SBLBase
         /// </summary>
         protected void SBL_YUKOU_KO_LC_REIS(int rec, uint oya_logic, uint ko_logic, uint[] reigai_shohou_logic, int period_unit, int start, int start_edge, int end, int end_edge, int option)
         {
-            int C_S_KUSURI_OVERNAI = 32;
             int classification = 64;
             uint[] reigai_logic = new uint[1];
             uint[] shohou_logic = new uint[1];
