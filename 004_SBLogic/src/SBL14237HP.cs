@@ -57,10 +57,10 @@ namespace SBLogic
 		protected override void CalcHP_Core()
 		{
 
-			UInt32 SHOCHI = 14237;
+			UInt32 oyaLogic = 14237;
 			// Applies to 14237 and the next code 14238 as one pair, with 4 passed as the limit
 			// value.
-			SBL_MUKOU_KO_LC(rec, SHOCHI, SHOCHI + 1, 4);
+			SBL_MUKOU_KO_LC(rec, oyaLogic, oyaLogic + 1, 4);
 		}
 	}
 }
