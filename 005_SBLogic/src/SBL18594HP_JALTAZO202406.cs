@@ -53,8 +53,8 @@ namespace SBLogic
             uint childLogic = GetChildLogic();
             int index2 = -1;
             if (!HokenDefined.Hoken7Mode) return;
-            byte num1 = (byte)GET_NUM_hoken_mode(0);
-            if ((int)num1 == 0) return;
+            byte hokenMode = (byte)GET_NUM_hoken_mode(0);
+            if (hokenMode == 0) return;
             if (hoken[index1].id_hogai != 0) return;
             int index3 = SBL_SEARCH_1_BY_LC(index1, 4112U, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);
             // Stops on a voided record, and also for id3 1 and 2 when the item searched under
