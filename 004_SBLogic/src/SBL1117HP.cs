@@ -60,14 +60,14 @@ namespace SBLogic
 
         protected override void CalcHP_Core()
         {
-            int maxoptten = 0;
-            int idx = 0;
+            int nyuyouAgeLimit = 0;
+            int youjiAgeLimit = 0;
             int satsueicnt = 0;
             double score1 = 0.0f;
             double score2 = 0.0f;
-            double num = 0.0f;
-            double num2 = 0.0f;
-            double num3 = 0.0f;
+            double shinseijiRate = 0.0f;
+            double nyuyouRate = 0.0f;
+            double youjiRate = 0.0f;
             satsueicnt = COUNT_SATUEI_KAISU(rec);
             // Shooting points only. The rate depends on whether the shot is digital.
             score1 = SUM_SATUEI_TEN_DOUBLE(0.0f, GETTEN(rec, 1117, 92, 1001, 2, HokenDefined.TEN_ZOEIZAISATUEI(IsDigitalSatsuei(rec))), satsueicnt);
@@ -95,45 +95,45 @@ namespace SBLogic
             HOKEN_END_IF();
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H2804_START_DATE, HokenDefined.KEISAN_END_DATE));
             // From H2804 on, the rates are 1.8 for newborns, 1.5 under 3 and 1.3 under 6.
-            SET_NUM(ref num, 1.8);
-            SET_NUM(ref num2, 1.5);
-            SET_NUM(ref num3, 1.3);
-            // Between H8 and H2804 there is no toddler rate: num3 stays 0 and idx stays 0.
+            SET_NUM(ref shinseijiRate, 1.8);
+            SET_NUM(ref nyuyouRate, 1.5);
+            SET_NUM(ref youjiRate, 1.3);
+            // Between H8 and H2804 there is no toddler rate: youjiRate stays 0 and youjiAgeLimit stays 0.
             HOKEN_ELSE_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H8_START_DATE, HokenDefined.H2804_START_DATE));
-            SET_NUM(ref num, 1.3);
-            SET_NUM(ref num2, 1.15);
+            SET_NUM(ref shinseijiRate, 1.3);
+            SET_NUM(ref nyuyouRate, 1.15);
             HOKEN_ELSE();
-            SET_NUM(ref num, 1.1);
-            SET_NUM(ref num2, 1.05);
+            SET_NUM(ref shinseijiRate, 1.1);
+            SET_NUM(ref nyuyouRate, 1.05);
             HOKEN_END_IF();
-            // The age limits. Before H2804, idx is 0 and NENREI() < 0 never holds, so the toddler
+            // The age limits. Before H2804, youjiAgeLimit is 0 and NENREI() < 0 never holds, so the toddler
             // surcharge applies only from H2804 on.
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H2804_START_DATE, HokenDefined.KEISAN_END_DATE));
-            SET_NUM(ref maxoptten, 3);
-            SET_NUM(ref idx, 6);
+            SET_NUM(ref nyuyouAgeLimit, 3);
+            SET_NUM(ref youjiAgeLimit, 6);
             HOKEN_ELSE_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H9_START_DATE, HokenDefined.H2804_START_DATE));
-            SET_NUM(ref maxoptten, 3);
+            SET_NUM(ref nyuyouAgeLimit, 3);
             HOKEN_ELSE();
             // Before H9 the infant limit is under 2 years.
-            SET_NUM(ref maxoptten, 2);
+            SET_NUM(ref nyuyouAgeLimit, 2);
             HOKEN_END_IF();
             HOKEN_IF(hoken[rec].IsSHINSEIJI());
             // Only the extra points are added. Example: base 100 at 1.8 gives 180 - 100 = 80.
-            KASAN(HokenDefined.CM_KASAN, HokenDefined.CM_SATUEI_SINSEI, (R4SHA5NYU(score1 * num) - R4SHA5NYU(score1)));
+            KASAN(HokenDefined.CM_KASAN, HokenDefined.CM_SATUEI_SINSEI, (R4SHA5NYU(score1 * shinseijiRate) - R4SHA5NYU(score1)));
             if (HO_FLAG())
             {
                 rec = REC();
             }
             // Newborn is checked first, so a newborn never also gets the infant or toddler
             // surcharge.
-            HOKEN_ELSE_IF((hoken[rec].NENREI() < maxoptten));
-            KASAN(HokenDefined.CM_KASAN, HokenDefined.CM_SATUEI_NYUYOU, (R4SHA5NYU(score1 * num2) - R4SHA5NYU(score1)));
+            HOKEN_ELSE_IF((hoken[rec].NENREI() < nyuyouAgeLimit));
+            KASAN(HokenDefined.CM_KASAN, HokenDefined.CM_SATUEI_NYUYOU, (R4SHA5NYU(score1 * nyuyouRate) - R4SHA5NYU(score1)));
             if (HO_FLAG())
             {
                 rec = REC();
             }
-            HOKEN_ELSE_IF((hoken[rec].NENREI() < idx));
-            KASAN(HokenDefined.CM_KASAN, HokenDefined.CM_SATUEI_YOUJI, (R4SHA5NYU(score1 * num3) - R4SHA5NYU(score1)));
+            HOKEN_ELSE_IF((hoken[rec].NENREI() < youjiAgeLimit));
+            KASAN(HokenDefined.CM_KASAN, HokenDefined.CM_SATUEI_YOUJI, (R4SHA5NYU(score1 * youjiRate) - R4SHA5NYU(score1)));
             if (HO_FLAG())
             {
                 rec = REC();

@@ -54,111 +54,109 @@ namespace SBLogic
 		protected override void CalcHP_Core()
 		{
 			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
-			int num4 = 0;
-			int num5 = 0;
-			float num6 = 0f;
-			int num7 = 0;
-			int num8 = 0;
-			int num9 = 0;
+			int ageLimit = 0;
+			int foundRec = 0;
+			int count = 0;
+			int ten = 0;
+			float sum = 0f;
+			int nyuinMonths = 0;
+			int nyuinDays = 0;
 			// The period values stay 0 unless HO_FLAG is set, and 0 selects the first,
 			// shortest-stay tier in every branch below.
 			if (HO_FLAG())
 			{
-				((ISBLFunction)SBLBase.HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out num7, out num8, out num);
+				((ISBLFunction)SBLBase.HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out num);
 			}
 			// A dedicated point table applies for insurance kind 4 or for ages 70 and over. All
 			// other cases use the tables that depend on the calculation date.
 			HOKEN_IF(((ISBLFunction)SBLBase.HokenDefined.SBLF).MI_SBL_HAS_HOKENSHURUI(PHALGO_STRUCT(), 4) || SEIHO_AGE70OVER(rec));
-			// Each tier boundary is inclusive of an exact whole value. For example, num7=1 with
-			// num8=0 falls in the first tier, while num7=1 with num8=5 falls in the second.
-			HOKEN_IF((num7 <= 0 || (num7 == 1 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 1, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU_ROU1()));
-			HOKEN_ELSE_IF((num7 <= 1 || (num7 == 2 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 2, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU_ROU2()));
-			HOKEN_ELSE_IF((num7 <= 2 || (num7 == 3 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 3, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU_ROU3()));
-			HOKEN_ELSE_IF((num7 <= 5 || (num7 == 6 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 4, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU_ROU4()));
-			HOKEN_ELSE_IF((num7 <= 11 || (num7 == 12 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 5, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU_ROU5()));
+			// Each tier boundary is inclusive of an exact whole value. For example, nyuinMonths=1 with
+			// nyuinDays=0 falls in the first tier, while nyuinMonths=1 with nyuinDays=5 falls in the second.
+			HOKEN_IF((nyuinMonths <= 0 || (nyuinMonths == 1 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 1, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU_ROU1()));
+			HOKEN_ELSE_IF((nyuinMonths <= 1 || (nyuinMonths == 2 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 2, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU_ROU2()));
+			HOKEN_ELSE_IF((nyuinMonths <= 2 || (nyuinMonths == 3 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 3, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU_ROU3()));
+			HOKEN_ELSE_IF((nyuinMonths <= 5 || (nyuinMonths == 6 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 4, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU_ROU4()));
+			HOKEN_ELSE_IF((nyuinMonths <= 11 || (nyuinMonths == 12 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 5, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU_ROU5()));
 			HOKEN_ELSE();
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 6, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU_ROU6()));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 6, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU_ROU6()));
 			HOKEN_END_IF();
 			HOKEN_ELSE();
 			// From H8_START_DATE on, stays beyond the 12 boundary use the code-14 table directly.
 			// Before that date there is an extra 13-to-18 tier.
 			HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), SBLBase.HokenDefined.H8_START_DATE, SBLBase.HokenDefined.KEISAN_END_DATE));
-			// The first tier here is narrower: only num7=0 with num8 up to 14. For example, num7=0
-			// with num8=20 falls through to the next tier.
-			HOKEN_IF((num7 == 0 && num8 <= 14));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 7, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU1()));
-			HOKEN_ELSE_IF((num7 <= 0 || (num7 == 1 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 8, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU2()));
-			HOKEN_ELSE_IF((num7 <= 1 || (num7 == 2 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 9, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU3()));
-			HOKEN_ELSE_IF((num7 <= 2 || (num7 == 3 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 10, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU4()));
-			HOKEN_ELSE_IF((num7 <= 5 || (num7 == 6 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 11, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU5()));
-			HOKEN_ELSE_IF((num7 <= 11 || (num7 == 12 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 12, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU6()));
+			// The first tier here is narrower: only nyuinMonths=0 with nyuinDays up to 14. For example, nyuinMonths=0
+			// with nyuinDays=20 falls through to the next tier.
+			HOKEN_IF((nyuinMonths == 0 && nyuinDays <= 14));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 7, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU1()));
+			HOKEN_ELSE_IF((nyuinMonths <= 0 || (nyuinMonths == 1 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 8, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU2()));
+			HOKEN_ELSE_IF((nyuinMonths <= 1 || (nyuinMonths == 2 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 9, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU3()));
+			HOKEN_ELSE_IF((nyuinMonths <= 2 || (nyuinMonths == 3 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 10, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU4()));
+			HOKEN_ELSE_IF((nyuinMonths <= 5 || (nyuinMonths == 6 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 11, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU5()));
+			HOKEN_ELSE_IF((nyuinMonths <= 11 || (nyuinMonths == 12 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 12, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU6()));
 			HOKEN_ELSE();
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 14, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU7()));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 14, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU7()));
 			HOKEN_END_IF();
 			HOKEN_ELSE();
-			HOKEN_IF((num7 == 0 && num8 <= 14));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 7, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU1()));
-			HOKEN_ELSE_IF((num7 <= 0 || (num7 == 1 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 8, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU2()));
-			HOKEN_ELSE_IF((num7 <= 1 || (num7 == 2 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 9, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU3()));
-			HOKEN_ELSE_IF((num7 <= 2 || (num7 == 3 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 10, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU4()));
-			HOKEN_ELSE_IF((num7 <= 5 || (num7 == 6 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 11, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU5()));
-			HOKEN_ELSE_IF((num7 <= 11 || (num7 == 12 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 12, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU6()));
-			HOKEN_ELSE_IF((num7 <= 17 || (num7 == 18 && num8 == 0)));
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 13, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU7()));
+			HOKEN_IF((nyuinMonths == 0 && nyuinDays <= 14));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 7, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU1()));
+			HOKEN_ELSE_IF((nyuinMonths <= 0 || (nyuinMonths == 1 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 8, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU2()));
+			HOKEN_ELSE_IF((nyuinMonths <= 1 || (nyuinMonths == 2 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 9, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU3()));
+			HOKEN_ELSE_IF((nyuinMonths <= 2 || (nyuinMonths == 3 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 10, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU4()));
+			HOKEN_ELSE_IF((nyuinMonths <= 5 || (nyuinMonths == 6 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 11, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU5()));
+			HOKEN_ELSE_IF((nyuinMonths <= 11 || (nyuinMonths == 12 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 12, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU6()));
+			HOKEN_ELSE_IF((nyuinMonths <= 17 || (nyuinMonths == 18 && nyuinDays == 0)));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 13, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU7()));
 			HOKEN_ELSE();
-			SET_NUM(ref num5, (int)GETTEN(rec, 1314, 115, 2, 14, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU8()));
+			SET_NUM(ref ten, (int)GETTEN(rec, 1314, 115, 2, 14, SBLBase.HokenDefined.TEN_NYU_IGAKU_KEKKAU8()));
 			HOKEN_END_IF();
 			HOKEN_END_IF();
 			HOKEN_END_IF();
 			HOKEN_IF(HOKEN_HOUBETSU_isRousai(rec));
 			// For workers' accident insurance the points are scaled by 1.3 with rounding. For
 			// example, 100 becomes 130.
-			SET_NUM(ref num5, R4SHA5NYU((double)num5 * 1.3));
+			SET_NUM(ref ten, R4SHA5NYU((double)ten * 1.3));
 			HOKEN_END_IF();
 			// The 0.8 reduction is applied after the 1.3 increase. For example, 130 becomes 104.
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6005u, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			SET_NUM(ref num5, R4SHA5NYU((double)num5 * 0.8));
+			SET_NUM(ref ten, R4SHA5NYU((double)ten * 0.8));
 			HOKEN_END_IF();
-			SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, 1, logic, num5);
-			num3 = SBL_SEARCH_1_BY_LC(rec, 5208u, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-			HOKEN_IF(HOKEN_EXIST(num3));
-			int countRec = rec;
+			SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, 1, logic, ten);
+			foundRec = SBL_SEARCH_1_BY_LC(rec, 5208u, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+			HOKEN_IF(HOKEN_EXIST(foundRec));
 			uint[] countLogics = new uint[]
 			{
 				5208u,
 				0u
 			};
-			SBL_COUNT_SUM_LC(countRec, countLogics, 1, 2, 0, 80, 0, 208, 0, out num4, out num6);
+			SBL_COUNT_SUM_LC(rec, countLogics, 1, 2, 0, 80, 0, 208, 0, out count, out sum);
 			// 5208 is charged only while the count returned from the summation is under 7. From
 			// the seventh onward it is not charged.
-			HOKEN_IF((num4 < 7));
-			SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, 1, 5208u, hoken[num3].MASTER_TEN());
+			HOKEN_IF((count < 7));
+			SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, 1, 5208u, hoken[foundRec].MASTER_TEN());
 			HOKEN_END_IF();
 			HOKEN_END_IF();
 			// The infant age limit is 3 from H9_START_DATE on, and 2 before that date.
 			HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), SBLBase.HokenDefined.H9_START_DATE, SBLBase.HokenDefined.KEISAN_END_DATE));
-			SET_NUM(ref num2, 3);
+			SET_NUM(ref ageLimit, 3);
 			HOKEN_ELSE();
-			SET_NUM(ref num2, 2);
+			SET_NUM(ref ageLimit, 2);
 			HOKEN_END_IF();
-			HOKEN_IF((hoken[rec].NENREI() < num2));
+			HOKEN_IF((hoken[rec].NENREI() < ageLimit));
 			KASAN(SBLBase.HokenDefined.CM_KASAN, SBLBase.HokenDefined.CM_NYU_NYUYOU, (int)GETTEN_CODE(SBLBase.HokenDefined.CM_KASAN, SBLBase.HokenDefined.CM_NYU_NYUYOU, 0, SBLBase.HokenDefined.TEN_NYU_NYUYOU()));
 			// KASAN can move the current record when HO_FLAG is set. Reload `rec` so that the
 			// later searches use the right record.
@@ -175,21 +173,21 @@ namespace SBLogic
 				rec = REC();
 			}
 			HOKEN_END_IF();
-			num3 = SBL_SEARCH_1_BY_LC(rec, 5229u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+			foundRec = SBL_SEARCH_1_BY_LC(rec, 5229u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 			num = SBL_SEARCH_1_BY_LC(rec, 6015u, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0);
 			// 5229 is charged only on the admission-start record and only when 6015 also exists.
-			HOKEN_IF(HOKEN_EXIST(num3) && HOKEN_EXIST(num) && hoken[num3].IS_NYUIN_KAISHI());
-			SBL_SANTEI(num3, rec, 5229u, hoken[num3].MASTER_TEN(), 1);
+			HOKEN_IF(HOKEN_EXIST(foundRec) && HOKEN_EXIST(num) && hoken[foundRec].IS_NYUIN_KAISHI());
+			SBL_SANTEI(foundRec, rec, 5229u, hoken[foundRec].MASTER_TEN(), 1);
 			HOKEN_END_IF();
 			HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), SBLBase.HokenDefined.H10_START_DATE, SBLBase.HokenDefined.KEISAN_END_DATE));
-			num3 = SBL_SEARCH_1_BY_LC(rec, 5334u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-			HOKEN_IF(HOKEN_EXIST(num3));
+			foundRec = SBL_SEARCH_1_BY_LC(rec, 5334u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+			HOKEN_IF(HOKEN_EXIST(foundRec));
 			// For workers' accident insurance 5334 keeps its master points. Otherwise it uses the
 			// fixed point value.
 			HOKEN_IF(HOKEN_HOUBETSU_isRousai(rec));
-			SBL_SANTEI(num3, rec, 5334u, hoken[num3].MASTER_TEN(), 1);
+			SBL_SANTEI(foundRec, rec, 5334u, hoken[foundRec].MASTER_TEN(), 1);
 			HOKEN_ELSE();
-			SBL_SANTEI(num3, rec, 5334u, SBLBase.HokenDefined.TEN_NYU_KEIKAKU_RKSR(), 1);
+			SBL_SANTEI(foundRec, rec, 5334u, SBLBase.HokenDefined.TEN_NYU_KEIKAKU_RKSR(), 1);
 			HOKEN_END_IF();
 			HOKEN_END_IF();
 			HOKEN_END_IF();

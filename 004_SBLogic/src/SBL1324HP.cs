@@ -54,37 +54,37 @@ namespace SBLogic
 
 		protected override void CalcHP_Core()
 		{
-			int num = 0;
-			int num2 = 0;
+			int ten = 0;
+			int kasanRec = 0;
 			// The running total starts from the master points. Surcharges are added to it, and it
 			// is charged once at the end.
-			num = hoken[rec].MASTER_TEN();
+			ten = hoken[rec].MASTER_TEN();
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5014u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
-			ADD(ref num, (int)GETTEN(rec, 1325, 109, 20, 0, SBLBase.HokenDefined.TEN_SITURYO_BYOIKASAN()));
+			ADD(ref ten, (int)GETTEN(rec, 1325, 109, 20, 0, SBLBase.HokenDefined.TEN_SITURYO_BYOIKASAN()));
 			HOKEN_END_IF();
-			// `num2` keeps the 5213 search result for its own charge. The 5015 and 5250 point
+			// `kasanRec` keeps the 5213 search result for its own charge. The 5015 and 5250 point
 			// lookups below use the current record.
-			num2 = SBL_SEARCH_1_BY_LC(rec, 5213u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-			HOKEN_IF(HOKEN_EXIST(num2));
+			kasanRec = SBL_SEARCH_1_BY_LC(rec, 5213u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+			HOKEN_IF(HOKEN_EXIST(kasanRec));
 			// 5213 is charged as its own item, not added to the total.
-			SBL_SANTEI(num2, rec, 5213u, (int)GETTEN(num2, 5213, 113, 1041, 0, SBLBase.HokenDefined.TEN_ROUSAI_SINGUKASAN()), 1);
+			SBL_SANTEI(kasanRec, rec, 5213u, (int)GETTEN(kasanRec, 5213, 113, 1041, 0, SBLBase.HokenDefined.TEN_ROUSAI_SINGUKASAN()), 1);
 			HOKEN_END_IF();
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5015u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
-			ADD(ref num, (int)GETTEN(rec, 5015, 113, 1009, 0, SBLBase.HokenDefined.TEN_KYUSHOKU_KIJUNKASAN()));
+			ADD(ref ten, (int)GETTEN(rec, 5015, 113, 1009, 0, SBLBase.HokenDefined.TEN_KYUSHOKU_KIJUNKASAN()));
 			HOKEN_END_IF();
-			num2 = SBL_SEARCH_1_BY_LC(rec, 5029u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-			HOKEN_IF(HOKEN_EXIST(num2));
-			SBL_SANTEI(num2, rec, 5029u, hoken[num2].MASTER_TEN(), 1);
+			kasanRec = SBL_SEARCH_1_BY_LC(rec, 5029u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+			HOKEN_IF(HOKEN_EXIST(kasanRec));
+			SBL_SANTEI(kasanRec, rec, 5029u, hoken[kasanRec].MASTER_TEN(), 1);
 			HOKEN_END_IF();
-			num2 = SBL_SEARCH_1_BY_LC(rec, 5028u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-			HOKEN_IF(HOKEN_EXIST(num2));
-			SBL_SANTEI(num2, rec, 5028u, hoken[num2].MASTER_TEN(), 1);
+			kasanRec = SBL_SEARCH_1_BY_LC(rec, 5028u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+			HOKEN_IF(HOKEN_EXIST(kasanRec));
+			SBL_SANTEI(kasanRec, rec, 5028u, hoken[kasanRec].MASTER_TEN(), 1);
 			HOKEN_END_IF();
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 5250u, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6063u, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref num, (int)GETTEN(rec, 5250, 113, 1081, 1, SBLBase.HokenDefined.TEN_KANGO_YAKAN1()));
+			ADD(ref ten, (int)GETTEN(rec, 5250, 113, 1081, 1, SBLBase.HokenDefined.TEN_KANGO_YAKAN1()));
 			HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6064u, 6, 0, 0, 0, 0, SBLBase.HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-			ADD(ref num, (int)GETTEN(rec, 5250, 113, 1081, 2, SBLBase.HokenDefined.TEN_KANGO_YAKAN2()));
+			ADD(ref ten, (int)GETTEN(rec, 5250, 113, 1081, 2, SBLBase.HokenDefined.TEN_KANGO_YAKAN2()));
 			HOKEN_END_IF();
 			HOKEN_END_IF();
 			// The list ends with a 0 terminator. All surcharge codes handled above get the same
@@ -102,7 +102,7 @@ namespace SBLogic
 				0u
 			}, 1);
 			// One charge for this logic, with the master points plus any added surcharges.
-			SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, 1, logic, num);
+			SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, 1, logic, ten);
 		}
 	}
 }

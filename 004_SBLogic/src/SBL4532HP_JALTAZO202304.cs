@@ -86,8 +86,8 @@ namespace SBLogic
         /// </summary>
         protected override void CalcHP_Core()
         {
-            var cnt1 = 0; var iNyuinKihon = 0; var nKasan = 0; var str3 = "";
-            var num3 = 0; var num4 = 0; var num5 = 0; var num6 = 0;
+            var nyuinNissuu = 0; var iNyuinKihon = 0; var nKasan = 0; var str3 = "";
+            var num3 = 0; var ten = 0; var num5 = 0; var baseTen = 0;
 
             nKasan = HokenDefined.BYOINNYUIN_KASAN;
             // A logic outside 4532-4540 leaves iNyuinKihon at 0 and nKasan at BYOINNYUIN_KASAN.
@@ -120,123 +120,123 @@ namespace SBLogic
                     nKasan = HokenDefined.BYOINTOKUBETSU_NYUIN_KASAN;
                     break;
             }
-            SET_NUM(ref num4, MASTER_TEN(this.rec));
-            // num6 keeps the master points before any reduction. It is the baseline later passed
+            SET_NUM(ref ten, MASTER_TEN(this.rec));
+            // baseTen keeps the master points before any reduction. It is the baseline later passed
             // to the H22/H30 reductions and to cm_Gaihaku, so it must be taken before the
             // reductions below.
-            SET_NUM(ref num6, num4);
+            SET_NUM(ref baseTen, ten);
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H2804_START_DATE, HokenDefined.KEISAN_END_DATE) && HOKEN_EXIST(SBL_SEARCH_1_BY_LC(this.rec, 6398, 6/* CM */)));
             // From H2804_START_DATE, when code 6398 is on the record, the fee becomes 70% of
             // itself, rounded by R4SHA5NYU, with a floor of 569. For example, 1000 becomes 700,
             // and 800 becomes 560 and then 569.
-            SET_NUM(ref num4, Math.Max(R4SHA5NYU(num4 * 0.7), 569));
+            SET_NUM(ref ten, Math.Max(R4SHA5NYU(ten * 0.7), 569));
             HOKEN_END_IF();
 
-            H26_YAKIN_CHOUKA_GENZAN(this.rec, HO_FLAG(), false, ref num4);
-            SBL_NYUIN_GENGAKU(this.rec, ref num4);
+            H26_YAKIN_CHOUKA_GENZAN(this.rec, HO_FLAG(), false, ref ten);
+            SBL_NYUIN_GENGAKU(this.rec, ref ten);
 
-            SBL_2018_NYUIN_TOKUTEIBIGENZAN(this.rec, ref num6, 4532);
+            SBL_2018_NYUIN_TOKUTEIBIGENZAN(this.rec, ref baseTen, 4532);
 
-            // When SBL_NYUIN_GAIHAKU is 1 and the reductions above changed num4, num6 follows the
+            // When SBL_NYUIN_GAIHAKU is 1 and the reductions above changed ten, baseTen follows the
             // reduced value.
-            HOKEN_IF(HokenDefined.GS.SBL_NYUIN_GAIHAKU == 1 && !(num4 == num6));
-            SET_NUM(ref num6, num4); HOKEN_END_IF();
+            HOKEN_IF(HokenDefined.GS.SBL_NYUIN_GAIHAKU == 1 && !(ten == baseTen));
+            SET_NUM(ref baseTen, ten); HOKEN_END_IF();
 
-            cm_H14NyuinGensan(this.rec, ref num4);
+            cm_H14NyuinGensan(this.rec, ref ten);
 
-            // num7 is a snapshot used to detect whether either reduction below changed num4. If
-            // one did, num6 is moved to the new value.
-            var num7 = num4;
-            H22_KIHON_NYUUIN_GENSAN(this.rec, HO_FLAG(), ref num4, num6);
-            H30_NYUUIN_GENSAN(this.rec, HO_FLAG(), ref num4, num6);
-            if (num7 != num4) { num6 = num4; }
+            // tenBefore is a snapshot used to detect whether either reduction below changed ten. If
+            // one did, baseTen is moved to the new value.
+            var tenBefore = ten;
+            H22_KIHON_NYUUIN_GENSAN(this.rec, HO_FLAG(), ref ten, baseTen);
+            H30_NYUUIN_GENSAN(this.rec, HO_FLAG(), ref ten, baseTen);
+            if (tenBefore != ten) { baseTen = ten; }
 
-            COUNT_NYUIN_KIKAN_NISUU(out var cnt2, out var cnt3, out cnt1);
+            COUNT_NYUIN_KIKAN_NISUU(out var nyuinMonths, out var nyuinDays, out nyuinNissuu);
 
             // Workers' compensation records get a surcharge. When code 18290 is already on the
             // record, the amount is only stored in id_12, and only when HO_FLAG is set.
             HOKEN_IF(HOKEN_HOUBETSU_isRousai(this.rec));
             HOKEN_IF(this.HOKEN_EXIST(this.SBL_SEARCH_1_BY_LC(this.rec, 18290, 8, 0, 0, 0)));
-            if (HO_FLAG()) { hoken[this.rec].id_12 = num4; }
+            if (HO_FLAG()) { hoken[this.rec].id_12 = ten; }
             HOKEN_ELSE();
-            // cnt1 up to 14 days multiplies by 1.3, so 1000 becomes 1300. Longer stays multiply by
+            // nyuinNissuu up to 14 days multiplies by 1.3, so 1000 becomes 1300. Longer stays multiply by
             // 1.01, so 1000 becomes 1010. Each branch attaches its own surcharge code.
-            HOKEN_IF(cnt1 <= 14); // 14日以内の場合
-            SET_NUM(ref num4, R4SHA5NYU(num4 * 1.3));
+            HOKEN_IF(nyuinNissuu <= 14); // 14日以内の場合
+            SET_NUM(ref ten, R4SHA5NYU(ten * 1.3));
             KasanRousaiCode(ref this.rec, HokenDefined.CM_KASAN, HokenDefined.NCODE_KASAN_ROUSAI_NYUIN13, this.logic);
             HOKEN_ELSE();
-            SET_NUM(ref num4, R4SHA5NYU(num4 * 1.01));
+            SET_NUM(ref ten, R4SHA5NYU(ten * 1.01));
             KasanRousaiCode(ref this.rec, HokenDefined.CM_KASAN, HokenDefined.NCODE_KASAN_ROUSAI_NYUIN101, this.logic);
             HOKEN_END_IF();
             HOKEN_END_IF();
             HOKEN_END_IF();
 
             // 入院期間加算(精神病棟)
-            HOKEN_IF(cnt1 <= 14);
+            HOKEN_IF(nyuinNissuu <= 14);
             {
                 HOKEN_IF(nKasan != HokenDefined.BYOINTOKUBETSU_NYUIN_KASAN);
-                ADD(ref num4, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN, 0, HokenDefined.TEN_NYUIN_SEISHIN_KIKAN_1_14()));
+                ADD(ref ten, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN, 0, HokenDefined.TEN_NYUIN_SEISHIN_KIKAN_1_14()));
                 SBL_KASAN_AND_SETLOC_STR(HokenDefined.CM_KASAN, this.NCODE_KASAN, 0, ref num5, "入院期間加算(精神病棟 14日以内)", ref this.rec);
                 SET_HOKEN_SEQ(num5, 0); SETDENCD_LOC(num5, 0);
                 HOKEN_ELSE();
-                ADD(ref num4, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 0, 300d));
+                ADD(ref ten, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 0, 300d));
                 SBL_KASAN_AND_SETLOC_STR(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 0, ref num5, "入院期間加算(精神病棟 特別14日以内)", ref this.rec);
                 SET_HOKEN_SEQ(num5, 0); SETDENCD_LOC(num5, 0);
                 HOKEN_END_IF();
 
                 SET_NUM(ref str3, "14日以内");
             }
-            HOKEN_ELSE_IF(cnt1 <= 30);
+            HOKEN_ELSE_IF(nyuinNissuu <= 30);
             {
                 HOKEN_IF(nKasan != HokenDefined.BYOINTOKUBETSU_NYUIN_KASAN);
-                ADD(ref num4, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN, 1, HokenDefined.TEN_NYUIN_SEISHIN_KIKAN_15_30()));
+                ADD(ref ten, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN, 1, HokenDefined.TEN_NYUIN_SEISHIN_KIKAN_15_30()));
                 SBL_KASAN_AND_SETLOC_STR(HokenDefined.CM_KASAN, this.NCODE_KASAN, 0, ref num5, "入院期間加算(精神病棟 15日-30日)", ref this.rec);
                 SET_HOKEN_SEQ(num5, 1); SETDENCD_LOC(num5, 1);
                 HOKEN_ELSE();
-                ADD(ref num4, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 1, 155d));
+                ADD(ref ten, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 1, 155d));
                 SBL_KASAN_AND_SETLOC_STR(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 0, ref num5, "入院期間加算(精神病棟 特別15日-30日)", ref this.rec);
                 SET_HOKEN_SEQ(num5, 1); SETDENCD_LOC(num5, 1);
                 HOKEN_END_IF();
 
                 SET_NUM(ref str3, "15日以上30日以内");
             }
-            HOKEN_ELSE_IF(cnt1 <= 90);
+            HOKEN_ELSE_IF(nyuinNissuu <= 90);
             {
                 HOKEN_IF(nKasan != HokenDefined.BYOINTOKUBETSU_NYUIN_KASAN);
-                ADD(ref num4, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN, 2, 125d));
+                ADD(ref ten, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN, 2, 125d));
                 SBL_KASAN_AND_SETLOC_STR(HokenDefined.CM_KASAN, this.NCODE_KASAN, 0, ref num5, "入院期間加算(精神病棟 31日-90日)", ref this.rec);
                 SET_HOKEN_SEQ(num5, 2); SETDENCD_LOC(num5, 2);
                 HOKEN_ELSE();
-                ADD(ref num4, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 2, 100d));
+                ADD(ref ten, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 2, 100d));
                 SBL_KASAN_AND_SETLOC_STR(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 0, ref num5, "入院期間加算(精神病棟 特別31日-90日)", ref this.rec);
                 SET_HOKEN_SEQ(num5, 2); SETDENCD_LOC(num5, 2);
                 HOKEN_END_IF();
 
                 SET_NUM(ref str3, "31日以上90日以内");
             }
-            HOKEN_ELSE_IF(cnt1 <= 180);
+            HOKEN_ELSE_IF(nyuinNissuu <= 180);
             {
                 // From H2204_START_DATE, special wards also take the ordinary code and points in
                 // this tier.
                 HOKEN_IF(nKasan != HokenDefined.BYOINTOKUBETSU_NYUIN_KASAN || this.CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H2204_START_DATE, HokenDefined.KEISAN_END_DATE));
-                ADD(ref num4, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN, 3, HokenDefined.TEN_NYUIN_SEISHIN_KIKAN_91_180()));
+                ADD(ref ten, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN, 3, HokenDefined.TEN_NYUIN_SEISHIN_KIKAN_91_180()));
                 SBL_KASAN_AND_SETLOC_STR(HokenDefined.CM_KASAN, this.NCODE_KASAN, 0, ref num5, "入院期間加算(精神病棟 91日-180日)", ref this.rec);
                 SET_HOKEN_SEQ(num5, 3); SETDENCD_LOC(num5, 3);
                 HOKEN_ELSE();
-                ADD(ref num4, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 3, HokenDefined.TEN_NYUIN_SEISHIN_KIKAN_91_180_TOKU()));
+                ADD(ref ten, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 3, HokenDefined.TEN_NYUIN_SEISHIN_KIKAN_91_180_TOKU()));
                 SBL_KASAN_AND_SETLOC_STR(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 0, ref num5, "入院期間加算(精神病棟 特別31日-90日)", ref this.rec);
                 SET_HOKEN_SEQ(num5, 3); SETDENCD_LOC(num5, 3);
                 HOKEN_END_IF();
 
                 SET_NUM(ref str3, "91日以上180日以内");
             }
-            // The one-year limit is counted either as cnt1 up to 365 days, when
-            // SBL_SEISHIN_NYUIN_YEAR is 1, or in months: cnt2 up to 11, or exactly 12 with
-            // remainder cnt3 of 0. Past that, no length-of-stay add-on is added and str3 stays
+            // The one-year limit is counted either as nyuinNissuu up to 365 days, when
+            // SBL_SEISHIN_NYUIN_YEAR is 1, or in months: nyuinMonths up to 11, or exactly 12 with
+            // remainder nyuinDays of 0. Past that, no length-of-stay add-on is added and str3 stays
             // empty.
             HOKEN_ELSE_IF(
-                HokenDefined.GS.SBL_SEISHIN_NYUIN_YEAR == 1 ? cnt1 <= 365/*365日まで適用*/
-                : cnt2 <= 11 || cnt2 == 12 && cnt3 == 0
+                HokenDefined.GS.SBL_SEISHIN_NYUIN_YEAR == 1 ? nyuinNissuu <= 365/*365日まで適用*/
+                : nyuinMonths <= 11 || nyuinMonths == 12 && nyuinDays == 0
             );
             {
                 HOKEN_IF(
@@ -245,15 +245,15 @@ namespace SBLogic
                 {
                     // Before H2004_START_DATE this tier's ordinary add-on is a fixed 10 points.
                     HOKEN_IF(this.CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H2004_START_DATE, HokenDefined.KEISAN_END_DATE));
-                    ADD(ref num4, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN, 4, HokenDefined.TEN_NYUIN_SEISHIN_KIKAN_181_1Y()));
+                    ADD(ref ten, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN, 4, HokenDefined.TEN_NYUIN_SEISHIN_KIKAN_181_1Y()));
                     HOKEN_ELSE();
-                    ADD(ref num4, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN, 4, 10d));
+                    ADD(ref ten, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN, 4, 10d));
                     HOKEN_END_IF();
                     SBL_KASAN_AND_SETLOC_STR(HokenDefined.CM_KASAN, this.NCODE_KASAN, 0, ref num5, "入院期間加算(精神病棟 181日-1年)", ref this.rec);
                     SET_HOKEN_SEQ(num5, 4); SETDENCD_LOC(num5, 4);
                 }
                 HOKEN_ELSE();
-                ADD(ref num4, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 4, 5d));
+                ADD(ref ten, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 4, 5d));
                 SBL_KASAN_AND_SETLOC_STR(HokenDefined.CM_KASAN, this.NCODE_KASAN_TOKU, 0, ref num5, "入院期間加算(精神病棟 特別181日-1年)", ref this.rec);
                 SET_HOKEN_SEQ(num5, 4); SETDENCD_LOC(num5, 4);
                 HOKEN_END_IF();
@@ -276,12 +276,12 @@ namespace SBLogic
                 // stay is under one month, or exactly one month with no remainder.
                 if (
                     (HOKEN_EXIST(num3) && CHECK_KIKANNAI(HokenDefined.R_1MONTH, num3) != 0)
-                    || (HOKEN_NOT_EXIST(num3) && (cnt2 < 1 || cnt2 == 1 && cnt3 == 0))
+                    || (HOKEN_NOT_EXIST(num3) && (nyuinMonths < 1 || nyuinMonths == 1 && nyuinDays == 0))
                 ) { todo_section_159 = true; }
             }
             HOKEN_IF(HOKEN_EXIST(num5));
             HOKEN_IF(todo_section_159);
-            ADD(ref num4, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN_SHITEI_KANJA, 0, 100d));
+            ADD(ref ten, (double)GETTEN_CODE(HokenDefined.CM_KASAN, this.NCODE_KASAN_SHITEI_KANJA, 0, 100d));
             SBL_KASAN_AND_SETLOC(HokenDefined.CM_KASAN, this.NCODE_KASAN_SHITEI_KANJA, 0, ref num3, ref this.rec);
             // For workers' compensation records the designated-patient add-on gets location 30.
             HOKEN_IF(HOKEN_HOUBETSU_isRousai(this.rec));
@@ -290,13 +290,13 @@ namespace SBLogic
             HOKEN_END_IF();
             HOKEN_END_IF();
 
-            // num4 is settled here. Every add-on above must be added before this call, and the
+            // ten is settled here. Every add-on above must be added before this call, and the
             // calls below do not change the points booked by it.
-            SANTEI(num4);
+            SANTEI(ten);
             cm_AppendNyuinKikanStrToKoumokuMei(this.rec, str3);
             // The add-ons that follow are attempted only when cm_Gaihaku returns false for this
-            // record, with num6 as its baseline.
-            HOKEN_IF(!cm_Gaihaku(this.rec, this.logic, HO_FLAG(), num6));
+            // record, with baseTen as its baseline.
+            HOKEN_IF(!cm_Gaihaku(this.rec, this.logic, HO_FLAG(), baseTen));
             cm_ChiikiIryouSienByouin_Kasan(this.rec, this.logic, HO_FLAG());
             cm_KinkyuIryouKanri_Kasan(this.rec, this.logic, HO_FLAG());
             cm_ZaitakuKanjyaOukyu_Kasan(this.rec, this.logic, HO_FLAG());

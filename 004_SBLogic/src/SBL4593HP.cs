@@ -57,18 +57,18 @@ namespace SBLogic
 
 		protected override void CalcHP_Core()
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
-			// `num` stays 0 unless HO_FLAG is set. With a value of 0 it passes the 14 test, so the
+			int nyuinNissuu = 0;
+			int nyuinMonths = 0;
+			int nyuinDays = 0;
+			// `nyuinNissuu` stays 0 unless HO_FLAG is set. With a value of 0 it passes the 14 test, so the
 			// item is marked valid.
 			if (HO_FLAG())
 			{
-				((ISBLFunction)SBLBase.HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out num2, out num3, out num);
+				((ISBLFunction)SBLBase.HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
 			}
 			// The limit is inclusive: a value of 14 marks the item valid, and 15 or more marks it
 			// invalid.
-			HOKEN_IF(num <= 14);
+			HOKEN_IF(nyuinNissuu <= 14);
 			SBL_JYOUTAI_KETUSTEI(rec, logic, SBLBase.HokenDefined.HO_YUKOU);
 			HOKEN_ELSE();
 			SBL_JYOUTAI_KETUSTEI(rec, logic, SBLBase.HokenDefined.HO_MUKOU);

@@ -54,30 +54,30 @@ namespace SBLogic
 		protected override void CalcHP_Core()
 		{
 			int total = 0;
-			int num = 0;
-			// num starts as the master points and is reduced in place by the calls below; total
+			int ten = 0;
+			// ten starts as the master points and is reduced in place by the calls below; total
 			// keeps the unreduced value.
-			num = MASTER_TEN(rec);
-			total = num;
-			SBL_NYUIN_GENGAKU(rec, ref num, SBLBase.HokenDefined.TRUE, SBLBase.HokenDefined.TRUE, SBLBase.HokenDefined.FALSE, SBLBase.HokenDefined.FALSE);
+			ten = MASTER_TEN(rec);
+			total = ten;
+			SBL_NYUIN_GENGAKU(rec, ref ten, SBLBase.HokenDefined.TRUE, SBLBase.HokenDefined.TRUE, SBLBase.HokenDefined.FALSE, SBLBase.HokenDefined.FALSE);
 			// total is overwritten with the reduced amount only when the leave-of-absence option
 			// is on and the reduction changed it.
-			HOKEN_IF(SBLBase.HokenDefined.GS.SBL_NYUIN_GAIHAKU == SBL_BETSU_YESNO_COMBO._SBLBETSU_YESNO_COMBO_YES && !(total == num));
-			SET_NUM(ref total, num);
+			HOKEN_IF(SBLBase.HokenDefined.GS.SBL_NYUIN_GAIHAKU == SBL_BETSU_YESNO_COMBO._SBLBETSU_YESNO_COMBO_YES && !(total == ten));
+			SET_NUM(ref total, ten);
 			HOKEN_END_IF();
-			cm_H14TokuteiNyuinGensan(rec, ref num);
-			cm_H14TokuteiNyuinRyouTouGensan(rec, HO_FLAG(), ref num, num);
+			cm_H14TokuteiNyuinGensan(rec, ref ten);
+			cm_H14TokuteiNyuinRyouTouGensan(rec, HO_FLAG(), ref ten, ten);
 			// This reduction receives total, so it sees the value left by the step above, not
 			// always the master points.
-			H30_NYUUIN_GENSAN(rec, HO_FLAG(), ref num, total);
+			H30_NYUUIN_GENSAN(rec, HO_FLAG(), ref ten, total);
 			SET_ALGO_HOKEN_LOC(GET_HOKEN_REC(rec));
-			// num is final here; later add-ons are evaluated separately from it.
-			SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, 1, logic, num);
-			int num2 = SBL_SEARCH_1_BY_LC(rec, 6327u, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+			// ten is final here; later add-ons are evaluated separately from it.
+			SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, 1, logic, ten);
+			int rec6327 = SBL_SEARCH_1_BY_LC(rec, 6327u, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 			// The sequence change for logic 6327 applies only to calculation dates from
 			// H2404_START_DATE to H2604_START_DATE.
 			HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), SBLBase.HokenDefined.H2404_START_DATE, SBLBase.HokenDefined.H2604_START_DATE));
-			HOKEN_IF(HOKEN_EXIST(num2));
+			HOKEN_IF(HOKEN_EXIST(rec6327));
 			SET_HOKEN_SEQ3(rec, 21);
 			HOKEN_END_IF();
 			HOKEN_END_IF();
@@ -88,7 +88,7 @@ namespace SBLogic
 			cm_KyukyuHansouUkeire_Kasan(rec, logic, HO_FLAG());
 			cm_NiruiKansenshouKanjaRyouyou_Kasan_new(rec, logic, HO_FLAG());
 			// These two add-ons are skipped when cm_Gaihaku returns true for this stay.
-			HOKEN_IF(!cm_Gaihaku(rec, logic, HO_FLAG(), num));
+			HOKEN_IF(!cm_Gaihaku(rec, logic, HO_FLAG(), ten));
 			cm_RinShouKenshuu_Kasan(rec, logic, HO_FLAG());
 			cm_Ritou_Kasan(rec, logic, HO_FLAG());
 			HOKEN_END_IF();

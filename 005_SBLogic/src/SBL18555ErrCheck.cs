@@ -64,25 +64,25 @@ namespace SBLogic
             if (((HokenDefined.Hoken7Mode && (hoken[rec].id_hogai == 0)) && ((base.CK_HOKEN_REC_STATUS(rec) & HokenDefined.HO_MUKOU) == 0)) && ((pair.ActionLC == 18555u) && (HokenDefined.GS.CalculateWholeMonth == 0)))
             {
                 LogicPair logicPair;
-                int num;
+                int foundCount;
                 int Rec = 0;
                 logicPair = new LogicPair(this.pair.GroupLC, 18556u);
                 // Searches for 18556 records related to the current record, up to 10 results. How
                 // the filters work is decided by SBL_SEARCH_BY_LC.
-                num = base.SBL_SEARCH_BY_LC(rec, logicPair.LogicNum, 3, 0, 0x70, 0, 0x80, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0, ref places);
+                foundCount = base.SBL_SEARCH_BY_LC(rec, logicPair.LogicNum, 3, 0, 0x70, 0, 0x80, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0, ref places);
                 System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
-                int num3 = hoken[rec].month;
-                for (int i = 0; i < num; i++)
+                int thisMonth = hoken[rec].month;
+                for (int i = 0; i < foundCount; i++)
                 {
                     Rec = (int) places.GetValue(i);
                     // Only records from other days of the same month count. Comparing the month
                     // alone relies on the search having been scoped to this billing month.
-                    if ((hoken[Rec].id_hogai != 0) && (num3 == hoken[Rec].month))
+                    if ((hoken[Rec].id_hogai != 0) && (thisMonth == hoken[Rec].month))
                     {
-                        int num4 = base.GETRONRIKEKKA(Rec, logicPair.LogicNum);
+                        int ronriKekka = base.GETRONRIKEKKA(Rec, logicPair.LogicNum);
                         // A result of -1 means no result was recorded, so it is skipped. Only
                         // records marked invalid are listed.
-                        if ((num4 != -1) && ((num4 & HokenDefined.HO_MUKOU) != 0))
+                        if ((ronriKekka != -1) && ((ronriKekka & HokenDefined.HO_MUKOU) != 0))
                         {
                             list.Add(Rec);
                         }
@@ -90,20 +90,20 @@ namespace SBLogic
                 }
                 if (list.Count > 0)
                 {
-                    string kU_NAME = ((IMCINF07) HokenDefined.HC07).GetKU_NAME(base.PHALGO_STRUCT(), rec);
+                    string kuName = ((IMCINF07) HokenDefined.HC07).GetKU_NAME(base.PHALGO_STRUCT(), rec);
                     // The doubled braces make {2}{0} appear literally in the message. Users type
                     // them as a child comment, so they are not format placeholders.
-                    string message = string.Format("本日算定した {0} により、過去に算定した項目が無効になりました。以下の項目に子コメント{{2}}{{0}}を入力して0点で強制算定し、会計処理をやり直してください。", kU_NAME);
+                    string message = string.Format("本日算定した {0} により、過去に算定した項目が無効になりました。以下の項目に子コメント{{2}}{{0}}を入力して0点で強制算定し、会計処理をやり直してください。", kuName);
                     for (int j = 0; j < list.Count; j++)
                     {
                         int item = list[j];
-                        string str3 = ((IMCINF07) HokenDefined.HC07).GetKU_NAME(base.PHALGO_STRUCT(), item);
+                        string itemKuName = ((IMCINF07) HokenDefined.HC07).GetKU_NAME(base.PHALGO_STRUCT(), item);
                         string format = "\n{0}年{1}月{2}日 {3}";
                         // year is stored as an offset from 1900 (0x76c). For example, 124 gives
                         // 2024.
-                        object[] args = new object[] { hoken[item].year + 0x76c, hoken[item].month, hoken[item].day, str3 };
-                        string str6 = string.Format(format, args);
-                        message = message + str6;
+                        object[] args = new object[] { hoken[item].year + 0x76c, hoken[item].month, hoken[item].day, itemKuName };
+                        string line = string.Format(format, args);
+                        message = message + line;
                     }
                     base.OUT_WARNINGMSG(message);
                 }

@@ -502,7 +502,6 @@ namespace SBLBase
         protected void SBL_MUKOU_KO_LC_LOGIC4B(int rec, LogicPair oya_logic, LogicPair ko_logic, int period_unit, int start, int start_edge, int end, int end_edge, int option)
         {
             int classification = 0;
-            int phalgo = classification;
             int rec2 = rec;
             LogicPair oya_logic2 = oya_logic;
             LogicPair ko_logic2 = ko_logic;
@@ -518,7 +517,7 @@ namespace SBLBase
             int end_edge2 = end_edge;
             int option2 = option;
             int LowerBound = 0;
-            this.SBL_MUKOU_KO_LC_LOGIC4B_Core(phalgo, rec2, oya_logic2, ko_logic2, reigai_logic, shohou_logic, reigai_shohou_logic, id, id2, period_unit2, start2, start_edge2, end2, end_edge2, option2, LowerBound);
+            this.SBL_MUKOU_KO_LC_LOGIC4B_Core(classification, rec2, oya_logic2, ko_logic2, reigai_logic, shohou_logic, reigai_shohou_logic, id, id2, period_unit2, start2, start_edge2, end2, end_edge2, option2, LowerBound);
         }
 
         /// <summary>
@@ -527,7 +526,6 @@ namespace SBLBase
         protected void SBL_MUKOU_KO_LC(int rec, uint oya_logic, uint ko_logic, int period_unit, int start, int start_edge, int end, int end_edge, int option)
         {
             int classification = 0;
-            int phalgo = classification;
             int rec2 = rec;
             uint oya_logic2 = oya_logic;
             uint ko_logic2 = ko_logic;
@@ -543,7 +541,7 @@ namespace SBLBase
             int end_edge2 = end_edge;
             int option2 = option;
             int LowerBound = 0;
-            this.SBL_MUKOU_KO_LC_Core(phalgo, rec2, oya_logic2, ko_logic2, reigai_logic, shohou_logic, reigai_shohou_logic, id, id2, period_unit2, start2, start_edge2, end2, end_edge2, option2, LowerBound);
+            this.SBL_MUKOU_KO_LC_Core(classification, rec2, oya_logic2, ko_logic2, reigai_logic, shohou_logic, reigai_shohou_logic, id, id2, period_unit2, start2, start_edge2, end2, end_edge2, option2, LowerBound);
         }
 
         /// <summary>
@@ -552,7 +550,6 @@ namespace SBLBase
         protected void SBL_MUKOU_KO_LC_WITH_BUI(int rec, uint oya_logic, uint ko_logic, int period_unit, int start, int start_edge, int end, int end_edge, int option)
         {
             int classification = 1;
-            int phalgo = classification;
             int rec2 = rec;
             uint oya_logic2 = oya_logic;
             uint ko_logic2 = ko_logic;
@@ -568,7 +565,7 @@ namespace SBLBase
             int end_edge2 = end_edge;
             int option2 = option;
             int LowerBound = 0;
-            this.SBL_MUKOU_KO_LC_Core(phalgo, rec2, oya_logic2, ko_logic2, reigai_logic, shohou_logic, reigai_shohou_logic, id, id2, period_unit2, start2, start_edge2, end2, end_edge2, option2, LowerBound);
+            this.SBL_MUKOU_KO_LC_Core(classification, rec2, oya_logic2, ko_logic2, reigai_logic, shohou_logic, reigai_shohou_logic, id, id2, period_unit2, start2, start_edge2, end2, end_edge2, option2, LowerBound);
         }
 
         /// <summary>
@@ -577,7 +574,6 @@ namespace SBLBase
         protected void SBL_MUKOU_KO_LC_ICHIBU(int rec, uint oya_logic, uint ko_logic, int period_unit, int start, int start_edge, int end, int end_edge, int option, int LowerBound)
         {
             int classification = 0;
-            int phalgo = classification;
             int rec2 = rec;
             uint oya_logic2 = oya_logic;
             uint ko_logic2 = ko_logic;
@@ -593,7 +589,7 @@ namespace SBLBase
             int end_edge2 = end_edge;
             int option2 = option;
             int LowerBound2 = LowerBound;
-            this.SBL_MUKOU_KO_LC_Core(phalgo, rec2, oya_logic2, ko_logic2, reigai_logic, shohou_logic, reigai_shohou_logic, id, id2, period_unit2, start2, start_edge2, end2, end_edge2, option2, LowerBound2);
+            this.SBL_MUKOU_KO_LC_Core(classification, rec2, oya_logic2, ko_logic2, reigai_logic, shohou_logic, reigai_shohou_logic, id, id2, period_unit2, start2, start_edge2, end2, end_edge2, option2, LowerBound2);
         }
 
         /// <summary>
@@ -726,7 +722,6 @@ namespace SBLBase
         protected void SBL_YUKOU_KO_LC(int rec, uint oya_logic, uint ko_logic, int period_unit, int start, int start_edge, int end, int end_edge, int option)
         {
             int classification = 64;
-            int phalgo = classification;
             int rec2 = rec;
             uint oya_logic2 = oya_logic;
             uint ko_logic2 = ko_logic;
@@ -742,7 +737,7 @@ namespace SBLBase
             int end_edge2 = end_edge;
             int option2 = option;
             int LowerBound = 0;
-            this.SBL_MUKOU_KO_LC_Core(phalgo, rec2, oya_logic2, ko_logic2, reigai_logic, shohou_logic, reigai_shohou_logic, id, id2, period_unit2, start2, start_edge2, end2, end_edge2, option2, LowerBound);
+            this.SBL_MUKOU_KO_LC_Core(classification, rec2, oya_logic2, ko_logic2, reigai_logic, shohou_logic, reigai_shohou_logic, id, id2, period_unit2, start2, start_edge2, end2, end_edge2, option2, LowerBound);
         }
 
         /// <summary>
