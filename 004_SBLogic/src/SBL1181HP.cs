@@ -107,18 +107,18 @@ namespace SBLogic
 		/// </summary>
 		protected override void CalcHP_Core()
 		{
-			int buf = 0;
-			int mi_nyuin_start_date = 0;
-			int mi_nyuin_end_date = 0;
+			int nyuinNissuu = 0;
+			int nyuinMonths = 0;
+			int nyuinDays = 0;
 			int ho_rec = 0;
 
-			// When HO_FLAG is false, both stay dates remain 0. That sends the record into the
+			// When HO_FLAG is false, the stay values remain 0. That sends the record into the
 			// first branch below.
 			if (HO_FLAG())
 			{
 				// 入院期間取得;
 				((ISBLFunction)HokenDefined.SBLF)
-					.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out mi_nyuin_start_date, out mi_nyuin_end_date, out buf);
+					.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
 			}
 
 			// The weekly limit is 1 by default. It is raised to 2 when a record for logic 8008
@@ -147,9 +147,9 @@ namespace SBLogic
 			
 			// The semicolon ends the call, so the braced block always executes in C#. Only the
 			// HOKEN_IF/ELSE calls decide which SET_NUM takes effect.
-			HOKEN_IF(mi_nyuin_start_date==0&&!(mi_nyuin_end_date>28));
+			HOKEN_IF(nyuinMonths==0&&!(nyuinDays>28));
 			{
-				// With no stay start and an end value of 28 or less, up to 2 per week are allowed,
+				// With no whole month of stay and 28 days or less, up to 2 per week are allowed,
 				// whatever mucyu is.
 				HOKEN_IF(count <= 2);
 				{
@@ -158,7 +158,7 @@ namespace SBLogic
 				HOKEN_END_IF();
 			}
 			// A stay within 6 months uses the first point table, limited by mucyu.
-			HOKEN_ELSE_IF(NYUIN_GETU_INAI(mi_nyuin_start_date, mi_nyuin_end_date, 6));
+			HOKEN_ELSE_IF(NYUIN_GETU_INAI(nyuinMonths, nyuinDays, 6));
 			{
 				HOKEN_IF(count <= mucyu);
 				{

@@ -56,11 +56,11 @@ namespace SBLogic
         {
             // ３．処理
             int santei = 0;
-            // menseki and nyuinbi are filled only for combined-insurance claims. Otherwise both
+            // nyuinMonths and nyuinDays are filled only for combined-insurance claims. Otherwise both
             // stay 0, so the first band applies.
-            int menseki = 0;
-            int nyuinbi = 0;
-            int suuji = 0;
+            int nyuinMonths = 0;
+            int nyuinDays = 0;
+            int nyuinNissuu = 0;
             int iwaku = 0;
             int kanri = 0;
 
@@ -68,7 +68,7 @@ namespace SBLogic
             if (HO_FLAG()) //保険併用
             {
                 //本レセ入院期間の取得
-                ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out menseki, out nyuinbi, out suuji);
+                ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
             }
 
             //　算定条件
@@ -76,23 +76,23 @@ namespace SBLogic
                 || SEIHO_AGE70OVER(rec));
             // The outer condition is insurance type 4 or a welfare patient aged 70 or over. It
             // selects the ROU point table; all other cases take the table under the outer
-            // HOKEN_ELSE. The first band is menseki 0 with at most 14 days.
-            HOKEN_IF(menseki == 0 && !(nyuinbi > 14));
+            // HOKEN_ELSE. The first band is nyuinMonths 0 with at most 14 days.
+            HOKEN_IF(nyuinMonths == 0 && !(nyuinDays > 14));
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 1, HokenDefined.TEN_NYU_IGAKU_BYO_ROU1()));
             // Bands are checked in order. Each band takes the months up to its bound, plus the
-            // next month when nyuinbi is 0. For example, menseki 1 with nyuinbi 0 falls in band 2,
-            // while menseki 1 with nyuinbi 3 falls in band 3. A negative menseki lands in band 2.
-            HOKEN_ELSE_IF(menseki <= 0 || menseki == 1 && nyuinbi == 0);
+            // next month when nyuinDays is 0. For example, nyuinMonths 1 with nyuinDays 0 falls in band 2,
+            // while nyuinMonths 1 with nyuinDays 3 falls in band 3. A negative nyuinMonths lands in band 2.
+            HOKEN_ELSE_IF(nyuinMonths <= 0 || nyuinMonths == 1 && nyuinDays == 0);
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 2, HokenDefined.TEN_NYU_IGAKU_BYO_ROU2()));
-            HOKEN_ELSE_IF(menseki <= 1 || menseki == 2 && nyuinbi == 0);
+            HOKEN_ELSE_IF(nyuinMonths <= 1 || nyuinMonths == 2 && nyuinDays == 0);
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 3, HokenDefined.TEN_NYU_IGAKU_BYO_ROU3()));
-            HOKEN_ELSE_IF(menseki <= 2 || menseki == 3 && nyuinbi == 0);
+            HOKEN_ELSE_IF(nyuinMonths <= 2 || nyuinMonths == 3 && nyuinDays == 0);
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 4, HokenDefined.TEN_NYU_IGAKU_BYO_ROU4()));
-            HOKEN_ELSE_IF(menseki <= 5 || menseki == 6 && nyuinbi == 0);
+            HOKEN_ELSE_IF(nyuinMonths <= 5 || nyuinMonths == 6 && nyuinDays == 0);
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 5, HokenDefined.TEN_NYU_IGAKU_BYO_ROU5()));
-            HOKEN_ELSE_IF(menseki <= 11 || menseki == 12 && nyuinbi == 0);
+            HOKEN_ELSE_IF(nyuinMonths <= 11 || nyuinMonths == 12 && nyuinDays == 0);
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 6, HokenDefined.TEN_NYU_IGAKU_BYO_ROU6()));
-            HOKEN_ELSE_IF(menseki <= 17 || menseki == 18 && nyuinbi == 0);
+            HOKEN_ELSE_IF(nyuinMonths <= 17 || nyuinMonths == 18 && nyuinDays == 0);
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 7, HokenDefined.TEN_NYU_IGAKU_BYO_ROU7()));
             // Anything past month 18 takes the last band.
             HOKEN_ELSE();
@@ -100,19 +100,19 @@ namespace SBLogic
             HOKEN_END_IF();
             // Non-ROU table, with the same band boundaries as above.
             HOKEN_ELSE();
-            HOKEN_IF(menseki == 0 && !(nyuinbi > 14));
+            HOKEN_IF(nyuinMonths == 0 && !(nyuinDays > 14));
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 9, HokenDefined.TEN_NYU_IGAKU_BYO1()));
-            HOKEN_ELSE_IF(menseki <= 0 || menseki == 1 && nyuinbi == 0);
+            HOKEN_ELSE_IF(nyuinMonths <= 0 || nyuinMonths == 1 && nyuinDays == 0);
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 10, HokenDefined.TEN_NYU_IGAKU_BYO2()));
-            HOKEN_ELSE_IF(menseki <= 1 || menseki == 2 && nyuinbi == 0);
+            HOKEN_ELSE_IF(nyuinMonths <= 1 || nyuinMonths == 2 && nyuinDays == 0);
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 11, HokenDefined.TEN_NYU_IGAKU_BYO3()));
-            HOKEN_ELSE_IF(menseki <= 2 || menseki == 3 && nyuinbi == 0);
+            HOKEN_ELSE_IF(nyuinMonths <= 2 || nyuinMonths == 3 && nyuinDays == 0);
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 12, HokenDefined.TEN_NYU_IGAKU_BYO4()));
-            HOKEN_ELSE_IF(menseki <= 5 || menseki == 6 && nyuinbi == 0);
+            HOKEN_ELSE_IF(nyuinMonths <= 5 || nyuinMonths == 6 && nyuinDays == 0);
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 13, HokenDefined.TEN_NYU_IGAKU_BYO5()));
-            HOKEN_ELSE_IF(menseki <= 11 || menseki == 12 && nyuinbi == 0);
+            HOKEN_ELSE_IF(nyuinMonths <= 11 || nyuinMonths == 12 && nyuinDays == 0);
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 14, HokenDefined.TEN_NYU_IGAKU_BYO6()));
-            HOKEN_ELSE_IF(menseki <= 17 || menseki == 18 && nyuinbi == 0);
+            HOKEN_ELSE_IF(nyuinMonths <= 17 || nyuinMonths == 18 && nyuinDays == 0);
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 15, HokenDefined.TEN_NYU_IGAKU_BYO7()));
             HOKEN_ELSE();
             SET_NUM(ref santei, (int)GETTEN(rec, 1312, 115, 0, 16, HokenDefined.TEN_NYU_IGAKU_BYO8()));

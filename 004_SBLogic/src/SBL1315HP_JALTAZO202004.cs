@@ -60,10 +60,10 @@ namespace SBLogic
 			int KI_SHO_KENSHUU = -1;
 			int SCORE = 0;
 			int num = 0;
-			int sonota_zenin_shurui = 0;
-			int jouhou_sonota_zenin_shurui = 0;
+			int nyuinMonths = 0;
+			int nyuinDays = 0;
 			int ButsuryouKasanShurui = 0;
-			HokenDefined.SBLF.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out sonota_zenin_shurui, out jouhou_sonota_zenin_shurui, out NYUIN_KIKAN_NISUU);
+			HokenDefined.SBLF.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out NYUIN_KIKAN_NISUU);
 			SET_NUM(ref SCORE, 0.0);
 			SET_NUM(ref SCORE, GetTenH2604(NYUIN_KIKAN_NISUU));
 			num = SCORE;

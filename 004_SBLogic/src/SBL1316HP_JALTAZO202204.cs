@@ -102,11 +102,11 @@ namespace SBLogic
             int tenNyu_M = 0;
             int nEnchouRec = 0;
             int nNyuinKikanNissu = 0;
-            int nNyuinKikanNissu_HangetsuMaxFuki = 0;
-            int nNyuinKikanNissu_HangetsuMaxNonFuki = 0;
+            int nyuinMonths = 0;
+            int nyuinDays = 0;
 
 
-            ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nNyuinKikanNissu_HangetsuMaxFuki, out nNyuinKikanNissu_HangetsuMaxNonFuki, out nNyuinKikanNissu);
+            ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nNyuinKikanNissu);
             //点数設定日付
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H10_START_DATE, HokenDefined.KEISAN_END_DATE));
             SET_NUM(ref tenNyu, 0);

@@ -139,8 +139,8 @@ namespace SBLogic
             // it, so the period must be fetched before any of them.
             Int32 HA_NYUUIN_KIKAN_NISUU = 0;
             Int32 HA_TEN = 0;
-            Int32 wRecNo = 0;
-            Int32 NYUIN_START_DATE = 0;
+            Int32 nyuinDays = 0;
+            Int32 nyuinMonths = 0;
             Int32	HA_FLAG = 0;
             Int32	HA_FLAG2 = 0;
 
@@ -148,7 +148,7 @@ namespace SBLogic
             Int32	HA_NYUIN_GK_TEN = 0;
 
 
-            ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out NYUIN_START_DATE, out wRecNo, out HA_NYUUIN_KIKAN_NISUU);
+            ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out HA_NYUUIN_KIKAN_NISUU);
 
             // HOKEN_IF, HOKEN_ELSE and HOKEN_END_IF are plain method calls, not C# blocks. The
             // nesting is set only by the order of these calls, so adding or dropping one shifts

@@ -30,15 +30,15 @@ namespace SBLogic
         {	//特別な低栄養患者食事療養加算
 
             int i1 = 0;
-            int h_sai = 0;
-            int h_sai1 = 0;
-            int h_sai2 = 0;
+            int nyuinNissuu = 0;
+            int nyuinMonths = 0;
+            int nyuinDays = 0;
 
             // The three period values stay at 0 unless HO_FLAG() is true, which puts the item in
             // the first tier.
             if (HO_FLAG())
             {//保険の場合
-                ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out h_sai1, out h_sai2, out h_sai);
+                ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
             }
 
             //胃ろう
@@ -46,11 +46,11 @@ namespace SBLogic
 
             // From H8_START_DATE onward the tier limits are 3, 6 and 12, and the price table has
             // four steps.
-            HOKEN_IF(h_sai1 <= 2 || (h_sai1 == 3 && h_sai2 == 0));
+            HOKEN_IF(nyuinMonths <= 2 || (nyuinMonths == 3 && nyuinDays == 0));
             SET_NUM(ref i1, (int)GETTEN(rec, 1329, 115, 4, 1, HokenDefined.TEN_NYU_IGAKU_JUTEN1()));
-            HOKEN_ELSE_IF(h_sai1 <= 5 || (h_sai1 == 6 && h_sai2 == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 5 || (nyuinMonths == 6 && nyuinDays == 0));
             SET_NUM(ref i1, (int)GETTEN(rec, 1329, 115, 4, 2, HokenDefined.TEN_NYU_IGAKU_JUTEN2()));
-            HOKEN_ELSE_IF(h_sai1 <= 11 || (h_sai1 == 12 && h_sai2 == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 11 || (nyuinMonths == 12 && nyuinDays == 0));
             SET_NUM(ref i1, (int)GETTEN(rec, 1329, 115, 4, 3, HokenDefined.TEN_NYU_IGAKU_JUTEN3()));
             HOKEN_ELSE();
             SET_NUM(ref i1, (int)GETTEN(rec, 1329, 115, 4, 4, HokenDefined.TEN_NYU_IGAKU_JUTEN4()));
@@ -64,14 +64,14 @@ namespace SBLogic
             //鼻腔栄養
             HOKEN_ELSE();
             // Before H8_START_DATE the limits are 1, 3, 6 and 12, with five steps. For example,
-            // h_sai1 = 2 falls in step 2.
-            HOKEN_IF(h_sai1 <= 0 || (h_sai1 == 1 && h_sai2 == 0));
+            // nyuinMonths = 2 falls in step 2.
+            HOKEN_IF(nyuinMonths <= 0 || (nyuinMonths == 1 && nyuinDays == 0));
             SET_NUM(ref i1, (int)GETTEN(rec, 1329, 115, 4, 1, HokenDefined.TEN_NYU_IGAKU_JUTEN1()));
-            HOKEN_ELSE_IF(h_sai1 <= 2 || (h_sai1 == 3 && h_sai2 == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 2 || (nyuinMonths == 3 && nyuinDays == 0));
             SET_NUM(ref i1, (int)GETTEN(rec, 1329, 115, 4, 2, HokenDefined.TEN_NYU_IGAKU_JUTEN2()));
-            HOKEN_ELSE_IF(h_sai1 <= 5 || (h_sai1 == 6 && h_sai2 == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 5 || (nyuinMonths == 6 && nyuinDays == 0));
             SET_NUM(ref i1, (int)GETTEN(rec, 1329, 115, 4, 3, HokenDefined.TEN_NYU_IGAKU_JUTEN3()));
-            HOKEN_ELSE_IF(h_sai1 <= 11 || (h_sai1 == 12 && h_sai2 == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 11 || (nyuinMonths == 12 && nyuinDays == 0));
             SET_NUM(ref i1, (int)GETTEN(rec, 1329, 115, 4, 4, HokenDefined.TEN_NYU_IGAKU_JUTEN4()));
             HOKEN_ELSE();
             SET_NUM(ref i1, (int)GETTEN(rec, 1329, 115, 4, 5, HokenDefined.TEN_NYU_IGAKU_JUTEN5()));

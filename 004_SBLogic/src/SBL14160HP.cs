@@ -49,15 +49,15 @@ namespace SBLogic
 		/// </summary>
 		protected override void CalcHP_Core()
 		{
-			int Algo_Past_Rece_info;
-			int Rece_Info_kz = 0;
-			int Rece_Info_invaild = 0;
+			int nyuinMonths;
+			int nyuinDays = 0;
+			int nyuinNissuu = 0;
 
-			((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), this.rec, out Algo_Past_Rece_info, out Rece_Info_kz, out Rece_Info_invaild);
-			// The threshold here is 1, so any past inpatient period at all (count 1 or more) makes
-			// the item invalid. The JALTAZO201804 variant allows counts up to 11, so the two differ
+			((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), this.rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
+			// The threshold here is 1, so a stay of a whole month or more makes
+			// the item invalid. The JALTAZO201804 variant allows up to 11 months, so the two differ
 			// only in this number.
-			HOKEN_IF(Algo_Past_Rece_info < 1);
+			HOKEN_IF(nyuinMonths < 1);
 				// The count check arguments are identical to the JALTAZO201804 variant.
 				SBL_SANTEI_CK(this.rec, 3, 0, 112, 0, 128, 3, this.logic, hoken[this.rec].MASTER_TEN());
 			HOKEN_ELSE();

@@ -44,15 +44,15 @@ namespace SBLogic
 		/// </summary>
 		protected override void CalcHP_Core()
 		{
-			int Algo_Past_Rece_info;
-			int Rece_Info_kz = 0;
-			int Rece_Info_invaild = 0;
+			int nyuinMonths;
+			int nyuinDays = 0;
+			int nyuinNissuu = 0;
 
-			((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), this.rec, out Algo_Past_Rece_info, out Rece_Info_kz, out Rece_Info_invaild);
-			// Only the past-period count from MI_SBL_GET_NYUIN_PERIOD decides here; the other two
+			((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), this.rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
+			// Only the whole months from MI_SBL_GET_NYUIN_PERIOD decide here; the other two
 			// out values are not used. Below 12 the item goes on to the normal count check, and 12
 			// or more marks it invalid.
-			HOKEN_IF(Algo_Past_Rece_info < 12);
+			HOKEN_IF(nyuinMonths < 12);
 				SBL_SANTEI_CK(this.rec, 3, 0, 112, 0, 128, 3, this.logic, hoken[this.rec].MASTER_TEN()); // 20170717
 			HOKEN_ELSE();
 				// Marking the item HO_MUKOU makes it not chargeable for this record.

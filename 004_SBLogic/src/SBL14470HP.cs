@@ -74,7 +74,7 @@ namespace SBLogic {
             int nHokenShuubetu;
             int n22003_rec;
             int nTmpRec;
-            int n22002_rec;
+            int nyuinDays;
 
             nKasanYouji = HokenDefined.SHINRYOSHO_KASAN;
 
@@ -120,7 +120,7 @@ namespace SBLogic {
             if (HO_FLAG()) {
                 // The stay length is read only when HO_FLAG is set; otherwise nNyuinPeriod stays
                 // 0, which counts as within 14 days in the workers' compensation branch below.
-                HokenDefined.SBLF.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nCount, out n22002_rec, out nNyuinPeriod);
+                HokenDefined.SBLF.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nCount, out nyuinDays, out nNyuinPeriod);
             }
 
             SBL_NYUIN_GENGAKU(rec, ref nSanteiTen, HokenDefined.TRUE);
@@ -181,7 +181,7 @@ namespace SBLogic {
             //特定疾患による看護職員処遇改善評価料について加算（医保単位）
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 0, HokenDefined.H2404_START_DATE));//令和６年度以降は看護職員処遇改善評価料加算からなくなる
                 if (HO_FLAG()) {
-                HokenDefined.SBLF.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nCount, out n22002_rec, out nNyuinPeriod);
+                HokenDefined.SBLF.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nCount, out nyuinDays, out nNyuinPeriod);
                 nASK_CHECK=SBL_SEARCH_1_BY_LC(rec, 18025, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0);//処遇改善対象
                 nHokenShuubetu=SBL_SEARCH_1_BY_LC(rec, 6278, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0);//治研外
                     HOKEN_IF(HOKEN_EXIST(nASK_CHECK));

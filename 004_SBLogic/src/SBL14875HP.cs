@@ -59,14 +59,14 @@ namespace SBLogic
 
         protected override void CalcHP_Core()
         {
-            int start_date = 0;
-            int end_date = 0;
-            int month = 0;
+            int nyuinMonths = 0;
+            int nyuinDays = 0;
+            int nyuinNissuu = 0;
             int zokusei = 0;
-            HokenDefined.SBLF.MI_SBL_GET_NYUIN_PERIOD(this.PHALGO_STRUCT(), rec, out start_date, out end_date, out month);
-            // Accepts only when the month count from the stay period is 14 or less and item 6336
+            HokenDefined.SBLF.MI_SBL_GET_NYUIN_PERIOD(this.PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
+            // Accepts only when the stay is 14 days or less and item 6336
             // is on the claim.
-            HOKEN_IF(month <= 14 && HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6336, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
+            HOKEN_IF(nyuinNissuu <= 14 && HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6336, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
             SBL_SANTEI(rec, rec, logic, MASTER_TEN(rec), 1);
                     // zokusei is never changed, so this always writes 0.
                     SETDENCD_LOC(rec, zokusei);

@@ -75,9 +75,9 @@ namespace SBLogic
 		protected override void CalcHP_Core()
 		{
 			int buni = 0;
-			int nyuinKikan;
-			int nyuinStartDate;
-			int nyuinEndDate;
+			int nyuinMonths;
+			int nyuinDays;
+			int nyuinNissuu;
 			int nissuu = 0;
 			if (CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 0, HokenDefined.H2404_START_DATE))
 				return;
@@ -94,10 +94,10 @@ namespace SBLogic
 				}
 			}
 
-			((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinKikan, out nyuinStartDate, out nyuinEndDate);
-			// The fee applies with a ward found and either an admission end day within 14 days or
+			((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
+			// The fee applies with a ward found and either a stay of 14 days or fewer or
 			// a qualifying visit in the last 14 days.
-			HOKEN_IF((buni > 0) && ((nyuinEndDate <= 14) || IsTentouIn14Days(rec)));
+			HOKEN_IF((buni > 0) && ((nyuinNissuu <= 14) || IsTentouIn14Days(rec)));
 
 				SET_NUM(ref nissuu, GETTEN_LOC(rec, buni, MASTER_TEN(rec)));
 				SBL_SANTEI(rec, rec, logic, nissuu, 1);

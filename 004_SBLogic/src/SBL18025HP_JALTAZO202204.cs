@@ -67,9 +67,9 @@ namespace SBLogic
 		protected override void CalcHP_Core()
 		{
 			int buni = 0;
-			int nyuinKikan;
-			int nyuinStartDate;
-			int nyuinEndDate;
+			int nyuinMonths;
+			int nyuinDays;
+			int nyuinNissuu;
 			int nissuu = 0;
 			int baseDate = 14;
 
@@ -79,8 +79,8 @@ namespace SBLogic
 			SET_NUM(ref baseDate, 21);
 			HOKEN_END_IF();
 			
-			((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinKikan, out nyuinStartDate, out nyuinEndDate);
-			HOKEN_IF((nyuinEndDate <= baseDate) || IsTentouIn21Days(rec));
+			((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
+			HOKEN_IF((nyuinNissuu <= baseDate) || IsTentouIn21Days(rec));
 
 			// buni stays 0 in this version, so point position 0 and code position 0 are always
 			// used.

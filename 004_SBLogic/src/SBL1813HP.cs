@@ -62,10 +62,10 @@ namespace SBLogic
 
         protected override void CalcHP_Core()
         {
-            int start_rec = 0;
+            int nyuinMonths = 0;
 
-            int days = 0;
-            int keyearly = 0;
+            int nyuinNissuu = 0;
+            int nyuinDays = 0;
 
             uint[] yousan;
             // Three eras are handled and each ends with a return, so exactly one branch runs:
@@ -73,11 +73,11 @@ namespace SBLogic
             if (CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H2404_START_DATE, HokenDefined.KEISAN_END_DATE))
             {
                 // 入院期間算定
-                ((SailBoatLib.ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out start_rec, out keyearly, out days);
+                ((SailBoatLib.ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
 
                 // Stays of 60 days or less also list 14260 as a related item; longer stays use the
                 // same list without it.
-                HOKEN_IF(days <= 60);
+                HOKEN_IF(nyuinNissuu <= 60);
                 uint[] yousan_code = new uint[] {
 				    1925,	// 公費変更
 				    0,

@@ -91,12 +91,12 @@ namespace SBLogic
         protected override void CalcHP_Core()
         {
             //点数を取得する
-            int	 EndDate = 0;
+            int	 nyuinDays = 0;
             int	 TensuCD = 0;
             int	 NyuuinKikanNissu;
-            int	 StartDate, ShoniTokuteishuchuNissu;
+            int	 nyuinMonths, ShoniTokuteishuchuNissu;
 
-            ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out StartDate, out EndDate, out NyuuinKikanNissu);
+            ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out NyuuinKikanNissu);
             ShoniTokuteishuchuNissu = GetShouniTokuteiShuchuDays(rec);
 
             //入院期間

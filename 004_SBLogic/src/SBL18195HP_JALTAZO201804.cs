@@ -92,13 +92,13 @@ namespace SBLogic
         protected override void CalcHP_Core()
         {
             //点数を取得する
-            int StartDate;
-            int EndDate;
+            int nyuinMonths;
+            int nyuinDays;
             int NyuuinKikanNissu;
             int TensuCD = 0;
             int ShoniTokuteishuchuNissu;
 
-            ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out StartDate, out EndDate, out NyuuinKikanNissu);
+            ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out NyuuinKikanNissu);
             ShoniTokuteishuchuNissu = GetShouniTokuteiShuchuDays(rec);
 
             //入院期間

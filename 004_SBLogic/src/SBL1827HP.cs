@@ -28,20 +28,18 @@ namespace SBLogic
         {//摂食機能療法
 
             // These stay at 0 when HO_FLAG() is false, so the 12-month test below then fails.
-            int h_month_1 = 0;
-            int h_month_2 = 0;
-            int h_month_3 = 0;
+            int nyuinNissuu = 0;
+            int nyuinMonths = 0;
+            int nyuinDays = 0;
 
-            // The out arguments are passed in a different order from their names: h_month_2
-            // receives the second output, and it is the value compared with 12.
             if (HO_FLAG())
             {
-                ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out h_month_2, out h_month_3, out h_month_1);
+                ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
             }
             // Billable only for an inpatient whose period value is at least 12 and who has one of
             // the related items 6009, 6038 or 6010, found with invalid records included. Otherwise
             // the item is marked invalid.
-            HOKEN_IF((hoken[rec].IS_NYUIN() && h_month_2 >= 12) && (HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6009, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)) || HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6038, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)) || HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6010, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0))));
+            HOKEN_IF((hoken[rec].IS_NYUIN() && nyuinMonths >= 12) && (HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6009, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)) || HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6038, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)) || HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6010, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0))));
 
             SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, 1, logic, hoken[rec].MASTER_TEN());
             HOKEN_ELSE();

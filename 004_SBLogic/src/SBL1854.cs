@@ -184,22 +184,22 @@ namespace SBLogic
 		/// </summary>
 		protected override void CalcHP_Core()
 		{
-			int cnt = 0;
-			int m_st = 0;
-			int m_en = 0;
+			int nyuinNissuu = 0;
+			int nyuinMonths = 0;
+			int nyuinDays = 0;
 			#region 条件設定
 
-			// m_st stays 0 when HO_FLAG is false, so the m_st < 12 test below then holds and the
+			// nyuinMonths stays 0 when HO_FLAG is false, so the nyuinMonths < 12 test below then holds and the
 			// record is marked invalid.
 			if (HO_FLAG())
 			{
 				// 入院開始日から起算した月数による
-				((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out m_st, out m_en, out cnt);
+				((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
 			}
 
-			// The print path is taken only for inpatient records whose inpatient period start
-			// value is 12 or more; every other record falls to the else branch.
-			HOKEN_IF(hoken[rec].IS_NYUIN() && !(m_st < 12));
+			// The print path is taken only for inpatient records whose stay is 12 whole months
+			// or more; every other record falls to the else branch.
+			HOKEN_IF(hoken[rec].IS_NYUIN() && !(nyuinMonths < 12));
 			#region 起算月は満フル行う
 			SBL_SANTEI_CK(rec, 4, 0, 0, 0, 0, 1, logic, hoken[rec].MASTER_TEN());
 			#endregion

@@ -58,21 +58,21 @@ namespace SBLogic
 
 		protected override void CalcHP_Core()
 		{
-			int pri_sbl = 0;
+			int nyuinNissuu = 0;
 			int iX2 = 0;
-			int rec1256 = 0;
-			int rec1259 = 0;
+			int nyuinMonths = 0;
+			int nyuinDays = 0;
 			int rec10 = 0;
 			// The total starts from the master points and is then adjusted by the steps below.
 			iX2 = hoken[rec].MASTER_TEN();
-			// The inpatient period is filled only when HO_FLAG holds. Otherwise rec1256 stays 0,
+			// The inpatient period is filled only when HO_FLAG holds. Otherwise nyuinMonths stays 0,
 			// which fails the 6-or-more test below and skips the deductions.
 			if (HO_FLAG()) {
-				((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out rec1256, out rec1259, out pri_sbl);
+				((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
 			}
 			// The deductions apply only to insurance type 4 or patients aged 70 and over under
-			// public assistance, and only when rec1256 is at least 6.
-			HOKEN_IF((((ISBLFunction)HokenDefined.SBLF).MI_SBL_HAS_HOKENSHURUI(PHALGO_STRUCT(), 4) || SEIHO_AGE70OVER(rec)) && !(rec1256 < 6));
+			// public assistance, and only when nyuinMonths is at least 6.
+			HOKEN_IF((((ISBLFunction)HokenDefined.SBLF).MI_SBL_HAS_HOKENSHURUI(PHALGO_STRUCT(), 4) || SEIHO_AGE70OVER(rec)) && !(nyuinMonths < 6));
 				MINUS_ALGO(ref iX2, iX2, (int)GETTEN(rec, 1333, 109, 6, 1, HokenDefined.TEN_KANGO_ROUJIN_DEF()));
 				// The second deduction applies only to 1936 and 1937, not to the other shared
 				// codes.

@@ -52,24 +52,24 @@ namespace SBLogic
 
         protected override void CalcHP_Core()
         {
-            int iNyuindate = 0;
-            int iNyuGakunen = 0;
-            int iNyuGakki = 0;
+            int nyuinMonths = 0;
+            int nyuinDays = 0;
+            int nyuinNissuu = 0;
             int ten = 0;
 
             // Without HO_FLAG() the stay values stay 0, which falls in the first band and gives
             // 75.
             if (HO_FLAG())
             {
-                ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out iNyuindate, out iNyuGakunen, out iNyuGakki);
+                ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
             }
 
             // The stay-based 125 applies only to hospitals without 6001. Clinics, or cases where
             // 6001 is present, always get 75.
             HOKEN_IF(HokenDefined.BYOUIN_OR_SHINRYOU == HokenDefined.HALGO_BYOUIN && HOKEN_NOT_EXIST(SBL_SEARCH_1_BY_LC(rec, 6001, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
-            // The band ends at 2, or at 3 when iNyuGakunen is 0, using the same rule as the
+            // The band ends at 2, or at 3 when nyuinDays is 0, using the same rule as the
             // management fee. Beyond that the amount is 125.
-            HOKEN_IF(iNyuindate <= 2 || (iNyuindate == 3 && iNyuGakunen == 0));
+            HOKEN_IF(nyuinMonths <= 2 || (nyuinMonths == 3 && nyuinDays == 0));
             SET_NUM(ref ten, 75);
             HOKEN_ELSE();
             SET_NUM(ref ten, 125);

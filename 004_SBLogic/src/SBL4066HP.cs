@@ -84,14 +84,14 @@ namespace SBLogic
 			// Days of the admission period; it stays 0 when HO_FLAG() is false, so the 1126 branch
 			// never runs then.
 			int tmpNyuuinn		= 0;
-			int tmpYear			= 0;
-			int tmpMonth		= 0;
+			int nyuinMonths			= 0;
+			int nyuinDays		= 0;
 			int KaisouSeq		= 0;
 
 			if(HO_FLAG())
 			{
 				// ÞÙÌ³«×ÚÉÜÏ®Ý²ÊÞÝÊØ²ï²¸îë²¨îë-ÏġñÆë¦¾şÉÎ«²čËÞ³ÛŰéÑ-Ï½²Ë-³Ç(0)
-				((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out tmpYear, out tmpMonth, out tmpNyuuinn);
+				((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out tmpNyuuinn);
 			}
 
 			// ±ÆÝÀ¼ÞİŸ²Ô°É«¼Óİ¾¯¶È²¸îë-ÅËÇ«¶×ÐÅ©öÆë¦¾İÜ®Ýå°¼Þİ¼Øß¾½ÂÚ½øµÒ

@@ -56,9 +56,9 @@ namespace SBLogic
         /// </summary>
         protected override void CalcHP_Core()
         {
-            int iNyuindate = 0;
-            int iNyuGakunen = 0;
-            int iNyuGakki = 0;
+            int nyuinMonths = 0;
+            int nyuinDays = 0;
+            int nyuinNissuu = 0;
             int ten = 0;
             int iCount = 0;
             int kugi = 0;
@@ -69,15 +69,15 @@ namespace SBLogic
             // and the first stay band is used.
             if (HO_FLAG())
             {
-                ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out iNyuindate, out iNyuGakunen, out iNyuGakki);
+                ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
             }
 
             // Insurance kind 4, or SEIHO_AGE70OVER, takes the ROU point tables. Every other case
             // takes the plain BYO tables in the HOKEN_ELSE at 118.
             HOKEN_IF(((ISBLFunction)HokenDefined.SBLF).MI_SBL_HAS_HOKENSHURUI(PHALGO_STRUCT(), 4) || SEIHO_AGE70OVER(rec));
-            // Each stay band ends at N, or at N+1 when iNyuGakunen is 0. For example, iNyuindate 1
-            // with iNyuGakunen 0 still falls in the second band, not the third.
-            HOKEN_IF(iNyuindate == 0 && iNyuGakunen <= 14);
+            // Each stay band ends at N, or at N+1 when nyuinDays is 0. For example, nyuinMonths 1
+            // with nyuinDays 0 still falls in the second band, not the third.
+            HOKEN_IF(nyuinMonths == 0 && nyuinDays <= 14);
             // In the first band, 7112 picks the _20 table and 7113 the _30 table. When both are
             // present, 7112 wins because it is tested first.
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7112, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
@@ -87,7 +87,7 @@ namespace SBLogic
             HOKEN_ELSE();
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 3, HokenDefined.TEN_NYU_IGAKU_BYO_ROU1()));
             HOKEN_END_IF();
-            HOKEN_ELSE_IF(iNyuindate <= 0 || (iNyuindate == 1 && iNyuGakunen == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 0 || (nyuinMonths == 1 && nyuinDays == 0));
             // From the second band on, either 7112 or 7113 selects the _30 table. There is no _20
             // table here.
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7112, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0))
@@ -96,21 +96,21 @@ namespace SBLogic
             HOKEN_ELSE();
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 5, HokenDefined.TEN_NYU_IGAKU_BYO_ROU2()));
             HOKEN_END_IF();
-            HOKEN_ELSE_IF(iNyuindate <= 1 || (iNyuindate == 2 && iNyuGakunen == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 1 || (nyuinMonths == 2 && nyuinDays == 0));
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7112, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0))
             || HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7113, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 6, HokenDefined.TEN_NYU_IGAKU_BYO_ROU3_30()));
             HOKEN_ELSE();
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 7, HokenDefined.TEN_NYU_IGAKU_BYO_ROU3()));
             HOKEN_END_IF();
-            HOKEN_ELSE_IF(iNyuindate <= 2 || (iNyuindate == 3 && iNyuGakunen == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 2 || (nyuinMonths == 3 && nyuinDays == 0));
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7112, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0))
             || HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7113, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 8, HokenDefined.TEN_NYU_IGAKU_BYO_ROU4_30()));
             HOKEN_ELSE();
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 9, HokenDefined.TEN_NYU_IGAKU_BYO_ROU4()));
             HOKEN_END_IF();
-            HOKEN_ELSE_IF(iNyuindate <= 5 || (iNyuindate == 6 && iNyuGakunen == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 5 || (nyuinMonths == 6 && nyuinDays == 0));
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7112, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0))
             || HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7113, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 10, HokenDefined.TEN_NYU_IGAKU_BYO_ROU5_30()));
@@ -119,9 +119,9 @@ namespace SBLogic
             HOKEN_END_IF();
             // Bands from ROU6 onward have no _20 or _30 variant, so 7112 and 7113 make no
             // difference there.
-            HOKEN_ELSE_IF(iNyuindate <= 11 || (iNyuindate == 12 && iNyuGakunen == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 11 || (nyuinMonths == 12 && nyuinDays == 0));
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 12, HokenDefined.TEN_NYU_IGAKU_BYO_ROU6()));
-            HOKEN_ELSE_IF(iNyuindate <= 17 || (iNyuindate == 18 && iNyuGakunen == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 17 || (nyuinMonths == 18 && nyuinDays == 0));
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 13, HokenDefined.TEN_NYU_IGAKU_BYO_ROU7()));
             HOKEN_ELSE();
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 14, HokenDefined.TEN_NYU_IGAKU_BYO_ROU8()));
@@ -129,7 +129,7 @@ namespace SBLogic
             HOKEN_ELSE();
             // This mirrors the ROU chain band for band, with the BYO tables and GETTEN indexes 15
             // to 28.
-            HOKEN_IF(iNyuindate == 0 && iNyuGakunen <= 14);
+            HOKEN_IF(nyuinMonths == 0 && nyuinDays <= 14);
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7112, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 15, HokenDefined.TEN_NYU_IGAKU_BYO1_20()));
             HOKEN_ELSE_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7113, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
@@ -137,37 +137,37 @@ namespace SBLogic
             HOKEN_ELSE();
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 17, HokenDefined.TEN_NYU_IGAKU_BYO1()));
             HOKEN_END_IF();
-            HOKEN_ELSE_IF(iNyuindate <= 0 || (iNyuindate == 1 && iNyuGakunen == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 0 || (nyuinMonths == 1 && nyuinDays == 0));
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7112, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0))
             || HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7113, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 18, HokenDefined.TEN_NYU_IGAKU_BYO2_30()));
             HOKEN_ELSE();
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 19, HokenDefined.TEN_NYU_IGAKU_BYO2()));
             HOKEN_END_IF();
-            HOKEN_ELSE_IF(iNyuindate <= 1 || (iNyuindate == 2 && iNyuGakunen == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 1 || (nyuinMonths == 2 && nyuinDays == 0));
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7112, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0))
             || HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7113, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 20, HokenDefined.TEN_NYU_IGAKU_BYO3_30()));
             HOKEN_ELSE();
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 21, HokenDefined.TEN_NYU_IGAKU_BYO3()));
             HOKEN_END_IF();
-            HOKEN_ELSE_IF(iNyuindate <= 2 || (iNyuindate == 3 && iNyuGakunen == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 2 || (nyuinMonths == 3 && nyuinDays == 0));
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7112, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0))
             || HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7113, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 22, HokenDefined.TEN_NYU_IGAKU_BYO4_30()));
             HOKEN_ELSE();
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 23, HokenDefined.TEN_NYU_IGAKU_BYO4()));
             HOKEN_END_IF();
-            HOKEN_ELSE_IF(iNyuindate <= 5 || (iNyuindate == 6 && iNyuGakunen == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 5 || (nyuinMonths == 6 && nyuinDays == 0));
             HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7112, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0))
             || HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 7113, 8, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 24, HokenDefined.TEN_NYU_IGAKU_BYO5_30()));
             HOKEN_ELSE();
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 25, HokenDefined.TEN_NYU_IGAKU_BYO5()));
             HOKEN_END_IF();
-            HOKEN_ELSE_IF(iNyuindate <= 11 || (iNyuindate == 12 && iNyuGakunen == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 11 || (nyuinMonths == 12 && nyuinDays == 0));
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 26, HokenDefined.TEN_NYU_IGAKU_BYO6()));
-            HOKEN_ELSE_IF(iNyuindate <= 17 || (iNyuindate == 18 && iNyuGakunen == 0));
+            HOKEN_ELSE_IF(nyuinMonths <= 17 || (nyuinMonths == 18 && nyuinDays == 0));
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 27, HokenDefined.TEN_NYU_IGAKU_BYO7()));
             HOKEN_ELSE();
             SET_NUM(ref ten, (int)GETTEN(rec, 4084, 115, 0, 28, HokenDefined.TEN_NYU_IGAKU_BYO8()));

@@ -101,20 +101,20 @@ namespace SBLogic
         protected override void CalcHP_Core()
         {
             // These stay 0 unless HO_FLAG() is true. A record read with the flag off therefore has
-            // 0 inpatient days, which falls into the under-6 branch.
-            int nyuunisuu = 0;
-            int syori_date=0;
-            int stop_date = 0;
+            // 0 months, which falls into the under-6 branch.
+            int nyuinMonths = 0;
+            int nyuinDays=0;
+            int nyuinNissuu = 0;
             // The inpatient period is only fetched while the current condition flag is on.
             if (HO_FLAG())
             {
-               ((SailBoatLib.ISBLFunction)(SBLBase.HokenDefined.SBLF)).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuunisuu, out syori_date, out stop_date);
+               ((SailBoatLib.ISBLFunction)(SBLBase.HokenDefined.SBLF)).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
             }
             //◆◇◆　各保険は　↓↓↓　以下をカスタマイズして下さい　↓↓↓　◆◇◆…………………………………………………
             HOKEN_IF(hoken[rec].IS_NYUIN());
 
-                // Boundary: 5 days or fewer take slot 1; 6 or more take slot 2.
-                HOKEN_IF(nyuunisuu <6 );
+                // Boundary: under 6 whole months take slot 1; 6 or more take slot 2.
+                HOKEN_IF(nyuinMonths <6 );
                    // HOKEN_IF and HOKEN_ELSE are plain method calls, not C# branches, so the
                    // argument expressions in both arms are evaluated every time.
                    SBL_SANTEI(rec, rec, logic, (int)GETTEN_LOC( rec, 1,SBLBase.HokenDefined.TEN_NYUIN_SEIKATSU1()), 1);

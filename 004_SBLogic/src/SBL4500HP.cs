@@ -79,8 +79,8 @@ namespace SBLogic
 			Int32 lonMasterA = 0;
 			Int32 lonMasterB = 0;
 			String strSetKamok = String.Empty;
-			Int32 lonKikanFrom = 0;
-			Int32 lonKikanTo = 0;
+			Int32 nyuinMonths = 0;
+			Int32 nyuinDays = 0;
 			Int32 lonNyuinNissu = 0;
 
 			//算定情報保存位置の取得
@@ -229,7 +229,7 @@ namespace SBLogic
 			//入院期間の取得
 			if (HO_FLAG())
 			{
-				((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out lonKikanFrom, out lonKikanTo, out lonNyuinNissu);
+				((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out lonNyuinNissu);
 			}
 
 			//労災

@@ -141,8 +141,8 @@ namespace SBLogic
             int kanjaryouyoikuKbn = 0;
             int TensuuSetKubun = 0, iNum = 0;
             string NyuinKigenStr = "";
-            int crt = 0, ctmp = 0, matu = 0;
-            int nengetuhi = 0, day = 0;
+            int crt = 0, ctmp = 0, nyuinDays = 0;
+            int nyuinMonths = 0, day = 0;
             int NyuByouin = 0;
             // The insurance location must be set from this record before any check that reads it.
             SET_ALGO_HOKEN_LOC(GET_HOKEN_REC(rec));
@@ -240,7 +240,7 @@ namespace SBLogic
             {
                 // day is filled only when HO_FLAG() is true. Otherwise it stays 0, which takes
                 // every "day <= 14" branch below, including the 1.3 work-injury multiplier.
-                HokenDefined.SBLF.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nengetuhi, out matu, out day);
+                HokenDefined.SBLF.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out day);
             }
             // Work-injury claims only. When code 18290 exists, the current points are stored in
             // id_12 and not multiplied. Otherwise the points are multiplied by 1.3 up to day 14

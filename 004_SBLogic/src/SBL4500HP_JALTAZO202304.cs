@@ -59,7 +59,7 @@ namespace SBLogic
             //20240520 2024年度改定対応
             int tensu = 0;
             int NyuinKihon = 0;
-            int kasanKey = 0;
+            int nyuinNissuu = 0;
 
             int ItsupankikanCd = 0;
 
@@ -73,8 +73,8 @@ namespace SBLogic
 
 
             string shin_nyuin_str = "";
-            int Heikin_Bed = 0;
-            int Choki_KS = 0; //20220401 add
+            int nyuinMonths = 0;
+            int nyuinDays = 0; //20220401 add
 
 			// Positions the cursor on this record's row before any search or addition below.
 			SET_ALGO_HOKEN_LOC(GET_HOKEN_REC(rec));//20220401 カーソルセット
@@ -188,8 +188,8 @@ namespace SBLogic
 			{
 
 				((SailBoatLib.ISBLFunction)(HokenDefined.SBLF)).MI_SBL_GET_NYUIN_PERIOD(
-					PHALGO_STRUCT(), rec, out Heikin_Bed, out Choki_KS,
-					out kasanKey);
+					PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays,
+					out nyuinNissuu);
 			}
 
 			HOKEN_IF(HOKEN_HOUBETSU_isRousai(rec));
@@ -213,7 +213,7 @@ namespace SBLogic
 					// Within 14 days of the admission period the multiplier is 1.3, otherwise
 					// 1.01. For example, 1000 becomes 1300 or 1010 before R4SHA5NYU, and each
 					// branch also records its own add-on code.
-					HOKEN_IF(kasanKey <= 14);
+					HOKEN_IF(nyuinNissuu <= 14);
 					{
 						SET_NUM(ref tensu, R4SHA5NYU(tensu * 1.3));
 
@@ -313,7 +313,7 @@ namespace SBLogic
 			{
 				// Admission-period addition. Up to day 14 and days 15 to 30 each add their own
 				// points. From day 31 on, nothing is added and the period text stays empty.
-				HOKEN_IF((kasanKey <= 14));
+				HOKEN_IF((nyuinNissuu <= 14));
 				{
 
 					HOKEN_IF((NyuinKihon != HokenDefined.BYOINTOKUBETSU_NYUIN_KASAN));
@@ -406,7 +406,7 @@ namespace SBLogic
 					SET_NUM(ref shin_nyuin_str, "14日以内");
 				}
 				//15日以上30日以内
-				HOKEN_ELSE_IF(15 <= kasanKey && !(kasanKey > 30));
+				HOKEN_ELSE_IF(15 <= nyuinNissuu && !(nyuinNissuu > 30));
 				{
 					HOKEN_IF((NyuinKihon != HokenDefined.BYOINTOKUBETSU_NYUIN_KASAN));
 					{
@@ -609,9 +609,9 @@ namespace SBLogic
 			);
 			{
 				// For logic 4505 and 4511 from H1804, the result is made invalid when the patient
-				// is neither elderly nor over 70, or when kasanKey is at most 90.
+				// is neither elderly nor over 70, or when nyuinNissuu is at most 90.
 				HOKEN_IF(
-					!(ROUJIN_HOKEN_REC(rec) || SEIHO_AGE70OVER_REC(rec)) || (kasanKey <= 90)
+					!(ROUJIN_HOKEN_REC(rec) || SEIHO_AGE70OVER_REC(rec)) || (nyuinNissuu <= 90)
 				);
 				JYOUTAI_KETUSTEI(logic, HokenDefined.HO_MUKOU);
 				HOKEN_ELSE();

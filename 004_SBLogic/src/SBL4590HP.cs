@@ -88,9 +88,9 @@ namespace SBLogic
             int Logic = 0;
             int Ten = 0;
             String dKikan = "";
-            int IsKoureiNyuinFlg = 0;
-            int in_days = 0;
-            int out_days = 0;
+            int nyuinNissuu = 0;
+            int nyuinMonths = 0;
+            int nyuinDays = 0;
             int Hamichi_Table = 0;
 
             Logic = HokenDefined.SHINRYOSHO_KASAN;
@@ -188,9 +188,9 @@ namespace SBLogic
                 //有床診療所入院減算のための入院日数を取得
                 HokenDefined.SBLF.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(),
                                                         rec,
-                                                        out in_days,
-                                                        out out_days,
-                                                        out IsKoureiNyuinFlg);
+                                                        out nyuinMonths,
+                                                        out nyuinDays,
+                                                        out nyuinNissuu);
             }
             cm_H14TokuteiNyuinRyouTouGensan(rec: rec,
                                             renewFlagOn: HO_FLAG(),
@@ -204,7 +204,7 @@ namespace SBLogic
                 HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 18290, 8, 0, 0, 0, 0, 0, 0, 0, 0, 0)));
                     if (HO_FLAG()) hoken[rec].id_12 = Nyuin;
                 HOKEN_ELSE();
-                    HOKEN_IF(IsKoureiNyuinFlg <= 14);
+                    HOKEN_IF(nyuinNissuu <= 14);
                         //入院14日までの場合
                         SET_NUM(ref Nyuin, R4SHA5NYU(Nyuin * 1.3));
                         KasanRousaiCode(ref rec, HokenDefined.CM_KASAN, HokenDefined.NCODE_KASAN_ROUSAI_NYUIN13, logic);
@@ -222,30 +222,30 @@ namespace SBLogic
             // Elderly patients use the second table.
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 0, HokenDefined.H14_START_DATE));
                 HOKEN_IF(!ROUJIN_HOKEN_REC(rec) && !SEIHO_AGE70OVER_REC(rec));
-                    HOKEN_IF(IsKoureiNyuinFlg <= 7);
+                    HOKEN_IF(nyuinNissuu <= 7);
                        ADD(ref Nyuin, 217);
                        SET_NUM(ref dKikan, "7日以内");
-                    HOKEN_ELSE_IF(IsKoureiNyuinFlg <= 14);
+                    HOKEN_ELSE_IF(nyuinNissuu <= 14);
                        ADD(ref Nyuin, 182);
                        SET_NUM(ref dKikan, "8日以上14日以内");
-                    HOKEN_ELSE_IF(IsKoureiNyuinFlg <= 30);
+                    HOKEN_ELSE_IF(nyuinNissuu <= 30);
                        ADD(ref Nyuin, 79);
                        SET_NUM(ref dKikan, "15日以上30日以内");
-                    HOKEN_ELSE_IF(IsKoureiNyuinFlg <= 90);
+                    HOKEN_ELSE_IF(nyuinNissuu <= 90);
                        ADD(ref Nyuin, 41);
                        SET_NUM(ref dKikan, "31日以上90日以内");
                     HOKEN_END_IF();
                 HOKEN_ELSE();
-                    HOKEN_IF(IsKoureiNyuinFlg <= 7);
+                    HOKEN_IF(nyuinNissuu <= 7);
                         ADD(ref Nyuin, 208);
                         SET_NUM(ref dKikan, "7日以内");
-                    HOKEN_ELSE_IF(IsKoureiNyuinFlg <= 14);
+                    HOKEN_ELSE_IF(nyuinNissuu <= 14);
                         ADD(ref Nyuin, 194);
                         SET_NUM(ref dKikan, "8日以上14日以内");
-                    HOKEN_ELSE_IF(IsKoureiNyuinFlg <= 30);
+                    HOKEN_ELSE_IF(nyuinNissuu <= 30);
                         ADD(ref Nyuin, 92);
                         SET_NUM(ref dKikan, "15日以上30日以内");
-                    HOKEN_ELSE_IF(IsKoureiNyuinFlg <= 90);
+                    HOKEN_ELSE_IF(nyuinNissuu <= 90);
                         ADD(ref Nyuin, 57);
                         SET_NUM(ref dKikan, "31日以上90日以内");
                     HOKEN_END_IF();

@@ -56,8 +56,8 @@ namespace SBLogic
             int santei = 0;
             int opt = 0;
             string mykoumoku = "";
-            int kaishiDate = 0;
-            int shuryoDate = 0;
+            int nyuinMonths = 0;
+            int nyuinDays = 0;
             int kikannaiNissuu = 0;
             int loc = 0;
 
@@ -131,7 +131,7 @@ namespace SBLogic
             // otherwise and falls into the 30-days-or-less branch below.
             if (this.HO_FLAG())
             {
-                ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out kaishiDate, out shuryoDate, out kikannaiNissuu);
+                ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out kikannaiNissuu);
             }
 
             this.cm_H14TokuteiNyuinRyouTouGensan(this.rec, this.HO_FLAG(), ref santei, opt);

@@ -59,13 +59,13 @@ namespace SBLogic
     // ロジックの実装部
     protected override void CalcHP_Core()
     {
-      // iNyuin, iSuNissuu and iSuHinTen stay 0 unless the admission period is read, so every
+      // iNyuin, nyuinMonths and nyuinDays stay 0 unless the admission period is read, so every
       // day-count band below then falls into its first branch.
       int iNyuin = 0;
       int iSu_ryo = 0;
       int iZai = 0;
-      int iSuNissuu = 0;
-      int iSuHinTen = 0;
+      int nyuinMonths = 0;
+      int nyuinDays = 0;
       // Day limit for the first band; reduced to 60 for calculation dates from H2204_START_DATE
       // that fall before H2404_START_DATE.
       int iNyuinLimit = 90;
@@ -74,7 +74,7 @@ namespace SBLogic
       HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6012, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC)));
       if (HO_FLAG())
       {
-        ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out iSuNissuu, out iSuHinTen, out iNyuin);
+        ((ISBLFunction)HokenDefined.SBLF).MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out iNyuin);
       }
 
       //重複算定防止 入院日から３か月未満
@@ -187,7 +187,7 @@ namespace SBLogic
       HOKEN_IF(HOKEN_EXIST(iZai));
       {
         //施設入居時の算定
-        HOKEN_IF(hoken[rec].IS_TAIIN_DAY() && (iSuNissuu > 6 || (iSuNissuu == 6 && iSuHinTen > 0)));
+        HOKEN_IF(hoken[rec].IS_TAIIN_DAY() && (nyuinMonths > 6 || (nyuinMonths == 6 && nyuinDays > 0)));
         {
           SBL_SANTEI(iZai, rec, 18034, MASTER_TEN(iZai), 1);
         }

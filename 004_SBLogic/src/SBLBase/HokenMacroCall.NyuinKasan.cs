@@ -262,16 +262,16 @@ namespace SBLBase
 
 			int[] i = new int[1];
 			int[] j = new int[1];
-			int kaishibi = 0, shuryobi = 0, nyuinkubun = 0;
-			SBLF.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out kaishibi, out shuryobi, out nyuinkubun);
+			int nyuinMonths = 0, nyuinDays = 0, nyuinNissuu = 0;
+			SBLF.MI_SBL_GET_NYUIN_PERIOD(PHALGO_STRUCT(), rec, out nyuinMonths, out nyuinDays, out nyuinNissuu);
 
 
 			i[0] = LOCATE_LC(R_1SHOHOU, 5510u);
 			j[0] = CHECK_LC(R_1RAIIN, 6179u);
 
-			// nyuinkubun must equal 1, as read from the admission period of this record. kaishibi
-			// and shuryobi are read but not used.
-			HOKEN_IF((CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), H1804_START_DATE, KEISAN_END_DATE) && HOKEN_EXIST(i[0]) && HOKEN_EXIST(j[0]) && nyuinkubun == 1));
+			// nyuinNissuu must equal 1, as read from the admission period of this record. nyuinMonths
+			// and nyuinDays are read but not used.
+			HOKEN_IF((CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), H1804_START_DATE, KEISAN_END_DATE) && HOKEN_EXIST(i[0]) && HOKEN_EXIST(j[0]) && nyuinNissuu == 1));
 			SANTEI_LOC(5510, i[0], MASTER_TEN(i[0]), KAI_1);
 			// The infection-prevention surcharge is checked only for dates before H2404, and only
 			// when this surcharge's own conditions hold, since the call sits inside the HOKEN_IF
