@@ -6,8 +6,8 @@ using SailBoatLib;
 namespace SBLBase
 {
     /// <summary>
-    /// 向精神薬多剤投与の判定 (KouseishinyakuTazaiTouyo). 005 の SBLBaseHP_JALTAZO202406 から移した
-    /// もので、004 のロジック (SBL134HP, SBL1510HP_JALTAZO202304, SBL14895HP_*) と 005 が同じものを使う.
+    /// 向精神薬多剤投与の判定 (KouseishinyakuTazaiTouyo). 004 のロジック
+    /// (SBL134HP, SBL1510HP_JALTAZO202304, SBL14895HP_*) と 005 が同じものを使う.
     /// </summary>
     public abstract partial class HokenMacroCall : HokenDefined
     {
