@@ -75,9 +75,9 @@ namespace Tests
 		}
 
 		[Fact]
-		public void A_rule_reads_the_lines_its_search_finds_from_the_uint_array_it_passed()
+		public void A_rule_reads_the_lines_its_search_finds_from_the_int_array_it_passed()
 		{
-			// SBL18250HP_JALTAZO201910 finds the 14699 addition with a uint[10] and reads it by foreach (int ...).
+			// SBL18250HP_JALTAZO201910 finds the 14699 addition with an int[10] and reads it by foreach (int ...).
 			Receipt receipt = RunRule("SBL18250HP_JALTAZO201910", "SBL18250HP.txt");
 			Assert.Contains(receipt.Log, w => w.What == "FI_SET_NUM_HOKEN" && w.Rec == 1 && w.Text == "field 54 = 226275");
 			Assert.Contains(receipt.Log, w => w.What == "MI_SBL_SANTEI" && w.Rec == 1 && w.Value == 8);

@@ -101,8 +101,7 @@ namespace SBLogic
         SET_NUM(ref KasanRate, 0.4);
         HOKEN_END_IF();
 
-        // In the other branch, out-of-hours is tested before late night. A record flagged as both
-        // therefore gets the 0.4 out-of-hours rate instead of 0.8.
+        // In the other branch, out-of-hours is tested before late night.
         HOKEN_ELSE();
 
         HOKEN_IF(base.hoken[base.rec].IS_KYUJITU());

@@ -127,8 +127,8 @@ namespace SBLogic
                                 HOKEN_END_IF();
                                 break;
                             }
-                            // DateTime throws if either decoded date is invalid, for instance a
-                            // day of 0.
+                            // DateTime throws if the onset date is invalid, for instance a day
+                            // of 0; the treatment-period date is checked above.
                             DateTime start = new DateTime(year[0], year[1], year[2]);
                             DateTime end = new DateTime(year2[0], year2[1], year2[2]);
 

@@ -18,7 +18,7 @@ namespace SBLogic
 		//すでに他の保険があるかをチェック
 		private string[] MyLogic = { "0-14237", "0-14238" };
 		/// <summary>
-		/// Past reads cover 14238 against 14237 by day, so the limit below also counts items billed
+		/// Past reads cover 14238 against 14237 by day, so the check below also counts items billed
 		/// earlier.
 		/// </summary>
 		private string[] MyReadPast = { "14238,日,0,1,14237,0,0,0,1" };
@@ -58,8 +58,8 @@ namespace SBLogic
 		{
 
 			UInt32 oyaLogic = 14237;
-			// Applies to 14237 and the next code 14238 as one pair, with 4 passed as the limit
-			// value.
+			// Applies to 14237 and the next code 14238 as one pair, with 4 passed as the period
+			// unit.
 			SBL_MUKOU_KO_LC(rec, oyaLogic, oyaLogic + 1, 4);
 		}
 	}

@@ -420,8 +420,9 @@ namespace SBLogic
 
             cm_Taiin_Kasan_i(rec, logic, HO_FLAG());
 
-            // Before H2204 the emergency add-on is applied. From that date on, only logic 19095 is
-            // attached, and only when 4712 or 14868 exists.
+            // Before H2204 the emergency add-on is applied. The HOKEN_ELSE below belongs to the
+            // cm_Gaihaku check: when it returns true, 19095 is attached at any date if 4712 or
+            // 14868 exists.
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 0, HokenDefined.H2204_START_DATE));
             cm_KoukiGairaiKinkyuNyuinShinryo_Kasan(rec, logic, HO_FLAG());      // 後期高齢者救急医療管理加算
             HOKEN_END_IF();

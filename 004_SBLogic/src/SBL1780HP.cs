@@ -49,7 +49,7 @@ namespace SBLogic
 		}
 
 		/// <summary>
-		/// This is a plain C# date check, so before H1804_START_DATE the rule does nothing at all.
+		/// This is a plain C# date check, so from H1804_START_DATE on the rule does nothing at all.
 		/// It does not go through the HOKEN_ELSE path.
 		/// </summary>
 		protected override void CalcHP_Core()

@@ -99,8 +99,7 @@ namespace SBLogic
         /// </summary>
         protected override void CalcHP_Core()
         {
-            // sokutei_rec is read only by the 3061 guard below; logic 3060 skips that check and
-            // goes straight to the 3062 search.
+            // sokutei_rec is read only by the 3061 guard below.
             int sokutei_rec = 0;
             int taiwa_rec = 0;
             int algo = 0;
@@ -109,8 +108,7 @@ namespace SBLogic
             //'隠し計算項目
             sokutei_rec = SBL_SEARCH_1_BY_LC(rec, 3060, 2, 0, 80, 0, 0, 0, 0, 0, 0, 0);
 
-            // For logic 3061 the whole body runs only when the hidden item 3060 exists; for any
-            // other logic number the body always runs.
+            // The body is judged only for logic 3061, and only when the hidden item 3060 exists.
             HOKEN_IF(logic == 3061 && HOKEN_EXIST(sokutei_rec));
             // Every later search and judgement hangs off taiwa_rec, so nothing is judged unless a
             // 3062 item exists.
