@@ -146,5 +146,38 @@ namespace Tests
 			rule.CalcHP(1, 2, 100, 1);
 			Assert.Equal(0, rule.Count);
 		}
+		[Fact]
+		public void Each_rule_class_is_created_by_its_own_Guid()
+		{
+			foreach (System.Reflection.Assembly dll in new[] { typeof(SBLBaseHP).Assembly, Dll005 })
+			{
+				foreach (System.Type t in dll.GetExportedTypes().Where(t => t.IsClass && !t.IsAbstract))
+				{
+					var guid = (System.Runtime.InteropServices.GuidAttribute)System.Attribute.GetCustomAttribute(t, typeof(System.Runtime.InteropServices.GuidAttribute), false);
+					if (guid != null)
+					{
+						Assert.Equal(t, RuleHost.CreateRule(dll, guid.Value).GetType());
+					}
+				}
+			}
+		}
+
+		[Fact]
+		public void Each_dated_rule_version_starts_at_the_revision_its_name_gives()
+		{
+			// Two versions set a later start of their own: 2020-10 and 2026-01.
+			string[] ownStart = { "SBL14199_JALTAZO202004", "SBL14175HP_JALTAZO202404" };
+			foreach (System.Reflection.Assembly dll in new[] { typeof(SBLBaseHP).Assembly, Dll005 })
+			{
+				foreach (System.Type t in dll.GetExportedTypes().Where(t => t.IsClass && !t.IsAbstract && typeof(SBLBaseHP).IsAssignableFrom(t) && !ownStart.Contains(t.Name)))
+				{
+					System.Text.RegularExpressions.Match name = System.Text.RegularExpressions.Regex.Match(t.Name, "_JALTAZO([0-9]{6})$");
+					if (name.Success)
+					{
+						Assert.Equal(t.Name + " " + name.Groups[1].Value + "01", t.Name + " " + ((SBLBaseHP)System.Activator.CreateInstance(t)).STARTDATE());
+					}
+				}
+			}
+		}
 	}
 }

@@ -10,7 +10,7 @@ using SailBoatLib;
 //			そのため、SBLBaseではなく、SBLBaseHPを使用し、SBPhaseはSBPHASE_ERRCHECK2を指定すること
 namespace SBLogic
 {
-    [Guid("196F865C-225D-4b88-86FD-853F4DC2DCDC")]
+    [Guid("B980713C-1F8E-455c-96BA-565C852126CB")]
     [ClassInterface(ClassInterfaceType.None)]
     [AutomationProxy(false)]
     public class SBL1058ErrCheck_JALTAZO201804 : SBLBaseHP_JALTAZO201804, ISBLogicHP

@@ -10,7 +10,7 @@ namespace SBLogic
 	/// with SBL1176HP below, so only one of the two may be registered with COM at a time.
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
-	[Guid("a8ab169c-8b24-4df5-96b5-98081c822ecd")]
+	[Guid("7b37dae3-99de-4a66-beb0-9856572511cd")]
 	[AutomationProxy(false)]
 	public class SBL1176HP_JALTAZO201804 : SBLBaseHP_JALTAZO201804, ISBLogicHP
 	{

@@ -16,7 +16,7 @@ namespace SBLogic
     /// The result is recorded once at the end of CalcHP_Core.
     /// </summary>
     [AutomationProxy(false)]
-    [Guid("3C8D16A6-2A20-4e8a-89B1-FF62BBBF1AB8")]
+    [Guid("E038C8F2-5F4B-4acf-8039-A160E84AE56B")]
     [ClassInterface(ClassInterfaceType.None)]
     public class SBL14118HP_JALTAZO202004 : SBLBaseHP_JALTAZO202004, ISBLogicHP
     {

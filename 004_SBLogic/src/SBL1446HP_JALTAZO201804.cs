@@ -6,7 +6,7 @@ using SBLBase;
 
 namespace SBLogic
 {
-    [Guid("e90512f8-1083-498b-82a6-9cb3a747709f")]
+    [Guid("b87ab220-61a1-4c8a-99db-5047ef1fb6e7")]
     [ClassInterface(ClassInterfaceType.None)]
     [AutomationProxy(false)]
     public class SBL1446HP_JALTAZO201804 : SBLBase.SBLBaseHP_JALTAZO201804, SBLBase.ISBLogicHP

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 namespace SBLogic
 {
-	[System.Runtime.InteropServices.Guid("4433E691-C73E-4c85-923B-EBB98D69BA13")]
+	[System.Runtime.InteropServices.Guid("65ACCEC7-4153-4950-A52D-0471C07ED9A6")]
 	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.AutomationProxy(false)]
 	public class SBL14530HP_JALTAZO201910 : SBLBase.SBLBaseHP_JALTAZO201910_Kaigo, SBLBase.ISBLogicHP

@@ -11,7 +11,7 @@ namespace SBLogic
     /// 1938/16715 pair.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    [Guid("1E8CCE7B-8F30-452d-A3F1-5996B38E2E63")]
+    [Guid("E05F91E5-826A-4897-BC23-10BA216DA88C")]
     [AutomationProxy(false)]
     public class SBL14789HP_JALTAZO201804 : SBLBaseHP_JALTAZO201804, ISBLogicHP
     {

@@ -7,7 +7,7 @@ namespace SBLogic
 {
     [ClassInterface(ClassInterfaceType.None)]
     [AutomationProxy(false)]
-    [Guid("943B732E-4FCC-436e-BABF-48F5029F28BC")]
+    [Guid("2888CAE4-E841-4bee-B17C-601532D19986")]
     public class SBL14807HP_JALTAZO201804 : SBLBaseHP_JALTAZO201804, ISBLogicHP
     {
         /// <summary>

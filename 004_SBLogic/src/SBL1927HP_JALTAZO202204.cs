@@ -14,7 +14,7 @@ namespace SBLogic
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [AutomationProxy(false)]
-    public class SBL1927HP_JALTAZO202204 : SBLBaseHP_JALTAZO202304, ISBLogicHP
+    public class SBL1927HP_JALTAZO202204 : SBLBaseHP_JALTAZO202204, ISBLogicHP
     {
         // 該当ロジック配列
         // 1927 診療内容(調剤報酬)、 14993 第三者行為

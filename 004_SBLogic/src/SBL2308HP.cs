@@ -9,7 +9,7 @@ namespace SBLogic
     public class SBL2308HP : SBLBase.SBLBaseHP, SBLBase.ISBLogicHP
     {
         private string[] MyLogic = { "0-2308", "0-2309" };
-        private string[] MyReadPast = { "2208,月,0,1,2309,0,0,0,1" };
+        private string[] MyReadPast = { "2309,月,0,1,2308,0,0,0,1" };
         private Int16 MySBPhase = SBLBase.HokenDefined.SBPHASE_DEFAULT;
         /// <summary>
         /// Static, so the count is shared by every instance and every thread. It rises on entry and

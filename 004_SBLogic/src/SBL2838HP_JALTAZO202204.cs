@@ -11,7 +11,7 @@ namespace SBLogic
 	/// <summary>
 	/// SBL2838HP_JALTAZO202204StÝÌ×½-ÚÜ½Ý±Æİ²¡ÚÜ½Ý²¸îë¶Å×­Ý¸ÏÞİӸîë²¶Å×Ï£¼Þ²«/¤ËİزûÆÔ°ºÞ²±ÆÙØúØ®İ--
 	/// </summary>
-	public class SBL2838HP_JALTAZO202204 : SBLBase.SBLBaseHP_JALTAZO202304, SBLBase.ISBLogicHP
+	public class SBL2838HP_JALTAZO202204 : SBLBase.SBLBaseHP_JALTAZO202204, SBLBase.ISBLogicHP
 	{
 		private string[]	MyLogic		= new string[] {"0-2838","0-2839"};
 		private string[]	MyReadPast	= new string[] {"2839,月,0,1,2838,0,0,0,1"};

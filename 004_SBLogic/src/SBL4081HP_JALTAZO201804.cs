@@ -8,7 +8,7 @@ namespace SBLogic
     /// <summary>
     /// Handles item 4081 on the 2018 base class.
     /// </summary>
-    [Guid("fdcb0f4a-e905-4020-af47-91bf3d3c8992"), ClassInterface(ClassInterfaceType.None), AutomationProxy(false)]
+    [Guid("e06fe7cc-3a26-45b5-9c55-c6ca9ac1d17d"), ClassInterface(ClassInterfaceType.None), AutomationProxy(false)]
     public class SBL4081HP_JALTAZO201804 : SBLBaseHP_JALTAZO201804, ISBLogicHP
     {
         private string[] MyLogic = { "0-4081" };

@@ -10,7 +10,7 @@ namespace SBLogic
     /// COM-visible rule class for logic 4114 under the JALTAZO201804 base. It uses the same GUID as
     /// SBL4114HP, so the two classes register under one CLSID.
     /// </summary>
-    [Guid("d78c9e06-d8d3-4a3d-83c0-6bfa0fb9d1e6")]
+    [Guid("52598b9b-fdd5-47d7-a1ab-52ef1ce1f009")]
     [AutomationProxy(false)]
     [ClassInterface(ClassInterfaceType.None)]
     public class SBL4114HP_JALTAZO201804 : SBLBaseHP_JALTAZO201804, ISBLogicHP

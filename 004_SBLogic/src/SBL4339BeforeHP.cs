@@ -6,7 +6,7 @@ using SailBoatLib;
 namespace SBLogic
 {
 	//4339, 4960, 4961, 14426, 14230, 14716, 14719
-	[Guid("32C168E4-3C12-49c4-88DB-5F77DA4F8DD9")]
+	[Guid("3D9E25E5-811D-4310-B8C0-6866A6D72EB5")]
 	[ClassInterface(ClassInterfaceType.None)]
 	[AutomationProxy(false)]
 	public class SBL4339BeforeHP : SBLBaseHP, ISBLogicHP

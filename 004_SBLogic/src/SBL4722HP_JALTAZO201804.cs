@@ -15,7 +15,7 @@ namespace SBLogic
     /// Shares its GUID with SBL4722HP in the __work_ file; registering both makes the later
     /// registration win.
     /// </summary>
-    [Guid("3de287fe-d1f2-4ae1-b5b0-d6b2e0a5066b")]
+    [Guid("72978680-7914-424d-95b8-69734c222e17")]
     [ClassInterface(ClassInterfaceType.None)]
     [AutomationProxy(false)]
     public class SBL4722HP_JALTAZO201804 : SBLBaseHP_JALTAZO201804, ISBLogicHP

@@ -8,7 +8,7 @@ namespace SBLogic
     /// <summary>
     /// This Guid is the same as in SBL5597HP.
     /// </summary>
-    [Guid("799C747D-CCCF-44ba-97DC-418E28E8D5E3")]
+    [Guid("5F0549AC-6D51-4e2c-B002-DFED3D6CAE14")]
     [ClassInterface(ClassInterfaceType.None)]
     [AutomationProxy(false)]
     public class SBL5597HP_JALTAZO201910 : SBLBaseHP_JALTAZO201910_Kaigo, ISBLogicHP

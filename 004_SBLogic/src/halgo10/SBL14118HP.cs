@@ -7,7 +7,7 @@ namespace SBLogic.halgo10
     // 14118 生活習慣病管理料
 
     [ClassInterface(ClassInterfaceType.None)]
-    [Guid("3C8D16A6-2A20-4e8a-89B1-FF62BBBF1AB8")]
+    [Guid("E1F2D855-1318-4dc9-8891-A7AD5028DFA2")]
     [AutomationProxy(false)]
     public class SBL14118HP : SBLBaseHP, ISBLogicHP
     {
