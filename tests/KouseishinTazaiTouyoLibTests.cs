@@ -155,6 +155,21 @@ namespace Tests
         }
 
         [Fact]
+        public void A_file_tbl_that_points_the_tables_at_a_network_share_is_a_client_install()
+        {
+            using (new DrsFolder())
+            {
+                // The sample's defines name local folders, as on the server or a single PC.
+                Assert.False(((GetuGamen.FileTable)Activator.CreateInstance(typeof(GetuGamen.FileTable), true)).IsClient());
+                Assert.False(((FileTable)Activator.CreateInstance(typeof(FileTable), true)).IsClient());
+                // A client's file.tbl reaches the server's tables through its share.
+                File.WriteAllText("file.tbl", "#define \\\\SV01\\drs1\\dbf\\*.dbf\r\n" + File.ReadAllText("file.tbl"));
+                Assert.True(((GetuGamen.FileTable)Activator.CreateInstance(typeof(GetuGamen.FileTable), true)).IsClient());
+                Assert.True(((FileTable)Activator.CreateInstance(typeof(FileTable), true)).IsClient());
+            }
+        }
+
+        [Fact]
         public void Before_201604_patients_are_sorted_by_their_diagnoses_from_both_disease_masters()
         {
             var kCounter = new KouseishinCounter();

@@ -298,9 +298,8 @@ namespace GetuGamen
 
 			foreach(string sLine in fileTblArr)
 			{
-				// Matches a line whose definition starts with a UNC path ("\\" after one more
-				// backslash in the file).
-				if(sLine.StartsWith("#define \\\\\\"))
+				// Matches a line whose definition starts with a UNC path ("\\SV01\...").
+				if(sLine.StartsWith("#define \\\\"))
 				{
 					bTypeClient = true;
 					break;

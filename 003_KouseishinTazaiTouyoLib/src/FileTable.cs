@@ -220,7 +220,7 @@ namespace KouseishinTazaiTouyoLib
             foreach (string line in fileTblArr)
             {
                 // A client install is recognised by a define that begins with a UNC path.
-                if (line.StartsWith("#define \\\\\\"))
+                if (line.StartsWith("#define \\\\"))
                 {
                     return true;
                 }
