@@ -26,6 +26,14 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SBL1091HP_books_master_times_3_before_1998_and_the_fee_schedule_points_after()
+		{
+			// 5 h (over 3): 1997 -> 60 * 3 = 180; 2024 -> no master seq 1, TEN_KOKYUSINPAKU2's 150.
+			Receipt receipt = RunRule("SBL1091HP", "SBL1091HP.txt");
+			Assert.Equal(new[] { 180.0, 150.0 }, receipt.Log.Where(w => w.What == "MI_SBL_SANTEI").Select(w => w.Value));
+		}
+
+		[Fact]
 		public void SBL1007HP_checks_its_monthly_count_together_with_the_drug_lines()
 		{
 			// No 特定薬剤 line in 3 months: half the points (470 -> 235), once a month (R_CAL_1M) with the drug lines.
@@ -83,6 +91,14 @@ namespace Tests
 			// The 2024-06-03 basic fee (1413) less the 5377 line of that day (55), which is booked at 0.
 			Receipt receipt = RunRule("SBL4579HP", "nyuin.txt");
 			Assert.Equal(1358.0, receipt.Log.First(w => w.What == "MI_SBL_SANTEI" && w.Logic == 4579).Value);
+		}
+
+		[Fact]
+		public void SBL4523HP_subtracts_the_5377_line_from_the_basic_fee_before_2006()
+		{
+			// 2005: 1000 less the 5377 line (10), plus 300 for a stay of 30 days or less.
+			Receipt receipt = RunRule("SBL4523HP", "SBL4523HP.txt");
+			Assert.Equal(1290.0, receipt.Log.Single(w => w.What == "MI_SANTEI" && w.Logic == 4523).Value);
 		}
 
 		[Fact]
@@ -253,6 +269,16 @@ namespace Tests
 				Assert.DoesNotContain(receipt.Log, w => w.What == "MI_SBL_SANTEI");
 				Assert.False(receipt.IsValid(c.Rec));
 			}
+		}
+
+		[Fact]
+		public void SBL14317HP_bills_a_visit_from_the_first_of_the_third_month_after_the_issue_date()
+		{
+			// Issued 2024-03-10, visit 2024-06-03: the billability check books the master's 100.
+			Receipt receipt = RunRule("SBL14317HP", "SBL14317HP.txt");
+			Written santei = receipt.Log.Single(w => w.What == "MI_SBL_SANTEI");
+			Assert.Equal(1, santei.Rec);
+			Assert.Equal(100.0, santei.Value);
 		}
 	}
 }

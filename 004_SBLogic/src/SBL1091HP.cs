@@ -154,7 +154,7 @@ namespace SBLogic
 
         // 時間数が３もしくは４時間以上、又は時間数が3以上で4未満がFD3の場合
         HOKEN_IF(hoken[rec].SHOCHI_JIKAN() > Jikan || (hoken[rec].PRINT_CTL_FLAG() == 3 && hoken[rec].SHOCHI_JIKAN() == Jikan));
-          HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H10_START_DATE, HokenDefined.KEISAN_END_DATE));
+          HOKEN_IF(!CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), HokenDefined.H10_START_DATE, HokenDefined.KEISAN_END_DATE));
             // Before H10_START_DATE the points are master points times the threshold, for example
             // 3 × master.
             SET_NUM(ref ten, hoken[rec].MASTER_TEN() * Jikan);

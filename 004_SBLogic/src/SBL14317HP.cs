@@ -136,13 +136,13 @@ namespace SBLogic
             HOKEN_END_IF(); // 特定疾患療養指導 加算対象となる診療行が2個以下
             // After the first month but before the 1st of the third month after issue, the item is
             // invalid.
-            HOKEN_ELSE_IF((ts2.Days > 0));  // 交付日から3月以上の診療年月
+            HOKEN_ELSE_IF((ts2.Days > 0));  // 交付日から1月より後で3月未満の診療年月
             SBL_JYOUTAI_KETUSTEI((int)rec, logic, SBLBase.HokenDefined.HO_MUKOU);
-            HOKEN_END_IF(); // HOKEN_IF((ts.Days >= 0))
-            HOKEN_ELSE();  // 交付日から1月より後で3月未満の診療年月
+            HOKEN_ELSE();  // 交付日から3月以上の診療年月
                 // From the 1st of the third month onward, a normal billability check runs with
                 // class 2 and flags 0x60.
                 SBL_SANTEI_CK(rec, 2, 0, 0, 2, 0x60, 1, logic, hoken[rec].MASTER_TEN()); //その他算定
+            HOKEN_END_IF(); // HOKEN_IF((ts.Days >= 0))
             HOKEN_END_IF();   // HOKEN_IF((HOKEN_EXIST(kaishiLoc)))
         }
     }

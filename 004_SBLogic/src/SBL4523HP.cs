@@ -136,10 +136,6 @@ namespace SBLogic
             }
             HOKEN_END_IF();
 
-            // wiTen1 keeps the score before the pre-H1804 deductions, so the cap and night-shift
-            // steps below start from the undeducted score.
-            SET_NUM(ref wiTen1, wiTen);
-
             // These deductions apply only before H1804: item 5376, or a flat reduction when only
             // 7116 is present, and separately item 5377.
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(),
@@ -174,6 +170,10 @@ namespace SBLogic
             }
             HOKEN_END_IF();
 
+            // wiTen1 takes the score after the pre-H1804 deductions, so the cap and night-shift
+            // steps below start from the deducted score.
+            SET_NUM(ref wiTen1, wiTen);
+
             HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(),
                                        HokenDefined.H2804_START_DATE,
                                        HokenDefined.KEISAN_END_DATE
@@ -188,8 +188,7 @@ namespace SBLogic
 
             H26_YAKIN_CHOUKA_GENZAN(rec, HO_FLAG(), false, ref wiTen1);
 
-            // The result after the night-shift adjustment replaces the running score, so the
-            // pre-H1804 deductions above do not carry past this point.
+            // The result after the night-shift adjustment becomes the running score.
             SET_NUM(ref wiTen, wiTen1);
 
             SBL_NYUIN_GENGAKU(rec, ref wiTen, HokenDefined.TRUE);
