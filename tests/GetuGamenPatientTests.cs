@@ -164,6 +164,34 @@ namespace Tests
             Assert.Equal("2027年2月", Row(dgv, 0)[7]);
         }
 
+        [Fact]
+        public void Method_change_that_would_move_the_treatment_month_is_refused_and_the_old_method_kept()
+        {
+            UCKanjaKobetu uc = PatientTab();
+            var form = new Form();
+            form.Controls.Add(uc);
+            form.Show();
+            DataGridView dgv = Get<DataGridView>(uc, "dgvKanjaShitei");
+            Answering(d => Click(d, "btnOK_Click"), () => uc.PopupKanjaBatch("101\n"));
+            // Ticking the row opens its method cell; Mono keeps a cell read-only while its column is.
+            dgv[0, 0].Value = true;
+            Call(uc, "dgvKanjaShitei_CellValidated", null, new DataGridViewCellEventArgs(0, 0));
+            dgv.Columns[1].ReadOnly = false;
+            // Mono ends a grid's first edit at once, as it makes the editing control: let that
+            // edit's validation run, then edit again and switch 当月分 to 月遅れ.
+            dgv.CurrentCell = dgv[1, 0];
+            dgv.BeginEdit(false);
+            Application.DoEvents();
+            dgv.CurrentCell = dgv[1, 0];
+            dgv.BeginEdit(false);
+            ((ComboBox)dgv.EditingControl).SelectedItem = "月遅れ";
+
+            List<string> msgs = Answering(d => { }, () => { dgv.CurrentCell = dgv[3, 0]; Application.DoEvents(); });
+            Assert.Equal(new[] { "当月分から月遅れへの変更は、診療年月が変わるため行えません。" }, msgs);
+            Assert.Equal("当月分", Row(dgv, 0)[1]);
+            form.Dispose();
+        }
+
         /// <summary>
         /// GetuMain on its own copy of the sample DRS folder (these jobs book receipts), claim of
         /// treatment month 2026-12, with the programs it starts beside it in win3.

@@ -68,6 +68,7 @@ namespace GetuGamen.Forms
             this.dgvKanjaShitei.Size = new System.Drawing.Size(687, 253);
             this.dgvKanjaShitei.TabIndex = 4;
             this.dgvKanjaShitei.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgvKanjaShitei_MouseDown);
+            this.dgvKanjaShitei.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dgvKanjaShitei_CellValidating);
             this.dgvKanjaShitei.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvKanjaShitei_CellValidated);
             this.dgvKanjaShitei.RowValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvKanjaShitei_RowValidated);
             this.dgvKanjaShitei.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvKanjaShitei_CellClick);

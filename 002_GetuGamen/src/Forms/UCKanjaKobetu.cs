@@ -30,6 +30,7 @@ namespace GetuGamen.Forms
 
         private delegate void InsertDelegate(ReceptElement re, int rowIndex, bool useInvoke);
         private bool editedOnMono;
+        private string methodBeforeEdit;
 
 
         public UCKanjaKobetu()
@@ -324,6 +325,12 @@ namespace GetuGamen.Forms
             return true;
         }
 
+        private void dgvKanjaShitei_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            // The row's method before the cell's value is stored: CellValidated sees the new one.
+            this.methodBeforeEdit = (string)this.dgvKanjaShitei[COL_SHITEI_METHOD, e.RowIndex].Value;
+        }
+
         private void dgvKanjaShitei_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
             // Mono raises CellValidated before it stores the edited value, and keeps no row dirty
@@ -337,13 +344,13 @@ namespace GetuGamen.Forms
             }
 
             // Column 1 is the calculation method. A change that would move the treatment month is
-            // rejected and the edit cancelled. Otherwise the read-only state of the month cells
+            // rejected and the old method put back. Otherwise the read-only state of the month cells
             // follows the new method.
             if (e.ColumnIndex == 1)
             {
                 if (this.CheckShinryoTsukiChanged(e.RowIndex))
                 {
-                    dgvKanjaShitei.CancelEdit();
+                    this.dgvKanjaShitei[COL_SHITEI_METHOD, e.RowIndex].Value = this.methodBeforeEdit;
                     return;
                 }
 
@@ -703,18 +710,19 @@ namespace GetuGamen.Forms
             }
 
             ReceptOutMethod m = ReceptOutMethod.MakeFromString(method);
+            ReceptOutMethod before = ReceptOutMethod.MakeFromString(this.methodBeforeEdit);
             bool shinryoTsukiChanged = false;
             // Switching between the current-month kind (TOUGETSU or TSUKI_OKURI) and the late or
             // returned kind would move the treatment month. Such a switch returns true, and the
-            // caller cancels the edit.
-            if (re.Method == ReceptOutMethod.TOUGETSU || re.Method == ReceptOutMethod.TSUKI_OKURI)
+            // caller puts the old method back.
+            if (before == ReceptOutMethod.TOUGETSU || before == ReceptOutMethod.TSUKI_OKURI)
             {
                 if (m == ReceptOutMethod.TSUKI_OKURE || m == ReceptOutMethod.HENREI || m == ReceptOutMethod.HENREI_SABUN)
                 {
                     shinryoTsukiChanged = true;
                 }
             }
-            else if (re.Method == ReceptOutMethod.TSUKI_OKURE || re.Method == ReceptOutMethod.HENREI || re.Method == ReceptOutMethod.HENREI_SABUN)
+            else if (before == ReceptOutMethod.TSUKI_OKURE || before == ReceptOutMethod.HENREI || before == ReceptOutMethod.HENREI_SABUN)
             {
                 if (m == ReceptOutMethod.TOUGETSU || m == ReceptOutMethod.TSUKI_OKURI)
                 {
@@ -724,7 +732,7 @@ namespace GetuGamen.Forms
 
             if (shinryoTsukiChanged)
             {
-                string msg = string.Format("{0}から{1}への変更は、診療年月が変わるため行えません。", re.Method.ToString(), m.ToString());
+                string msg = string.Format("{0}から{1}への変更は、診療年月が変わるため行えません。", before.ToString(), m.ToString());
                 MessageBox.Show(msg);
                 return true;
             }
