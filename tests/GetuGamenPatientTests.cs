@@ -173,10 +173,9 @@ namespace Tests
             form.Show();
             DataGridView dgv = Get<DataGridView>(uc, "dgvKanjaShitei");
             Answering(d => Click(d, "btnOK_Click"), () => uc.PopupKanjaBatch("101\n"));
-            // Ticking the row opens its method cell; Mono keeps a cell read-only while its column is.
+            // Ticking the row opens its method cell.
             dgv[0, 0].Value = true;
             Call(uc, "dgvKanjaShitei_CellValidated", null, new DataGridViewCellEventArgs(0, 0));
-            dgv.Columns[1].ReadOnly = false;
             // Mono ends a grid's first edit at once, as it makes the editing control: let that
             // edit's validation run, then edit again and switch 当月分 to 月遅れ.
             dgv.CurrentCell = dgv[1, 0];

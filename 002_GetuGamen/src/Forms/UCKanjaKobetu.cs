@@ -133,7 +133,22 @@ namespace GetuGamen.Forms
                 b = (bool)this.dgvKanjaShitei[COL_SHITEI_SELECT, index].Value;
             }
             // The method cell can be edited only while the row's select box is ticked.
-            this.dgvKanjaShitei[COL_SHITEI_METHOD, index].ReadOnly = !b;
+            this.SetCellReadOnly(COL_SHITEI_METHOD, index, !b);
+        }
+
+        /// <summary>
+        /// Locks or unlocks one cell. Mono keeps every cell of a read-only column read-only, so a
+        /// cell is unlocked there as Windows does it: the column is unlocked and its other cells are
+        /// locked one by one.
+        /// </summary>
+        private void SetCellReadOnly(int col, int row, bool readOnly)
+        {
+            if (!readOnly && this.dgvKanjaShitei.Columns[col].ReadOnly)
+            {
+                this.dgvKanjaShitei.Columns[col].ReadOnly = false;
+                foreach (DataGridViewRow r in this.dgvKanjaShitei.Rows) { r.Cells[col].ReadOnly = true; }
+            }
+            this.dgvKanjaShitei[col, row].ReadOnly = readOnly;
         }
 
 
@@ -646,14 +661,14 @@ namespace GetuGamen.Forms
                 // The treatment month can be edited only for methods where it may differ from the
                 // calculation month. TOUGETSU fixes the billing month, so that cell is locked.
                 if (m == ReceptOutMethod.TSUKI_OKURE || m == ReceptOutMethod.HENREI || m == ReceptOutMethod.SABUN || m == ReceptOutMethod.HENREI_SABUN)
-                    this.dgvKanjaShitei[COL_SHITEI_SHINRYO, rowIdx].ReadOnly = false;
+                    this.SetCellReadOnly(COL_SHITEI_SHINRYO, rowIdx, false);
                 else
-                    this.dgvKanjaShitei[COL_SHITEI_SHINRYO, rowIdx].ReadOnly = true;
+                    this.SetCellReadOnly(COL_SHITEI_SHINRYO, rowIdx, true);
 
                 if (m == ReceptOutMethod.TOUGETSU)
-                    this.dgvKanjaShitei[COL_SHITEI_SEIKYU, rowIdx].ReadOnly = true;
+                    this.SetCellReadOnly(COL_SHITEI_SEIKYU, rowIdx, true);
                 else
-                    this.dgvKanjaShitei[COL_SHITEI_SEIKYU, rowIdx].ReadOnly = false;
+                    this.SetCellReadOnly(COL_SHITEI_SEIKYU, rowIdx, false);
             }
         }
 
