@@ -146,6 +146,7 @@ namespace Tests
 			rule.CalcHP(1, 2, 100, 1);
 			Assert.Equal(0, rule.Count);
 		}
+
 		[Fact]
 		public void Each_rule_class_is_created_by_its_own_Guid()
 		{
