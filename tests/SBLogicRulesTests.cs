@@ -102,6 +102,14 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SBL14955HP_sets_the_E1013_code_again_after_the_set_item_discount()
+		{
+			// A 1034 line with a 1123 line in the month and no 6127 line: discounted by 0.8, then the code is set again.
+			Receipt receipt = RunRule("SBL14955HP", "SBL14955HP.txt");
+			Assert.Equal(new[] { "MI_SBL_SANTEI", "MI_GENNGAKU", "MI_SETDENCD_LOC" }, receipt.Log.Select(w => w.What));
+		}
+
+		[Fact]
 		public void SBL14107HP_bills_the_base_points_and_the_newborn_or_infant_surcharge()
 		{
 			Receipt receipt = RunRule("SBL14107HP", "SBL14107HP.txt");

@@ -57,8 +57,8 @@ namespace GetuGamen
         public int PaperId
         {
             get { return paperid; }
-            // Setting the paper ID also recomputes Kind from the treatment month; SetPaperId
-            // assigns the field directly and leaves Kind unchanged.
+            // Setting the paper ID also recomputes Kind from the paper ID alone (GetYoushiKind does
+            // not read the month); SetPaperId assigns the field directly and leaves Kind unchanged.
             set { paperid = value; kind = Funcs.GetYoushiKind(value, ShinryoTsuki); }
         }
         public int PaperIdAfterFutanKeisan

@@ -133,7 +133,7 @@ namespace SBLogic
             Int32 ihosyuForTen;
             // tmpIndex stays -1 when logic is 14034, because no past-record search is run for that
             // table.
-            Int32 tmpIndex = -1, kasanIndex = -1;
+            Int32 tmpIndex = -1, kasanIndex = -1, setIndex = -1;
             Int32 E1013_HumanityCode = 0;        // E1013 人道的取扱い実施区分コード
             Int32 E1013_HumanityTen = 0;         // E1013 人道的取扱い実施区分対応点数
 
@@ -190,9 +190,9 @@ namespace SBLogic
             SBL_SANTEI(rec, rec, logic, ihosyuForTen, 1);
 
             //セット品減額
-            tmpIndex = SBL_SEARCH_1_BY_LC(rec, 6127, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+            setIndex = SBL_SEARCH_1_BY_LC(rec, 6127, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0);
             // The set-item discount applies only when no 6127 record is on this claim.
-            HOKEN_IF(HOKEN_NOT_EXIST(tmpIndex));
+            HOKEN_IF(HOKEN_NOT_EXIST(setIndex));
             {
                 // Multiplies by 0.8. For example, 100 points become 80.
                 GENNGAKU(0.8d, 3);  //8掛け
@@ -208,9 +208,8 @@ namespace SBLogic
             }
             HOKEN_END_IF();
 
-            // At this point tmpIndex holds the result of the 6127 search, not the past-record
-            // search. So the E1013 code is restored only when a 6127 record exists and a table fee
-            // was found.
+            // tmpIndex still holds the past-record search, so the E1013 code is restored whenever
+            // that record and a table fee were found, with or without the discount.
             if ((HOKEN_EXIST(tmpIndex) == true) && (E1013_HumanityTen > 0))
             {
                 // 該当点数のE1013コードを印刷エリアに復元します

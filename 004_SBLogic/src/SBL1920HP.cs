@@ -55,8 +55,8 @@ namespace SBLogic
 			// --------------------------------------------------
 			
 			cm_Chiiki_Kasan(rec, logic, HO_FLAG());
-			// The whole rule only applies when the calculation date falls on or after
-			// H12_START_DATE. Everything below runs inside this outer HOKEN_IF.
+			// The whole rule only applies when the calculation date falls before H12_START_DATE,
+			// as in SBL1308HP. Everything below runs inside this outer HOKEN_IF.
 			HOKEN_IF(CHECK_KEISAN_HANNI(GET_KEISAN_DATE(), 0, HokenDefined.H12_START_DATE));
 			// ★無効ﾚｾ以外が存在しない
 			HOKEN_IF(HOKEN_EXIST(SBL_SEARCH_1_BY_LC(rec, 6065, 6, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));

@@ -236,7 +236,8 @@ namespace SBLogic
       }
       HOKEN_END_IF();
 
-	  // Add-ons are applied only when cm_Gaihaku returns false; otherwise the item is invalidated.
+	  // These add-ons are applied only when cm_Gaihaku returns false. The HOKEN_ELSE at the end
+	  // belongs to the 6012 check: without a high-cost drug record the item is invalidated.
 	  HOKEN_IF(!cm_Gaihaku(rec, logic, HO_FLAG(), iSu_ryo));
       if (HOKEN_LOC() != GET_HOKEN_REC(rec))
       {

@@ -459,13 +459,12 @@ namespace SBLogic
             HOKEN_IF(HOKEN_EXIST(loc));
             SET_NUM(ref Flg, HokenDefined.TRUE);
             HOKEN_IF(HOKEN_EXIST(loc2));
-            // When both the first-visit and the return-visit records exist, the return visit takes
-            // precedence and the flag ends up false.
+            // A 1058 record beside the 1510 one takes precedence and the flag ends up false.
             SET_NUM(ref Flg, HokenDefined.FALSE);
             HOKEN_END_IF();
 
-            // The flag now means first visit instead of age; in both branches, true picks the
-            // first of the two codes and false picks the second.
+            // The flag now means in-house prescription instead of age: 1000 picks the first-visit
+            // codes and 1001 the return-visit ones, and true picks <院内処方>, false <院外処方>.
             HOKEN_IF(HOKEN_EXIST(this.SBL_SEARCH_1_BY_LC(rec, 1000, 5, 0, 0, 0, 0, HokenDefined.R_MUKOU_MUSHI_REC, 0, 0, 0, 0)));
             HOKEN_IF(Flg == HokenDefined.TRUE);
             QUERYMAKE_SETLOC2(

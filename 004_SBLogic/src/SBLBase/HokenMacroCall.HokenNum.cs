@@ -290,13 +290,13 @@ namespace SBLBase
         }
 
         public void cm_count_sum_lc(int REC, int HANI, int FLAG, UInt32[] LOC,
-            UInt32[] REIGAI_LOC, int COUNT, float SUM, int SANZAI_KONGOU,
+            UInt32[] REIGAI_LOC, ref int COUNT, ref float SUM, int SANZAI_KONGOU,
             UInt32[] TANNI, UInt32[] REIGAI_LOC2, UInt32[] REIGAI_LOC3, ref int pCount,
             float KIJYUNTEN, UInt32[] POKA_ID3, UInt32[] POKA_NCODE, ref int pCOMEHNOCT,
             ref int pDAYSCT, int STA_C, int END_C)
         {
-            // COUNT and SUM are by-value here, so their results are discarded. The arrays are
-            // padded here once, so each reaches the component with one leading zero.
+            // The arrays are padded here once, so each reaches the component with one leading
+            // zero.
             LOC = InsertZeroUint(LOC);
             REIGAI_LOC = InsertZeroUint(REIGAI_LOC);
             TANNI = InsertZeroUint(TANNI);
